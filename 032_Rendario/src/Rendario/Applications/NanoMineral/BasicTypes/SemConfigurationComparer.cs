@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace Rendario.Applications.NanoMineral.BasicTypes
+{
+    /// <summary>
+    /// Equals allows some difference in voltage, but GetHashCode hashes the exact voltage, so
+    /// nearly equal setups may hash apart and not match in hashed collections.
+    /// </summary>
+    public class SemConfigurationComparer : IEqualityComparer<ISemConfiguration>
+    {
+        public bool Equals(ISemConfiguration x, ISemConfiguration y)
+        {
+            return x.IsIdenticalTo(y);
+        }
+
+        public int GetHashCode(ISemConfiguration sc)
+        {
+            unchecked
+            {
+                // Throws if SemType or XrayDetector is null.
+                return sc.BeamVoltageKV.GetHashCode() ^ sc.SemType.GetHashCode() ^ sc.XrayDetector.GetHashCode();
+            }
+        }
+    }
+}

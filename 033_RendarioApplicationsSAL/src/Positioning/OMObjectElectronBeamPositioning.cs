@@ -1,0 +1,69 @@
+using Rendario.Applications.SAL.Infrastructure;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Instrument.gen;
+
+namespace Rendario.Applications.SAL.Positioning
+{
+    /// <summary>
+    /// Electron beam view of the positioning object; every call casts OMObject to the electron beam
+    /// interface.
+    /// </summary>
+    internal class OMObjectElectronBeamPositioning : BeamPositioningBase
+    {
+        #region Constructor
+
+        public OMObjectElectronBeamPositioning(ISessionInformation sessionInfo, string objectName)
+            : base(sessionInfo, objectName)
+        { }
+
+        #endregion
+
+        public void LinkZPosToFreeWorkingDistance()
+        {
+            ((IDBElectronBeamPositioning)OMObject).CoupleZToFWD();
+        }
+
+        /// <summary>
+        /// Unlinking Z is done by invalidating the height map, not by an explicit decouple call.
+        /// </summary>
+        public void UnlinkZPosToFreeWorkingDistance()
+        {
+            ((IDBElectronBeamPositioning)OMObject).HeightMapInvalidate();
+        }
+
+        public void RotateCompucentric(double rotationAngle, PositioningMoveMode positioningMoveMode)
+        {
+            // Any mode other than Absolute is sent as false.
+            var stageMode = positioningMoveMode == PositioningMoveMode.Absolute;
+
+            // NOTE: For now, this function is blocking with synchronous call.
+            ((IDBElectronBeamPositioning)OMObject).RotateCompucentric(rotationAngle, stageMode, enCallType.kSynchronous);
+        }
+
+        /// <summary>
+        /// positionToConvert is passed by ref, so the server may change the caller's copy as well
+        /// as filling the result.
+        /// </summary>
+        public Rendario.XT.Instrument.gen.Position ConvertCoordinate(PositioningCoordinateSystem systemCoordinate, Rendario.XT.Instrument.gen.Position positionToConvert)
+        {
+            Rendario.XT.Instrument.gen.Position convertedPosition;
+            ((IDBElectronBeamPositioning)OMObject).ConvertCoordinates(
+                CoordinateSystemHelper.GetServerCoordinateSystem(systemCoordinate), ref positionToConvert, out convertedPosition);
+            return convertedPosition;
+        }
+
+        /// <summary>
+        /// The server call is ImageGet with a fixed argument of 5, and position is passed by ref.
+        /// </summary>
+        public void MoveWithinImage(ImagePos position)
+        {
+            ((IDBElectronBeamPositioning)OMObject).ImageGet(ref position, 5);
+
+        }
+
+        public void ResetBeamShift(bool compensate)
+        {
+            ((IDBElectronBeamPositioning)OMObject).ResetBeamShift(compensate);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using Rendario.Applications.SAL.Infrastructure;
+
+namespace Rendario.Applications.SAL.SpecimenExchange
+{
+    /// <summary>SAL specific implementation of ProcessAction ILoadLockUnload</summary>
+    internal class LoadLockUnload : ObjectModelAction, ILoadLockUnload
+    {
+        /// <summary>
+        /// Gives the reason the unload is or is not startable, read from the action's StartableHint
+        /// child.
+        /// </summary>
+        IHint hint;
+
+        public LoadLockUnload(ISessionInformation sessionInfo, string objectName)
+                 : base(sessionInfo, objectName)
+        {
+            hint = SalLogger.Create<Hint, IHint>(sessionInfo, objectName + ".StartableHint");
+        }
+
+        /// <summary>Gets the <see cref="IHint"/>.</summary>
+        public IHint Hint => hint;
+
+    }
+}

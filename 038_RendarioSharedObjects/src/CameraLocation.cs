@@ -1,0 +1,14 @@
+namespace Rendario.SharedObjects
+{
+    /// <summary>
+    /// Lists where a camera is mounted, also stored under the Location property key.
+    /// </summary>
+    public enum CameraLocation
+    {
+        WideAngle,
+        AboveMainScreen,
+        BottomMounted,
+        EnergyFilterExtraPort,
+        EnergyFilter
+    }
+}

@@ -1,0 +1,13 @@
+namespace Rendario.SharedObjects
+{
+    /// <summary>
+    /// Sub-mode within TEM operation; it has no effect in STEM.
+    /// </summary>
+    public enum ColumnOperatingTemSubMode
+    {
+        BrightField,
+        DarkField,
+        ACDarkField,
+        Holography
+    }
+}

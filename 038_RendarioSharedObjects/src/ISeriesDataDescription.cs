@@ -1,0 +1,10 @@
+namespace Rendario.SharedObjects
+{
+    internal interface ISeriesDataDescription
+    {
+        /// <summary>
+        /// Data is read-only through this interface.
+        /// </summary>
+        MicroscopeData Data { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Rendario.SharedObjects
+{
+    /// <summary>
+    /// Selects the objective lens mode.
+    /// </summary>
+    public enum ObjectiveLensMode
+    {
+        LM,
+        HM,
+        Lorentz
+    }
+}

@@ -1,0 +1,15 @@
+namespace Rendario.SharedObjects
+{
+    public enum ScanningDetectorType
+    {
+        /// <summary>
+        /// Unknown is -1, so SecondaryElectrons starts at zero and is the default.
+        /// </summary>
+        Unknown = -1, 
+        SecondaryElectrons,
+        HAADF,
+        BackScatter,
+        BrightField,
+        DarkField
+    }
+}

@@ -1,0 +1,13 @@
+namespace Rendario.SharedObjects
+{
+    /// <summary>
+    /// Lists the shutters, in beam order from before the specimen on.
+    /// </summary>
+    public enum Shutter
+    {
+        PreSpecimen,
+        PostSpecimen,
+        Camera,
+        Filter
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using Rendario.Common;
+
+namespace Rendario
+{
+    namespace Imaging
+    {
+        namespace Pipeline
+        {
+            public partial class IntegrateFilter
+            {
+                /// <summary>
+                /// Visible only to this assembly and to subclasses, and delegates the work to
+                /// Clear2.
+                /// </summary>
+                protected internal void Clear()
+                {
+                    this.Clear2();
+                }
+
+                /// <summary>
+                /// Forwards to FilterDescription so callers get the text through an out parameter.
+                /// </summary>
+                public void Description(out string description)
+                {
+                    FilterDescription(out description);
+                }
+
+                public void Category(out string category)
+                {
+                    FilterCategory(out category);
+                }
+
+                public void Name(out string name)
+                {
+                    FilterName(out name);
+                }
+
+                /// <summary>
+                /// Exposes this filter as an IDispatch pointer so COM clients can late-bind to it.
+                /// </summary>
+                public System.IntPtr ToIDispatch()
+                {
+                    return InputFilter.ToIDispatchPointer(this);
+                }
+            }
+        }
+    }
+}

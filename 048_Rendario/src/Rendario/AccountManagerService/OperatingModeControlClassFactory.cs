@@ -1,0 +1,44 @@
+using CyviNia.Interface;
+using InternalServiceStuff;
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rendario.AccountManagerService
+{
+    class OperatingModeControlClassFactory : InternalServiceStuff.IClassFactory
+    {
+        public int CreateInstance(IntPtr pUnkOuter,
+            ref Guid riid, out IntPtr ppvObject)
+        {
+            ppvObject = IntPtr.Zero;
+            if (pUnkOuter != IntPtr.Zero)
+            {
+                Marshal.ThrowExceptionForHR(Global.CLASS_E_NOAGGREGATION);
+            }
+            // Dieser .NET Dienst bietet COM nur eine .NET Klasse an, welche schlussendlich
+            // nur ein Interface benützt.
+            if (riid == new Guid("33CA0679-4DDE-41AC-B68B-F8143561099D") || riid == new Guid(Global.GUID_IUnknown))
+            {
+                // Vom main-thread wird ein Event-Kommando erzeugt,
+                // welches erst abgearbeitet wird, nachdem die
+                // 'Instanz' erzeugt wurde (ist bei .NET COM Providern so).
+                // Deshalb auf dieses Event des Services warten,
+                // welches nach der Erzeugung der 'Instanz'
+                // eingegeben wird.
+                COMService.serviceIsStartedThreadEvent.WaitOne();
+             
+                ppvObject = Marshal.GetComInterfaceForObject(COMService.operatingModeControlInstance, typeof(Interface.IOperatingModeControl));
+            }
+            else
+            {
+                Marshal.ThrowExceptionForHR(Global.E_NOINTERFACE);
+            }
+            return Global.S_OK;
+        }
+        public int LockServer(bool fLock)
+        {
+            // Not implemented!
+            return Global.S_OK;
+        }
+    }
+}

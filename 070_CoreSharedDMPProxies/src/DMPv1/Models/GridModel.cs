@@ -1,0 +1,6 @@
+namespace Core.Shared.DMPProxies.DMPv1.Models
+{
+    public class GridModel : EntityBaseModel
+    {
+    }
+}

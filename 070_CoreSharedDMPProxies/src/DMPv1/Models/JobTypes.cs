@@ -1,0 +1,12 @@
+namespace Core.Shared.DMPProxies.DMPv1.Models
+{
+    /// <summary>
+    /// Declaration order sets the numeric values; append only.
+    /// </summary>
+    public enum JobTypes
+    {
+        Unknown,
+        Upload,
+        Offload,
+    }
+}

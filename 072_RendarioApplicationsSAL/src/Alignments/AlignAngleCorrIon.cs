@@ -1,0 +1,21 @@
+using System;
+using System.Windows;
+using Rendario.Applications.SAL;
+using Rendario.Applications.SAL.Alignments;
+using Rendario.Applications.SAL.Infrastructure;
+using Rendario.XT.Common.gen;
+
+namespace Rendario.Applications.SAL.Alignments
+{
+    /// <summary>Provides the ability to write the IonBeamColumn TILT_X or TILT_Y deflector coil correction.</summary>
+    /// <remarks>This implementation of ITargetValue is based on an object in a Rendario.XT.Common.gen.IInterfaceList which is accessable as an single copper control item.</remarks>
+    internal class AlignAngleCorrIon: ObjectModelControlItemFloat, IAlignAngleCorrIon
+    {
+        /// <summary>Provides the ability to write the IonBeamColumn TILT_X or TILT_Y deflector coil correction.</summary>
+        /// <param name="sessionInfo">The connection to the ObjectModel server (and instrument implementation).</param>
+        /// <param name="objectName">The name of the ObjectModel IControlItem object.</param>
+        public AlignAngleCorrIon(ISessionInformation sessionInfo, String objectName)
+            : base(sessionInfo, objectName)
+        {}
+    }
+}

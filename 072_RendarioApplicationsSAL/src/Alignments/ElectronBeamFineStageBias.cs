@@ -1,0 +1,22 @@
+using System;
+using System.Windows;
+using Rendario.Applications.SAL;
+using Rendario.Applications.SAL.Alignments;
+using Rendario.Applications.SAL.Infrastructure;
+using Rendario.Common.Quantities;
+using Rendario.XT.Common.gen;
+
+namespace Rendario.Applications.SAL.Alignments
+{
+    /// <summary>Provides the ability to set the fine stage bias.</summary>
+    /// <remarks>This implementation of ITargetValue is based on an object in a Rendario.XT.Common.gen.IInterfaceList.</remarks>
+    internal class ElectronBeamFineStageBias : ObjectModelControlItemFloat<Voltage>, IElectronBeamFineStageAdjustment
+    {
+        /// <summary>Provides the ability to set the fine stage bias.</summary>
+        /// <param name="sessionInfo">The connection to the ObjectModel server (and instrument implementation).</param>
+        /// <param name="objectName">The name of the ObjectModel IControlItem object.</param>
+        public ElectronBeamFineStageBias(ISessionInformation sessionInfo, String objectName)
+            : base(sessionInfo, objectName)
+        {}
+    }
+}

@@ -1,0 +1,14 @@
+using Rendario.Applications.SAL.Infrastructure;
+
+namespace Rendario.Applications.SAL.GasInjection
+{
+    /// <summary>
+    /// Object model action; all behaviour comes from the base class.
+    /// </summary>
+    internal class GisPurgeAll : ObjectModelAction, IGisPurgeAll
+    {
+        public GisPurgeAll(ISessionInformation sessionInfo, string objectName) : base(sessionInfo, objectName)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Rendario.Applications.SAL.Infrastructure;
+
+namespace Rendario.Applications.SAL.GasInjection
+{
+    /// <summary>
+    /// Integer object model parameter; all behaviour comes from the base class.
+    /// </summary>
+    internal class PurgeDuration : ObjectModelParameterInteger, IPurgeDuration
+    {
+        public PurgeDuration(ISessionInformation sessionInfo, string objectName) : base(sessionInfo, objectName)
+        {
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using Rendario.Applications.SAL.Infrastructure;
+using Rendario.Applications.SAL.OM;
+using Rendario.Applications.SAL.SharedDataTypes;
+
+namespace Rendario.Applications.SAL.Instrument
+{
+    /// <summary>
+    /// A control item is a writable, observable parameter.
+    /// This call is user-right dependent and may not be permitted to
+    /// the user.
+    /// </summary>
+    internal class ControlItemBoolean : ObjectModelControlItemBoolean, IControlItemBoolean
+    {
+        /// <summary>
+        /// Looks the item up by name within the session. IsAvailable tells whether it exists.
+        /// </summary>
+        public ControlItemBoolean(ISessionInformation sessionInfo, string objectName) : base(sessionInfo, objectName)
+        {
+        }
+
+        /// <summary>
+        /// Wraps an object model object the caller already holds.
+        /// </summary>
+        public ControlItemBoolean(object objectModelObject, string objectName) : base(objectModelObject, objectName)
+        {
+        }
+    }
+}

@@ -1,0 +1,45 @@
+namespace Rendario.Applications.Common.CalibrationsAccess
+{
+    /// <summary>
+    /// Enum describing various coordinate systems.
+    /// </summary>
+    public enum CoordinateSystem
+    {
+        /// <summary>
+        /// The image is oriented so the primary rotation is 0 (not mirrored).
+        /// </summary>
+        Reference,
+        /// <summary>
+        /// The beam in aligned to the center of the objective lens.
+        /// </summary>
+        ImageShift,
+        /// <summary>
+        /// The beam tilt is below the image center (x and y components are both 0).
+        /// </summary>
+        BeamShift,
+        /// <summary>
+        /// The beam tilt is at the origin (x and y components are both 0).
+        /// </summary>
+        AlignBeamShift,
+        /// <summary>
+        /// The beam tilt azimuth is based on a beam tilt angle 0 to 90 (degrees).
+        /// </summary>
+        BeamTiltAzimuth,
+        /// <summary>
+        /// The stage coordinate system.
+        /// </summary>
+        Stage,
+        /// <summary>
+        /// The pixel coordinate system is relative to the upper left corner (x goes to the right, y goes down).
+        /// </summary>
+        Pixel,
+        /// <summary>
+        /// The stage tilt.
+        /// </summary>
+        StageTilt,
+        /// <summary>
+        /// The order pixel matrix coordinates, with no offset.
+        /// </summary>
+        PhysicalPixel
+    }
+}

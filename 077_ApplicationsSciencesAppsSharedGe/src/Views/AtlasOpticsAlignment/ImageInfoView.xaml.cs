@@ -1,0 +1,24 @@
+using System.Windows.Controls;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
+
+namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Views.AtlasOpticsAlignment
+{
+   /// <summary>
+   /// Display of the lower part of the main view
+   /// </summary>
+   public partial class ImageInfoView : UserControl
+   {
+      /// <summary>
+      /// Constructor with specific view model
+      /// </summary>
+      /// <param name="viewModel">View model specific to this view</param>
+      public ImageInfoView(AtlasOpticsAlignmentTaskViewModel viewModel)
+      {
+         // Setting the DataContext before InitializeComponent lets the bindings in the markup
+         // resolve against the view model from the start.
+         DataContext = viewModel;
+
+         InitializeComponent();
+      }
+   }
+}

@@ -1,0 +1,20 @@
+using System.Windows.Controls;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
+
+namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Views.PrepareAndCalibrateImageShift
+{
+  /// <summary>
+  /// Interaction logic for ImageInfoView.xaml
+  /// </summary>
+  public partial class ImageInfoView : UserControl
+  {
+    public ImageInfoView(
+      PrepareAndCalibrateImageShiftsTaskViewModel viewModel)
+    {
+      // Assigned before InitializeComponent so image info bindings resolve against the task view
+      // model.
+      DataContext = viewModel;
+      InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,22 @@
+namespace Rendario.XT.Gui.gen
+{
+	/// <summary>
+	/// Values are passed across COM as integers, so the order must not change.
+	/// </summary>
+	public enum enDatabarFormatType
+	{
+		enDatabarFormatPlain = 0,
+		enDatabarFormatExponentialValue,
+		enDatabarFormatExponentialUnit,
+		enDatabarFormatMagnification,
+		enDatabarFormatDate,
+		enDatabarFormatTime,
+		enDatabarFormatScientific,
+		enDatabarFormatExponentialValueFixed,
+		enDatabarFormatExponentialUnitFixed,
+		enDatabarFormatAdaptiveTime,
+		enDatabarFormatSignificantDigits,
+		enDatabarFormatLandingEnergy,
+		enDatabarFormatHFW
+	}
+}

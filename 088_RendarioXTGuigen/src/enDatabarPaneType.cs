@@ -1,0 +1,14 @@
+namespace Rendario.XT.Gui.gen
+{
+	/// <summary>
+	/// Value returned by GetPaneType; the numbering is fixed by the COM contract.
+	/// </summary>
+	public enum enDatabarPaneType
+	{
+		enDatabarPaneItem = 0,
+		enDatabarPaneIcon,
+		enDatabarPaneMicronBar,
+		enDatabarPaneLabel,
+		enDatabarPaneBitmap
+	}
+}

@@ -1,0 +1,8 @@
+namespace Rendario.XT.Instrument.gen
+{
+    using System.Runtime.InteropServices;
+
+
+    [ComVisible(false)]
+    public delegate void IAutomaticQuickFlipGridHolderControlEvents_OnGridHoldersControllabilityInfoChangedEventHandler();
+}

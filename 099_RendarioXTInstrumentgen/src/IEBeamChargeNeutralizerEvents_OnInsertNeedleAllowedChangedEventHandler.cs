@@ -1,0 +1,12 @@
+namespace Rendario.XT.Instrument.gen
+{
+    using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
+    
+    
+    /// <summary>
+    /// Not visible to COM; a managed handler type for the insert-allowed event.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void IEBeamChargeNeutralizerEvents_OnInsertNeedleAllowedChangedEventHandler([In()] bool InsertAllowed);
+}

@@ -1,0 +1,12 @@
+namespace Rendario.XT.Instrument.gen
+{
+    using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
+    
+    
+    /// <summary>
+    /// Not visible to COM; a managed handler for state-allowed changes.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void IElectronBeamAngleTypeForCP2ControlEvents_OnStateAllowedChangedEventHandler([In()] enBeamAngleTypeForCP2 State);
+}

@@ -1,0 +1,12 @@
+namespace Rendario.XT.Instrument.gen
+{
+    using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
+    
+    
+    /// <summary>
+    /// Not visible to COM; the int parameter carries the SCODE error.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void IElectronBeamBeamModeControlEvents_OnErrorEventHandler([MarshalAs(UnmanagedType.Error), In()] int Error);
+}

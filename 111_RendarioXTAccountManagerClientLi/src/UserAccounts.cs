@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Rendario.AccountManagerService.Interface;
+
+namespace Rendario.XT.AccountManagerClientLibraryNet
+{
+    /// <summary>
+    /// Gets information about user accounts.
+    /// </summary>
+    public class UserAccounts
+    {
+        /// <summary>
+        /// Gets all user names of all available accounts.
+        /// </summary>
+        public static IEnumerable<string> UserNames
+        {
+            get
+            {
+                IUserAccounts userAccounts = ConnectionToUserAccounts;
+                // ToList reads all names at once, so the result does not depend on the COM object
+                // afterwards and can be enumerated more than once.
+                var userNames = userAccounts.UserAccounts.Select(u => u.Name).ToList();
+                return userNames;
+            }
+        }
+
+        /// <summary>
+        /// Connection to COM Server.
+        /// </summary>
+        public static IUserAccounts ConnectionToUserAccounts
+        {
+            get
+            {
+                // Each access creates a new server instance; callers that keep it hold their own
+                // reference.
+                Type objecttype = Type.GetTypeFromCLSID(
+                    new Guid("7CB56116-4781-4EE7-ADE4-723987CE1426"));
+                var userAccounts = Activator.CreateInstance(objecttype);
+                return (IUserAccounts)userAccounts;
+            }
+        }
+    }
+}

@@ -1,0 +1,1 @@
+using System;using Rendario.Applications.SAL.Infrastructure;namespace Rendario.Applications.SAL.SpecimenExchange{	internal class HolderID : ObjectModelParameterInteger, IHolderID	{				public HolderID(ISessionInformation sessionInfo, string objectName)			: base(sessionInfo, objectName)		{		}	}}

@@ -1,0 +1,1 @@
+using Rendario.Applications.SAL.Infrastructure;using System;namespace Rendario.Applications.SAL.SpecimenExchange{	internal class HolderUserName : ObjectModelParameterString, IHolderUserName	{				public HolderUserName(ISessionInformation sessionInfo, string objectName)			: base(sessionInfo, objectName)		{		}	}}

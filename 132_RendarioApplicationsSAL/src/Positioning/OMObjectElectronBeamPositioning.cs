@@ -1,0 +1,97 @@
+namespace Rendario.Applications.SAL.Positioning
+{
+    using System;
+    using xTInstrument;
+    using Rendario.Applications.SAL.Infrastructure;
+
+    /// <summary>
+    /// Electron-beam positioning; IonBeamPositioning also uses it on single-FIB systems.
+    /// </summary>
+    internal class OMObjectElectronBeamPositioning : BeamPositioningBase
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="OMObjectElectronBeamPositioning" /> class.
+        /// </summary>
+        /// <param name="sessionInfo">The session information.</param>
+        /// <param name="objectName">Name of the object.</param>
+        public OMObjectElectronBeamPositioning(ISessionInformation sessionInfo, string objectName)
+            : base(sessionInfo, objectName)
+        {
+        }
+
+        /// <summary>
+        /// Links the z position to link the <see cref="IBeamPositioning.Z" /> position on <see cref="IBeamPositioning.EucentricHeight"/> of the object model to the
+        /// stage height defined by the free working distance. If no free working distance was set the values from <see cref="IIcss"/> are also linked to the further up beams.
+        /// </summary>
+        public void LinkZPosToFreeWorkingDistance()
+        {
+            ((xTInstrument.IDBElectronBeamPositioning)OMObject).CoupleZToFWD();
+        }
+
+        /// <summary>
+        /// Unlinks the z position from the free working distance. This will invalidate the current Sampleheightmap.
+        /// </summary>
+        public void UnlinkZPosToFreeWorkingDistance()
+        {
+            ((xTInstrument.IDBElectronBeamPositioning)OMObject).HeightMapInvalidate();
+        }
+
+        /// <summary>
+        /// Call a compu rotation compensated move
+        /// </summary>
+        /// <param name="rotationAngle">Defines angle that the specimen stage is rotated.</param>
+        /// <param name="positioningMoveMode">Defines if the stage is moved to its target position or if it stops at the edge of the movable range
+        /// corresponding to the rotation angle.</param>
+        public void RotateCompucentric(
+            double rotationAngle,
+            PositioningMoveMode positioningMoveMode)
+        {
+            // Any mode other than ClipToLimits is passed as no clipping.
+            var clip = positioningMoveMode == PositioningMoveMode.ClipToLimits;
+
+            ((xTInstrument.IDBElectronBeamPositioning)OMObject).RotateCompucentric(rotationAngle, clip, global::Common.enCallType.enCALLTYPE_ASYNC);
+        }
+
+        /// <summary>
+        /// Convert coordinate systems
+        /// </summary>
+        /// <param name="systemCoordinate">Destination coordinate</param>
+        /// <param name="positionToConvert">Input position</param>
+        /// <returns>Converted position</returns>
+        public xTInstrument.Position ConvertCoordinate(
+            PositioningCoordinateSystem systemCoordinate,
+            xTInstrument.Position positionToConvert)
+        {
+            // Out buffer for the converted position; the destination system is passed separately
+            // from the system stamped on the input.
+            xTInstrument.Position position = default(xTInstrument.Position);
+
+            ((xTInstrument.IDBElectronBeamPositioning)OMObject).ConvertCoordinates(
+                CoordinateSystemHelper.GetServerCoordinateSystem(systemCoordinate),
+                ref positionToConvert,
+                ref position);
+
+            // Only the axes set in the returned AxesMask are taken over when this is converted
+            // back.
+            return position;
+        }
+
+        /// <summary>
+        /// Moves to a specified point in a SEM image
+        /// </summary>
+        /// <param name="position">Clicked position in SEM image</param>
+        public void MoveWithinImage(ImagePos position)
+        {
+            ((xTInstrument.IDBElectronBeamPositioning)OMObject).ImageGet(ref position, 5);
+        }
+
+        /// <summary>
+        /// Resets the beam shift.
+        /// </summary>
+        /// <param name="compensate">if set to <c>true</c> [compensate].</param>
+        public void ResetBeamShift(bool compensate)
+        {
+            ((xTInstrument.IDBElectronBeamPositioning)OMObject).ResetBeamShift(compensate);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using Rendario.Applications.SAL.Exceptions;
+using Rendario.Applications.SAL.Setup;
+
+namespace Rendario.Applications.SAL.SpecimenExchange
+{
+    /// <summary>
+    /// Reports interior exchange as unavailable; callers must check IsAvailable before touching
+    /// Hint.
+    /// </summary>
+    internal class InteriorExchangeUnavailable : IInteriorExchange
+    {
+        public IHint Hint
+        {
+            get
+            {
+                // Reading Hint always throws, so it must not be read while IsAvailable is false.
+                throw new NotImplementedException();
+            }
+        }
+
+        public bool IsAvailable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Rendario.Applications.SAL.Infrastructure;
+
+namespace Rendario.Applications.SAL.SpecimenExchange
+{
+	/// <summary>
+	/// String parameter bound to objectName, with no added behaviour.
+	/// </summary>
+	internal class SampleTracking : ObjectModelParameterString, ISampleTracking
+	{		
+		public SampleTracking(ISessionInformation sessionInfo, string objectName)
+			: base(sessionInfo, objectName)
+		{
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using Rendario.Applications.Common.Tasks;
+
+namespace Applications.Tomography.Tasks
+{
+  public class AutoZeroLossStartUpCheckActivityBuilder : ActivityBuilderBase
+  {
+    public override ITask BuildTask()
+    {
+      // The microscope settings service is passed as the configuration repository, and it is used
+      // to read the ZeroLossPeak preset.
+      return (ITask) new AutoZeroLossStartUpCheckTask(this.TomoActivityData.TomoSequencerSettings.MicroscopeSettingsService, this.TomoActivityServices.PresetManager);
+    }
+
+    public override ITask BuildActivity(ITask task)
+    {
+      return (ITask) new AutoZeroLossStartUpCheckActivity(task as IAutoZeroLossStartUpCheckTask, this.TomoActivityServices.MicroscopeService, this.TomoActivityData);
+    }
+  }
+}

@@ -1,0 +1,18 @@
+using Rendario.Applications.Common.Tasks;
+
+namespace Applications.Tomography.Tasks
+{
+  public class BufferExposureImageShiftActivityBuilder : ActivityBuilderBase
+  {
+    public override ITask BuildTask()
+    {
+      // This activity needs no task, so null is returned on purpose.
+      return (ITask) null;
+    }
+
+    public override ITask BuildActivity(ITask task)
+    {
+      return (ITask) new BufferExposureImageShiftActivity(this.TomoActivityData, this.TomoActivityServices);
+    }
+  }
+}

@@ -1,0 +1,18 @@
+using Rendario.Applications.Common.Tasks;
+
+namespace Applications.Tomography.Tasks
+{
+    public class CleanUpRefinementDataActivityBuilder : ActivityBuilderBase
+    {
+        public override ITask BuildTask()
+        {
+            // This activity has no child task.
+            return null;
+        }
+
+        public override ITask BuildActivity(ITask task)
+        {
+            return new CleanUpRefinementDataActivity(TomoActivityData);
+        }
+    }
+}

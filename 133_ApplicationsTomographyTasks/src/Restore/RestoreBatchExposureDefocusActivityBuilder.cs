@@ -1,0 +1,20 @@
+using Rendario.Applications.Common.Tasks;
+
+namespace Applications.Tomography.Tasks.Restore
+{
+    public class RestoreBatchExposureDefocusActivityBuilder : ActivityBuilderBase
+    {
+        /// <summary>
+        /// No inner task; the activity does the work directly.
+        /// </summary>
+        public override ITask BuildTask()
+        {
+            return null;
+        }
+
+        public override ITask BuildActivity(ITask task)
+        {
+            return new RestoreBatchExposureDefocusActivity(TomoActivityData, TomoActivityServices);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace Applications.SciencesAppsShared.Types.Persistance
+{
+    /// <summary>
+    /// Names of presets whose optics settings are linked.
+    /// </summary>
+    public interface IMicroscopeSettingsInputOptionsParameters
+    {
+        ISet<string> PresetNamesWithLinkedOpticsSettings { get; }
+    }
+}

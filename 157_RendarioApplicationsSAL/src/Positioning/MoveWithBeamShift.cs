@@ -1,0 +1,18 @@
+using Rendario.Applications.SAL.Infrastructure;
+using Rendario.Applications.SAL.Positioning;
+using Rendario.Common.Quantities;
+
+namespace Rendario.Applications.SAL.Positioning
+{
+    /// <summary>
+    /// Boolean parameter bound to the given object model name; adds no logic beyond its base class.
+    /// </summary>
+    internal class MoveWithBeamShift : ObjectModelParameterBoolean, IMoveWithBeamShift
+    {
+        public MoveWithBeamShift( ISessionInformation sessionInfo, string objectName )
+            : base( sessionInfo, objectName )
+        {
+
+        }
+    }
+}
