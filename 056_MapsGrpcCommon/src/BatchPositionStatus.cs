@@ -30,6 +30,7 @@ namespace Maps.Grpc.Common {
     [pbr::OriginalName("LAMELLA_STATUS_FAILED")] Failed = 2,
     [pbr::OriginalName("LAMELLA_STATUS_SUCCESS")] Success = 3,
     [pbr::OriginalName("LAMELLA_STATUS_RESET")] Reset = 4,
+    [pbr::OriginalName("LAMELLA_STATUS_NEW", PreferredAlias = false)] None = New,
   }
 
   public enum OperatingMode {
@@ -49,6 +50,11 @@ namespace Maps.Grpc.Common {
     [pbr::OriginalName("CLIENT_ID_MAPS")] Maps = 4,
     [pbr::OriginalName("CLIENT_ID_TOMOGRAPHY")] Tomography = 5,
     [pbr::OriginalName("CLIENT_ID_AUTOTEM")] Autotem = 6,
+    [pbr::OriginalName("CLIENT_ID_UNKNOWN", PreferredAlias = false)] Microscope = Unknown,
+    [pbr::OriginalName("CLIENT_ID_GRPC_SERVER", PreferredAlias = false)] Server = GrpcServer,
+    [pbr::OriginalName("CLIENT_ID_GRPC_MONITOR", PreferredAlias = false)] Monitor = GrpcMonitor,
+    [pbr::OriginalName("CLIENT_ID_CONTROL2")] Control2 = 7,
+    [pbr::OriginalName("CLIENT_ID_CONTROL3")] Control3 = 8,
   }
 
   public enum ClientType {
@@ -65,6 +71,10 @@ namespace Maps.Grpc.Common {
     [pbr::OriginalName("CHANNEL_STATE_WAITING_FOR_ANNOUNCER")] WaitingForAnnouncer = 1,
     [pbr::OriginalName("CHANNEL_STATE_WAITING_FOR_LISTENER")] WaitingForListener = 2,
     [pbr::OriginalName("CHANNEL_STATE_ESTABLISHED")] Established = 3,
+    [pbr::OriginalName("CHANNEL_STATE_DISCONNECTED", PreferredAlias = false)] ChannelEmpty = Disconnected,
+    [pbr::OriginalName("CHANNEL_STATE_WAITING_FOR_LISTENER", PreferredAlias = false)] ChannelExists = WaitingForListener,
+    [pbr::OriginalName("CHANNEL_STATE_WAITING_FOR_ANNOUNCER", PreferredAlias = false)] ChannelListening = WaitingForAnnouncer,
+    [pbr::OriginalName("CHANNEL_STATE_ESTABLISHED", PreferredAlias = false)] ChannelInProgress = Established,
   }
 
   public enum TemplateAreaType {
