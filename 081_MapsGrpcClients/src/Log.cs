@@ -3,7 +3,7 @@ using System.Diagnostics;
 namespace Maps.Grpc.Clients
 {
     /// <summary>
-    /// Writes to the Windows event log, so these calls work only on Windows.
+    /// Writes to the Windows event log; off Windows, to the trace listeners.
     /// </summary>
     public static class Log
     {
@@ -13,6 +13,13 @@ namespace Maps.Grpc.Clients
         /// <param name="msg">The message to add.</param>
         public static void Error(string msg)
         {
+            // There is no event log off Windows, so the message goes to the trace listeners there.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                Trace.TraceError(msg);
+                return;
+            }
+
             // The source name is fixed; every client logs under the same event source.
             EventLog.WriteEntry("MapsGrpcServer", msg, EventLogEntryType.Error);
         }

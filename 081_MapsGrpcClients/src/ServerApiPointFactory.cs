@@ -4,7 +4,7 @@ using Microsoft.Win32;
 namespace Maps.Grpc.Clients
 {
     /// <summary>
-    /// Reads the server endpoint from HKLM and falls back to localhost:5620.
+    /// Reads the server endpoint from HKLM and falls back to localhost:5620, always so off Windows.
     /// </summary>
     public class ServerApiPointFactory
     {
@@ -17,6 +17,12 @@ namespace Maps.Grpc.Clients
         /// </summary>
         public IServerApiPoint Create()
         {
+            // There is no registry off Windows, so the defaults apply there.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return new ServerApiPoint(defaultServerAddress, defaultserverPort, false);
+            }
+
             using RegistryKey? key = Registry.LocalMachine.OpenSubKey(registryKey);
 
             // The cast throws if ServerPort is stored as a non-DWORD value. A missing key, a
