@@ -19,6 +19,7 @@ namespace Maps.Grpc.Common {
     [pbr::OriginalName("BATCH_POSITION_STATUS_REFINED")] Refined = 2,
     [pbr::OriginalName("BATCH_POSITION_STATUS_FAILED")] Failed = 3,
     [pbr::OriginalName("BATCH_POSITION_STATUS_ACQUIRED")] Acquired = 4,
+    [pbr::OriginalName("BATCH_POSITION_STATUS_NOTSPECIFIED", PreferredAlias = false)] NotSpecified = Notspecified,
   }
 
   /// <summary>
@@ -85,6 +86,10 @@ namespace Maps.Grpc.Common {
     [pbr::OriginalName("TEMPLATE_AREA_TYPE_EXPOSURE")] Exposure = 1,
     [pbr::OriginalName("TEMPLATE_AREA_TYPE_FOCUS")] Focus = 2,
     [pbr::OriginalName("TEMPLATE_AREA_TYPE_CONDITION")] Condition = 3,
+    [pbr::OriginalName("TEMPLATE_AREA_TYPE_TRACKING", PreferredAlias = false)] T_TrackingArea = Tracking,
+    [pbr::OriginalName("TEMPLATE_AREA_TYPE_EXPOSURE", PreferredAlias = false)] T_ExposureArea = Exposure,
+    [pbr::OriginalName("TEMPLATE_AREA_TYPE_FOCUS", PreferredAlias = false)] T_FocusArea = Focus,
+    [pbr::OriginalName("TEMPLATE_AREA_TYPE_CONDITION", PreferredAlias = false)] T_ConditionArea = Condition,
   }
 
   #endregion
