@@ -1,6 +1,7 @@
 using Google.Protobuf.WellKnownTypes;
 using System;
 using System.Windows.Data;
+using Type = System.Type;
 
 namespace Maps.Grpc.Monitor.Models
 {

@@ -13,6 +13,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Xml;
 using UnifiedUI.Controls;
+using Notification = Maps.Grpc.Common.Notification;
 
 
 namespace Maps.Grpc.Monitor.ViewModels;
