@@ -110,11 +110,11 @@ namespace UnifiedUI.Controls
         public static readonly DependencyProperty PlacementRectangleProperty = ContextMenuService.PlacementRectangleProperty.AddOwner
             (typeof(SplitButton), new FrameworkPropertyMetadata(Rect.Empty, new PropertyChangedCallback(OnPlacementRectangleChanged)));
 
-        public UnifiedRect PlacementRectangle
+        public Rect PlacementRectangle
         {
             get
             {
-                return (UnifiedRect)GetValue(PlacementRectangleProperty);
+                return (Rect)GetValue(PlacementRectangleProperty);
             }
             set
             {

@@ -6,9 +6,7 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Threading;
 using System.Windows.Media.Animation;
-using FunctionHelpers;
 using System.Windows.Forms;
-using UnifiedUI.Assets.Resources;
 
 namespace UnifiedUI.Controls
 

@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
-using UnifiedUI.WPF.Assets;
+using UnifiedUI.Assets;
 
 namespace UnifiedUI.Controls.Behaviors
 {

@@ -2,7 +2,7 @@ using Microsoft.Xaml.Behaviors;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Input;
-using UnifiedUI.WPF.Assets;
+using UnifiedUI.Assets;
 
 namespace UnifiedUI.Controls.Behaviors
 {

@@ -27,8 +27,8 @@ namespace UnifiedUI.Controls.Commands
                 && arguments[0] is WorkflowControl
                 && arguments[1] is Node node)
             {
-                // Only nodes whose status is None can be removed.
-                return node.Status == NodeStatusEnum.None;
+                // Only nodes whose status is Default can be removed.
+                return node.Status == NodeStatusEnum.Default;
 
             }
 
@@ -49,7 +49,7 @@ namespace UnifiedUI.Controls.Commands
                 {
                     // In stepper mode, the selection moves to the second node before the first is
                     // removed, so the selection does not sit on a node that is going away.
-                    if (workflowControl.NodesSelectionMode == NodesSelectionModeEnum.Stepper
+                    if (workflowControl.NodesSelectionMode == System.Windows.Controls.SelectionMode.Single
                         && (workflowControl.ItemsSource.IndexOf(node) == 0))
                     {
                         workflowControl.SetNodeContainerSelectedIndex(1);

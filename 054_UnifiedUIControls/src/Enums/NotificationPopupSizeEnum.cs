@@ -1,0 +1,12 @@
+namespace UnifiedUI.Controls
+{
+    /// <summary>
+    /// Size of a notification popup.
+    /// </summary>
+    public enum NotificationPopupSizeEnum
+    {
+        Base,
+        Medium,
+        Large
+    }
+}

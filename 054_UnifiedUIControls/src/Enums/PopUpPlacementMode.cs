@@ -1,0 +1,13 @@
+namespace UnifiedUI.Controls
+{
+    /// <summary>
+    /// Side of its button on which a popover opens.
+    /// </summary>
+    public enum PopUpPlacementMode
+    {
+        Bottom,
+        Top,
+        Left,
+        Right
+    }
+}
