@@ -26,7 +26,7 @@ namespace SimplePythonPlugin.Controls
             // Pushes the text box value through the binding once at startup so the
             // FileValidationRule runs and an empty or missing path is flagged before the user
             // types anything.
-            PythonScriptPathTextBox.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+            PythonScriptPathTextBox.GetBindingExpression(UnifiedUI.Controls.ActionTextBox.TextProperty).UpdateSource();
 
             // Captured after the binding update, so the default is whatever path the control holds
             // at construction; BrowsePython falls back to its folder when the current path is

@@ -51,7 +51,7 @@ namespace SimplePythonPlugin.Controls
 
             // Forces the folder binding to validate at startup so an empty or invalid folder shows
             // as an error immediately.
-            ImgDirTextBox.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+            ImgDirTextBox.GetBindingExpression(ActionTextBox.TextProperty).UpdateSource();
         }
 
         #endregion

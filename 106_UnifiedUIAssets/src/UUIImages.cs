@@ -10,9 +10,9 @@ namespace UnifiedUI.Assets {
         public const string ChevronRightTemplate = "chevron.right";
         public const string ChevronUpTemplate = "chevron.up";
         public const string ChevronUpSmallTemplate = "chevron.up.small";
-        public const string MessageImage = "message.image";
-        public const string StatusDangerCircularColoredImage = "status.danger.circular.colored.image";
-        public const string StatusSuccessCircularColoredImage = "status.success.circular.colored.image";
-        public const string StatusUncompleteCircularColoredImage = "status.uncomplete.circular.colored.image";
+        public const string MessageImage = "message.img";
+        public const string StatusDangerCircularColoredImage = "status.danger.circular.colored.img";
+        public const string StatusSuccessCircularColoredImage = "status.success.circular.colored.img";
+        public const string StatusUncompleteCircularColoredImage = "status.uncomplete.circular.colored.img";
     }
 }
