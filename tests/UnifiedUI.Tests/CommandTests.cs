@@ -19,6 +19,5 @@ namespace UnifiedUI.Tests
             Assert.False(command.CanExecute(3));
             Assert.True(new RelayCommand(o => { }).CanExecute(null));
         }
-
     }
 }

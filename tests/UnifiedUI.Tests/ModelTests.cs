@@ -19,6 +19,5 @@ namespace UnifiedUI.Tests
             Assert.Equal(1, textChanges);
             Assert.Null(new Step(null).Name);
         }
-
     }
 }

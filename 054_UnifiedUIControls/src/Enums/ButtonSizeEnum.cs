@@ -8,13 +8,13 @@ namespace UnifiedUI.Controls
     public enum ButtonSizeEnum
     {
         Auto,
-        [Description("SmallButtonSize")]
+        [Description(Constants.ButtonSizeSmallResourceKey)]
         Small,
-        [Description("BaseButtonSize")]
+        [Description(Constants.ButtonSizeBaseResourceKey)]
         Base,
-        [Description("MediumButtonSize")]
+        [Description(Constants.ButtonSizeMediumResourceKey)]
         Medium,
-        [Description("LargeButtonSize")]
+        [Description(Constants.ButtonSizeLargeResourceKey)]
         Large
     }
 }
