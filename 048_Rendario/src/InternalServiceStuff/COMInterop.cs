@@ -60,6 +60,17 @@ namespace InternalServiceStuff
         SURROGATE = 8
     }
 
+    internal enum RPC_C_AUTHN_LEVEL
+    {
+        PKT_PRIVACY = 6
+    }
+
+    [Flags]
+    internal enum CLSCTX
+    {
+        LOCAL_SERVER = 0x4
+    }
+
     internal enum RPC_C_IMP_LEVEL
     {
         DEFAULT = 0,

@@ -23,6 +23,7 @@ namespace InternalServiceStuff
         public const int CLASS_E_NOAGGREGATION = unchecked((int)0x80040110);
         public const int E_NOINTERFACE = unchecked((int)0x80004002);
         public const int E_INVALIDARG = unchecked((int)0x80070057);
+        public const int S_OK = 0;
 
 
         /// <summary>

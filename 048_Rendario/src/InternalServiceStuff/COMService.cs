@@ -59,7 +59,7 @@ namespace InternalServiceStuff
                                                RPC_C_AUTHN_LEVEL.PKT_PRIVACY,
                                                RPC_C_IMP_LEVEL.IDENTIFY,
                                                IntPtr.Zero, //pAuthList used for DCOM only
-                                               EOLE_AUTHENTICATION_CAPABILITIES.EOAC_SECURE_REFS | EOLE_AUTHENTICATION_CAPABILITIES.EOAC_DISABLE_AAA | EOLE_AUTHENTICATION_CAPABILITIES.EOAC_NO_CUSTOM_MARSHAL,
+                                               EOLE_AUTHENTICATION_CAPABILITIES.SECURE_REFS | EOLE_AUTHENTICATION_CAPABILITIES.DISABLE_AAA | EOLE_AUTHENTICATION_CAPABILITIES.NO_CUSTOM_MARSHAL,
                                                IntPtr.Zero); //reserved for future use
 
             // A non-zero HRESULT stops construction, so the service never runs with default COM

@@ -35,9 +35,9 @@ namespace InternalServiceStuff
 
 
         //Registry keys
-        public const string password =                       "password";
-        public const string description =                    "description";
-        private const string userDataItemValue =                    "Value";
+        public const string keyvalue_password =              "password";
+        public const string keyvalue_accountdescription =    "description";
+        internal const string userDataItemValue =                   "Value";
 
 
         #region private methods

@@ -11,7 +11,7 @@ namespace InternalServiceStuff
     /// </summary>
     public class XMLHelper
     {
-        private const string xmlMainNode = "UserData";
+        internal const string xmlMainNode = "UserData";
         private const string xmlComment = "My First UserData";
         /// <summary>
         /// Not referenced in this class; sanitising actually uses the regular expressions below.

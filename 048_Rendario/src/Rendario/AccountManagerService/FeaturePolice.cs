@@ -1,5 +1,5 @@
 using Rendario.AccountManagerService.Interface;
-using Rendario.AccountManagerService.InternalServiceStuff;
+using InternalServiceStuff;
 using System;
 
 namespace Rendario.AccountManagerService

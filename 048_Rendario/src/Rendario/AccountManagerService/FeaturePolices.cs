@@ -1,5 +1,5 @@
 using Rendario.AccountManagerService.Interface;
-using Rendario.AccountManagerService.InternalServiceStuff;
+using InternalServiceStuff;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -135,7 +135,7 @@ namespace Rendario.AccountManagerService
 
             switch (existingFeaturePolice.Protection)
             {
-                case FeatureProtectionType.Open:
+                case FeatureProtectionType.None:
                     // open/everyone go go go
                     {
                         errorMessage = "";

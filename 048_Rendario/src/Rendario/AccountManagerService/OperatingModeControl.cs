@@ -1,4 +1,3 @@
-using CyviNia.Interface;
 using Rendario.AccountManagerService.Interface;
 using InternalServiceStuff;
 using System;

@@ -1,4 +1,4 @@
-using CyviNia.Interface;
+using Rendario.AccountManagerService.Interface;
 using InternalServiceStuff;
 using System;
 using System.Runtime.InteropServices;
@@ -13,11 +13,11 @@ namespace Rendario.AccountManagerService
             ppvObject = IntPtr.Zero;
             if (pUnkOuter != IntPtr.Zero)
             {
-                Marshal.ThrowExceptionForHR(Global.CLASS_E_NOAGGREGATION);
+                Marshal.ThrowExceptionForHR(COMNative.CLASS_E_NOAGGREGATION);
             }
             // Dieser .NET Dienst bietet COM nur eine .NET Klasse an, welche schlussendlich
             // nur ein Interface benützt.
-            if (riid == new Guid("87F00F49-E2EA-45AE-B497-BAA316C6C6E7") || riid == new Guid(Global.GUID_IUnknown))
+            if (riid == new Guid("87F00F49-E2EA-45AE-B497-BAA316C6C6E7") || riid == new Guid(COMNative.GuidIUnknown))
             {
                 // Vom main-thread wird ein Event-Kommando erzeugt,
                 // welches erst abgearbeitet wird, nachdem die
@@ -31,14 +31,14 @@ namespace Rendario.AccountManagerService
             }
             else
             {
-                Marshal.ThrowExceptionForHR(Global.E_NOINTERFACE);
+                Marshal.ThrowExceptionForHR(COMNative.E_NOINTERFACE);
             }
-            return Global.S_OK;
+            return COMNative.S_OK;
         }
         public int LockServer(bool fLock)
         {
             // Not implemented!
-            return Global.S_OK;
+            return COMNative.S_OK;
         }
     }
 }

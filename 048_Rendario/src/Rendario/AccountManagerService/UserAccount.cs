@@ -1,5 +1,5 @@
 using System;
-using CyviNia.Interface;
+using Rendario.AccountManagerService.Interface;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using InternalServiceStuff;

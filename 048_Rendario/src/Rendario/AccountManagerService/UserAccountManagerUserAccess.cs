@@ -1,4 +1,4 @@
-using Rendario.AccountManagerService.InternalServiceStuff;
+using InternalServiceStuff;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,14 +55,14 @@ namespace Rendario.AccountManagerService
             // fill list from userData
             // xml must be in format used from ReadUserData
             XDocument xDocument = XMLHelper.LoadXML(userData);
-            XMLHelper.GetSubNodes(ref xDocument, XMLHelper.elementtype_userdata, ref listOfUserDataKeyValue);
+            XMLHelper.GetSubNodes(ref xDocument, XMLHelper.xmlMainNode, ref listOfUserDataKeyValue);
             // fix registry
             RegistryHelper.CreateNewKey(DataType.UserData, _userAccount.Name);
             RegistryHelper.PrepareRegistryStructureForUserData(_userAccount.Name);
             foreach (Tuple<string, string> userDataKeyValue in listOfUserDataKeyValue)
             {
                 RegistryHelper.CreateNewKeyUserData(_userAccount.Name, userDataKeyValue.Item1);
-                RegistryHelper.SetKeyValue(DataType.UserData, _userAccount.Name, userDataKeyValue.Item1, RegistryHelper.keyvaluename_userdata_value, userDataKeyValue.Item2);
+                RegistryHelper.SetKeyValue(DataType.UserData, _userAccount.Name, userDataKeyValue.Item1, RegistryHelper.userDataItemValue, userDataKeyValue.Item2);
             }
         }
         public void ResetUserSettingsToDefault()

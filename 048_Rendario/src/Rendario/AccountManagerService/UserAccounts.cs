@@ -1,11 +1,12 @@
 using Rendario.AccountManagerService.Interface;
-using Rendario.AccountManagerService.InternalServiceStuff;
+using InternalServiceStuff;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using BCrypt.Net;
+using BCrypter = BCrypt.Net.BCrypt;
 
 namespace Rendario.AccountManagerService
 {

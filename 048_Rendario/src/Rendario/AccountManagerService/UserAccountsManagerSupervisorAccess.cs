@@ -1,5 +1,5 @@
 using Rendario.AccountManagerService.Interface;
-using Rendario.AccountManagerService.InternalServiceStuff;
+using InternalServiceStuff;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,13 +20,13 @@ namespace Rendario.AccountManagerService
         {
             get
             {
-                IUserAccounts userAccounts = Rendario.AccountManagerService.InternalServiceStuff.COMService.userAccountsInstance;
+                IUserAccounts userAccounts = InternalServiceStuff.COMService.userAccountsInstance;
                 return userAccounts.UserAccounts;
             }
         }
         public IUserAccount AccountByName(string accountName)
         {
-            IUserAccounts userAccounts = Rendario.AccountManagerService.InternalServiceStuff.COMService.userAccountsInstance;
+            IUserAccounts userAccounts = InternalServiceStuff.COMService.userAccountsInstance;
             foreach (var item in userAccounts.UserAccounts)
             {
                 if (item.Name.ToLower() == accountName.ToLower())
@@ -75,7 +75,7 @@ namespace Rendario.AccountManagerService
                 }
                 catch (Exception ex)
                 {
-                    Logger.Report("Failed to remove user files location: " + ex.ToString(), Rendario.Infra.LogWriter.Severity.information, Rendario.Infra.LogWriter.Category.security);
+                    Logger.Report("Failed to remove user files location: " + ex.ToString(), Rendario.Infra.LogWriter.Severity.Information, Rendario.Infra.LogWriter.Category.Security);
                 }
                 bool result = RegistryHelper.DeleteKey(DataType.Accounts, accountName);
                 if (!result)
@@ -121,14 +121,14 @@ namespace Rendario.AccountManagerService
             // fill list from userData
             // xml must be in format used from ReadUserData
             XDocument xDocument = XMLHelper.LoadXML(userData);
-            XMLHelper.GetSubNodes(ref xDocument, XMLHelper.elementtype_userdata, ref listOfUserDataKeyValue);
+            XMLHelper.GetSubNodes(ref xDocument, XMLHelper.xmlMainNode, ref listOfUserDataKeyValue);
             // fix registry
             RegistryHelper.CreateNewKey(DataType.UserData, accountName);
             RegistryHelper.PrepareRegistryStructureForUserData(accountName);
             foreach (Tuple<string, string> userDataKeyValue in listOfUserDataKeyValue)
             {
                 RegistryHelper.CreateNewKeyUserData(accountName, userDataKeyValue.Item1);
-                RegistryHelper.SetKeyValue(DataType.UserData, accountName, userDataKeyValue.Item1, RegistryHelper.keyvaluename_userdata_value, userDataKeyValue.Item2);
+                RegistryHelper.SetKeyValue(DataType.UserData, accountName, userDataKeyValue.Item1, RegistryHelper.userDataItemValue, userDataKeyValue.Item2);
             }
         }
         private void ResetDefaultUserDataForAccount(string accountName)

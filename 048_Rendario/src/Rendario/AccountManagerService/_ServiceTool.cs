@@ -1,4 +1,4 @@
-using CyviNia.Interface;
+using Rendario.AccountManagerService.Interface;
 using InternalServiceStuff;
 using System;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using Rendario.AccountManagerService.Interface;
-using CyviNia.Interface;
 using InternalServiceStuff;
 using System;
 using System.Collections.Generic;
