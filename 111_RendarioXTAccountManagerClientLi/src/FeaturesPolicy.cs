@@ -58,9 +58,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
             {
                 // Creates a new instance of the registered server on every access; nothing is
                 // cached or released here.
-                Type objecttype = Type.GetTypeFromCLSID(
-                    new Guid("94E1EBEB-359B-4161-90F5-17A2500AC3AD"));
-                var featurePolicies = Activator.CreateInstance(objecttype);
+                var featurePolicies = InternalServiceStuff.COMService.featurePolicesInstance;
                 return (IFeaturePolices)featurePolicies;
             }
         }

@@ -36,8 +36,8 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
             bool success = false;
             var control = OperatingModeControlWithEvents.ConnectionToService;
             SwitchOperatingModeReturnValues result = default(SwitchOperatingModeReturnValues);
-            control.SwitchToServiceModeWithPassword(ref result, password, keepMeSignedIn);
-            if (result == SwitchOperatingModeReturnValues.oprmReturn_Ok)
+            control.SwitchToServiceModeWithPassword(out result, password, keepMeSignedIn);
+            if (result == SwitchOperatingModeReturnValues.Success)
                 success = true;
             return success;
         }
@@ -49,10 +49,10 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             var control = OperatingModeControlWithEvents.ConnectionToService;
             SwitchOperatingModeReturnValues result = default(SwitchOperatingModeReturnValues);
-            control.SwitchToServiceMode(ref result);
+            control.SwitchToServiceMode(out result);
             // Only the AskForPassword result leads to the dialog; any other non-Ok result ends
             // here with no message to the user.
-            if (result == SwitchOperatingModeReturnValues.oprmReturn_AskForPassword)
+            if (result == SwitchOperatingModeReturnValues.NeedServiceModeProtectionPassword)
             {
                 AskUserForPasswordAndTryToSwitchServiceModeWithThatPassword(control);
             }
@@ -95,12 +95,12 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             bool success = false;
             SwitchOperatingModeReturnValues result = default(SwitchOperatingModeReturnValues);
-            control.SwitchToServiceModeWithPassword(ref result, password, keepSignedIn);
+            control.SwitchToServiceModeWithPassword(out result, password, keepSignedIn);
             // Results other than Ok and PasswordIncorrect return false without any message, and
             // the caller then shows the dialog again.
-            if (result == SwitchOperatingModeReturnValues.oprmReturn_Ok)
+            if (result == SwitchOperatingModeReturnValues.Success)
                 success = true;
-            else if (result == SwitchOperatingModeReturnValues.oprmReturn_PasswordIncorrect)
+            else if (result == SwitchOperatingModeReturnValues.WrongServiceModeProtectionPassword)
             {
                 // A value of 1 means this was the last try, so the final message says that
                 // switching is cancelled.
@@ -120,11 +120,11 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
             var control = OperatingModeControlWithEvents.ConnectionToService;
             SwitchOperatingModeReturnValues result = default(SwitchOperatingModeReturnValues);
             string[] usedServiceTools = null;
-            control.SwitchToProductiveMode(ref result, ref usedServiceTools);
+            control.SwitchToProductiveMode(out result, out usedServiceTools);
             // Any result other than Ok or ServiceToolsRunning is ignored without notice.
-            if (result == SwitchOperatingModeReturnValues.oprmReturn_Ok)
+            if (result == SwitchOperatingModeReturnValues.Success)
                 return;
-            else if(result == SwitchOperatingModeReturnValues.oprmReturn_ServiceToolsRunning)
+            else if(result == SwitchOperatingModeReturnValues.NeedToConfirmStoppingServiceTools)
             {
                 string listOfNames = "";
                 // usedServiceTools is filled by the server only on this result; the loop relies on

@@ -96,11 +96,17 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                Type objecttype = Type.GetTypeFromCLSID(
-                    new Guid("33CA0679-4DDE-41AC-B68B-F8143561099D"));
-                var features = Activator.CreateInstance(objecttype);
+                var features = InternalServiceStuff.COMService.operatingModeControlInstance;
                 return (IOperatingModeControl)features;
             }
+        }
+
+        /// <summary>
+        /// The server object whose event the sink is attached to.
+        /// </summary>
+        private static Rendario.AccountManagerService.OperatingModeControl ServiceEvents
+        {
+            get { return (Rendario.AccountManagerService.OperatingModeControl)ConnectionToService; }
         }
 
         /// <summary>
@@ -115,14 +121,10 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
                 return;
             if (icp != null)
                 return;
-            // The connection point is taken from a newly created server instance, separate from
-            // the one any mode call uses.
-            IConnectionPointContainer icpc = (IConnectionPointContainer)ConnectionToService;
-            Guid eventsGuid = typeof(IOperatingModeControlEvents).GUID;
-            icpc.FindConnectionPoint(ref eventsGuid, out icp);
+            // The sink is attached to the server's event directly, as its connection point would.
             operatingModeSink = new OperatingModeSink();
             operatingModeSink.parent = this;
-            icp.Advise(operatingModeSink, out myEventCookie);
+            ServiceEvents.OnModeChanged += ((IOperatingModeControlEvents)operatingModeSink).OnModeChanged;
         }
 
         /// <summary>
@@ -135,8 +137,8 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
             // extra removes do not drive it negative.
             if (registeredClientsCount <= 0)
             {
-                if (icp != null)
-                    icp.Unadvise(myEventCookie);
+                if (operatingModeSink != null)
+                    ServiceEvents.OnModeChanged -= ((IOperatingModeControlEvents)operatingModeSink).OnModeChanged;
                 icp = null;
                 operatingModeSink = null;
                 registeredClientsCount = 0;

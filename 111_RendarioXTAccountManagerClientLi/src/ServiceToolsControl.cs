@@ -62,9 +62,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                Type objecttype = Type.GetTypeFromCLSID(
-                    new Guid("87F00F49-E2EA-45AE-B497-BAA316C6C6E7"));
-                var features = Activator.CreateInstance(objecttype);
+                var features = InternalServiceStuff.COMService.serviceToolsInstance;
                 return (IServiceTools)features;
             }
         }

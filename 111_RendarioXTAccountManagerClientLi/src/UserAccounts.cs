@@ -34,9 +34,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
             {
                 // Each access creates a new server instance; callers that keep it hold their own
                 // reference.
-                Type objecttype = Type.GetTypeFromCLSID(
-                    new Guid("7CB56116-4781-4EE7-ADE4-723987CE1426"));
-                var userAccounts = Activator.CreateInstance(objecttype);
+                var userAccounts = InternalServiceStuff.COMService.userAccountsInstance;
                 return (IUserAccounts)userAccounts;
             }
         }

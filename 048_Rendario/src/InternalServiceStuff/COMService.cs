@@ -48,6 +48,10 @@ namespace InternalServiceStuff
         {
             InitializeComponent();
 
+            // There is no COM runtime off Windows: the class objects are then reached in-process.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
+
             // Runs in the constructor so process-wide COM security is fixed before OnStart
             // registers any class object. Packet privacy encrypts calls, and identify-level
             // impersonation lets the server check the caller's identity without acting as the
@@ -92,7 +96,8 @@ namespace InternalServiceStuff
             // Class objects are registered suspended and resumed before the singletons below are
             // built, so a client call arriving in that window may find the static instances still
             // null.
-            RegisterAllServiceCoClassObjects();
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                RegisterAllServiceCoClassObjects();
             CreateAllServiceFunctionalSingletonObjectsAndBindThemTogether();
             Logger.Report("Service started", Severity.Information, Category.Service | Category.Broker);
 
