@@ -16,9 +16,9 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                // Each read of ConnectionToFeaturePolices creates a new COM instance, so the count
-                // and the list below come from two separate objects; a change in between can leave
-                // slots empty or go out of range.
+                // Each read of ConnectionToFeaturePolices.Features reads the policies anew, so the
+                // count and the list below come from two separate reads; a change in between can
+                // leave slots empty or go out of range.
                 int featuresCount = ConnectionToFeaturePolices.Features.Count();
                 var featurePolicies = ConnectionToFeaturePolices.Features;
                 Feature[] features = new Feature[featuresCount];
@@ -56,8 +56,8 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                // Creates a new instance of the registered server on every access; nothing is
-                // cached or released here.
+                // Hands out the object that the running service holds, as its class factory does;
+                // nothing is cached or released here.
                 var featurePolicies = InternalServiceStuff.COMService.featurePolicesInstance;
                 return (IFeaturePolices)featurePolicies;
             }

@@ -17,8 +17,8 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                // Every use of ConnectionToServiceTools creates a new COM instance: one for the
-                // count and seven per tool in the loop, each read from a fresh list.
+                // Every use of ConnectionToServiceTools.ServiceTools reads a fresh list: one for the
+                // count and seven per tool in the loop.
                 int serviceToolsCount = ConnectionToServiceTools.ServiceTools.Count();
                 ServiceTool[] tools = new ServiceTool[serviceToolsCount];
                 for (int toolIndex = 0; toolIndex < serviceToolsCount; toolIndex++)

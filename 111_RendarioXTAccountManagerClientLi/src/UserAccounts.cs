@@ -32,8 +32,8 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                // Each access creates a new server instance; callers that keep it hold their own
-                // reference.
+                // Each access hands out the object that the running service holds; callers that
+                // keep it hold a reference to it.
                 var userAccounts = InternalServiceStuff.COMService.userAccountsInstance;
                 return (IUserAccounts)userAccounts;
             }
