@@ -12,10 +12,10 @@ namespace Rendario.AccountManagerService.Tests
     /// </summary>
     public class ServiceProgramTests
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "accountmanager-service-" + Guid.NewGuid().ToString("N"));
+        private static readonly string root = Path.Combine(Path.GetTempPath(), "accountmanager-service-" + Guid.NewGuid().ToString("N"));
         private readonly string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Rendario.AccountManagerService.exe");
 
-        public ServiceProgramTests()
+        static ServiceProgramTests()
         {
             Directory.CreateDirectory(root);
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));

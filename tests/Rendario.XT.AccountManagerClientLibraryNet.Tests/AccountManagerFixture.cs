@@ -32,6 +32,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet.Tests
             Feature("servicetools", "ServiceMode", "");
             Feature("alignments", "NameAndPassword", "Alice");
             Feature("recipes", "NameAndPassword", "all");
+            Feature("viewer", "None", "");
 
             string tools = @"Software\RENDARIO\AccountManager\Configurations\Test\ServiceTools";
             Set(tools, "CategoriesOrder", "Diagnostics;DoNotShowInServiceToolsMenu");

@@ -30,7 +30,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet.Tests
         [Fact]
         public void ReadsTheFeaturePoliciesOfAnAccount()
         {
-            Assert.Equal(new[] { "alignments", "recipes", "servicetools" }, FeaturesPolicy.Features.Select(f => f.Name).OrderBy(n => n));
+            Assert.Equal(new[] { "alignments", "recipes", "servicetools", "viewer" }, FeaturesPolicy.Features.Select(f => f.Name).OrderBy(n => n));
             Assert.Equal("alignments policy", FeaturesPolicy.Features.Single(f => f.Name == "alignments").Description);
 
             string error;
@@ -88,9 +88,10 @@ namespace Rendario.XT.AccountManagerClientLibraryNet.Tests
         }
 
         [Fact]
-        public void RefusesFeaturesAndToolsThePolicyDoesNotAllow()
+        public void AllowsFeaturesAndToolsOnlyAsTheirProtectionSays()
         {
             string error;
+            Assert.True(FeaturesPolicy.IsFeatureAllowed("viewer", out error));
             Assert.False(FeaturesPolicy.IsFeatureAllowed("alignments", out error));
             Assert.Equal("Protection type is not supported.", error);
             Assert.False(FeaturesPolicy.IsFeatureAllowed("unknown", out error));
