@@ -17,8 +17,8 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                // Every use of ConnectionToServiceTools creates a new COM instance: one for the
-                // count and seven per tool in the loop, each read from a fresh list.
+                // Every use of ConnectionToServiceTools.ServiceTools reads a fresh list: one for the
+                // count and seven per tool in the loop.
                 int serviceToolsCount = ConnectionToServiceTools.ServiceTools.Count();
                 ServiceTool[] tools = new ServiceTool[serviceToolsCount];
                 for (int toolIndex = 0; toolIndex < serviceToolsCount; toolIndex++)
@@ -62,9 +62,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                Type objecttype = Type.GetTypeFromCLSID(
-                    new Guid("87F00F49-E2EA-45AE-B497-BAA316C6C6E7"));
-                var features = Activator.CreateInstance(objecttype);
+                var features = InternalServiceStuff.COMService.serviceToolsInstance;
                 return (IServiceTools)features;
             }
         }

@@ -32,11 +32,9 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                // Each access creates a new server instance; callers that keep it hold their own
-                // reference.
-                Type objecttype = Type.GetTypeFromCLSID(
-                    new Guid("7CB56116-4781-4EE7-ADE4-723987CE1426"));
-                var userAccounts = Activator.CreateInstance(objecttype);
+                // Each access hands out the object that the running service holds; callers that
+                // keep it hold a reference to it.
+                var userAccounts = InternalServiceStuff.COMService.userAccountsInstance;
                 return (IUserAccounts)userAccounts;
             }
         }

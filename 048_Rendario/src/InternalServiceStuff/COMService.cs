@@ -48,6 +48,10 @@ namespace InternalServiceStuff
         {
             InitializeComponent();
 
+            // There is no COM runtime off Windows: the class objects are then reached in-process.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
+
             // Runs in the constructor so process-wide COM security is fixed before OnStart
             // registers any class object. Packet privacy encrypts calls, and identify-level
             // impersonation lets the server check the caller's identity without acting as the
@@ -59,7 +63,7 @@ namespace InternalServiceStuff
                                                RPC_C_AUTHN_LEVEL.PKT_PRIVACY,
                                                RPC_C_IMP_LEVEL.IDENTIFY,
                                                IntPtr.Zero, //pAuthList used for DCOM only
-                                               EOLE_AUTHENTICATION_CAPABILITIES.EOAC_SECURE_REFS | EOLE_AUTHENTICATION_CAPABILITIES.EOAC_DISABLE_AAA | EOLE_AUTHENTICATION_CAPABILITIES.EOAC_NO_CUSTOM_MARSHAL,
+                                               EOLE_AUTHENTICATION_CAPABILITIES.SECURE_REFS | EOLE_AUTHENTICATION_CAPABILITIES.DISABLE_AAA | EOLE_AUTHENTICATION_CAPABILITIES.NO_CUSTOM_MARSHAL,
                                                IntPtr.Zero); //reserved for future use
 
             // A non-zero HRESULT stops construction, so the service never runs with default COM
@@ -92,7 +96,8 @@ namespace InternalServiceStuff
             // Class objects are registered suspended and resumed before the singletons below are
             // built, so a client call arriving in that window may find the static instances still
             // null.
-            RegisterAllServiceCoClassObjects();
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                RegisterAllServiceCoClassObjects();
             CreateAllServiceFunctionalSingletonObjectsAndBindThemTogether();
             Logger.Report("Service started", Severity.Information, Category.Service | Category.Broker);
 
