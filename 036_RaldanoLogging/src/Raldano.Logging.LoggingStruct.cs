@@ -18,6 +18,9 @@ namespace Raldano.Logging
         List = 6,
         Dictionary = 7,
         Struct = 8,
+        SignedInteger = Int,
+        UnsignedInteger = UInt,
+        Structure = Struct,
     }
 
     /// <summary>
@@ -65,6 +68,17 @@ namespace Raldano.Logging
 
     internal class LoggingStructItem : ILoggingStructItem
     {
+        public LoggingStructItem()
+        {
+        }
+
+        public LoggingStructItem(string name, LoggingStructItemType type, object value)
+        {
+            Name = name;
+            Type = type;
+            Value = value;
+        }
+
         public string Name { get; set; }
         public object Value { get; set; }
         public LoggingStructItemType Type { get; set; }

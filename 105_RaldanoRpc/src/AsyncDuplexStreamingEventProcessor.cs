@@ -33,7 +33,7 @@ namespace Raldano.Rpc
 
 		private struct RequestItem
 		{
-			public EventInvocationRequest request;
+			public Grpc.EventInvocationRequest request;
 
 			public InvocationGuard guard;
 		}
@@ -41,7 +41,7 @@ namespace Raldano.Rpc
 		/// <summary>
 		/// Grpc duplex streaming call representing request/response pairs.
 		/// </summary>
-		private AsyncDuplexStreamingCall<EventInvocationRequest, EventInvocationResponse> grpcReverseEventStream;
+		private AsyncDuplexStreamingCall<Grpc.EventInvocationRequest, Grpc.EventInvocationResponse> grpcReverseEventStream;
 
 		/// <summary>
 		/// Performed requests.
@@ -51,7 +51,7 @@ namespace Raldano.Rpc
 		/// <summary>
 		/// Processed responses.
 		/// </summary>
-		private readonly ConcurrentDictionary<uint, EventInvocationResponse> responses;
+		private readonly ConcurrentDictionary<uint, Grpc.EventInvocationResponse> responses;
 
 		/// <summary>
 		/// Items in process.
@@ -64,11 +64,11 @@ namespace Raldano.Rpc
 		{
 			this.grpcStreamTaskExecutor = grpcStreamTaskExecutor;
 			this.requests = new AsyncProducerConsumerQueue<RequestItem>();
-			this.responses = new ConcurrentDictionary<uint, EventInvocationResponse>();
+			this.responses = new ConcurrentDictionary<uint, Grpc.EventInvocationResponse>();
 			this.itemsInProcess = new ConcurrentDictionary<uint, InvocationGuard>();
 		}
 
-		public void Start(AsyncDuplexStreamingCall<EventInvocationRequest, EventInvocationResponse> grpcReverseEventStream)
+		public void Start(AsyncDuplexStreamingCall<Grpc.EventInvocationRequest, Grpc.EventInvocationResponse> grpcReverseEventStream)
 		{
 			this.grpcReverseEventStream = grpcReverseEventStream;
 
@@ -96,7 +96,7 @@ namespace Raldano.Rpc
 			}
 		}
 
-		public EventInvocationResponse InvokeSynchronously(EventInvocationRequest request)
+		public Grpc.EventInvocationResponse InvokeSynchronously(Grpc.EventInvocationRequest request)
 		{
 			RequestItem requestItem = new RequestItem { request = request, guard = new InvocationGuard() };
 
@@ -120,7 +120,7 @@ namespace Raldano.Rpc
 					Monitor.Wait(requestItem.guard.LockObject);
 				}
 
-				EventInvocationResponse response;
+				Grpc.EventInvocationResponse response;
 				if (this.responses.TryRemove(request.EventInvocationId, out response))
 				{
 					return response;
@@ -128,7 +128,7 @@ namespace Raldano.Rpc
 
 				// With no stored response, such as after Stop, an empty response carrying only the
 				// invocation ID is returned.
-				return new EventInvocationResponse
+				return new Grpc.EventInvocationResponse
 				{
 					EventInvocationId = request.EventInvocationId
 				};
@@ -166,7 +166,7 @@ namespace Raldano.Rpc
 				return;
 			}
 
-			EventInvocationResponse response = this.grpcReverseEventStream.ResponseStream.Current;
+			Grpc.EventInvocationResponse response = this.grpcReverseEventStream.ResponseStream.Current;
 			InvocationGuard invocationGuard;
 			if (!this.itemsInProcess.TryRemove(response.EventInvocationId, out invocationGuard) || invocationGuard == null)
 			{

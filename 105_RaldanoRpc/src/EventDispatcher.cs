@@ -244,8 +244,8 @@ namespace Raldano.Rpc
         {
             // Both IDs are read from the raw request before deserialization, so the response
             // carries the invocation ID even when deserialization fails.
-            int eventRegistrationId = grpcEventInvocationRequest.EventRegistrationId;
-            int eventInvocationId = grpcEventInvocationRequest.EventInvocationId;
+            int eventRegistrationId = (int)grpcEventInvocationRequest.EventRegistrationId;
+            int eventInvocationId = (int)grpcEventInvocationRequest.EventInvocationId;
 
             var deserializationSucceeded = false;
             EventInvocationRequest eventInvocationRequest = null;

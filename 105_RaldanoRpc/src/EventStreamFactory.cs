@@ -1,5 +1,5 @@
 using Raldano.Rpc.Grpc;
-using Raldano.Rpc.Grpc.GenericRpc;
+using static Raldano.Rpc.Grpc.GenericRpc;
 
 namespace Raldano.Rpc
 {

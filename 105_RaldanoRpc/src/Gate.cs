@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Grpc.Core;
 using Nito.AsyncEx;
 using Raldano.Rpc.Grpc;
+using Raldano.Rpc.Internals;
 
 namespace Raldano.Rpc
 {

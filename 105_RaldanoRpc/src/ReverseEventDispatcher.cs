@@ -5,7 +5,7 @@ using Grpc.Core;
 using Nito.AsyncEx;
 using Raldano.Exceptions.Infrastructure;
 using Raldano.Rpc.Grpc;
-using Raldano.Rpc.Grpc.GenericReverseRpc;
+using static Raldano.Rpc.Grpc.GenericReverseRpc;
 
 namespace Raldano.Rpc
 {

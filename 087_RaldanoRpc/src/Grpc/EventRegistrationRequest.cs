@@ -25,7 +25,7 @@ namespace Raldano.Rpc.Grpc {
     public static pbr::MessageDescriptor Descriptor {
       // The index must match this message's position among the messages of the descriptor file, or
       // the wrong descriptor is bound.
-      get { return global::Raldano.Rpc.Grpc.RaldanoRpcGrpcReflection.Descriptor.MessageTypes[16]; }
+      get { return global::Raldano.Rpc.Grpc.RaldanoRpcGrpcReflection.Descriptor.MessageTypes[15]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

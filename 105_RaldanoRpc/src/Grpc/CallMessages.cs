@@ -60,7 +60,6 @@ namespace Raldano.Rpc.Grpc {
       return new CallRequest(this);
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int SessionIdFieldNumber = 1;
     private string sessionId_ = "";
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -72,7 +71,6 @@ namespace Raldano.Rpc.Grpc {
       }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int ExecutingObjectFieldNumber = 2;
     private global::Raldano.Rpc.Grpc.ObjectReference executingObject_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -83,7 +81,6 @@ namespace Raldano.Rpc.Grpc {
       }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int MethodNameFieldNumber = 3;
     private string methodName_ = "";
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -94,7 +91,6 @@ namespace Raldano.Rpc.Grpc {
       }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int ExchangeIdFieldNumber = 6;
     private uint exchangeId_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -105,7 +101,6 @@ namespace Raldano.Rpc.Grpc {
       }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int ParametersFieldNumber = 10;
     /// <summary>
     /// 82 is the tag for field 10 with wire type 2 (10 * 8 + 2). Repeated messages are not packed,
@@ -119,7 +114,6 @@ namespace Raldano.Rpc.Grpc {
       get { return parameters_; }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int CorrelationDataFieldNumber = 15;
     private global::Raldano.Rpc.Grpc.CorrelationData correlationData_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -372,7 +366,6 @@ namespace Raldano.Rpc.Grpc {
       return new CallResponse(this);
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int ReturnValueFieldNumber = 1;
     private global::Raldano.Rpc.Grpc.GenericValue returnValue_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -383,7 +376,6 @@ namespace Raldano.Rpc.Grpc {
       }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int ErrorDataFieldNumber = 4;
     private global::Raldano.Rpc.Grpc.ErrorData errorData_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -394,7 +386,6 @@ namespace Raldano.Rpc.Grpc {
       }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int ExchangeIdFieldNumber = 6;
     private uint exchangeId_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -584,7 +575,6 @@ namespace Raldano.Rpc.Grpc {
       return new CorrelationData(this);
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int TraceIdFieldNumber = 1;
     private string traceId_ = "";
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -596,7 +586,6 @@ namespace Raldano.Rpc.Grpc {
       }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int TransactionIdFieldNumber = 2;
     private string transactionId_ = "";
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -607,7 +596,6 @@ namespace Raldano.Rpc.Grpc {
       }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int CallstackDepthFieldNumber = 3;
     private uint callstackDepth_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -618,7 +606,6 @@ namespace Raldano.Rpc.Grpc {
       }
     }
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public const int CallstackParentIdFieldNumber = 5;
     private string callstackParentId_ = "";
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
