@@ -123,6 +123,11 @@ namespace Raldano.ServiceDiscovery
             return api.GetServiceAddresses(runId, serviceName).Single().Uri;
         }
 
+        public string GetServiceImageName(string deploymentId, string serviceName)
+        {
+            return api.GetInstalledServiceData(deploymentId, serviceName).ImageName;
+        }
+
         public string GetServiceConfiguration(string deploymentId, string serviceName)
         {
             return api.GetServiceConfiguration(deploymentId, serviceName).Value;
@@ -287,7 +292,7 @@ namespace Raldano.ServiceDiscovery
         {
             foreach (string serviceName in serviceNames)
             {
-                var status = api.GetServiceStatus(runId, serviceName, ServiceStatesToStrings(awaitedStates));
+                var status = api.GetServiceStatus(runId, serviceName, awaitedStatuses: ServiceStatesToStrings(awaitedStates));
                 Console.WriteLine(DateTime.Now.ToLongTimeString() + " ServiceName: " + serviceName + " Status: " + status.ToString());
             }
         }
@@ -318,7 +323,7 @@ namespace Raldano.ServiceDiscovery
                 {
                     // Each server wait is capped at 1000, so the loop can recheck the overall
                     // deadline.
-                    var status = api.GetServiceStatus(runId, serviceName, ServiceStatesToStrings(awaitedStates), 1000);
+                    var status = api.GetServiceStatus(runId, serviceName, awaitedStatuses: ServiceStatesToStrings(awaitedStates), timeout: 1000);
                     Console.WriteLine(DateTime.Now.ToLongTimeString() + " ServiceName: " + serviceName + " Status: " + status.ToString());
                     roundRobin++;
                 }
