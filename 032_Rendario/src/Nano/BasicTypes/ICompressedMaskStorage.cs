@@ -1,11 +1,7 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Xml.Serialization;
-using Rendario.SharedProjects.LogUtils;
-using Nano.Utils.Compression;
-using Nano.Utils.Compression.QuadTreeEncoder;
 using Newtonsoft.Json;
-using Nano.Utils.Drawing;
 using Image = System.Drawing.Image;
 
 namespace Nano.BasicTypes

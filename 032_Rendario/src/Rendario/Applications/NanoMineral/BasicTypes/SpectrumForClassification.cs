@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Rendario.Applications.NanoMineral.BasicTypes.Classification;
-using Rendario.Applications.NanoMineral.BasicTypes.Serialization;
 using Nano.Utils.Common.ArrayHelpers;
 using Nano.Utils.Common.Collections;
 using Nano.Utils.Common.MathHelpers;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Numerics;
-using Rendario.SharedProjects.LogUtils;
 
 namespace Rendario.Applications.NanoMineral.BasicTypes.XrayAnalysis
 {

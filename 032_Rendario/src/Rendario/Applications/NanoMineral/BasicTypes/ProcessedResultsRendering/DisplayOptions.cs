@@ -1,0 +1,9 @@
+namespace Rendario.Applications.NanoMineral.BasicTypes.ProcessedResultsRendering
+{
+    /// <summary>
+    /// How processed results are shown.
+    /// </summary>
+    public class DisplayOptions
+    {
+    }
+}

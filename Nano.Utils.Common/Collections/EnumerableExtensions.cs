@@ -1,0 +1,43 @@
+// Nano.Utils.Common.Collections: collection helpers that the mineral libraries call; no part holds them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Nano.Utils.Common.Collections
+{
+    public static class EnumerableExtensions
+    {
+        /// <summary>
+        /// Returns the source itself when it already is an array, else a new array.
+        /// </summary>
+        public static T[] ToArrayIfNotAlready<T>(this IEnumerable<T> source)
+        {
+            return source as T[] ?? source.ToArray();
+        }
+
+        public static IEnumerable<TResult> SelectWithIndex<T, TResult>(this IEnumerable<T> source, Func<T, int, TResult> selector)
+        {
+            return source.Select(selector);
+        }
+
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+                action(item);
+        }
+
+        /// <summary>
+        /// Merges this dictionary into the running aggregate and returns the aggregate; a null
+        /// aggregate starts as a copy of this one. Later keys overwrite earlier ones.
+        /// </summary>
+        public static Dictionary<TKey, TValue> AddThisDictionaryToTheRunningAggregate<TKey, TValue>(this IDictionary<TKey, TValue> source,
+            Dictionary<TKey, TValue> aggregate)
+        {
+            var result = aggregate ?? new Dictionary<TKey, TValue>();
+            foreach (var kvp in source)
+                result[kvp.Key] = kvp.Value;
+
+            return result;
+        }
+    }
+}
