@@ -1,4 +1,3 @@
-using Rendario.BasicTypes;
 using System;
 
 namespace Nano.Math
