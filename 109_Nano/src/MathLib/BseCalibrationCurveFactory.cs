@@ -57,11 +57,10 @@ namespace Nano.MathLib
         private static IBseCalibrationCurve CreateBseCalibrationCurve(IEnumerable<BseCalibrationMapping> calibrationReferences,
             int polynomialOrder)
         {
-            // Calibrated values become x and measured values become y. Evaluate in
-            // BseCalibrationCurve passes a measured percentage in as x, so callers depend on this
-            // pairing.
+            // Measured values become x and calibrated values become y, since Evaluate in
+            // BseCalibrationCurve passes a measured percentage in as x.
             List<Tuple<double, double>> bseCalibrationRefs = calibrationReferences
-                .Select(o => new Tuple<double, double>(o.CalibratedBsePercent, o.MeasuredBsePercent))
+                .Select(o => new Tuple<double, double>(o.MeasuredBsePercent, o.CalibratedBsePercent))
                 .ToList();
 
             return new BseCalibrationCurve(bseCalibrationRefs.Select(o => o.Item1).ToArray(),
