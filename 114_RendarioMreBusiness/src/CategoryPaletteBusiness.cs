@@ -1,0 +1,17 @@
+using Rendario.Applications.NanoMineral.Database;
+
+namespace Rendario.Mre.Business
+{
+    /// <summary>
+    /// Business service of the mineral reference editor over the shared context.
+    /// </summary>
+    public class CategoryPaletteBusiness
+    {
+        private readonly IXRayDbContext _context;
+
+        public CategoryPaletteBusiness(IXRayDbContext context)
+        {
+            _context = context;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rendario.Applications.NanoMineral.Database
+{
+    public enum DbConnectMode
+    {
+        Read,
+        Write,
+        ReadWrite
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rendario.Applications.NanoMineral.Database
+{
+    public interface IXRayDbContextFactory
+    {
+        IXRayDbContext Connect(DbConnectMode mode);
+    }
+}
