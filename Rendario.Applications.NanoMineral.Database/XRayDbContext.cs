@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.Drawing;
 using System.Linq;
+using Nano.Utils.Common.CommonGuidAlgorithms;
 using Rendario.Applications.NanoMineral.BasicTypes.Models;
 
 namespace Rendario.Applications.NanoMineral.Database
@@ -26,6 +27,7 @@ namespace Rendario.Applications.NanoMineral.Database
             Minerals = Table(ReadMinerals, InsertMineral, DeleteByGuid<Mineral>("Mineral", m => m.Guid), UpdateMineral);
             Recipes = Table(ReadRecipes, InsertRecipe, DeleteByGuid<Recipe>("Recipe", r => r.Guid), UpdateRecipe);
             SolidSolutions = Table(ReadSolidSolutions, InsertSolidSolution, DeleteByGuid<SolidSolution>("SolidSolution", s => s.Guid), UpdateSolidSolution);
+            CreateResultTables();
         }
 
         public SQLiteConnection DbConnection { get; }
@@ -36,9 +38,11 @@ namespace Rendario.Applications.NanoMineral.Database
         /// <summary>
         /// A table whose pending rows SaveChanges writes with the given insert, delete and update.
         /// </summary>
-        private DbTable<T> Table<T>(Func<IEnumerable<T>> read, Action<SQLiteTransaction, T> insert, Action<SQLiteTransaction, T> delete,
-            Action<SQLiteTransaction, T> update) where T : class
+        private DbTable<T> Table<T>(Func<IEnumerable<T>> read, Action<SQLiteTransaction, T> insert, Action<SQLiteTransaction, T> delete = null,
+            Action<SQLiteTransaction, T> update = null) where T : class
         {
+            delete = delete ?? ((t, e) => throw new NotSupportedException($"{typeof(T).Name} rows are not deleted"));
+            update = update ?? ((t, e) => throw new NotSupportedException($"{typeof(T).Name} rows are not updated"));
             var table = new DbTable<T>(read);
             _savers.Add(t =>
             {
@@ -194,7 +198,7 @@ namespace Rendario.Applications.NanoMineral.Database
 
         private IEnumerable<SolidSolution> ReadSolidSolutions()
         {
-            var ranges = Query("SELECT SolidSolutionGuid, Name FROM CompositionalRange", r => (SolidSolution: r.GetString(0), Name: r.GetString(1)))
+            var ranges = Query("SELECT SolidSolutionGuid, Name FROM CompositionalRange ORDER BY rowid", r => (SolidSolution: r.GetString(0), Name: r.GetString(1)))
                 .ToLookup(c => c.SolidSolution, c => c.Name);
 
             return Query("SELECT Guid, Name, Colour FROM SolidSolution ORDER BY Name",
@@ -217,8 +221,8 @@ namespace Rendario.Applications.NanoMineral.Database
         {
             foreach (var range in solidSolution.CompositionalRangeNames)
             {
-                Execute(t, "INSERT INTO CompositionalRange (SolidSolutionGuid, Name) VALUES (@solidSolution, @name)",
-                    ("@solidSolution", solidSolution.Guid.ToString()), ("@name", range));
+                Execute(t, "INSERT INTO CompositionalRange (Id, SolidSolutionGuid, Name) VALUES (@id, @solidSolution, @name)",
+                    ("@id", GuidUtility.Create(solidSolution.Guid, range).ToString()), ("@solidSolution", solidSolution.Guid.ToString()), ("@name", range));
             }
         }
 
