@@ -190,7 +190,7 @@ namespace NanoAppLib.ProcessedResultsRendering.TileImageProviderUtils
             // Only if all composition layers are black we remove it compeltly, otherwise we need to process the process color
             if (RenderStyleFactory.GetRenderType(texturePyramidInfo,
                     filteredCompositionalAndElementLayers, bseRangeRenderOptions) ==
-                ImageRenderType.Empty)
+                RenderStyleFactory.RenderType.None)
                 return new EmptyTileRenderCallback();
 
             return new TileRenderCallback(

@@ -39,5 +39,24 @@ namespace Nano.Utils.Common.Collections
 
             return result;
         }
+
+        /// <summary>
+        /// Pairs the two sequences item by item; they must be of the same length.
+        /// </summary>
+        public static IEnumerable<TResult> EquiZip<TFirst, TSecond, TResult>(this IEnumerable<TFirst> first, IEnumerable<TSecond> second,
+            Func<TFirst, TSecond, TResult> resultSelector)
+        {
+            var firstList = first.ToList();
+            var secondList = second.ToList();
+            if (firstList.Count != secondList.Count)
+                throw new InvalidOperationException("The sequences are not of the same length");
+
+            return firstList.Zip(secondList, resultSelector);
+        }
+
+        public static TValue GetOrDefault<TKey, TValue>(this IReadOnlyDictionary<TKey, TValue> dictionary, TKey key)
+        {
+            return dictionary.TryGetValue(key, out var value) ? value : default(TValue);
+        }
     }
 }
