@@ -1,4 +1,5 @@
 using NanoMineralModel;
+using Rendario.Applications.NanoMineral.ProcessingTypes;
 using RENDARIO.Applications.NanoMineral.BasicTypes.ProcessedResults;
 
 namespace Rendario.Applications.NanoMineral.BasicTypes.ProcessedResultsRendering

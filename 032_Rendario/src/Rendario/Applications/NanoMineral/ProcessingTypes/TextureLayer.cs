@@ -1,6 +1,6 @@
 using System.Collections.Concurrent;
 
-namespace RENDARIO.Applications.NanoMineral.BasicTypes.ProcessedResults
+namespace Rendario.Applications.NanoMineral.ProcessingTypes
 {
     /// <summary>
     /// A grey layer drawn under the minerals: BSE, spectral match, count rate or a mineral
