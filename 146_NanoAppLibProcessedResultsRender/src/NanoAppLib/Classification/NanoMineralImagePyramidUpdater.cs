@@ -9,8 +9,6 @@ using Autofac;
 using Rendario.Applications.NanoMineral.BasicTypes;
 using Rendario.Applications.NanoMineral.BasicTypes.MineralDatabase;
 using Rendario.Applications.NanoMineral.BasicTypes.Models;
-using Rendario.Applications.NanoMineral.BasicTypes.Settings;
-using Rendario.Applications.NanoMineral.BasicTypes.Settings.DataProcessingSettings;
 using Rendario.Applications.NanoMineral.Database;
 using Rendario.Applications.NanoMineral.ImageProcessing;
 using Rendario.Applications.NanoMineral.ProcessingTypes;

@@ -23,6 +23,11 @@ namespace Rendario.Applications.NanoMineral.ProcessingTypes
 
         public static TextureLayer GetOrCreate(string name) => Layers.GetOrAdd(name, n => new TextureLayer(n));
 
+        /// <summary>
+        /// The layer of a custom mineral property.
+        /// </summary>
+        public static TextureLayer GetOrCreate(Rendario.Applications.NanoMineral.BasicTypes.PropertyDescriptorId property) => GetOrCreate(property.AsUniqueString);
+
         public override string ToString() => Name;
     }
 }

@@ -1,9 +1,0 @@
-namespace Rendario.Applications.NanoMineral.BasicTypes.ProcessedResultsRendering
-{
-    /// <summary>
-    /// Shows the progress of a long operation.
-    /// </summary>
-    public interface IProgressDisplay
-    {
-    }
-}
