@@ -1,0 +1,61 @@
+using System;
+using JalsaFen.Core.Utilities.Interfaces;
+
+namespace JalsaFen.Core.Utilities.Dispose
+{
+    /// <summary>
+    /// Base for disposables that own a lazily created stack of child disposables.
+    /// </summary>
+    public class DisposableObjectBase : IDisposable
+    {
+        private DisposeStack _disposeStack;
+
+        protected IDisposeStack DisposeStack => _disposeStack ?? (_disposeStack = new DisposeStack());
+
+        protected bool IsDisposed { get; private set; }
+
+        protected DisposableObjectBase()
+        {
+        }
+
+        /// <summary>
+        /// Registers this object with an outer stack, so it is disposed when that stack is disposed.
+        /// </summary>
+        protected DisposableObjectBase(IDisposeStack disposeStack)
+        {
+            if (disposeStack == null)
+            {
+                throw new ArgumentNullException(nameof(disposeStack));
+            }
+
+            disposeStack.Push(this);
+        }
+
+        ~DisposableObjectBase()
+        {
+            Dispose(false);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (IsDisposed)
+            {
+                return;
+            }
+
+            if (disposing)
+            {
+                _disposeStack?.Dispose();
+                _disposeStack = null;
+            }
+
+            IsDisposed = true;
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
