@@ -1,0 +1,36 @@
+// Stand-in for Limits<T> of the outside Rendario.Common.Quantities library: the lowest and highest value a setting accepts.
+using System;
+using System.Collections.Generic;
+
+namespace Rendario.Common.Quantities
+{
+    [Serializable]
+    public class Limits<T>
+    {
+        public Limits(T min, T max)
+        {
+            Min = min;
+            Max = max;
+        }
+
+        public T Min { get; }
+
+        public T Max { get; }
+
+
+        public override bool Equals(object obj)
+        {
+            return obj is Limits<T> other && EqualityComparer<T>.Default.Equals(Min, other.Min) && EqualityComparer<T>.Default.Equals(Max, other.Max);
+        }
+
+        public override int GetHashCode()
+        {
+            return EqualityComparer<T>.Default.GetHashCode(Min) * 397 ^ EqualityComparer<T>.Default.GetHashCode(Max);
+        }
+
+        public override string ToString()
+        {
+            return "[" + Min + ", " + Max + "]";
+        }
+    }
+}

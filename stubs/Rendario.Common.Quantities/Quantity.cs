@@ -1,0 +1,146 @@
+// Stand-in for Quantity of the outside Rendario.Common.Quantities library: a physical value kept in SI units with its dimension.
+using System;
+using System.Globalization;
+using Rendario.Common.Quantities.DimensionDescriptors;
+using Rendario.Common.Types;
+
+namespace Rendario.Common.Quantities
+{
+    [Serializable]
+    public abstract class Quantity : IComparable, IComparable<Quantity>, IFormattable
+    {
+        protected Quantity(double value)
+        {
+            Value = value;
+        }
+
+        /// <summary>
+        /// The value in SI units (metres, seconds, volts, radians, fractions, ...).
+        /// </summary>
+        public double Value { get; private set; }
+
+        /// <summary>
+        /// The dimension of this quantity.
+        /// </summary>
+        public abstract DimensionDescriptor Unit { get; }
+
+        internal void SetValue(double value)
+        {
+            Value = value;
+        }
+
+        public double GetValue(SIPrefix prefix)
+        {
+            return Value / prefix.Factor();
+        }
+
+        public static bool IsNullOrNaN(Quantity quantity)
+        {
+            return quantity is null || double.IsNaN(quantity.Value);
+        }
+
+        public int CompareTo(Quantity other)
+        {
+            if (other is null)
+            {
+                return 1;
+            }
+
+            if (other.GetType() != GetType())
+            {
+                throw new ArgumentException($"A {GetType().Name} cannot be compared with a {other.GetType().Name}.", nameof(other));
+            }
+
+            return Value.CompareTo(other.Value);
+        }
+
+        public int CompareTo(object obj)
+        {
+            if (obj is null)
+            {
+                return 1;
+            }
+
+            if (!(obj is Quantity other))
+            {
+                throw new ArgumentException($"A {GetType().Name} cannot be compared with a {obj.GetType().Name}.", nameof(obj));
+            }
+
+            return CompareTo(other);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Quantity other && other.GetType() == GetType() && Value.Equals(other.Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return GetType().GetHashCode() ^ Value.GetHashCode();
+        }
+
+        public override string ToString()
+        {
+            return ToString(null, CultureInfo.CurrentCulture);
+        }
+
+        public string ToString(string format)
+        {
+            return ToString(format, CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// Writes the value with the SI prefix that brings it between 1 and 1000, e.g. "1.5 mm".
+        /// </summary>
+        public virtual string ToString(string format, IFormatProvider formatProvider)
+        {
+            SIPrefix prefix = BestPrefix(Value);
+            return (Value / prefix.Factor()).ToString(format, formatProvider) + " " + prefix.Symbol() + Unit.Symbol;
+        }
+
+        private static SIPrefix BestPrefix(double value)
+        {
+            double magnitude = Math.Abs(value);
+            if (magnitude == 0.0 || double.IsNaN(magnitude) || double.IsInfinity(magnitude))
+            {
+                return SIPrefix.None;
+            }
+
+            SIPrefix[] prefixes = { SIPrefix.giga, SIPrefix.mega, SIPrefix.kilo, SIPrefix.None, SIPrefix.milli, SIPrefix.micro, SIPrefix.nano, SIPrefix.pico };
+            foreach (SIPrefix prefix in prefixes)
+            {
+                if (magnitude >= prefix.Factor())
+                {
+                    return prefix;
+                }
+            }
+
+            return SIPrefix.pico;
+        }
+
+        public static explicit operator double(Quantity quantity)
+        {
+            return quantity.Value;
+        }
+
+        public static bool operator <(Quantity left, Quantity right)
+        {
+            return left.CompareTo(right) < 0;
+        }
+
+        public static bool operator >(Quantity left, Quantity right)
+        {
+            return left.CompareTo(right) > 0;
+        }
+
+        public static bool operator <=(Quantity left, Quantity right)
+        {
+            return left.CompareTo(right) <= 0;
+        }
+
+        public static bool operator >=(Quantity left, Quantity right)
+        {
+            return left.CompareTo(right) >= 0;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for TemperatureUnit of the outside Rendario.Common.Quantities library.
+namespace Rendario.Common.Quantities
+{
+    public enum TemperatureUnit
+    {
+        K,
+        C
+    }
+}
