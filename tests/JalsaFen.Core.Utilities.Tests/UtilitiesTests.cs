@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
+using JalsaFen.Core.Utilities.Dispatchers;
 using JalsaFen.Core.Utilities.Dispose;
 using JalsaFen.Core.Utilities.Events;
 using JalsaFen.Core.Utilities.Extensions;
@@ -114,6 +115,31 @@ namespace JalsaFen.Core.Utilities.Tests
             Assert.False(typed.Succeeded);
             Assert.Equal("no process", typed.Message);
             Assert.Equal(5, Result.Ok(5).Value);
+        }
+
+        [Fact]
+        public void ADispatcherRunsWorkOnItsThreadByPriorityAndHandsBackResultsAndErrors()
+        {
+            var stack = new DisposeStack();
+            var dispatcher = new Dispatcher(stack, "test", "Test dispatcher", ApartmentState.MTA);
+            var order = new List<string>();
+            var gate = new ManualResetEventSlim();
+
+            dispatcher.Post(() => gate.Wait(), DispatcherPriority.Normal);
+            dispatcher.Post(() => order.Add("idle"), DispatcherPriority.ApplicationIdle);
+            dispatcher.Post(() => order.Add("normal"), DispatcherPriority.Normal);
+            dispatcher.Post(() => order.Add("high"), DispatcherPriority.High);
+            gate.Set();
+            int threadId = dispatcher.Invoke(() => Thread.CurrentThread.ManagedThreadId, DispatcherPriority.ApplicationIdle);
+            string posted = dispatcher.PostAsync(() => "async").Result;
+
+            Assert.Equal(new[] { "high", "normal", "idle" }, order);
+            Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, threadId);
+            Assert.Equal("async", posted);
+            Assert.Throws<InvalidOperationException>(() => dispatcher.ThrowWhenIAmNotOnYourThread());
+            Assert.Throws<FormatException>(() => dispatcher.Invoke(() => int.Parse("x")));
+            stack.Dispose();
+            Assert.Throws<ObjectDisposedException>(() => dispatcher.Post(() => { }, DispatcherPriority.Normal));
         }
     }
 }
