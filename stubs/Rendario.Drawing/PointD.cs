@@ -1,0 +1,51 @@
+// Stand-in for PointD of the outside Rendario.Drawing library: a point with double coordinates.
+using System;
+
+namespace Rendario.Drawing
+{
+    [Serializable]
+    public struct PointD : IEquatable<PointD>
+    {
+        public static readonly PointD Empty = new PointD();
+
+        public PointD(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public double X { get; set; }
+
+        public double Y { get; set; }
+
+        public bool Equals(PointD other)
+        {
+            return X.Equals(other.X) && Y.Equals(other.Y);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is PointD other && Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            return X.GetHashCode() * 397 ^ Y.GetHashCode();
+        }
+
+        public override string ToString()
+        {
+            return "{X=" + X + ",Y=" + Y + "}";
+        }
+
+        public static bool operator ==(PointD left, PointD right)
+        {
+            return left.Equals(right);
+        }
+
+        public static bool operator !=(PointD left, PointD right)
+        {
+            return !left.Equals(right);
+        }
+    }
+}
