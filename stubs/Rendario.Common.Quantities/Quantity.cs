@@ -118,7 +118,7 @@ namespace Rendario.Common.Quantities
             return SIPrefix.pico;
         }
 
-        public static explicit operator double(Quantity quantity)
+        public static implicit operator double(Quantity quantity)
         {
             return quantity.Value;
         }
