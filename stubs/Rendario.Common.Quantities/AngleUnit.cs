@@ -7,6 +7,7 @@ namespace Rendario.Common.Quantities
         Radians = Radian,
         Trigonometric = Radian,
         Degree,
-        Degrees = Degree
+        Degrees = Degree,
+        degree = Degree
     }
 }
