@@ -1,0 +1,34 @@
+using System;
+
+namespace Rendario.SharedObjects
+{
+    /// <summary>
+    /// A position of the stage: X, Y and Z in metres, the tilts A (alpha) and B (beta) in radians.
+    /// </summary>
+    [Serializable]
+    public class StagePosition
+    {
+        public StagePosition()
+        {
+        }
+
+        public StagePosition(double x, double y, double z, double a, double b)
+        {
+            X = x;
+            Y = y;
+            Z = z;
+            A = a;
+            B = b;
+        }
+
+        public double X { get; set; }
+
+        public double Y { get; set; }
+
+        public double Z { get; set; }
+
+        public double A { get; set; }
+
+        public double B { get; set; }
+    }
+}
