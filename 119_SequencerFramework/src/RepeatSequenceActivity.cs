@@ -41,11 +41,20 @@ namespace SequencerFramework
         }
 
         /// <summary>
-        /// Runs the sub-sequence for one item; the item is not handed to the activities.
+        /// Runs the sub-sequence for one item; repeatable activities receive the item first.
         /// </summary>
         protected virtual void ExecuteSubSequence(CancellationToken cancellationToken, T item)
         {
-            ActivityHelpers.ExecuteSequence(SubSequenceToRepeat, cancellationToken);
+            foreach (IActivity activity in SubSequenceToRepeat)
+            {
+                if (cancellationToken.IsCancellationRequested) { break; }
+
+                if (activity is IRepeatableActivity<T> repeatable)
+                {
+                    repeatable.RepeatParameter = item;
+                }
+                activity.Execute(cancellationToken);
+            }
         }
     }
 }

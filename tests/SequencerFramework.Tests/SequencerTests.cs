@@ -31,14 +31,34 @@ namespace SequencerFramework.Tests
             protected override void OnExecute(CancellationToken cancellationToken) => work(cancellationToken);
         }
 
+        private sealed class Take : ActivityBase, IRepeatableActivity<string>
+        {
+            private readonly Queue<string> queue;
+            private readonly List<string> done;
+
+            public Take(Log log, Queue<string> queue, List<string> done) : base("take", new Reporting(), log)
+            {
+                this.queue = queue;
+                this.done = done;
+            }
+
+            public string RepeatParameter { get; set; }
+
+            protected override void OnExecute(CancellationToken cancellationToken)
+            {
+                queue.Dequeue();
+                done.Add(RepeatParameter);
+            }
+        }
+
         [Fact]
-        public void WhileSequenceRunsItsStepsUntilTheInputIsEmpty()
+        public void WhileSequenceRunsItsStepsOnEachItemUntilTheInputIsEmpty()
         {
             var log = new Log();
             var queue = new Queue<string>(new[] { "a", "b", "c" });
             var done = new List<string>();
             var loop = new WhileSequenceActivity<string>(new Reporting(), log, () => queue.ToArray(),
-                new IActivity[] { new Step("take", log, _ => done.Add(queue.Dequeue())) });
+                new IActivity[] { new Take(log, queue, done) });
 
             ActivityHelpers.ExecuteSequence(new IActivity[] { loop, new Step("after", log, _ => done.Add("after")) }, CancellationToken.None);
 
