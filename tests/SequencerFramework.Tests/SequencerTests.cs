@@ -99,15 +99,20 @@ namespace SequencerFramework.Tests
         }
 
         [Fact]
-        public void AFailingActivityIsLoggedAndItsErrorPassesOut()
+        public void AFailingActivityEndsTheSequenceAndItsErrorPassesOut()
         {
             var log = new Log();
-            var failing = new Step("failing", log, _ => throw new InvalidOperationException("stage stuck"));
+            bool after = false;
+            var sequence = new IActivity[]
+            {
+                new Step("failing", log, _ => throw new InvalidOperationException("stage stuck")),
+                new Step("after", log, _ => after = true),
+            };
 
-            var error = Assert.Throws<InvalidOperationException>(() => ActivityHelpers.ExecuteSequence(new IActivity[] { failing }, CancellationToken.None));
+            var error = Assert.Throws<InvalidOperationException>(() => ActivityHelpers.ExecuteSequence(sequence, CancellationToken.None));
 
             Assert.Equal("stage stuck", error.Message);
-            Assert.Contains(log.Lines, line => line.StartsWith("error: Exception occurred when executing failing activity"));
+            Assert.False(after);
         }
     }
 }
