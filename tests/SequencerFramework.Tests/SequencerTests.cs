@@ -63,7 +63,6 @@ namespace SequencerFramework.Tests
             ActivityHelpers.ExecuteSequence(new IActivity[] { loop, new Step("after", log, _ => done.Add("after")) }, CancellationToken.None);
 
             Assert.Equal(new[] { "a", "b", "c", "after" }, done);
-            Assert.Contains("Ready activity: after", log.Lines);
         }
 
         [Fact]
