@@ -10,7 +10,7 @@ namespace Rendario.XT.Gui.gen
     // IConnectionPointContainer interface to Advise/Unadvise each of its Sinks
     // implemented, as _IConnectorEvents_SinkHelper instances, for the source interface 
     // with the container.
-    sealed class _IConnectorEvents_EventProvider : _IConnectorEvents_Event, IDisposable
+    sealed partial class _IConnectorEvents_EventProvider : _IConnectorEvents_Event, IDisposable
     {
         // Source interface
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
