@@ -2,7 +2,7 @@ namespace Rendario.XT.ViewServer.gen
 {
   using System.Runtime.InteropServices;
   
-  using Rendario.XT.Imaging.gen.CompositeImage;
+  using Rendario.XT.Imaging.gen;
   
   using Rendario.XT.Instrument.gen;
   

@@ -6,7 +6,7 @@ namespace Rendario.XT.Instrument.gen
     /// <summary>
     /// Event provider class for Rendario.XT.Instrument.gen.IActiveStageEvents
     /// </summary>
-    internal sealed class IActiveStageEvents_EventProvider : IActiveStageEvents_Event, IDisposable 
+    internal sealed partial class IActiveStageEvents_EventProvider : IActiveStageEvents_Event, IDisposable 
     {
 
         /// <summary>

@@ -15,6 +15,6 @@ namespace Rendario.XT.Instrument.gen
         /// CallType is optional and defaults to 0 when omitted.
         /// </summary>
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void SetTargetValue([In] enAutomaticQuickFlipSocketState State, [In, Optional, DefaultParameterValue(0)] enCallType CallType);
+        void SetTargetValue([In] enAutomaticQuickFlipSocketState State, [In, Optional, DefaultParameterValue((enCallType)0)] enCallType CallType);
     }
 }

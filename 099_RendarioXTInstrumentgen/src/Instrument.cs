@@ -3,10 +3,9 @@ namespace Rendario.XT.Instrument.gen
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Rendario.Imaging.gen.RawImage;
+    using Rendario.Imaging.gen;
     using Rendario.XT.Common.gen;
-    using Rendario.XT.Imaging.gen.CompositeImage;
-    using Rendario.XT.Imaging.gen.ImagePipeline;
+    using Rendario.XT.Imaging.gen;
 
     /// <summary>
     /// Dual interface: early-bound callers reach members by vtable slot in declaration order, and

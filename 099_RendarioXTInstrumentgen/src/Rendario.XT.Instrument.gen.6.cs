@@ -5,8 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Rendario.Imaging.gen;
 using Rendario.XT.Common.gen;
-using Rendario.XT.Imaging.gen.CompositeImage;
-using Rendario.XT.Imaging.gen.ImagePipeline;
+using Rendario.XT.Imaging.gen;
 
 namespace Rendario.XT.Instrument.gen
 {

@@ -1,0 +1,18 @@
+// Stands in for AutomaticQuickFlipGridHolderControl of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("4BFD4974-5CAC-4E14-A711-3690E82A6B84")]
+    [CoClass(typeof(AutomaticQuickFlipGridHolderControlClass))]
+    public interface AutomaticQuickFlipGridHolderControl : IAutomaticQuickFlipGridHolderControl, IAutomaticQuickFlipGridHolderControlEvents_Event
+    {
+    }
+}

@@ -1,0 +1,18 @@
+// Stands in for CoColorSemEdsSource of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("487d0e16-214c-491a-a598-57bd5971ac4d")]
+    [CoClass(typeof(CoColorSemEdsSourceClass))]
+    public interface CoColorSemEdsSource : IColorSemEdsSource, IColorSemEdsSourceEvents_Event
+    {
+    }
+}

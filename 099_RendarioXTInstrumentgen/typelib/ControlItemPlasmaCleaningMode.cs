@@ -1,0 +1,16 @@
+// Stands in for ControlItemPlasmaCleaningMode of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [CoClass(typeof(ControlItemPlasmaCleaningModeClass))]
+    public interface ControlItemPlasmaCleaningMode : global::Rendario.XT.Instrument.gen.IControlItemPlasmaCleaningMode, global::Rendario.XT.Instrument.gen.IControlItemPlasmaCleaningModeEvents_Event
+    {
+    }
+}

@@ -1,0 +1,18 @@
+// Stands in for GrabFrameAction of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("8FBEBAE4-3151-4775-89FD-7265EC1CF162")]
+    [CoClass(typeof(GrabFrameActionClass))]
+    public interface GrabFrameAction : IGrabFrameAction, IActionEvents_Event, IAction
+    {
+    }
+}

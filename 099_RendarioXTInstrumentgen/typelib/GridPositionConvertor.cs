@@ -1,0 +1,18 @@
+// Stands in for GridPositionConvertor of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("7ED4593F-65D8-4913-BF70-74912003F7BA")]
+    [CoClass(typeof(GridPositionConvertorClass))]
+    public interface GridPositionConvertor : IGridPositionConvertor, IGridPositionConvertorEvents_Event
+    {
+    }
+}

@@ -1,0 +1,18 @@
+// Stands in for InstalledPLAControl of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("E183CF44-AA31-46E3-BF45-E2670134898E")]
+    [CoClass(typeof(InstalledPLAControlClass))]
+    public interface InstalledPLAControl : IControlItemInstalledPLAMode, IPlaInsertTypeModeEvents_Event
+    {
+    }
+}

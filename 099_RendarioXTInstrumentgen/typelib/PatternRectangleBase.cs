@@ -1,0 +1,18 @@
+// Stands in for PatternRectangleBase of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("083B42E3-A412-42C0-A220-4751193C8D68")]
+    [CoClass(typeof(PatternRectangleBaseClass))]
+    public interface PatternRectangleBase : IPatternRectangleBase, IPatternShapeEvents_Event
+    {
+    }
+}

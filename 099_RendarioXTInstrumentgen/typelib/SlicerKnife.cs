@@ -1,0 +1,18 @@
+// Stands in for SlicerKnife of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("7889D402-50C8-4A52-B114-3E57F638EA56")]
+    [CoClass(typeof(SlicerKnifeClass))]
+    public interface SlicerKnife : ISlicerKnife, ISlicerAxisEvents_Event
+    {
+    }
+}

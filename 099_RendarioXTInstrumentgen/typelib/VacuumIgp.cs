@@ -1,0 +1,18 @@
+// Stands in for VacuumIgp of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("74C919F8-329E-45DB-8960-FCA67BCB5E39")]
+    [CoClass(typeof(VacuumIgpClass))]
+    public interface VacuumIgp : IVacuumIgp, IVacuumIgpEvents_Event
+    {
+    }
+}

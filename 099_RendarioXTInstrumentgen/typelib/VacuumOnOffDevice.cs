@@ -1,0 +1,18 @@
+// Stands in for VacuumOnOffDevice of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("BC71BE95-361F-4CA4-AE6F-A62EE04ED892")]
+    [CoClass(typeof(VacuumOnOffDeviceClass))]
+    public interface VacuumOnOffDevice : IVacuumOnOffDevice, IVacuumOnOffDeviceEvents_Event
+    {
+    }
+}

@@ -1,0 +1,18 @@
+// Stands in for VacuumPLAType of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("D0473DCA-5D7F-4AE9-8EB8-05B61656CF75")]
+    [CoClass(typeof(VacuumPLATypeClass))]
+    public interface VacuumPLAType : IVacuumPLAType, IVacuumPLATypeEvents_Event
+    {
+    }
+}

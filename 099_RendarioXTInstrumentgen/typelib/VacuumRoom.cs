@@ -1,0 +1,18 @@
+// Stands in for VacuumRoom of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("91E9330E-EB33-4620-A7FD-0568DDDF9FBB")]
+    [CoClass(typeof(VacuumRoomClass))]
+    public interface VacuumRoom : IVacuumRoom, IVacuumRoomEvents_Event
+    {
+    }
+}

@@ -1,0 +1,18 @@
+// Stands in for VacuumTurboPump of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    [ComImport]
+    [Guid("BF934FB9-C083-4BDD-A250-E226FB698C45")]
+    [CoClass(typeof(VacuumTurboPumpClass))]
+    public interface VacuumTurboPump : IVacuumTurboPump, IVacuumTurboPumpEvents_Event
+    {
+    }
+}

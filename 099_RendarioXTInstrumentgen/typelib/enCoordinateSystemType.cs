@@ -1,0 +1,42 @@
+// Stands in for enCoordinateSystemType of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    public enum enCoordinateSystemType
+    {
+        enCoordinateSystem_Raw,
+        enCoordinateSystemAllRaw,
+        enCoordinateSystemStage,
+        enCoordinateSystemSpecimen,
+        enCoordinateSystemShuttle,
+        enCoordinateSystemMillingPosition,
+        enCoordinateSystemParkPosition,
+        enCoordinateSystemStageOrigin,
+        enCoordinateSystemRelativeStageOrigin,
+        enCoordinateSystemUnknown,
+        enCoordinateSystemCapprobe,
+        enCoordinateSystemTiltMinus12,
+        enCoordinateSystemFlipStageSpecimen,
+        Raw,
+        enCoordinateSystemTypeAbsolute,
+        enCoordinateSystemRawTILT,
+        enCoordinateSystemTypeRawOpposite,
+        enCoordinateSystemTypeXtDetector,
+        enCoordinateSystemUser,
+        enCoordinateSystemBufferUntilted,
+        enCoordinateSystemBufferTilted,
+        enCoordinateSystemStageNavigator,
+        enCoordinateSystemZoomInto,
+        enCoordinateSystemMicroProbe,
+        enCoordinateSystemCompustage,
+        enCoordinateSystemCurrentTrain,
+        kUserCoordinateSystem,
+    }
+}

@@ -1,0 +1,36 @@
+// Stands in for enActionState of the microscope server's Rendario.XT.Common.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Rendario.XT.Common.gen
+{
+    public enum enActionState
+    {
+        aIdle,
+        enActionCancelled,
+        enActionAborted,
+        enActionStateExecuting,
+        enActionFailed,
+        enActionFinished,
+        enActionWaiting,
+        enActionUnknown,
+        as_Cancelled,
+        as_Executing,
+        as_Failed,
+        as_Finished,
+        as_Idle,
+        as_Ready,
+        as_Unknown,
+        Idle,
+        MI_AS_FAILED,
+        MI_AS_READY,
+        MI_AS_NOT_WRITEABLE,
+        MI_AS_PENDING,
+        MI_AS_DONE,
+        MI_AS_STARTED,
+        MI_AS_ERROR,
+        MI_AS_DONE_WITH_ERROR,
+    }
+}
