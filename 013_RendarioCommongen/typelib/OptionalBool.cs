@@ -1,0 +1,15 @@
+// Stands in for OptionalBool of the Rendario.Common.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Rendario.Common.gen
+{
+    public interface OptionalBool
+    {
+        bool HasValue { get; }
+
+        bool Value { get; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stands in for OptionalFloatVector2D of the Rendario.Common.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Rendario.Common.gen
+{
+    public interface OptionalFloatVector2D
+    {
+        bool HasValue { get; }
+    }
+}

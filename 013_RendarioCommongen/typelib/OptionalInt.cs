@@ -1,0 +1,15 @@
+// Stands in for OptionalInt of the Rendario.Common.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Rendario.Common.gen
+{
+    public interface OptionalInt
+    {
+        bool HasValue { get; }
+
+        int Value { get; }
+    }
+}
