@@ -11,5 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IActiveStage
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void ActivateStage([In] StageType stage);
     }
 }

@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IActiveStageStateControl
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        void SetTargetValue([In] enActiveStageState State, [In] enCallType CallType = default(enCallType));
     }
 }

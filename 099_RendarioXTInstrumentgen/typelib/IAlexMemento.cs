@@ -11,5 +11,19 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IAlexMemento
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(2)]
+        IMementoItem Find([In, MarshalAs(UnmanagedType.BStr)] string Name);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [DispId(3)]
+        string Name([In, MarshalAs(UnmanagedType.Interface)] IMementoItem pIItem);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(4)]
+        Memento Clone();
     }
 }

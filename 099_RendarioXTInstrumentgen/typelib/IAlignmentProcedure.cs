@@ -11,5 +11,24 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IAlignmentProcedure
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        void Start();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(3)]
+        void Next();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(4)]
+        void Previous();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(5)]
+        void Finish();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(6)]
+        void Cancel();
     }
 }

@@ -11,5 +11,12 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IApertureMapping
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        void NormalMillIndex([In] int Index, out int NormalMillIndex, out bool isExactPartner);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        void FastMillIndex([In] int Index, out int FastMillIndex, out bool isExactPartner);
     }
 }

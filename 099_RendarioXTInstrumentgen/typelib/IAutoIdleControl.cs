@@ -11,5 +11,16 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IAutoIdleControl
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void ResetIdleCounter();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void GetTotalIdleSeconds(out int seconds);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void GetIdleAfter(out int seconds);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void GetNotifyInAdvance(out int seconds);
     }
 }

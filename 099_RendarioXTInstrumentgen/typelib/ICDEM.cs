@@ -11,5 +11,28 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ICDEM
     {
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(20)]
+        void GridVoltage([MarshalAsAttribute(UnmanagedType.Interface)] out Rendario.XT.Common.gen.ControlItemFloat Grid);
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(21)]
+        void BiasVoltage([MarshalAsAttribute(UnmanagedType.Interface)] out Rendario.XT.Common.gen.ControlItemFloat Bias);
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(22)]
+        void ElectronicGain([MarshalAsAttribute(UnmanagedType.Interface)] out Rendario.XT.Common.gen.ControlItemFloat ElectronicGain);
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(23)]
+        void DefaultGridVoltage(out double DefaultGridVoltage);
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(24)]
+        void DefaultBiasVoltage(out double DefaultBiasVoltage);
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(25)]
+        void DefaultElectronicGain(out double DefaultElectronicGain);
     }
 }

@@ -11,5 +11,17 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IColorSemContext
     {
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        [return: MarshalAsAttribute(UnmanagedType.IUnknown)]
+        object GetEngine([InAttribute()] [MarshalAsAttribute(UnmanagedType.BStr)] string Name);
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        bool IsValid();
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        void SaveToDisk([InAttribute()] [MarshalAsAttribute(UnmanagedType.BStr)] string Path, [InAttribute()] [MarshalAsAttribute(UnmanagedType.IUnknown)] object promise);
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        void SaveEngineToDisk([InAttribute()] [MarshalAsAttribute(UnmanagedType.BStr)] string Path, [InAttribute()] [MarshalAsAttribute(UnmanagedType.BStr)] string engineName);
     }
 }

@@ -11,5 +11,13 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ICompustageNavigation
     {
+        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        global::Rendario.XT.Instrument.gen.LinkingZtoWorkingDistanceState GetLinkingState();
+
+        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void LinkZToWorkingDistance();
+
+        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void CompucentricFlip([In] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)] global::Rendario.XT.Instrument.gen.IMoveStrategy strategy);
     }
 }

@@ -11,5 +11,10 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IFibGunControl
     {
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        void SetStateSynchronously([InAttribute()] int State);
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        void GetErrorText([InAttribute()] int Error, [MarshalAsAttribute(UnmanagedType.BStr)] out string psErrorText);
     }
 }

@@ -11,5 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IIRCameraDetector
     {
+        [DispId(0x17)]
+        void CalculateBackgroundCorrection();
     }
 }

@@ -11,5 +11,32 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IImageDataSource
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(5)]
+        void Start();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(6)]
+        void Stop();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(9)]
+        void AttachDetector([In] [MarshalAs(UnmanagedType.BStr)] string DetectorApplication, [In] [MarshalAs(UnmanagedType.Interface)] IDetector Detector);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(11)]
+        int IsDetectorApplicationActive([In] [MarshalAs(UnmanagedType.BStr)] string DetectorApplication);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(13)]
+        void AttachImage([In] [MarshalAs(UnmanagedType.Interface)] ImageSource Image);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(14)]
+        void RestartFilter();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(63)]
+        void AttachDetectorConfiguration([In] [MarshalAs(UnmanagedType.BStr)] string DetectorApplication, [In] [MarshalAs(UnmanagedType.Interface)] IDetectorConfiguration DetectorConfiguration);
     }
 }

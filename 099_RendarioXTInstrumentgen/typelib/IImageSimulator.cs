@@ -11,5 +11,13 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IImageSimulator
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rendario.Imaging.gen.IRawImage2 GetImageBuffer([In] int nAcquisitionChannel, [In] int nScanConnectionIndex);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        void UpdateImageBuffer([In] int nScanConnectionIndex);
     }
 }

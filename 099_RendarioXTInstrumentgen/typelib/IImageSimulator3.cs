@@ -11,5 +11,22 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IImageSimulator3
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1610743810)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rendario.Imaging.gen.IRawImage2 GetImageBuffer([In] int nAcquisitionChannel, [In] int nScanConnectionIndex);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1610743811)]
+        void SetImageBuffer([In] int nAcquisitionChannel, [In] int nScanConnectionIndex, [In] [MarshalAs(UnmanagedType.Interface)] Rendario.Imaging.gen.IRawImage2 ppIImage);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1610743812)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rendario.Imaging.gen.IRawImage2 GetImageDataSourceBuffer([In] [MarshalAs(UnmanagedType.Interface)] ImageDataSource pImageDataSource);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1610743813)]
+        void SetImageDataSourceBuffer([In] [MarshalAs(UnmanagedType.Interface)] ImageDataSource pImageDataSource, [In] [MarshalAs(UnmanagedType.Interface)] Rendario.Imaging.gen.IRawImage2 ppIImage);
     }
 }

@@ -11,5 +11,15 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IImageSource
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(4)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        PersistableImage GetImageCopy();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(5)]
+        [TypeLibFunc((short)0x40)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rendario.XT.Imaging.gen.IImagePipeline GetFilter([In] Rendario.XT.Imaging.gen.ImagePipelineComponent_Type FilterType);
     }
 }

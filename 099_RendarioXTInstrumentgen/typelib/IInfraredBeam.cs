@@ -11,5 +11,9 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IInfraredBeam
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(24)]
+        [SpecialName]
+        double get_ExpectedBeamDiameter([In] double HV, [In] double Spot, [In] double ApertureDiameter);
     }
 }

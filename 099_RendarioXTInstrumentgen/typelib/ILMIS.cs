@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ILMIS
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(5)]
+        void InstalledNew();
     }
 }

@@ -11,5 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ILeakCurrentPredictor
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        double GetLeakCurrentIncrease([In] [MarshalAs(UnmanagedType.IUnknown)] object patternListEx);
     }
 }

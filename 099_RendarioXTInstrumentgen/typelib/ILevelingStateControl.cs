@@ -11,5 +11,21 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ILevelingStateControl
     {
+        [DispId(1)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void SetTargetValue([In] enLevelingState State, [In] Rendario.XT.Common.gen.enCallType CallType = 0);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void SetValue([In] enLevelingState State);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string StateName([In] enLevelingState State);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void SetStateByName([In] [MarshalAs(UnmanagedType.BStr)] string Name);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void SetStateAllowed([In] enLevelingState State, [In] bool Allowed);
     }
 }

@@ -11,5 +11,12 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ILineModeSettings
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(4)]
+        void GetResolution(out int Width, out int Height, out int Depth);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(5)]
+        void SetResolution([In] int Width, [In] int Height, [In] int Depth);
     }
 }

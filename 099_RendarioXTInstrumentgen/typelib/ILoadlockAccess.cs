@@ -11,5 +11,10 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ILoadlockAccess
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void GetClient(out LoadlockAccessClient pClient);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void SetClient([In] LoadlockAccessClient Client);
     }
 }

@@ -11,5 +11,11 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ILoadlockExchangeDevice
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetName();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        ExchangeDeviceState GetState();
     }
 }

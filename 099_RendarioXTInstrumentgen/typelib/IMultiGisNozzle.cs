@@ -11,5 +11,37 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IMultiGisNozzle
     {
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void Insert();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void Retract();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        MultiGisNozzleState WaitForNozzleState([System.Runtime.InteropServices.InAttribute()] MultiGisNozzleState State, [System.Runtime.InteropServices.InAttribute()] int TimeOut);
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void Vent();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        MultiGisNozzlePosition GetPosition([System.Runtime.InteropServices.InAttribute()] MultiGisNozzleCoordinateSystem coordinateSystem);
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void SetPosition([System.Runtime.InteropServices.InAttribute()] MultiGisNozzlePosition Position);
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void SaveInsertPosition();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void Jog([System.Runtime.InteropServices.InAttribute()] MultiGisNozzlePosition velocity);
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void StopMove();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void Home();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void SetMotionOverride();
     }
 }

@@ -11,5 +11,12 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface INOC
     {
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispIdAttribute(20)]
+        void IsInWorkingPosition(out bool WorkingPosition);
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispIdAttribute(21)]
+        void ButtonState(out bool State);
     }
 }

@@ -11,5 +11,24 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface INanochemixNozzle
     {
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispIdAttribute(2)]
+        enNanochemixNozzleState WaitForState([System.Runtime.InteropServices.InAttribute()] enNanochemixNozzleState StateMask, [System.Runtime.InteropServices.InAttribute()] int TimeOut);
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispIdAttribute(5)]
+        void Home();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispIdAttribute(6)]
+        void Extend();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispIdAttribute(7)]
+        void Retract();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispIdAttribute(8)]
+        void Stop();
     }
 }

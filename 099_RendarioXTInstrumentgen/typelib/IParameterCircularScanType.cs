@@ -11,5 +11,13 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IParameterCircularScanType
     {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        enAccessType GetAccess();
+
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)]
+        string GetName();
+
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        enParameterType GetType();
     }
 }

@@ -11,5 +11,10 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IPatternCircle
     {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Load([In, MarshalAs(UnmanagedType.BStr)] string xmlString);
+
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Save([MarshalAs(UnmanagedType.BStr), Out] out string xmlString);
     }
 }

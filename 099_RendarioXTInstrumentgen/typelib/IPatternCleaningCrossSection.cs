@@ -11,5 +11,10 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IPatternCleaningCrossSection
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void Load([In] [MarshalAs(UnmanagedType.BStr)] string xmlString);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void Save([MarshalAs(UnmanagedType.BStr)] out string xmlString);
     }
 }

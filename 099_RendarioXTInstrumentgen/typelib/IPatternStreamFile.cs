@@ -11,5 +11,10 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IPatternStreamFile
     {
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        void Load([InAttribute()] [MarshalAsAttribute(UnmanagedType.BStr)] string xmlString);
+
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        void Save([MarshalAsAttribute(UnmanagedType.BStr)] out string xmlString);
     }
 }

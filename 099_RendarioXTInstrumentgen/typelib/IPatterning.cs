@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IPatterning
     {
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(5)]
+        void State(out enPatterningState State);
     }
 }

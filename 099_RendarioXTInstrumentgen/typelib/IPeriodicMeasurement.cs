@@ -11,5 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IPeriodicMeasurement
     {
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        void Clear();
     }
 }

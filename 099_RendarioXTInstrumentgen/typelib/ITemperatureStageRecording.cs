@@ -11,5 +11,13 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ITemperatureStageRecording
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void Start();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void Stop();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        double[] Read([In] int SamplesCountToRead);
     }
 }

@@ -11,5 +11,12 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ITemperatureStageRecordingFactory
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TemperatureStageRecording CreateRecording([In] enTemperatureStageRecordingType Type, [In] double SamplingPeriod);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        TemperatureStageRecordingRecorder CreateRecordingRecorder([In] [MarshalAs(UnmanagedType.BStr)] string FilePath);
     }
 }

@@ -11,5 +11,10 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ITemperatureStageRecordingRecorder
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void Start();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void Stop();
     }
 }

@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ITemperatureStageStateControl
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        void SetTargetValue([In] enTemperatureStageState State, [In] Rendario.XT.Common.gen.enCallType CallType = default(Rendario.XT.Common.gen.enCallType));
     }
 }

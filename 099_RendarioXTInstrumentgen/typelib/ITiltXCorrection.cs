@@ -11,5 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ITiltXCorrection
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        void ReloadConfiguration();
     }
 }

@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ITungstenElectronBeam
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(24)]
+        double get_ExpectedBeamDiameter([In] double HV, [In] double Spot, [In] double ApertureDiameter);
     }
 }

@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ITungstenSource
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(5)]
+        void InstalledNew();
     }
 }

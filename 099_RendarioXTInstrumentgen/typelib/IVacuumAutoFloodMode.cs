@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IVacuumAutoFloodMode
     {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        void SetTargetValue([In] enVacuumAutoFloodMode State, [In] Rendario.XT.Common.gen.enCallType CallType = default(Rendario.XT.Common.gen.enCallType));
     }
 }
