@@ -1,0 +1,13 @@
+// Stands in for IDetectorListEvents_Event of the Rendario.XT.ViewServer.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Rendario.XT.ViewServer.gen
+{
+    [ComVisible(false)]
+    public interface IDetectorListEvents_Event
+    {
+    }
+}
