@@ -6,7 +6,12 @@ using System.Runtime.InteropServices;
 
 namespace Rendario.XT.Common.gen
 {
-    public interface ControlItemBoolean
+    public interface ControlItemBoolean : IControlItemBoolean
     {
+        bool Value { get; }
+
+        bool TargetValue { get; }
+
+        bool IsControllable { get; }
     }
 }

@@ -6,7 +6,16 @@ using System.Runtime.InteropServices;
 
 namespace Rendario.XT.Common.gen
 {
-    public interface ControlItemFloat
+    public interface ControlItemFloat : IControlItemFloat
     {
+        double Value { get; }
+
+        double TargetValue { get; }
+
+        double MeasuredValue { get; }
+
+        double Sensitivity { get; }
+
+        bool IsControllable { get; }
     }
 }

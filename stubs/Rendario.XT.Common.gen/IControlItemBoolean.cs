@@ -8,5 +8,6 @@ namespace Rendario.XT.Common.gen
 {
     public interface IControlItemBoolean
     {
+        void SetTargetValue(bool value, enCallType callType);
     }
 }

@@ -8,5 +8,8 @@ namespace Rendario.XT.Common.gen
 {
     public interface IControlItemFloat
     {
+        void SetTargetValue(double value, enCallType callType);
+
+        void GetLogicalLimits(out double min, out double max);
     }
 }

@@ -8,5 +8,6 @@ namespace Rendario.XT.Common.gen
 {
     public interface IHint
     {
+        void GetHint(out string moduleId, out int hintId, out object param);
     }
 }

@@ -8,5 +8,6 @@ namespace Rendario.XT.Common.gen
 {
     public interface IParameterBoolean
     {
+        bool Value { get; set; }
     }
 }

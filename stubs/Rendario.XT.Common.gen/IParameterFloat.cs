@@ -8,5 +8,8 @@ namespace Rendario.XT.Common.gen
 {
     public interface IParameterFloat
     {
+        double Value { get; set; }
+
+        void Limits(out double min, out double max);
     }
 }

@@ -8,5 +8,8 @@ namespace Rendario.XT.Common.gen
 {
     public interface IParameterInteger
     {
+        int Value { get; set; }
+
+        void Limits(out int min, out int max);
     }
 }

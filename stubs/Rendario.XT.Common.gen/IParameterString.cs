@@ -8,5 +8,6 @@ namespace Rendario.XT.Common.gen
 {
     public interface IParameterString
     {
+        string Value { get; set; }
     }
 }

@@ -8,5 +8,12 @@ namespace Rendario.XT.Common.gen
 {
     public interface IParameterTable1D1D
     {
+        void GetEntry(int index, out double inputValue, out double outputValue);
+
+        void GetIndex(ref double inputValue, ref int index);
+
+        void GetLimits(out double outputValueMin, out double outputValueMax);
+
+        void SetOutputValue(int index, double outputValue);
     }
 }

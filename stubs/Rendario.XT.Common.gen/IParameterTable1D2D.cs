@@ -8,5 +8,12 @@ namespace Rendario.XT.Common.gen
 {
     public interface IParameterTable1D2D
     {
+        void GetEntry(int index, out double inputValue, out double valueX, out double valueY);
+
+        void GetLimits(out double outputValueXMin, out double outputValueXMax, out double outputValueYMin, out double outputValueYMax);
+
+        void GetSize(out int size);
+
+        void SetOutputValue(int index, double valueX, double valueY);
     }
 }

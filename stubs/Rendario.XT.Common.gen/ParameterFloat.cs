@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Rendario.XT.Common.gen
 {
-    public interface ParameterFloat
+    public interface ParameterFloat : IParameterFloat
     {
     }
 }

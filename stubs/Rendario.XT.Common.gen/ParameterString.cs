@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Rendario.XT.Common.gen
 {
-    public interface ParameterString
+    public interface ParameterString : IParameterString
     {
     }
 }

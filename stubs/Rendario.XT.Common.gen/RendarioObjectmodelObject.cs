@@ -6,7 +6,8 @@ using System.Runtime.InteropServices;
 
 namespace Rendario.XT.Common.gen
 {
-    public interface RendarioObjectmodelObject
+    public interface RendarioObjectmodelObject : IRendarioObjectmodelObject
     {
+        IEnumerable Objects { get; }
     }
 }
