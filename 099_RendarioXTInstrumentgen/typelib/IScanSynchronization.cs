@@ -11,5 +11,10 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IScanSynchronization
     {
+        ScanSyncMode SyncMode { get; set; }
+
+        uint BurstCount { get; set; }
+
+        bool TriggerEnabled { get; set; }
     }
 }

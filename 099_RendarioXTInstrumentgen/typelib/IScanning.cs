@@ -11,5 +11,14 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IScanning
     {
+        void SetResolution(int width, int height, int colorDepth);
+
+        void GetResolution(out int width, out int height, out int colorDepth);
+
+        void RestartScan();
+
+        void GetRasterDefinition(out double scanWidth, out double scanOffsetX, out double scanOffsetY, out int width, out int height, out int depth);
+
+        void SetRasterDefinition(double scanWidth, double scanOffsetX, double scanOffsetY, int width, int height, int depth);
     }
 }

@@ -11,5 +11,12 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IUserData
     {
+        void SetUserData(string itemName, object value);
+
+        object GetUserData(string itemName);
+
+        void SetSystemUserData(string itemName, object value);
+
+        object GetSystemUserData(string itemName);
     }
 }

@@ -12,12 +12,8 @@ namespace Rendario.XT.Instrument.gen
     public enum ScanSyncMode
     {
         ssmExternalSync1,
-        ExternalSync1,
         ssmExternalSync2,
-        ExternalSync2,
         ssmInternalSync1,
-        InternalSync1,
         ssmInternalSync2,
-        InternalSync2,
     }
 }
