@@ -11,5 +11,14 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IMementoItem
     {
+        string Name { get; }
+
+        enMementoItemUnit Unit { get; }
+
+        object Value { get; }
+
+        IMementoItem Parent { get; }
+
+        bool Valid { get; }
     }
 }
