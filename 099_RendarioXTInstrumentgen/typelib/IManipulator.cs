@@ -11,5 +11,18 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IManipulator
     {
+        ManipulatorPosition GetPosition(enManipulatorCoordinateSystem coordinateSystem);
+
+        void InsertToPosition(ManipulatorPosition position, bool wait);
+
+        void Move(ManipulatorPosition position, bool wait);
+
+        void MoveRelative(ManipulatorPosition position, bool wait);
+
+        void LoadPosition(ref ManipulatorPosition position, enManipulatorAlignPosition alignPosition);
+
+        void SavePosition(enManipulatorAlignPosition alignPosition);
+
+        void InitializeManipulator();
     }
 }

@@ -11,5 +11,16 @@ namespace Rendario.XT.Instrument.gen
 {
     public struct ManipulatorPosition
     {
+        public double x;
+
+        public double y;
+
+        public double z;
+
+        public double r;
+
+        public enManipulatorAxisMask axisMask;
+
+        public enManipulatorCoordinateSystem coordinateSystem;
     }
 }
