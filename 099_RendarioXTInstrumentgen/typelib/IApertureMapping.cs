@@ -1,0 +1,22 @@
+// Stands in for IApertureMapping of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    public interface IApertureMapping
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        void NormalMillIndex([In] int Index, out int NormalMillIndex, out bool isExactPartner);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        void FastMillIndex([In] int Index, out int FastMillIndex, out bool isExactPartner);
+    }
+}
