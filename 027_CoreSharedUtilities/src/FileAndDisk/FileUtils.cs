@@ -272,7 +272,7 @@ namespace Core.Shared.Utilities.FileAndDisk
         {
             // Quotes are removed from the name so that it can't end the quoted argument early.
             string arguments = "/e, /select, \"" + fileName?.Replace("\"", string.Empty) + "\"";
-            Process.Start(new ProcessStartInfo { FileName = "explorer", Arguments = arguments });
+            System.Diagnostics.Process.Start(new ProcessStartInfo { FileName = "explorer", Arguments = arguments });
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace Core.Shared.Utilities.Logging
 
         private static void GetCurrentProcessData()
         {
-            using (var process = Process.GetCurrentProcess())
+            using (var process = System.Diagnostics.Process.GetCurrentProcess())
             {
                 ProcessName = process.ProcessName;
                 ProcessId = process.Id;

@@ -16,7 +16,7 @@ namespace Core.Shared.Utilities.Offloading
         public long SizeInBytes => 0;
         public long TotalBytesToOffload => 0;
         public long BytesOffloaded => 0;
-        public OffloadStatus Status => OffloadStatus.Done;
+        public OffloadStatus Status => OffloadStatus.Finished;
         public DateTime CreatedAtUtc { get; }
         public DateTime StartedAtUtc { get; }
         public DateTime CompletedAtUtc { get; }

@@ -72,7 +72,7 @@ namespace Core.Shared.Utilities.Offloading
             }
          }
 
-         Status = OffloadStatus.Pending;
+         Status = OffloadStatus.Scheduled;
          CreatedAtUtc = DateTimeZone.HighResolutionDateTime.NowInUtc;
       }
 
@@ -158,7 +158,7 @@ namespace Core.Shared.Utilities.Offloading
          PerformanceMeasurement = PerformanceMeasurements.StartMeasurement(
             PerformanceItems.OffloadFileJobMoveFile, RelativeTargetLocation);
 
-         Status = OffloadStatus.Progressing;
+         Status = OffloadStatus.Running;
 
          if (AreSourceAndTargetTheSame)
          {
@@ -208,7 +208,7 @@ namespace Core.Shared.Utilities.Offloading
          PerformanceMeasurement = PerformanceMeasurements.StartMeasurement(
             PerformanceItems.OffloadFileJobCopyFile, RelativeTargetLocation);
 
-         Status = OffloadStatus.Progressing;
+         Status = OffloadStatus.Running;
 
          if (AreSourceAndTargetTheSame)
          {
@@ -252,7 +252,7 @@ namespace Core.Shared.Utilities.Offloading
          PerformanceMeasurement = PerformanceMeasurements.StartMeasurement(
             PerformanceItems.OffloadFileJobDeleteFile, AbsoluteSourceLocation);
 
-         Status = OffloadStatus.Progressing;
+         Status = OffloadStatus.Running;
 
          var deletionResult = DeleteFile(AbsoluteSourceLocation);
          if (deletionResult.IsFailure)

@@ -38,7 +38,10 @@ namespace Core.Shared.Interfaces.Offloading
         Schedule,
         Copy,
         Move,
-        Delete
+        Delete,
+        Offload,
+        ThresholdVolatileReached,
+        ThresholdVolatileAndThresholdNonVolatileReached
     }
 
     /// <summary>

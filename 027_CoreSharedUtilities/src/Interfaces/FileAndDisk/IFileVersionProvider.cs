@@ -1,0 +1,7 @@
+namespace Core.Shared.Utilities.Interfaces.FileAndDisk
+{
+    public interface IFileVersionProvider
+    {
+        string GetFileVersion(string fileName);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Core.Shared.Utilities.Interfaces.Services
+{
+    public interface IStartStop
+    {
+        bool Start();
+
+        void Stop();
+    }
+}
