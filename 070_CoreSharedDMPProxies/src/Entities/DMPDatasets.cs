@@ -81,7 +81,7 @@ namespace Core.Shared.DMPProxies.Entities
         public async Task<DatasetModel> CreateDatasetAsync(string accessToken, string stepId, DatasetModel dataset, TimeSpan timeout = default)
         {
             var createDatasetModel = new DatasetWithParentModel();
-            createDatasetModel.UpdateWith(dataset);
+            createDatasetModel.UpdateFrom(dataset);
             createDatasetModel.StepId = stepId;
 
             var jsonNewDataset = await DMPHttpClient.Post(createDatasetModel, EndpointUrl, accessToken, timeout);

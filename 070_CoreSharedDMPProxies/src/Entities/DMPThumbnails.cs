@@ -1,7 +1,6 @@
 using Core.Shared.DMPProxies.DMPv1.Interfaces;
 using Core.Shared.DMPProxies.DMPv1.Models;
 using Core.Shared.DMPProxies.Interfaces;
-using Core.Shared.Utilities.Exceptions;
 using Core.Shared.Utilities.Extensions;
 using Core.Shared.Utilities.FileAndDisk;
 using System;

@@ -307,7 +307,7 @@ namespace Core.Shared.DMPProxies.Simulation.Handlers
             if (thumbnail != null)
             {
                 // FileName and size are only set when a thumbnail was found; otherwise FileName
-                // and Bytes stay null and FileFormat is None.
+                // and Bytes stay null and FileFormat is Unknown.
                 fileName = $"thumbnail{thumbnail.FileFormat.ToFileExtension()}";
                 messageToDisplay.AppendLine($"Returning file: {fileName} with size {thumbnail.Bytes.Length}");
             }
@@ -316,7 +316,7 @@ namespace Core.Shared.DMPProxies.Simulation.Handlers
             return new FileContent
             {
                 FileName = fileName,
-                FileFormat = thumbnail?.FileFormat ?? FileFormat.None,
+                FileFormat = thumbnail?.FileFormat ?? FileFormat.Unknown,
                 Bytes = thumbnail?.Bytes
             };
         }
