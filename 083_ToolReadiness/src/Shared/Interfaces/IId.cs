@@ -1,0 +1,7 @@
+namespace ToolReadiness.Shared.Interfaces
+{
+    public interface IId
+    {
+        int Id { get; set; }
+    }
+}

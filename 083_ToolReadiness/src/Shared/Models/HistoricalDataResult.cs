@@ -1,0 +1,9 @@
+namespace ToolReadiness.Shared.Models
+{
+    /// <summary>
+    /// Historical data of an alignment, as the server returns it.
+    /// </summary>
+    public class HistoricalDataResult
+    {
+    }
+}
