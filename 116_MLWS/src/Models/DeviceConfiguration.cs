@@ -1,0 +1,10 @@
+namespace MLWS.Models
+{
+    /// <summary>
+    /// Configuration of one device.
+    /// </summary>
+    public class DeviceConfiguration
+    {
+        public string DeviceName { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MLWS.Models
+{
+    /// <summary>
+    /// Feature thresholds of an inference, sent as given.
+    /// </summary>
+    public class FeatureThresholds
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace MLWS.Models
+{
+    /// <summary>
+    /// The server's version.
+    /// </summary>
+    public class VersionInformation
+    {
+        public string Version { get; set; }
+    }
+}
