@@ -3,7 +3,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.IO;
 using System.Net.Http;
+using System.Web;
 using System.Threading.Tasks;
 using Core.Shared.DMPProxies.DMPv1.Interfaces;
 using Core.Shared.DMPProxies.DMPv1.Models;
@@ -11,6 +13,8 @@ using Core.Shared.DMPProxies.Exceptions;
 using Core.Shared.DMPProxies.Services;
 using Core.Shared.DMPProxies.Simulation;
 using Core.Shared.DMPProxies.Simulation.Handlers;
+using Core.Shared.Utilities.Interfaces.Services;
+using Core.Shared.Utilities.Services;
 using Tests.Shared;
 using Xunit;
 
@@ -49,6 +53,7 @@ namespace Core.Shared.DMPProxies.Tests
             public SimulatedDMPEntities Entities { get; } = new SimulatedDMPEntities();
             public List<string> Jobs { get; } = new List<string>();
             public ConcurrentQueue<string> Requests { get; } = new ConcurrentQueue<string>();
+            public string RequiredToken { get; set; }
             private LoopbackServer Server { get; }
             public string BaseUrl => Server.BaseUrl;
 
@@ -64,6 +69,22 @@ namespace Core.Shared.DMPProxies.Tests
                 Server = new LoopbackServer(context =>
                 {
                     Requests.Enqueue(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                    if (context.Request.Url.AbsolutePath == "/auth/token")
+                    {
+                        var form = HttpUtility.ParseQueryString(new StreamReader(context.Request.InputStream).ReadToEnd());
+                        var valid = form["grant_type"] == "password" && form["client_id"] == "acquisition" && form["username"] == "operator" && form["password"] == "secret";
+                        LoopbackServer.Reply(context, valid ? HttpStatusCode.OK : HttpStatusCode.Unauthorized, valid
+                            ? "{\"access_token\": \"" + RequiredToken + "\", \"expires_in\": 300, \"refresh_token\": \"r1\", \"refresh_expires_in\": 1800}"
+                            : "{\"error\": \"invalid_grant\", \"error_description\": \"Invalid user credentials\"}");
+                        return;
+                    }
+
+                    if (RequiredToken != null && context.Request.Headers["Authorization"] != "Bearer " + RequiredToken)
+                    {
+                        LoopbackServer.Reply(context, HttpStatusCode.Unauthorized, string.Empty);
+                        return;
+                    }
+
                     var handler = handlers.First(x => context.Request.Url.AbsolutePath.StartsWith(x.Key)).Value;
                     var (code, body) = handler.ProcessRequest(context.Request);
                     LoopbackServer.Reply(context, code, (string)body);
@@ -101,6 +122,28 @@ namespace Core.Shared.DMPProxies.Tests
                 Assert.Equal("g7", stored.GridId);
                 Assert.Contains(created.Id, (await proxy.Datasets.GetByParentAsync(Token, step.Id)).Select(x => x.Id));
                 await Assert.ThrowsAsync<NotSupportedException>(() => proxy.Projects.GetByParentAsync(Token, "1"));
+            }
+        }
+
+        [Fact]
+        public async Task OperatorLogsInAndListsProjectsWithTheAccessToken()
+        {
+            using (var server = new SimulatedServer { RequiredToken = "access-1" })
+            {
+                var login = new OAuthClient(new HttpClient(), new AuthConfig { ClientId = "acquisition", AuthorizationUrl = server.BaseUrl + "/auth/token" });
+                var proxy = CreateProxy(server.BaseUrl);
+
+                var refused = await login.GetAccessTokenAsync("operator", "wrong");
+                var tokens = await login.GetAccessTokenAsync("operator", "secret");
+
+                Assert.True(refused.IsFailure);
+                Assert.False(refused.CanBeRetried);
+                Assert.Equal("Invalid user credentials", refused.Error);
+                Assert.True(tokens.Value.IsAuthorized);
+                Assert.Equal(300, tokens.Value.AccessToken.ExpireInSeconds);
+                Assert.Equal("r1", tokens.Value.RefreshToken.Value);
+                Assert.NotEmpty(await proxy.Projects.GetAllAsync(tokens.Value.AccessToken.Value));
+                await Assert.ThrowsAsync<DMPAuthorizationException>(() => proxy.Projects.GetAllAsync(Token));
             }
         }
 
