@@ -1,0 +1,69 @@
+// Stand-in for RawImage of the outside mixed-mode imaging library: an image buffer with its size, encoding, bit depth and pixels.
+using System;
+using System.Drawing;
+
+namespace Rendario.Imaging
+{
+    public class RawImage : IDisposable
+    {
+        public enum Encoding
+        {
+            UnsignedInt,
+            SignedInt,
+            Float
+        }
+
+        public enum Access
+        {
+            Read,
+            Write,
+            ReadWrite,
+            All
+        }
+
+        private double[] pixels;
+
+        public RawImage(Size size, Encoding encoding, int bits, Access access)
+        {
+            if (size.Width <= 0 || size.Height <= 0)
+            {
+                throw new ArgumentOutOfRangeException(nameof(size), "An image has a positive width and height.");
+            }
+
+            if (bits <= 0 || bits > 64 || (encoding == Encoding.Float && bits != 32 && bits != 64))
+            {
+                throw new ArgumentOutOfRangeException(nameof(bits), $"{bits} bits do not hold a {encoding} pixel.");
+            }
+
+            Descriptor = new RawImageDescriptor(size, encoding, bits);
+            pixels = new double[size.Width * size.Height];
+        }
+
+        public RawImageDescriptor Descriptor { get; }
+
+        public Size Size => Descriptor.Size;
+
+        public ReadAccessor<T> GetReadAccess<T>() where T : struct
+        {
+            return new ReadAccessor<T>(this);
+        }
+
+        public WriteAccessor<T> GetWriteAccess<T>() where T : struct
+        {
+            return new WriteAccessor<T>(this);
+        }
+
+        internal double this[int x, int y]
+        {
+            get { return Pixels[y * Size.Width + x]; }
+            set { Pixels[y * Size.Width + x] = Descriptor.Fit(value); }
+        }
+
+        private double[] Pixels => pixels ?? throw new ObjectDisposedException(nameof(RawImage));
+
+        public void Dispose()
+        {
+            pixels = null;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+// Stand-in for the point operations of the outside imaging library's RIPL: threshold, arithmetic with a constant, normalize.
+using System;
+
+namespace Rendario.Imaging
+{
+    public class RiplBasic
+    {
+        /// <summary>
+        /// Values below lowLimit become lowValue, values above highLimit become highValue, the others stay.
+        /// </summary>
+        public RawImage Threshold(RawImage image, int lowLimit, double lowValue, int highLimit, double highValue)
+        {
+            return Map(image, v => v < lowLimit ? lowValue : v > highLimit ? highValue : v);
+        }
+
+        public RawImage Add(RawImage image, double value)
+        {
+            return Map(image, v => v + value);
+        }
+
+        public RawImage Subtract(RawImage image, double value)
+        {
+            return Map(image, v => v - value);
+        }
+
+        public RawImage Divide(RawImage image, double value)
+        {
+            return Map(image, v => v / value);
+        }
+
+        /// <summary>
+        /// Maps the image's minimum to low and its maximum to high, linearly, into a 32-bit float image.
+        /// </summary>
+        public RawImage Normalize(RawImage image, double low, double high)
+        {
+            var statistics = new RiplStatistics();
+            double minimum = statistics.Minimum(image), range = statistics.Maximum(image) - minimum;
+            var result = new RawImage(image.Size, RawImage.Encoding.Float, 32, RawImage.Access.ReadWrite);
+            for (int y = 0; y < image.Size.Height; y++)
+            {
+                for (int x = 0; x < image.Size.Width; x++)
+                {
+                    result[x, y] = range == 0 ? low : low + (image[x, y] - minimum) * (high - low) / range;
+                }
+            }
+
+            return result;
+        }
+
+        private static RawImage Map(RawImage image, Func<double, double> function)
+        {
+            var result = new RawImage(image.Size, image.Descriptor.Encoding, image.Descriptor.Bits, RawImage.Access.ReadWrite);
+            for (int y = 0; y < image.Size.Height; y++)
+            {
+                for (int x = 0; x < image.Size.Width; x++)
+                {
+                    result[x, y] = function(image[x, y]);
+                }
+            }
+
+            return result;
+        }
+    }
+}

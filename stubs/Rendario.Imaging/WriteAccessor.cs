@@ -1,0 +1,25 @@
+// Stand-in for the write accessor of the outside imaging library's RawImage: pixels read and written as [y, x] in the caller's element type.
+using System;
+
+namespace Rendario.Imaging
+{
+    public class WriteAccessor<T> : IDisposable where T : struct
+    {
+        private readonly RawImage image;
+
+        internal WriteAccessor(RawImage image)
+        {
+            this.image = image;
+        }
+
+        public T this[int y, int x]
+        {
+            get { return (T)Convert.ChangeType(image[x, y], typeof(T)); }
+            set { image[x, y] = Convert.ToDouble(value); }
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
