@@ -1,0 +1,32 @@
+using System;
+
+namespace Rendario.SharedObjects
+{
+    /// <summary>
+    /// The acquisition section of <see cref="MicroscopeData"/>: the camera or the scanning detector that took the image.
+    /// </summary>
+    [Serializable]
+    public class Acquisition
+    {
+        public Acquisition()
+        {
+        }
+
+        public Acquisition(Acquisition other)
+        {
+            if (other?.Camera != null)
+            {
+                Camera = new Camera(other.Camera);
+            }
+
+            if (other?.ScanningDetector != null)
+            {
+                ScanningDetector = new ScanningDetector { Name = other.ScanningDetector.Name };
+            }
+        }
+
+        public Camera Camera { get; set; }
+
+        public ScanningDetector ScanningDetector { get; set; }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Rendario.Imaging;
+
+namespace Rendario.SharedObjects
+{
+    /// <summary>
+    /// An image with the microscope's state when it was taken and data that tasks attach to it. Disposing it disposes its raw image.
+    /// </summary>
+    public class MicroscopeImage : IImageStatisticsInput, ISeriesDataDescription, IDisposable
+    {
+        public MicroscopeImage()
+        {
+        }
+
+        public MicroscopeImage(RawImage rawImage)
+        {
+            RawImage = rawImage;
+        }
+
+        public RawImage RawImage { get; set; }
+
+        public MicroscopeData MicroscopeData { get; set; } = new MicroscopeData();
+
+        MicroscopeData ISeriesDataDescription.Data => MicroscopeData;
+
+        public IDictionary<string, object> CustomData { get; set; } = new Dictionary<string, object>();
+
+        /// <summary>
+        /// The size of the raw image; empty while there is none.
+        /// </summary>
+        public Size Size => RawImage?.Size ?? Size.Empty;
+
+        public Rectangle? StatisticsArea { get; set; }
+
+        public bool AutoStatisticsCalculation { get; set; } = true;
+
+        public void Dispose()
+        {
+            RawImage?.Dispose();
+        }
+    }
+}
