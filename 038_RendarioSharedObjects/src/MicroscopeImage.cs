@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.Serialization;
 using Rendario.Imaging;
 
 namespace Rendario.SharedObjects
@@ -8,6 +9,7 @@ namespace Rendario.SharedObjects
     /// <summary>
     /// An image with the microscope's state when it was taken and data that tasks attach to it. Disposing it disposes its raw image.
     /// </summary>
+    [DataContract]
     public class MicroscopeImage : IImageStatisticsInput, ISeriesDataDescription, IDisposable
     {
         public MicroscopeImage()
@@ -21,10 +23,12 @@ namespace Rendario.SharedObjects
 
         public RawImage RawImage { get; set; }
 
+        [DataMember]
         public MicroscopeData MicroscopeData { get; set; } = new MicroscopeData();
 
         MicroscopeData ISeriesDataDescription.Data => MicroscopeData;
 
+        [DataMember]
         public IDictionary<string, object> CustomData { get; set; } = new Dictionary<string, object>();
 
         /// <summary>
@@ -32,8 +36,10 @@ namespace Rendario.SharedObjects
         /// </summary>
         public Size Size => RawImage?.Size ?? Size.Empty;
 
+        [DataMember]
         public Rectangle? StatisticsArea { get; set; }
 
+        [DataMember]
         public bool AutoStatisticsCalculation { get; set; } = true;
 
         public void Dispose()
