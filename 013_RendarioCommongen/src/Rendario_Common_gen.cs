@@ -9,13 +9,11 @@ namespace Rendario.Common.gen
 {
 
     /// <summary>
-    /// COM interface embedded by type equivalence; the GUID must match the type library's interface
-    /// so the runtime treats it as the same type as other assemblies' copies.
+    /// COM interface; the GUID must match the type library's interface.
     /// </summary>
     [ComImport()]
     [DefaultMember("Value")]
     [Guid("b24e3aa4-4d85-4971-9811-96921b46c577")]
-    [TypeIdentifier()]
     public interface IOptionalRectangleFloat
     {
         [DispId(1610743808)]
@@ -50,7 +48,6 @@ namespace Rendario.Common.gen
     /// </summary>
     [ComImport()]
     [Guid("0c0c290f-e05c-49d1-bf0c-fdb2c033baa6")]
-    [TypeIdentifier()]
     public interface ISize2DInt
     {
         [DispId(1)]
@@ -82,11 +79,6 @@ namespace Rendario.Common.gen
 namespace Rendario.Common.gen.Metadata
 {
    
-    /// <summary>
-    /// TypeIdentifier scope and name must stay exactly as given so embedded copies of this enum
-    /// unify across assemblies.
-    /// </summary>
-    [TypeIdentifier("4a884c80-fec8-4642-855d-959ee0cfa8b3", "Rendario.Common.gen.Metadata.AnalyticalDetector_ShutterState")]
     public enum AnalyticalDetector_ShutterState
     {
             
@@ -105,7 +97,6 @@ namespace Rendario.Common.gen.Metadata
         AnalyticalDetector_ShutterState_Closed = 5,
     }
     
-    [TypeIdentifier("4a884c80-fec8-4642-855d-959ee0cfa8b3", "Rendario.Common.gen.Metadata.CustomProperty_RawDatatype")]
     public enum CustomProperty_RawDatatype
     {
             
@@ -124,7 +115,6 @@ namespace Rendario.Common.gen.Metadata
         CustomProperty_RawDatatype_Bool = 5,
     }
     
-    [TypeIdentifier("4a884c80-fec8-4642-855d-959ee0cfa8b3", "Rendario.Common.gen.Metadata.GasInjectionSystem_NeedleState")]
     public enum GasInjectionSystem_NeedleState
     {
             

@@ -8,5 +8,8 @@ namespace Rendario.Common.gen
 {
     public interface CoordinateFloat
     {
+        float x { get; }
+
+        float y { get; }
     }
 }

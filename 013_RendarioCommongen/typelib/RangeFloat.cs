@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Rendario.Common.gen
 {
-    public interface RangeFloat
+    public interface RangeFloat : IRangeFloat
     {
     }
 }

@@ -8,5 +8,8 @@ namespace Rendario.Common.gen
 {
     public interface Size2DFloat
     {
+        float width { get; }
+
+        float height { get; }
     }
 }

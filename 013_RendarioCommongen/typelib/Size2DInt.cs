@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Rendario.Common.gen
 {
-    public interface Size2DInt
+    public interface Size2DInt : ISize2DInt
     {
     }
 }

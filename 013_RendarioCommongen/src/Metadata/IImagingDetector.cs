@@ -8,7 +8,6 @@ namespace Rendario.Common.gen.Metadata
     /// </summary>
     [ComImport]
     [Guid("E25C5858-2F28-45CE-A608-22C5F0989098")]
-    [TypeIdentifier]
     public interface IImagingDetector : IDetector
     {
         /// <summary>

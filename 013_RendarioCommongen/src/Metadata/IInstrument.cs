@@ -8,7 +8,6 @@ namespace Rendario.Common.gen.Metadata
     /// can carry an unset state.
     /// </summary>
     [ComImport, Guid("5018816E-A557-465B-B0EC-018578652EAC")]
-    [TypeIdentifier]
     public interface IInstrument
     {
         [DispId(1610743808)]

@@ -4,11 +4,10 @@ using System.Runtime.InteropServices;
 
 namespace Rendario.Common.gen.Metadata {
 	/// <summary>
-	/// ComImport with TypeIdentifier makes this an embedded interop type. The runtime matches it to
-	/// the real COM interface by this Guid alone, so the Guid must stay exactly as it is. Changing
-	/// it breaks type equivalence with every other assembly that embeds the same interface.
+	/// The runtime matches this ComImport interface to the real COM interface by this Guid, so the
+	/// Guid must stay exactly as it is.
 	/// </summary>
-	[ComImport, Guid("B4FB3A42-9989-48D0-8F50-2AEBD95C523A"), TypeIdentifier]
+	[ComImport, Guid("B4FB3A42-9989-48D0-8F50-2AEBD95C523A")]
 	public interface IOptics {
 		/// <summary>
 		/// Members of a ComImport interface map to vtable slots in declaration order. Never

@@ -8,7 +8,7 @@ namespace Rendario.Common.gen.Metadata
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
-    using RENDARIO=Rendario.Common;
+    using RENDARIO=Rendario.Common.gen;
     
     
     /// <summary>
@@ -16,7 +16,6 @@ namespace Rendario.Common.gen.Metadata
     /// </summary>
     [ComImport()]
     [Guid("EA7AEE35-9618-48DC-979B-90DB3230D9E9")]
-    [TypeIdentifier()]
     public interface IAcquisition
     {
         
@@ -152,7 +151,6 @@ namespace Rendario.Common.gen.Metadata
     /// </summary>
     [ComImport()]
     [Guid("DB468B37-9800-45B4-B88B-43F76AA140FD")]
-    [TypeIdentifier()]
     public interface IAnalyticalDetector : IDetector
     {
         
@@ -489,7 +487,6 @@ namespace Rendario.Common.gen.Metadata
     /// </summary>
     [ComImport()]
     [Guid("2B3A950C-33FF-4F0C-8BBB-0B2E6B179F5C")]
-    [TypeIdentifier()]
     public interface IAperture
     {
         
@@ -626,7 +623,6 @@ namespace Rendario.Common.gen.Metadata
     /// </summary>
     [ComImport()]
     [Guid("A225E1FD-2067-46CC-9FD3-387078FCB32F")]
-    [TypeIdentifier()]
     [DefaultMember("Item")]
     public interface IApertures : IEnumerable
     {

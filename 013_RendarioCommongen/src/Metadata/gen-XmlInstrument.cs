@@ -6,11 +6,10 @@ namespace Rendario.Common.gen.Metadata
     using System.Collections;
 
     /// <summary>
-    /// Embedded COM interop type: the GUID and DispIds must match the registered type library, or
+    /// COM interop type: the GUID and DispIds must match the registered type library, or
     /// calls bind to the wrong member or fail.
     /// </summary>
     [ComImport, Guid("B6A1271A-F8E8-4016-BC1B-A4E2BD00F88D")]
-    [TypeIdentifier]
     [DefaultMember("Item")]
     public interface IGasInjectionSystems : IEnumerable
     {
@@ -31,7 +30,6 @@ namespace Rendario.Common.gen.Metadata
     }
 
     [ComImport, Guid("3299147F-19BF-49AB-8B09-88CCCA7A7087")]
-    [TypeIdentifier]
     [DefaultMember("Item")]
     public interface IGases : IEnumerable
     {
