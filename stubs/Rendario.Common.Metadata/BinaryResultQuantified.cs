@@ -5,6 +5,25 @@ namespace Rendario.Common.Metadata
 {
     public class BinaryResultQuantified
     {
+        public BinaryResultQuantified()
+        {
+        }
+
+        public BinaryResultQuantified(AcquisitionUnit acquisitionUnit, CompositionType compositionType, string detector)
+        {
+            AcquisitionUnit = acquisitionUnit;
+            CompositionType = compositionType;
+            Detector = detector;
+        }
+
+        public AcquisitionUnit AcquisitionUnit { get; set; }
+
+        public CompositionType CompositionType { get; set; }
+
+        public RectangleR? AcquisitionArea { get; set; }
+
+        public PointUInt? ImageSize { get; set; }
+
         public string FilterType { get; set; }
 
         public int? FilterFrameCount { get; set; }

@@ -1,5 +1,6 @@
 // Stand-in for MetadataQuantified of the outside Rendario.Common.Metadata library: image metadata in sections that serializes to XML and back.
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -40,6 +41,8 @@ namespace Rendario.Common.Metadata
         public VacuumPropertiesQuantified VacuumProperties { get; set; } = new VacuumPropertiesQuantified();
 
         public BinaryResultQuantified BinaryResult { get; set; } = new BinaryResultQuantified();
+
+        public DetectorsQuantified Detectors { get; set; } = new DetectorsQuantified();
 
         /// <summary>
         /// Writes every set value as an element named after its property, sections nested; quantities in SI units.
@@ -114,6 +117,13 @@ namespace Rendario.Common.Metadata
                 case Size size:
                     element.Add(new XElement("Width", size.Width), new XElement("Height", size.Height));
                     break;
+                case IList list:
+                    foreach (object item in list)
+                    {
+                        element.Add(WriteValue(item.GetType().Name, item));
+                    }
+
+                    break;
                 case IFormattable formattable when !IsComposite(value.GetType()):
                     element.Value = formattable.ToString(null, CultureInfo.InvariantCulture);
                     break;
@@ -183,6 +193,18 @@ namespace Rendario.Common.Metadata
             if (underlying == typeof(Size))
             {
                 return new Size((int)element.Element("Width"), (int)element.Element("Height"));
+            }
+
+            if (typeof(IList).IsAssignableFrom(underlying))
+            {
+                var list = (IList)Activator.CreateInstance(underlying);
+                foreach (XElement child in element.Elements())
+                {
+                    Type itemType = underlying.Assembly.GetType(underlying.Namespace + "." + child.Name.LocalName, true);
+                    list.Add(ReadValue(child, itemType));
+                }
+
+                return list;
             }
 
             if (underlying.IsPrimitive || underlying == typeof(decimal))

@@ -5,6 +5,10 @@ namespace Rendario.Common.Metadata
 {
     public class OpticsQuantified
     {
+        public System.Windows.Point? GunTiltRaw { get; set; }
+
+        public System.Windows.Point? StigmatorRaw { get; set; }
+
         public Voltage AccelerationVoltage { get; set; }
 
         public Voltage DecelerationVoltage { get; set; }

@@ -10,6 +10,8 @@ namespace Rendario.Common.Metadata
 
         public Size ScanSize { get; set; }
 
+        public RectangleI? ScanArea { get; set; }
+
         public bool? MainsLockOn { get; set; }
 
         public Time LineTime { get; set; }

@@ -18,5 +18,7 @@ namespace Rendario.Common.Metadata.Interfaces.Quantified
         VacuumPropertiesQuantified VacuumProperties { get; set; }
 
         BinaryResultQuantified BinaryResult { get; set; }
+
+        DetectorsQuantified Detectors { get; set; }
     }
 }
