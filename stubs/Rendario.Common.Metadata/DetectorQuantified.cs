@@ -6,5 +6,7 @@ namespace Rendario.Common.Metadata
         public string DetectorName { get; set; }
 
         public string DetectorType { get; set; }
+
+        public CustomPropertiesQuantified CustomProperties { get; set; } = new CustomPropertiesQuantified();
     }
 }

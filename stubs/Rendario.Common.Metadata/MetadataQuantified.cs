@@ -44,6 +44,8 @@ namespace Rendario.Common.Metadata
 
         public DetectorsQuantified Detectors { get; set; } = new DetectorsQuantified();
 
+        public CustomPropertiesQuantified CustomProperties { get; set; } = new CustomPropertiesQuantified();
+
         /// <summary>
         /// Writes every set value as an element named after its property, sections nested; quantities in SI units.
         /// </summary>
@@ -212,7 +214,7 @@ namespace Rendario.Common.Metadata
                 return Convert.ChangeType(text, underlying, CultureInfo.InvariantCulture);
             }
 
-            object value = Activator.CreateInstance(underlying);
+            object value = Activator.CreateInstance(underlying, true);
             ReadMembers(element, value);
             return value;
         }

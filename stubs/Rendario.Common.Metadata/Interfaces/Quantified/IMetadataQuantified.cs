@@ -20,5 +20,7 @@ namespace Rendario.Common.Metadata.Interfaces.Quantified
         BinaryResultQuantified BinaryResult { get; set; }
 
         DetectorsQuantified Detectors { get; set; }
+
+        CustomPropertiesQuantified CustomProperties { get; set; }
     }
 }
