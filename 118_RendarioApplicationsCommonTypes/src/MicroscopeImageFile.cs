@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Text;
 using System.Xml;
 using Rendario.SharedObjects;
 
@@ -20,16 +21,19 @@ namespace Rendario.Applications.Common.Types
             return new DataContractSerializer(typeof(MicroscopeImage), knownTypes.Concat(knownCustomDataTypes ?? Enumerable.Empty<Type>()));
         }
 
+        /// <summary>
+        /// The XML in ASCII, other characters as character references, since a TIFF text field holds ASCII.
+        /// </summary>
         public static string ToDescription(DataContractSerializer serializer, MicroscopeImage image)
         {
-            using (var text = new StringWriter())
+            using (var bytes = new MemoryStream())
             {
-                using (var writer = XmlWriter.Create(text))
+                using (var writer = XmlWriter.Create(bytes, new XmlWriterSettings { Encoding = Encoding.ASCII }))
                 {
                     serializer.WriteObject(writer, image);
                 }
 
-                return text.ToString();
+                return Encoding.ASCII.GetString(bytes.ToArray());
             }
         }
 

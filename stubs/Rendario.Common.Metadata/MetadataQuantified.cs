@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
-using System.IO;
 using System.Reflection;
 using System.Xml.Linq;
 using Rendario.Common.Metadata.Interfaces.Quantified;
@@ -53,11 +52,7 @@ namespace Rendario.Common.Metadata
         {
             var root = new XElement(RootName);
             WriteMembers(root, this);
-            using (var writer = new StringWriter(CultureInfo.InvariantCulture))
-            {
-                new XDocument(root).Save(writer, SaveOptions.None);
-                return writer.ToString();
-            }
+            return root.ToString();
         }
 
         /// <summary>

@@ -126,7 +126,7 @@ namespace Rendario.Applications.Common.Types.Tests
             {
                 var image = new MicroscopeImage(Image(2, 2, 16, (x, y) => frame * 100 + x));
                 image.MicroscopeData.Stage.Position = new StagePosition(frame * 1e-6, 0, 0, 0, 0);
-                image.MicroscopeData.Acquisition.Camera = new Camera { Name = "BM-Ceta", ExposureTime = 0.5 };
+                image.MicroscopeData.Acquisition.Camera = new Camera { Name = "Ceta Ω", ExposureTime = 0.5 };
                 image.CustomData["Defocus"] = -2e-6 * frame;
                 writer.Save(file, image, frame > 0);
             }
@@ -137,7 +137,7 @@ namespace Rendario.Applications.Common.Types.Tests
             Assert.Equal(2, reader.NumberOfImagesInFile());
             Assert.Equal(101, Pixel(second.RawImage, 1, 1));
             Assert.Equal(1e-6, second.MicroscopeData.Stage.Position.X);
-            Assert.Equal("BM-Ceta", second.MicroscopeData.Acquisition.Camera.Name);
+            Assert.Equal("Ceta Ω", second.MicroscopeData.Acquisition.Camera.Name);
             Assert.Equal(-2e-6, second.CustomData["Defocus"]);
             Assert.Throws<ArgumentOutOfRangeException>(() => reader.LoadImage(2));
         }
