@@ -1,0 +1,37 @@
+// Stand-in for BinaryResultQuantified of the outside Rendario.Common.Metadata library: how the image data was produced.
+using Rendario.Common.Quantities;
+
+namespace Rendario.Common.Metadata
+{
+    public class BinaryResultQuantified
+    {
+        public BinaryResultQuantified()
+        {
+        }
+
+        public BinaryResultQuantified(AcquisitionUnit acquisitionUnit, CompositionType compositionType, string detector)
+        {
+            AcquisitionUnit = acquisitionUnit;
+            CompositionType = compositionType;
+            Detector = detector;
+        }
+
+        public AcquisitionUnit AcquisitionUnit { get; set; }
+
+        public CompositionType CompositionType { get; set; }
+
+        public RectangleR? AcquisitionArea { get; set; }
+
+        public PointUInt? ImageSize { get; set; }
+
+        public string FilterType { get; set; }
+
+        public int? FilterFrameCount { get; set; }
+
+        public Point<Quantity>? PixelSize { get; set; }
+
+        public double? Gamma { get; set; }
+
+        public string Detector { get; set; }
+    }
+}
