@@ -1,7 +1,0 @@
-// Stand-in for OptionalDate of the outside Rendario common type library: the metadata interop (013) names it only as a property type, so it is declared with no members.
-namespace Rendario.Common
-{
-    public interface OptionalDate
-    {
-    }
-}
