@@ -19,7 +19,7 @@ namespace Iom4AcquisitionRCW
 		/// <unmanaged>get_SupportsFractionType</unmanaged>
 		[IndexerName("SupportsFractionType")]
 		[DispId(1610678272)]
-		bool this [[In] ref Guid iid] {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get;}
+		bool this [[In] in Guid iid] {[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get;}
 		
 		/// <unmanaged>CreateFractionType</unmanaged>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

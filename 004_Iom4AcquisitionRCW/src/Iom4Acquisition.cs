@@ -90,54 +90,6 @@ namespace Iom4AcquisitionRCW {
     
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
-    [System.Runtime.InteropServices.GuidAttribute("75524219-B625-40FA-AF9B-03CDE37C26EE")]
-    [System.Runtime.InteropServices.ComImportAttribute()]
-    public interface IShutterAssignmentInformation {
-        
-        /// <summary>
-        /// The device is handed out as a bare IUnknown. The runtime callable wrapper keeps the
-        /// native object alive until it is collected or released with Marshal.ReleaseComObject.
-        /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(1610678272)]
-        object DeviceWithShutterControl {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IUnknown)]
-            get;
-        }
-        
-        [System.Runtime.InteropServices.DispIdAttribute(1610678273)]
-        OpticsShutterControlSettings OpticsDetails {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-            get;
-        }
-    }
-    
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
-    [System.Runtime.InteropServices.GuidAttribute("5EF739DF-476F-4217-AE5D-39462ED1ABDC")]
-    [System.Runtime.InteropServices.ComImportAttribute()]
-    public interface IShutterAssignmentInformationEvents {
-        
-        /// <summary>
-        /// The device arrives as IUnknown with an In-only direction, so the sink receives a
-        /// reference and hands nothing back through this parameter.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void DeviceWithShutterControlChanged([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IUnknown)] object deviceObject);
-        
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void OpticsDetailsChanged([System.Runtime.InteropServices.InAttribute()] OpticsShutterControlSettings details);
-    }
-    
-    /// <summary>
-    /// The parameter list must match OpticsDetailsChanged exactly, including the In direction, for
-    /// the event glue to route calls.
-    /// </summary>
-    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    public delegate void IShutterAssignmentInformationEvents_OpticsDetailsChangedEventHandler([System.Runtime.InteropServices.InAttribute()] OpticsShutterControlSettings details);
-    
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [System.Runtime.InteropServices.GuidAttribute("56A2FEAA-3E80-4F91-A12C-051458E7BCC2")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface IShutterAssignmentOverrideEvents {
@@ -234,26 +186,6 @@ namespace Iom4AcquisitionRCW {
     
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
-    [System.Runtime.InteropServices.GuidAttribute("7444BA56-C177-41CB-87FD-D3C32F1DA780")]
-    [System.Runtime.InteropServices.ComImportAttribute()]
-    public interface IStopOnNumberOfImages {
-        
-        /// <summary>
-        /// This is an int, so values are limited to 32 bits signed. The setter carries InAttribute
-        /// and nothing is copied back to the caller.
-        /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(1610678272)]
-        int NumberOfImages {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-            get;
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-            [param: System.Runtime.InteropServices.InAttribute()]
-            set;
-        }
-    }
-    
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [System.Runtime.InteropServices.GuidAttribute("22321E5A-9C95-4453-8780-E33477AEB3BF")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface IStorageInformation {
@@ -333,20 +265,6 @@ namespace Iom4AcquisitionRCW {
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void ISwitchExternalControlEvents_ExternalControlStateChangedEventHandler([System.Runtime.InteropServices.InAttribute()] ExternalControlState newState);
-    
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
-    [System.Runtime.InteropServices.GuidAttribute("403DCC2E-6DEB-466C-BE9A-755C8B989A1D")]
-    [System.Runtime.InteropServices.ComImportAttribute()]
-    public interface ISwitchExternalControlTracker {
-        
-        /// <summary>
-        /// This call blocks the calling thread until the operation ends. It should not be called on
-        /// a thread that must keep pumping messages for the component's callbacks.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void WaitForCompleted();
-    }
     
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FOleAutomation)]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]

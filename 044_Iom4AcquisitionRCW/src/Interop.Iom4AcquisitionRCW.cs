@@ -297,12 +297,11 @@ namespace Iom4AcquisitionRCW {
         
         /// <summary>
         /// The interface ID is passed by reference because the native side takes a pointer to a
-        /// GUID. InAttribute marks it input-only, so the caller's Guid is not written back. A Guid
-        /// variable is needed; a property or constant cannot be passed directly.
+        /// GUID. InAttribute marks it input-only, so the caller's Guid is not written back.
         /// </summary>
         [System.Runtime.CompilerServices.IndexerNameAttribute("SupportsRecordingSettings")]
         [System.Runtime.InteropServices.DispIdAttribute(0x60020002)]
-        bool this[[System.Runtime.InteropServices.InAttribute()] ref System.Guid iid] {
+        bool this[[System.Runtime.InteropServices.InAttribute()] in System.Guid iid] {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
             get;
         }

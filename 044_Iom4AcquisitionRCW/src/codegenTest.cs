@@ -7,52 +7,6 @@ using System.Runtime.InteropServices;
 
 namespace Iom4AcquisitionRCW
 {
-    /// <summary>
-    /// Interface for acquisition devices that support electron counting mode.
-    /// </summary>
-    [ComImport]
-    [Guid("AFB26E66-05BE-41A4-9F32-D75DE75E4AA2")]
-    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IElectronCounting
-    {
-        /// <summary>
-        /// Members of an InterfaceIsIUnknown interface are bound by vtable order, not by DispId, so
-        /// reordering, inserting or removing any member here makes calls reach the wrong native
-        /// method.
-        /// </summary>
-        [DispId(1610678272)]
-        RangeDouble SupportedConversionRange
-        {
-            [DispId(1610678272)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-            
-        }
-        
-        [DispId(1610678273)]
-        RangeDouble OptimalConversionRange
-        {
-            [DispId(1610678273)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-            
-        }
-        
-        [DispId(1610678274)]
-        bool ElectronCounting
-        {
-            [DispId(1610678274)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-
-            [DispId(1610678274)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            [param: In]
-            set;
-        }
-        
-    }
     
     /// <summary>
     /// Provides notifications about exposures finishing.
@@ -146,95 +100,6 @@ namespace Iom4AcquisitionRCW
     }
     
     /// <summary>
-    /// Interface for the frame-rate based abstract exposure settings.
-    /// </summary>
-    [ComImport]
-    [Guid("31F97D0E-77AD-4B22-8C18-70653C1AE8E1")]
-    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IExposureSettingsFrameRateBased
-    {
-        [DispId(1610678272)]
-        RangeDouble SupportedFrameRateRange
-        {
-            [DispId(1610678272)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-            
-        }
-        
-        [DispId(1610678273)]
-        double FrameRate
-        {
-            [DispId(1610678273)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-
-            [DispId(1610678273)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            [param: In]
-            set;
-        }
-        
-        /// <summary>
-        /// DispId jumps from 1610678273 to 1610678275; the ids are kept exactly as they stand, and
-        /// a new member must not be slotted in between without matching the native layout.
-        /// </summary>
-        [DispId(1610678275)]
-        double EstimatedExposureTime
-        {
-            [DispId(1610678275)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-        }
-        
-    }
-
-    /// <summary>
-    /// Interface for the exposure settings of the free EELS mode.
-    /// </summary>
-    [ComImport]
-    [Guid("1B84D305-C364-4CB5-856E-B2237A73735D")]
-    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IExposureSettingsFreeEELS
-    {
-        [DispId(1610678272)]
-        RangeDouble SupportedFrameExposureTimeRange
-        {
-            [DispId(1610678272)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-        }
-        
-        [DispId(1610678273)]
-        uint MaximumNumberOfFramesToAverage
-        {
-            [DispId(1610678273)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-        }
-        
-        /// <summary>
-        /// Gets and sets the whole record at once; to change one field, read it, change the copy
-        /// and assign it back.
-        /// </summary>
-        [DispId(1610678274)]
-        ExposureSettingsFreeEELS ExposureParameters
-        {
-            [DispId(1610678274)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-            
-            [DispId(1610678274)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            [param: In]
-            set;
-        }
-        
-    }
-    
-    /// <summary>
     /// Interface for the exposure settings of EELS mode cameras with multiple energy offsets.
     /// </summary>
     [ComImport]
@@ -289,47 +154,6 @@ namespace Iom4AcquisitionRCW
         
     }
 
-    /// <summary>
-    /// Interface for the time-based abstract exposure settings.
-    /// </summary>
-    [ComImport]
-    [Guid("61FED446-4D0E-4191-9456-5EC7C7B45DFD")]
-    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IExposureSettingsTimeBased
-    {
-        [DispId(1610678272)]
-        RangeDouble SupportedExposureTimeRange
-        {
-            [DispId(1610678272)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-            
-        }
-        
-        [DispId(1610678273)]
-        double ExposureTime
-        {
-            [DispId(1610678273)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-
-            [DispId(1610678273)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            [param: In]
-            set;
-        }
-        
-        [DispId(1610678275)]
-        double EstimatedFrameRate
-        {
-            [DispId(1610678275)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-        }
-        
-    }
-    
     /// <summary>
     /// Interface for the time-based abstract exposure settings with acquisition percentage support.
     /// </summary>
@@ -437,63 +261,6 @@ namespace Iom4AcquisitionRCW
     [ComVisible(false)]
     public delegate void IGainAdjustmentAutoResetToDefaultEvents_gainAutoResetToDefaultEventHandler();
 
-    /// <summary>
-    /// Interface for acquisition devices that support multiple imaging modes.
-    /// </summary>
-    [ComImport]
-    [Guid("DFD682A7-7FBD-4194-81FB-ECADECF2F478")]
-    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IImagingMode
-    {
-        /// <summary>
-        /// Exposed as the indexer SupportsImagingMode; read it before setting ImagingMode to a new
-        /// value.
-        /// </summary>
-        [DispId(1610678272)]
-        [IndexerName("SupportsImagingMode")]
-        bool this[[In] int ImagingMode]
-        {
-            [DispId(1610678272)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-        }
-        
-        [DispId(1610678273)]
-        int ImagingMode
-        {
-            [DispId(1610678273)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            get;
-
-            [DispId(1610678273)]
-            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-            [param: In]
-            set;
-        }
-        
-        /// <summary>
-        /// Reuses DispId 1610678272, the same id as the SupportsImagingMode indexer; under IUnknown
-        /// vtable binding only the declaration order of members decides which native slot is
-        /// called, so this method must stay after the ImagingMode property and before
-        /// get_OptimalDoseRange.
-        /// </summary>
-        [DispId(1610678272)]
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-        [SpecialName]
-        RangeDouble get_SupportedDoseRange([In] int ImagingMode);
-        
-        /// <summary>
-        /// Shares DispId 1610678273 with the ImagingMode property. Being SpecialName with a get_
-        /// prefix, it stands for an indexed getter that C# cannot declare as a named property, so
-        /// callers invoke it as a plain method with the imaging mode as argument.
-        /// </summary>
-        [DispId(1610678273)]
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-        [SpecialName]
-        RangeDouble get_OptimalDoseRange([In] int ImagingMode);
-        
-    }
     /// <summary>
     /// Interface for hardware devices that can be inserted or retracted.
     /// </summary>

@@ -1,0 +1,12 @@
+// Stands in for IAutoTemperatureControlEvents_Event of the Iom4AcquisitionRCW type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Iom4AcquisitionRCW
+{
+    [ComVisible(false)]
+    public interface IAutoTemperatureControlEvents_Event
+    {
+    }
+}
