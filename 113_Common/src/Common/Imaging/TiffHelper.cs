@@ -55,7 +55,7 @@ namespace Common.Imaging
                         var xmlTagValues = tiffSource.GetField((TiffTag)XmlTag);
                         if (xmlTagValues != null && xmlTagValues.Length > 1)
                         {
-                            var xmlString = xmlTagValues[1].ToString();
+                            var xmlString = xmlTagValues[1].ToString().TrimEnd('\0');
                             var metadata = Rendario.Common.Metadata.MetadataQuantified.Deserialize(xmlString);
                             image.Metadata = metadata;
                             image.cachedMetadata = Convert.ToBase64String(Encoding.UTF8.GetBytes(xmlString));
@@ -63,7 +63,7 @@ namespace Common.Imaging
                         var xtTagValues = tiffSource.GetField((TiffTag)XtTag);
                         if (xtTagValues != null && xtTagValues.Length > 1)
                         {
-                            image.ContextAsString = xtTagValues[1].ToString();
+                            image.ContextAsString = xtTagValues[1].ToString().TrimEnd('\0');
                         }
                         image.IsValidImage = GetValidWaterMark(tiffSource);
                     }
