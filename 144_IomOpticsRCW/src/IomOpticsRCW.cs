@@ -30,7 +30,7 @@ namespace IomOpticsRCW
         enOpticsDegraded=(enOpticsOperational+1)
     }
 
-    public enum __MIDL___MIDL_itf_IomOptics_0001_0167_0001
+    public enum enForcedBlankState
     {
         ForcedBlankState_OFF=0,
         ForcedBlankState_ON=(ForcedBlankState_OFF+1),

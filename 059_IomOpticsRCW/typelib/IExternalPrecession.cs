@@ -1,0 +1,14 @@
+// Stands in for IExternalPrecession of the IomOpticsRCW type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace IomOpticsRCW
+{
+    public interface IExternalPrecession
+    {
+        void Enable();
+
+        void Disable();
+    }
+}

@@ -1,0 +1,16 @@
+// Stands in for IOpticsDegradation2 of the IomOpticsRCW type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace IomOpticsRCW
+{
+    public interface IOpticsDegradation2
+    {
+        void GetDegradationState(out tag_OpticsStateInformation opticsStateInfo);
+
+        void StartRecover();
+
+        void WaitForRecoverFinish();
+    }
+}

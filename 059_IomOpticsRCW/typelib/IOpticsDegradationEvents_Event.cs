@@ -1,0 +1,12 @@
+// Stands in for IOpticsDegradationEvents_Event of the IomOpticsRCW type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace IomOpticsRCW
+{
+    [ComVisible(false)]
+    public interface IOpticsDegradationEvents_Event
+    {
+    }
+}

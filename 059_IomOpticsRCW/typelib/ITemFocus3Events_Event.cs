@@ -1,0 +1,12 @@
+// Stands in for ITemFocus3Events_Event of the IomOpticsRCW type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace IomOpticsRCW
+{
+    [ComVisible(false)]
+    public interface ITemFocus3Events_Event
+    {
+    }
+}

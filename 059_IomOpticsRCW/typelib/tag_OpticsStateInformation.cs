@@ -1,0 +1,12 @@
+// Stands in for tag_OpticsStateInformation of the IomOpticsRCW type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace IomOpticsRCW
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public struct tag_OpticsStateInformation
+    {
+    }
+}
