@@ -1,0 +1,12 @@
+// Stands in for _IEnergyFilterSlitEvents_Event of the IOM type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace IOM
+{
+    [ComVisible(false)]
+    public interface _IEnergyFilterSlitEvents_Event
+    {
+    }
+}
