@@ -18,5 +18,9 @@ namespace Rendario.Common.Metadata.Interfaces.Quantified
         VacuumPropertiesQuantified VacuumProperties { get; set; }
 
         BinaryResultQuantified BinaryResult { get; set; }
+
+        DetectorsQuantified Detectors { get; set; }
+
+        CustomPropertiesQuantified CustomProperties { get; set; }
     }
 }
