@@ -45,6 +45,43 @@ namespace Common.Imaging.Tests
             return new MemoryStream(stream.ToArray());
         }
 
+        /// <summary>
+        /// An 8-bit gray TIFF whose EXIF directory holds the watermark text in tag 42016, written
+        /// byte by byte: one strip, then the EXIF directory, the text and the pixels.
+        /// </summary>
+        private static MemoryStream WatermarkedTiff(byte[] pixels, string watermark)
+        {
+            const int ifd0 = 8, entries = 10, exifIfd = ifd0 + 2 + entries * 12 + 4, text = exifIfd + 2 + 12 + 4;
+            int data = text + watermark.Length + 1;
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            writer.Write((byte)'I'); writer.Write((byte)'I'); writer.Write((ushort)42); writer.Write(ifd0);
+            void Entry(ushort tag, ushort type, int count, int value)
+            {
+                writer.Write(tag); writer.Write(type); writer.Write(count);
+                if (type == 3) { writer.Write((ushort)value); writer.Write((ushort)0); } else { writer.Write(value); }
+            }
+            writer.Write((ushort)entries);
+            Entry(256, 3, 1, Width);
+            Entry(257, 3, 1, Height);
+            Entry(258, 3, 1, 8);
+            Entry(259, 3, 1, 1);
+            Entry(262, 3, 1, 1);
+            Entry(273, 4, 1, data);
+            Entry(277, 3, 1, 1);
+            Entry(278, 3, 1, Height);
+            Entry(279, 4, 1, pixels.Length);
+            Entry(34665, 4, 1, exifIfd);
+            writer.Write(0);
+            writer.Write((ushort)1);
+            Entry(42016, 2, watermark.Length + 1, text);
+            writer.Write(0);
+            writer.Write(System.Text.Encoding.ASCII.GetBytes(watermark + "\0"));
+            writer.Write(pixels);
+            writer.Flush();
+            return new MemoryStream(stream.ToArray());
+        }
+
         private static byte[] ReadPixels(string path)
         {
             var pixels = new byte[Width * Height];
@@ -104,11 +141,29 @@ namespace Common.Imaging.Tests
             Assert.Null(read.ContextAsString);
         }
 
-        [Fact]
-        public void AnImageWithoutTheWatermarkIsNotValidAndDataThatIsNoTiffIsRefused()
+        private static string Watermark(byte[] pixels)
         {
-            var image = new AdornedImageStream(GrayTiff(Pixels()));
-            Assert.False(image.IsValidImage);
+            byte[] sign = System.Text.Encoding.UTF8.GetBytes("Rendario Company");
+            byte[] data = new byte[sign.Length + pixels.Length];
+            sign.CopyTo(data, 0);
+            pixels.CopyTo(data, sign.Length);
+            byte[] hash = System.Security.Cryptography.MD5.Create().ComputeHash(data);
+            var text = new System.Text.StringBuilder();
+            for (int i = 0; i < 4; i++)
+            {
+                text.AppendFormat("{0:X}", BitConverter.ToUInt32(hash, i * 4));
+            }
+            return text.ToString();
+        }
+
+        [Fact]
+        public void AnImageIsValidOnlyWhenItsWatermarkMatchesItsPixelsAndDataThatIsNoTiffIsRefused()
+        {
+            Assert.True(new AdornedImageStream(WatermarkedTiff(Pixels(), Watermark(Pixels()))).IsValidImage);
+            byte[] other = Pixels();
+            other[7]++;
+            Assert.False(new AdornedImageStream(WatermarkedTiff(other, Watermark(Pixels()))).IsValidImage);
+            Assert.False(new AdornedImageStream(GrayTiff(Pixels())).IsValidImage);
 
             var error = Assert.Throws<Exception>(() => new AdornedImageStream(new MemoryStream(new byte[] { 1, 2, 3, 4 })));
             Assert.Equal("Failed to load image data. Only tiff is supported.", error.Message);
