@@ -14,7 +14,7 @@ using System.Runtime.InteropServices;
 [TypeLibType(TypeLibTypeFlags.FCanCreate)]
 [ComImport]
 [ClassInterface(ClassInterfaceType.None)]
-public class RawImageDescriptorClass : IRawImageDescriptor, RawImageDescriptor
+public partial class RawImageDescriptorClass : IRawImageDescriptor, RawImageDescriptor
 {
   /// <summary>
   /// DispId 5 is shared by getter and setter, so late-bound callers see a single indexed Encoding

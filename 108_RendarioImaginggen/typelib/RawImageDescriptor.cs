@@ -10,5 +10,12 @@ namespace Rendario.Imaging.gen
     [CoClass(typeof(RawImageDescriptorClass))]
     public interface RawImageDescriptor : IRawImageDescriptor
     {
+        int Width { get; }
+
+        int Height { get; }
+
+        int Bits { get; }
+
+        int Stride_y { get; }
     }
 }
