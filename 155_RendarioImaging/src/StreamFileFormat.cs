@@ -1,10 +1,6 @@
 using Rendario.Common;
-using Rendario.Common.Extensions;
 using Rendario.Common.Quantities;
 using Rendario.Common.Metadata;
-using Rendario.Common.Metadata.Quantified;
-using Rendario.Imaging.Save.Stream;
-using Rendario.Imaging.Save.Stream.Containers;
 using Rendario.Common.Metadata.Interfaces.Quantified;
 
 namespace Rendario.Imaging
