@@ -1,0 +1,26 @@
+using Rendario.AutoStar.Tasks.Basic;
+
+namespace Rendario.AutoStar.Tasks.EnergyFilter
+{
+    /// <summary>
+    /// Managed side of the native AdjustZeroLossPeak task: holds the settings handed to the native task and
+    /// releases it on dispose.
+    /// </summary>
+    public abstract class DisposableAdjustZeroLossPeakTaskBase : UnmanagedTaskBase
+    {
+        protected unsafe DisposableAdjustZeroLossPeakTaskBase(Unmanaged.IAdjustZeroLossPeakTask* pTask) : base(pTask)
+        {
+        }
+
+        public CameraAcquisitionSettings CreateCameraAcquisitionSettings(string cameraName)
+        {
+            return new CameraAcquisitionSettings(cameraName);
+        }
+
+        public CameraAcquisitionSettings CameraAcquisitionSettings { get; set; }
+
+        public AdjustZeroLossPeakTaskSettings Settings { get; set; }
+
+        public DiagnosticDataSettings DiagnosticDataSettings { get; set; }
+    }
+}
