@@ -132,7 +132,7 @@ namespace Rendario.AutoStar.Tasks.Apm
     // ******************************
     #region CenterBeamTask
 
-    public unsafe class CenterBeamTask : UnmanagedTaskBase, ICenterBeamTask
+    public unsafe partial class CenterBeamTask : UnmanagedTaskBase, ICenterBeamTask
     {
         #region IDisposable
         protected override void Dispose(bool explicitDisposing)
