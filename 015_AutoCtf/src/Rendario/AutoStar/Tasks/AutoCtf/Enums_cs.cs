@@ -1,5 +1,4 @@
 using System;
-using Rendario.AutoStar.MicroscopeImage;
 
 namespace Rendario.AutoStar.Tasks.AutoCtf
 {

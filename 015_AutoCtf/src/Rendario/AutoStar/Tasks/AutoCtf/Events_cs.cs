@@ -1,4 +1,3 @@
-using Rendario.AutoStar.MicroscopeImage;
 
 
 namespace Rendario.AutoStar.Tasks.AutoCtf {
