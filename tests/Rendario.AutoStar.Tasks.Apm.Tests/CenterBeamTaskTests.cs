@@ -1,0 +1,19 @@
+using System;
+using Xunit;
+
+namespace Rendario.AutoStar.Tasks.Apm.Tests
+{
+    public class CenterBeamTaskTests
+    {
+        [Fact]
+        public void DisposingTheTaskReleasesTheNativeTask()
+        {
+            var task = new CenterBeamTask();
+            task.ImageAcquired += (sender, e) => { };
+
+            task.Dispose();
+
+            Assert.Throws<ObjectDisposedException>(() => task.Execute());
+        }
+    }
+}
