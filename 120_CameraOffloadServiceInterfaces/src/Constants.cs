@@ -1,5 +1,3 @@
-using Core.Shared.Interfaces.CameraOffloadJob;
-using Core.Shared.Interfaces.Generic;
 
 namespace CameraOffloadService.Interfaces
 {

@@ -1,4 +1,3 @@
-using Core.Shared.Interfaces.Generic;
 using System;
 
 namespace CameraOffloadService.Interfaces
