@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using CameraOffloadService.Interfaces;
+using CameraOffloadService.ThirdPartyWrappers.Extensions;
 using CameraOffloadService.ThirdPartyWrappers.Interfaces.DMP;
 using CameraOffloadService.ThirdPartyWrappers.Metadata;
 using Core.Shared.DMPProxies.DMPv1.Interfaces;

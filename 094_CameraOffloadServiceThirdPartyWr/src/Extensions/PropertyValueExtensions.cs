@@ -26,11 +26,11 @@ namespace CameraOffloadService.ThirdPartyWrappers.Extensions
             // value is not of the expected type, because "as" does not convert.
             switch (property.Type)
             {
-                case PropertyValueType.Long:
+                case PropertyValueType.Integer:
                     result.ValueInt = property.Value as long?;
                     result.PropertyType.DataType = "integer";
                     break;
-                case PropertyValueType.Double:
+                case PropertyValueType.Float:
                     result.ValueFloat = property.Value as double?;
                     result.PropertyType.DataType = "double";
                     break;
@@ -41,11 +41,11 @@ namespace CameraOffloadService.ThirdPartyWrappers.Extensions
                     result.ValueString = property.Value as string;
                     result.PropertyType.DataType = "string";
                     break;
-                case PropertyValueType.Date:
+                case PropertyValueType.DateTime:
                     result.ValueDtm = property.Value as DateTime?;
                     result.PropertyType.DataType = "dateTime";
                     break;
-                case PropertyValueType.Bool:
+                case PropertyValueType.Boolean:
                     result.ValueBool = property.Value as bool?;
                     result.PropertyType.DataType = "boolean";
                     break;
