@@ -26,25 +26,25 @@ namespace Core.Shared.Utilities.Tasks
             Function = function;
         }
 
-        public RetryDetails<TContainer, TResult> SucceededWhen(Func<(TContainer, TResult), bool> succeededWhenFunc)
+        public RetryDetails<TContainer, TResult> SucceededWhen(Func<(TContainer container, TResult result), bool> succeededWhenFunc)
         {
             SucceededWhenFunc = succeededWhenFunc;
             return this;
         }
 
-        public RetryDetails<TContainer, TResult> WithSucceededAction(Action<(TContainer, TResult)> succeededAction)
+        public RetryDetails<TContainer, TResult> WithSucceededAction(Action<(TContainer container, TResult result)> succeededAction)
         {
             SucceededAction = succeededAction;
             return this;
         }
 
-        public RetryDetails<TContainer, TResult> RetryWhen(Func<(TContainer, TResult), bool> retryWhenFunc)
+        public RetryDetails<TContainer, TResult> RetryWhen(Func<(TContainer container, TResult result), bool> retryWhenFunc)
         {
             RetryWhenFunc = retryWhenFunc;
             return this;
         }
 
-        public RetryDetails<TContainer, TResult> WithRetryAction(Action<(TContainer, TResult)> retryAction)
+        public RetryDetails<TContainer, TResult> WithRetryAction(Action<(TContainer container, TResult result)> retryAction)
         {
             RetryAction = retryAction;
             return this;
@@ -57,7 +57,7 @@ namespace Core.Shared.Utilities.Tasks
             return this;
         }
 
-        public RetryDetails<TContainer, TResult> WithFailedAction(Action<(TContainer, TResult)> failedAction)
+        public RetryDetails<TContainer, TResult> WithFailedAction(Action<(TContainer container, TResult result)> failedAction)
         {
             FailedAction = failedAction;
             return this;

@@ -3,12 +3,10 @@ using Core.Shared.Utilities.Interfaces;
 using CameraOffloadService.CameraOffload.Interfaces.FileRegistration;
 using CameraOffloadService.CameraOffload.Interfaces.Generic;
 using CameraOffloadService.CameraOffload.Interfaces.CameraOffloadJob;
-using CameraOffloadService.CameraOffload.Interfaces.ReconstructionServer;
 using CameraOffloadService.Interfaces;
 using CameraOffloadService.Interfaces.AcquisitionRun;
 using CameraOffloadService.Interfaces.AcquisitionRunActivity;
 using CameraOffloadService.Interfaces.CameraOffloadJob;
-using CameraOffloadService.Interfaces.ReconstructionServer;
 
 namespace CameraOffloadService.CameraOffload.Interfaces.CameraOffloading
 {

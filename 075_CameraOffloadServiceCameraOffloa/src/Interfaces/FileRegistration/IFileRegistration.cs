@@ -1,4 +1,3 @@
-using Core.Shared.Utilities.Events;
 
 namespace CameraOffloadService.CameraOffload.Interfaces.FileRegistration
 {
