@@ -135,7 +135,7 @@ namespace CameraOffloadService.Metadata
             LogPendingItems();
             // The run id is the queue key, which is what lets RemovePending revoke every save for
             // that run.
-            Dependencies.DispatcherForDMPSetMetadata.Post(() => HandleSaveMetadata(acquisitionRunId, cameraOffloadJobId, parameters), key: acquisitionRunId);
+            Dependencies.DispatcherForDMPSetMetadata.Post(() => HandleSaveMetadata(acquisitionRunId, cameraOffloadJobId, parameters), context: acquisitionRunId);
         }
 
         /// <summary>
