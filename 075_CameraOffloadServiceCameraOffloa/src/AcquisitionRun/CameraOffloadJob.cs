@@ -30,8 +30,16 @@ namespace CameraOffloadService.CameraOffload.AcquisitionRun
 			Completed = completed;
 		}
 
+		/// <summary>
+		/// A job that has ended keeps its state.
+		/// </summary>
 		public void SetStatus(CameraOffloadJobStatus status)
 		{
+			if (Model.IsCompleted)
+			{
+				return;
+			}
+
 			var now = HighResolutionDateTime.NowInUtc;
 			Model.Status = status;
 			Model.LastUpdatedAtUtc = now;
@@ -44,6 +52,11 @@ namespace CameraOffloadService.CameraOffload.AcquisitionRun
 
 		public void Fail(string failureReason)
 		{
+			if (Model.IsCompleted)
+			{
+				return;
+			}
+
 			Model.FailureReason = failureReason;
 			SetStatus(CameraOffloadJobStatus.Failed);
 		}

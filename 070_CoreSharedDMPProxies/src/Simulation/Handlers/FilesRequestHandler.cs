@@ -88,13 +88,19 @@ namespace Core.Shared.DMPProxies.Simulation.Handlers
         }
 
         /// <summary>
-        /// Only job_id comes from the request; date, file_count (0-99), group_id and session_id are
-        /// new on every call.
+        /// Only job_id (and JobId) comes from the request; date, file_count (0-99), group_id and
+        /// session_id, and the stored file's Id, EntityId (0-99), StorageId and CreationDate that
+        /// the offload proxy reads, are new on every call.
         /// </summary>
         private string ConstructResponse(string jobId)
         {
             var response = JsonConvert.SerializeObject(new
             {
+                Id = Guid.NewGuid().ToString(),
+                EntityId = new Random().Next(100),
+                JobId = jobId,
+                StorageId = Guid.NewGuid().ToString(),
+                CreationDate = DateTime.UtcNow,
                 date = $"{DateTime.UtcNow.ToString(CultureInfo.InvariantCulture)}",
                 file_count = new Random().Next(100),
                 group_id = Guid.NewGuid().ToString(),
