@@ -15,6 +15,7 @@ using CameraOffloadService.Interfaces.CameraOffloadJob;
 using CameraOffloadService.Interfaces.Extensions;
 using CameraOffloadService.Interfaces.MetadataJob;
 using CameraOffloadService.Metadata;
+using CameraOffloadService.Proxies;
 using CameraOffloadService.ThirdPartyWrappers.DMP;
 using Core.Shared.DMPProxies;
 using Core.Shared.DMPProxies.DMPv1.Models;
@@ -28,6 +29,7 @@ using Core.Shared.Utilities.FileAndDisk;
 using Core.Shared.Utilities.Logging;
 using Core.Shared.Utilities.Interfaces.FileAndDisk;
 using Core.Shared.Utilities.Performance;
+using Core.Shared.Utilities.Services;
 using Newtonsoft.Json.Linq;
 using Tests.Shared;
 using Xunit;
@@ -105,6 +107,58 @@ namespace CameraOffloadService.Tests
                 Assert.Equal(40L, (long)sent[2]["ValueInt"]);
                 Assert.Equal("Camera", (string)sent[2]["Group"]);
                 Assert.Equal(new[] { "Image type", "Dose", "Frames" }, job.Metadata.Select(x => x.Name));
+                Assert.Contains(service.Log, x => x.Contains($"Metadata for FractionsFile {job.AcquisitionFileId}: 3 properties"));
+            }
+        }
+
+        [Fact]
+        public void MetadataIsNotSentWhileTheSetterIsStoppedNorForAnEndedJob()
+        {
+            using (var service = new Service())
+            {
+                var ignored = new ConcurrentQueue<string>();
+                service.Metadata.Events.MetadataRequestIgnored += x => ignored.Enqueue(x.CameraOffloadJobId);
+                var run = service.StartRun();
+                var jobId = service.StartJob(run, service.Frame("frame_0.mrc", 100), "run1/frame_0.mrc");
+                var job = service.WaitForJob(jobId, CameraOffloadJobStatus.Finished);
+                var parameters = new MetadataJobParameters { EntityType = EntityType.FractionsFile, EntityId = job.AcquisitionFileId, Metadata = job.Metadata };
+
+                service.Metadata.Stop();
+                var refused = service.Metadata.SaveMetadata(run, jobId, parameters);
+                Assert.True(service.Metadata.Start());
+                Assert.True(service.Metadata.SaveMetadata(run, jobId, parameters).IsSuccess);
+
+                Assert.Equal("The service is not started yet.", refused.Error);
+                Assert.True(SpinWait.SpinUntil(() => ignored.Contains(jobId), TimeSpan.FromSeconds(20)));
+                Assert.DoesNotContain(service.Dmp.Requests, x => x.Contains("properties"));
+            }
+        }
+
+        [Fact]
+        public void MetadataProxyPostsTheSaveToTheMetadataServiceAndRejectsEmptyMetadataBeforeSending()
+        {
+            var requests = new ConcurrentQueue<string>();
+            using (var server = new LoopbackServer(context =>
+            {
+                var body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                requests.Enqueue(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " " + body);
+                LoopbackServer.Reply(context, HttpStatusCode.Accepted, "{\"Data\": " + body + "}");
+            }))
+            {
+                var proxy = new MetadataProxy(new HttpClientService(new System.Net.Http.HttpClient()), "127.0.0.1", (uint)new Uri(server.BaseUrl).Port);
+
+                proxy.SaveMetadataAsync(new MetadataJobParameters
+                {
+                    EntityType = EntityType.FractionsFile, EntityId = "7", Metadata = new List<PropertyValue> { PropertyValue.Create("Dose", 1.5) }
+                }).GetAwaiter().GetResult();
+                Action saveEmpty = () => proxy.SaveMetadataAsync(new MetadataJobParameters { EntityId = "7", Metadata = new List<PropertyValue>() });
+                Assert.IsType<ArgumentException>(Record.Exception(saveEmpty));
+
+                var request = Assert.Single(requests);
+                Assert.StartsWith("POST /MetadataService/v1/metadata ", request);
+                var sent = JObject.Parse(request.Substring(request.IndexOf('{')));
+                Assert.Equal("FractionsFile", (string)sent["EntityType"]);
+                Assert.Equal("Dose", (string)sent["Metadata"][0]["Name"]);
             }
         }
 
@@ -128,6 +182,10 @@ namespace CameraOffloadService.Tests
                 var refused = service.DMP.StartJobAsync("run1", "twelve", null, Token).Result;
                 Assert.True(refused.IsFailure);
                 Assert.False(refused.CanBeRetried);
+                var unmapped = new PropertyValue { Name = "Odd", Type = (Core.Shared.Interfaces.Property.PropertyType)99, Value = 1 };
+                Assert.True(service.DMP.SaveMetadataAsync(EntityType.FractionsFile, "abc", new IPropertyValue[] { PropertyValue.Create("Dose", 1.5) }, Token).Result.IsFailure);
+                Assert.True(service.DMP.SaveMetadataAsync(EntityType.FractionsFile, fileIds[0].Value, new IPropertyValue[] { PropertyValue.Create("Dose", 1.5), unmapped }, Token).Result.IsFailure);
+                Assert.DoesNotContain(service.Dmp.Requests, x => x.Contains("properties"));
             }
         }
 

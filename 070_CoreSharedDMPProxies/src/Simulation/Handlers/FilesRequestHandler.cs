@@ -49,7 +49,7 @@ namespace Core.Shared.DMPProxies.Simulation.Handlers
 
     /// <summary>
     /// Accepts file registrations, either as headers only or as a JSON body, and answers with the
-    /// job id that was sent plus made-up counters.
+    /// job id that was sent plus made-up counters and the stored-file record the proxy reads.
     /// </summary>
     public class FilesRequestHandler : RequestHandler
     {
