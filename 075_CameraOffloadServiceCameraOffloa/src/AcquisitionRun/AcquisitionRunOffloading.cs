@@ -290,8 +290,7 @@ namespace CameraOffloadService.CameraOffload.AcquisitionRun
 
 			var configuration = Dependencies.CameraOffloadingConfiguration;
 			var waitForMetadata = configuration.PublishMetadataAtDMP && parameters.RegisterAtDMP;
-			CameraOffloadJob job = null;
-			job = new CameraOffloadJob(model, waitForMetadata, () => CompleteRunWhenJobsEnded(run));
+			var job = new CameraOffloadJob(model, waitForMetadata, () => CompleteRunWhenJobsEnded(run));
 			run.Jobs.Add(jobId, job);
 
 			job.OffloadFileJob = new OffloadFileJob(
