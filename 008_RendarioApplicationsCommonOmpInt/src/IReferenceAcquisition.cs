@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Rendario.Types;
-using Rendario.Imaging.Raw;
 
 namespace Rendario.Applications.Common.Omp.Interface
 {

@@ -21,7 +21,7 @@ namespace Rendario.SharedObjects
 
             if (other?.ScanningDetector != null)
             {
-                ScanningDetector = new ScanningDetector { Name = other.ScanningDetector.Name };
+                ScanningDetector = new ScanningDetector { Name = other.ScanningDetector.Name, DetectorType = other.ScanningDetector.DetectorType };
             }
         }
 

@@ -9,5 +9,7 @@ namespace Rendario.SharedObjects
     public class ScanningDetector
     {
         public string Name { get; set; }
+
+        public ScanningDetectorType DetectorType { get; set; }
     }
 }

@@ -10,6 +10,8 @@ namespace Rendario.SharedObjects
         HAADF,
         BackScatter,
         BrightField,
-        DarkField
+        DarkField,
+        Annular,
+        Integrating
     }
 }

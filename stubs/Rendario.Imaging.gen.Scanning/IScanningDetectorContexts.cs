@@ -1,0 +1,7 @@
+// Stands in for IScanningDetectorContexts of the imaging library's Rendario.Imaging.gen.Scanning type library, which no part holds: declaration only, written from its callers in the parts.
+namespace Rendario.Imaging.gen.Scanning
+{
+    public interface IScanningDetectorContexts
+    {
+    }
+}
