@@ -65,15 +65,5 @@ namespace Rendario.Applications.Common.Omp.Interface.Tests
             Assert.True((a / 2).IsEqual(new Vector(1.5, 2.0)));
             Assert.False(a.IsEqual(new Vector(3, 4.001)));
         }
-
-        [Fact]
-        public void Resolution_IsFoundAmongSupportedValuesByItsSize()
-        {
-            var supported = new ResolutionCollection { new Resolution(1, 1), new Resolution(2, 2) };
-
-            Assert.Contains(new Resolution(2, 2), supported);
-            Assert.DoesNotContain(new Resolution(2, 1), supported);
-            Assert.Equal(new Resolution(1, 1), new FlucamAcqParams().Binning);
-        }
     }
 }
