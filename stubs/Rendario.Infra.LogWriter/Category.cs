@@ -10,6 +10,9 @@ namespace Rendario.Infra.LogWriter
         App = 0x1,
         Service = 0x2,
         Broker = 0x4,
-        Security = 0x8
+        Security = 0x8,
+        ILogWriter = 0x10,
+        File = 0x20,
+        UserInterface = 0x40
     }
 }

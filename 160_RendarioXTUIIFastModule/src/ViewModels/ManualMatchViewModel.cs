@@ -167,8 +167,8 @@ namespace Rendario.XTUI.IFastModule.ViewModels
         {
             // The shapes factory is called only when the command runs, so no shapes are built for
             // a begin that is not allowed.
-            shapesBeginCommand = CommandFactory.CreateMethodCommand(this, p => ShapesBegin(p.CreateShapes(), p.Message), p => CanShapesBegin);
-            shapesEndCommand = CommandFactory.CreateMethodCommand(this, p => ShapesEnd(p), p => CanShapesEnd);
+            shapesBeginCommand = CommandFactory.CreateMethodCommand<ManualMatchViewModel, ShapesBeginData>(this, p => ShapesBegin(p.CreateShapes(), p.Message), p => CanShapesBegin);
+            shapesEndCommand = CommandFactory.CreateMethodCommand<ManualMatchViewModel, ShapesEndData>(this, p => ShapesEnd(p), p => CanShapesEnd);
         }
 
         private void ShapesEnd(ShapesEndData data)
