@@ -9,9 +9,11 @@ namespace Microsoft.Practices.Unity
     public class UnityContainer : IUnityContainer
     {
         private readonly global::Unity.IUnityContainer inner = new global::Unity.UnityContainer();
+        private readonly ContextExtension contextExtension = new ContextExtension();
 
         public UnityContainer()
         {
+            ((global::Unity.UnityContainer)inner).AddExtension(contextExtension);
             inner.RegisterInstance(typeof(IUnityContainer), null, this, new global::Unity.Lifetime.ExternallyControlledLifetimeManager());
         }
 
@@ -27,6 +29,10 @@ namespace Microsoft.Practices.Unity
 
         public IUnityContainer RegisterType(Type from, Type to, string name, LifetimeManager lifetimeManager, params InjectionMember[] injectionMembers)
         {
+            // The served container takes no type mapping beside a factory (the factory builds the
+            // object), and needs one otherwise: a type registered alone maps to itself.
+            bool hasFactory = injectionMembers != null && injectionMembers.OfType<InjectionFactory>().Any();
+            to = hasFactory ? null : to ?? from;
             inner.RegisterType(from, to, name, (global::Unity.Lifetime.ITypeLifetimeManager)lifetimeManager?.CreateInner(),
                 (injectionMembers ?? new InjectionMember[0]).Select(m => m.CreateInner(this)).ToArray());
             return this;
@@ -50,13 +56,26 @@ namespace Microsoft.Practices.Unity
 
         public IUnityContainer AddExtension(UnityContainerExtension extension)
         {
-            extension.InitializeExtension(this);
+            extension.InitializeExtension(this, new ExtensionContext(contextExtension.Inner));
             return this;
         }
 
         public void Dispose()
         {
             inner.Dispose();
+        }
+
+        /// <summary>Gives the old API's extensions the served container's extension context.</summary>
+        private sealed class ContextExtension : global::Unity.Extension.UnityContainerExtension
+        {
+            public global::Unity.Extension.ExtensionContext Inner
+            {
+                get { return Context; }
+            }
+
+            protected override void Initialize()
+            {
+            }
         }
     }
 }
