@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Threading;
 using Core.Shared.Interfaces.Property;
 using Raldano.CallContext;
 using Raldano.CallContext.Clients;
@@ -25,7 +25,7 @@ namespace Base.Tests
         }
 
         [Fact]
-        public async Task CallContextSettingHoldsTheCallDataOnItsThreadUntilDisposed()
+        public void CallContextSettingHoldsTheCallDataOnItsThreadUntilDisposed()
         {
             using (new CallContextSetting(new PublicCallContextData("trace", "transaction")))
             {
@@ -34,7 +34,11 @@ namespace Base.Tests
                 Assert.Equal("transaction", data.TransactionId);
                 Assert.Equal(1, data.IncrementCallstackCounter().CallstackCounter);
                 Assert.Equal(0, data.IncrementCallstackDepth().CallstackCounter);
-                Assert.Null(await Task.Run(() => CallContextStore.Instance.Data));
+                CallContextData otherThreadData = data;
+                var otherThread = new Thread(() => otherThreadData = CallContextStore.Instance.Data);
+                otherThread.Start();
+                otherThread.Join();
+                Assert.Null(otherThreadData);
             }
 
             Assert.Null(CallContextStore.Instance.Data);
