@@ -1,0 +1,8 @@
+// Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL
+{
+    /// <summary>Implemented by StageIsInTouchAlarm.</summary>
+    public interface IStageIsInTouchAlarm
+    {
+    }
+}
