@@ -1,0 +1,15 @@
+// Enumeration of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL
+{
+    public enum PatternShapeType
+    {
+        Bitmap,
+        Line,
+        PatternGroup,
+        RasterLine,
+        Rectangle,
+        RedepositionSpaceMap,
+        StreamFileList,
+        VectorCell
+    }
+}

@@ -1,0 +1,14 @@
+// Enumeration of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL
+{
+    public enum RectangularScanDirection
+    {
+        BottomLeftTop,
+        LeftTopBottom,
+        Max,
+        TopLeftHSerpIn,
+        TopLeftRight,
+        TopLeftSpiralIn,
+        TopLeftVSerpIn
+    }
+}
