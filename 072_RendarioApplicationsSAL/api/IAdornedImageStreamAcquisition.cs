@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ImageAcquisitionAdornedImageStreamSource.</summary>
     public interface IAdornedImageStreamAcquisition
     {
+        System.Collections.Generic.IList<IValidationError> ValidateGrabSettings(ImageGrabSettings grabSettings);
     }
 }

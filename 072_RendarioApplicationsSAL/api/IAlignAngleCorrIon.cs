@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by AlignAngleCorrIon, AlignAngleCorrIonExSolve.</summary>
-    public interface IAlignAngleCorrIon
+    public interface IAlignAngleCorrIon : IWritableTargetValue<double>
     {
     }
 }

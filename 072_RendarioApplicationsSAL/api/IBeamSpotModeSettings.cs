@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by BeamSpotModeSettings.</summary>
     public interface IBeamSpotModeSettings
     {
+        event System.EventHandler<Rendario.EventArgs<PointDouble>> CorrectedPositionChanged;
     }
 }

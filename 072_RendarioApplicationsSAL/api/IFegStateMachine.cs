@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by FegStateMachine.</summary>
     public interface IFegStateMachine
     {
+        FegState State { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by GisPort, GisPortCollection, MultiGisPort.</summary>
     public interface IGisPort
     {
+        IGisNeedle Needle { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by WaferHolderList.</summary>
     public interface IHolderList
     {
+        IHolder CurrentHolder { get; }
     }
 }

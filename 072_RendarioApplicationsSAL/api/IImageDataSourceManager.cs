@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ImageDataSourceManager.</summary>
     public interface IImageDataSourceManager
     {
+        IImageDataSource GetDefaultImageDataSource(Rendario.Common.Metadata.BeamType imagingSourceType);
     }
 }

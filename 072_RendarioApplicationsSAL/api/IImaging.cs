@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ImagingFunctionGroup.</summary>
     public interface IImaging
     {
+        IImageDataSourceManager ImageDataSourceManager { get; }
     }
 }

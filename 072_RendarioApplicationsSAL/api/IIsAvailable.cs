@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ActualValueImpl, BeamScanModeBase, CapProbeAlignments, CrossoverSettings, DutyCycle, ElectronBeamModeControlOffline.</summary>
     public interface IIsAvailable
     {
+        bool IsAvailable { get; }
     }
 }

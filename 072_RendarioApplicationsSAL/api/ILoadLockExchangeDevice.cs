@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by LoadLockExchangeDevice.</summary>
     public interface ILoadLockExchangeDevice
     {
+        event System.EventHandler<Rendario.EventArgs<SdbLoadLockState>> LoadLockStateChanged;
     }
 }

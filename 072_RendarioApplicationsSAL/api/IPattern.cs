@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by Pattern.</summary>
     public interface IPattern
     {
+        string GISNeedlePosition { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by PatterningWithDriftCorrection.</summary>
     public interface IPatterningWithDriftCorrection
     {
+        IRedoDCMImage RedoDCMImage { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SampleList.</summary>
     public interface ISampleList
     {
+        ISample this[int index] { get; }
     }
 }

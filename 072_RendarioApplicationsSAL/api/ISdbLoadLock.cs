@@ -4,5 +4,11 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SpecimenExchangeFunctionGroup.</summary>
     public interface ISdbLoadLock
     {
+        void Load();
+        void Unload();
+        void Determine();
+        bool IsInstalled { get; }
+        string State { get; }
+        event System.EventHandler<Rendario.EventArgs<SdbLoadLockState>> Changed;
     }
 }

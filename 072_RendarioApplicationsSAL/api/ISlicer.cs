@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by Slicer.</summary>
     public interface ISlicer
     {
+        ISlicerFeedAxis Feed { get; }
+        ISlicerKnifeAxis Knife { get; }
     }
 }

@@ -3,5 +3,7 @@ namespace Rendario.Applications.SAL
 {
     public interface ITargetValue<T>
     {
+        T TargetValue { get; }
+        event System.EventHandler<Rendario.EventArgs<T>> TargetValueChanged;
     }
 }

@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by VacuumFunctionGroup.</summary>
     public interface IVacuumCompartments
     {
+        System.Collections.Generic.IList<IVacuumCompartment> Compartments { get; }
+        T GetCompartment<T>();
     }
 }

@@ -3,5 +3,8 @@ namespace Rendario.Applications.SAL
 {
     public interface IWaferHolder
     {
+        string BatchId { get; }
+        string ContainerId { get; }
+        string WaferId { get; }
     }
 }

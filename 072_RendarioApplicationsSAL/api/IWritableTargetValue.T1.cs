@@ -1,7 +1,8 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
 namespace Rendario.Applications.SAL
 {
-    public interface IWritableTargetValue<T>
+    public interface IWritableTargetValue<T> : ITargetValue<T>
     {
+        new T TargetValue { get; set; }
     }
 }
