@@ -1,4 +1,11 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+using System.Collections;
+using System.Collections.Generic;
+using Rendario.Applications.SAL.Infrastructure;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Instrument.gen;
+using ObjectFactory = Rendario.Applications.SAL.Infrastructure.ObjectFactory;
+
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by WaferHolderList.</summary>

@@ -1,8 +1,12 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+using Rendario.EventArgs;
+using System;
+
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by HolderOnArm.</summary>
     public interface IHolderOnArm
     {
+        TransferObjectPresence ActualValue { get; set; }
     }
 }

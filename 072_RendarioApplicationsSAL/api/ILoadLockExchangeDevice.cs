@@ -1,4 +1,10 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+using System;
+using Rendario.Applications.SAL.Infrastructure;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Instrument.gen;
+using ObjectFactory = Rendario.Applications.SAL.Infrastructure.ObjectFactory;
+
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by LoadLockExchangeDevice.</summary>

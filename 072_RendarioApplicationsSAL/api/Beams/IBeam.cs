@@ -1,8 +1,18 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+using Rendario.Applications.SAL.Infrastructure;
+using Rendario.Common.Quantities;
+using System;
+using System.Collections.Generic;
+
 namespace Rendario.Applications.SAL.Beams
 {
     /// <summary>Implemented by Beam.</summary>
     public interface IBeam
     {
+        IBeamDiameter BeamDiameter { get; }
+        Angle BeamTiltAngle { get; }
+        IHorizontalFieldWidth HorizontalFieldWidth { get; }
+        IBeamScanning Scanning { get; set; }
+        IBeamSource Source { get; }
     }
 }

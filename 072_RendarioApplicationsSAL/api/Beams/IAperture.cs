@@ -1,0 +1,13 @@
+// Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+// It stands in the namespace of the files that name it, as other files name the object model's type of the same name.
+namespace Rendario.Applications.SAL.Beams
+{
+    /// <summary>Implemented by BeamCurrentIndexAperture.</summary>
+    public interface IAperture
+    {
+        int ApertureIndex { get; set; }
+        Length InitialDiameter { get; }
+        bool IsAvailable { get; }
+        int LifeTime { get; }
+    }
+}

@@ -1,0 +1,9 @@
+// Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+// It stands in the namespace of the classes that implement it, as the files there name the object model's interface of the same name in full.
+namespace Rendario.Applications.SAL.Positioning
+{
+    /// <summary>Implemented by TouchAlarmState.</summary>
+    public interface ITouchAlarmState
+    {
+    }
+}
