@@ -2,7 +2,6 @@
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
-using Type = Rendario.XT.Instrument.gen.Type;
 
 namespace Rendario.Applications.SAL
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
-using ObjectFactory = Rendario.Applications.SAL.Infrastructure.ObjectFactory;
 
 namespace Rendario.Applications.SAL
 {

@@ -3,7 +3,6 @@ using System;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
-using ObjectFactory = Rendario.Applications.SAL.Infrastructure.ObjectFactory;
 
 namespace Rendario.Applications.SAL
 {

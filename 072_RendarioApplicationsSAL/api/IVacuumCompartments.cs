@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by VacuumFunctionGroup.</summary>
     public interface IVacuumCompartments
     {
-        System.Collections.Generic.IList<IVacuumCompartment> Compartments { get; }
+        System.Collections.Generic.IList<Vacuum.IVacuumCompartment> Compartments { get; }
         T GetCompartment<T>();
     }
 }

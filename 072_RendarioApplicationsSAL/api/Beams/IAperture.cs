@@ -1,5 +1,7 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
 // It stands in the namespace of the files that name it, as other files name the object model's type of the same name.
+using Rendario.Common.Quantities;
+
 namespace Rendario.Applications.SAL.Beams
 {
     /// <summary>Implemented by BeamCurrentIndexAperture.</summary>
