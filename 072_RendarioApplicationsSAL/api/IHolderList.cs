@@ -8,8 +8,8 @@ using Rendario.XT.Instrument.gen;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by WaferHolderList.</summary>
-    public interface IHolderList
+    public interface IHolderList : System.Collections.Generic.IEnumerable<SpecimenExchange.IHolder>
     {
-        IHolder CurrentHolder { get; }
+        SpecimenExchange.IHolder CurrentHolder { get; }
     }
 }

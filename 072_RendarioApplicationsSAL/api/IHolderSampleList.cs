@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by HolderSampleList.</summary>
-    public interface IHolderSampleList
+    public interface IHolderSampleList : System.Collections.Generic.IEnumerable<IHolderSample>
     {
     }
 }

@@ -18,8 +18,8 @@ namespace Rendario.Applications.SAL
         double Gain { get; set; }
         BeamType GetImagingSourceType();
         ImageDataSourceState GetState();
-        ILut LUT { get; set; }
-        IMixParameters MixParameters { get; set; }
+        ILut LUT { get; }
+        IMixParameters MixParameters { get; }
         double Offset { get; set; }
         void StartAcquiring();
         event EventHandler<EventArgs<ImageDataSourceState>> StateChanged;

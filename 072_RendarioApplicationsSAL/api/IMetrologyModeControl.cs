@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by MetrologyModeControl, MetrologyModeControlOffline.</summary>
-    public interface IMetrologyModeControl
+    public interface IMetrologyModeControl : IWritableTargetValue<bool>
     {
     }
 }

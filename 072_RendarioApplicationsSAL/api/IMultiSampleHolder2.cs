@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by MultiSampleHolder.</summary>
-    public interface IMultiSampleHolder2
+    public interface IMultiSampleHolder2 : IWaferHolder, IIsAvailable
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by OrthoAngleCorrIon, OrthoAngleCorrIonExSolve.</summary>
-    public interface IOrthoAngleCorrIon
+    public interface IOrthoAngleCorrIon : IWritableTargetValue<double>
     {
     }
 }

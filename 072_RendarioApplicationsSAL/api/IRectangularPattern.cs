@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by RectangularPattern.</summary>
-    public interface IRectangularPattern
+    public interface IRectangularPattern : Patterning.IPattern
     {
     }
 }

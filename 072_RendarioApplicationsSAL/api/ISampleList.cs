@@ -7,7 +7,7 @@ using System.Collections.Generic;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by SampleList.</summary>
-    public interface ISampleList
+    public interface ISampleList : System.Collections.Generic.IEnumerable<ISample>
     {
         ISample this[int index] { get; }
     }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by SpecimenRadius.</summary>
-    public interface ISpecimenRadius
+    public interface ISpecimenRadius : IWritableTargetValue<double>
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by UCModeControl, UCModeControlOffline.</summary>
-    public interface IUCModeControl
+    public interface IUCModeControl : IWritableTargetValue<bool>
     {
     }
 }

@@ -7,7 +7,7 @@ namespace Rendario.Applications.SAL.Beams
     /// <summary>Implemented by BeamCurrentIndexAperture.</summary>
     public interface IAperture
     {
-        int ApertureIndex { get; set; }
+        int ApertureIndex { get; }
         Length InitialDiameter { get; }
         bool IsAvailable { get; }
         int LifeTime { get; }

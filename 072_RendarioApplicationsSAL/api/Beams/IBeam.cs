@@ -12,7 +12,7 @@ namespace Rendario.Applications.SAL.Beams
         IBeamDiameter BeamDiameter { get; }
         Angle BeamTiltAngle { get; }
         IHorizontalFieldWidth HorizontalFieldWidth { get; }
-        IBeamScanning Scanning { get; set; }
+        IBeamScanning Scanning { get; }
         IBeamSource Source { get; }
     }
 }

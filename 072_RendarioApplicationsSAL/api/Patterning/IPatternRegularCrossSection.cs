@@ -3,7 +3,7 @@
 namespace Rendario.Applications.SAL.Patterning
 {
     /// <summary>Implemented by PatternRegularCrossSection.</summary>
-    public interface IPatternRegularCrossSection
+    public interface IPatternRegularCrossSection : IPattern
     {
     }
 }
