@@ -4,6 +4,9 @@ using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
 
 using Rendario.Types;
+using Length = Rendario.Common.Quantities.Length;
+using Angle = Rendario.Common.Quantities.Angle;
+using AngleUnit = Rendario.Common.Quantities.AngleUnit;
 
 using Rendario.AppliedMath;
 using Rendario.Applications.SAL.Patterning;
