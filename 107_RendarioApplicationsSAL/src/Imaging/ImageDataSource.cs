@@ -586,9 +586,7 @@ namespace Rendario.Applications.SAL.Imaging
             else
             {
                 var img = DataSimulation.GetElectronImage();
-                // ScanResolution is built as (Height, Width) here, while elsewhere it is read as
-                // Width and Height.
-                imageGrabSettings = new ImageGrabSettings(new ScanResolution(img.Height, img.Width), new Time(300, SIPrefix.nano), 1);
+                imageGrabSettings = new ImageGrabSettings(new ScanResolution(img.Width, img.Height), new Time(300, SIPrefix.nano), 1);
             }
             return GrabImage(imageGrabSettings);
         }
