@@ -1,0 +1,20 @@
+// Navigation strategy of the microscope access layer that no part holds: what the stage and beams do around a navigation move.
+namespace Rendario.Applications.SAL.NavigationDevices
+{
+    public class NavigationStrategy
+    {
+        public bool BlankEBeamDuringMove { get; set; }
+
+        public bool BlankIBeamDuringMove { get; set; }
+
+        public bool CompensatePrecisionUsingBeamShift { get; set; }
+
+        public LimitsEvaluationStrategy LimitsEvaluationStrategy { get; set; }
+
+        public bool ResetBeamShiftToZero { get; set; }
+
+        public bool RestartEBeamImagingFilters { get; set; }
+
+        public bool RestartIBeamImagingFilters { get; set; }
+    }
+}
