@@ -1,0 +1,9 @@
+// Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL
+{
+    public interface ITargetValue<T>
+    {
+        T TargetValue { get; }
+        event System.EventHandler<Rendario.EventArgs<T>> TargetValueChanged;
+    }
+}
