@@ -4,6 +4,7 @@ using JalsaFen.Core.Utilities.Interfaces;
 using JalsaFen.VallaRex.Base;
 using JalsaFen.VallaRex.Interfaces;
 using JalsaFen.VallaRex.Interfaces.CameraCapabilities;
+using ReferenceDataType = JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType;
 using JalsaFen.VallaRex.IOM4.Extensions;
 
 namespace JalsaFen.VallaRex.IOM4.CameraCapabilities

@@ -5,6 +5,7 @@ using JalsaFen.Core.Utilities.Interfaces;
 using JalsaFen.VallaRex.Base;
 using JalsaFen.VallaRex.Interfaces;
 using JalsaFen.VallaRex.Interfaces.CameraCapabilities;
+using ReferenceDataType = JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType;
 
 namespace JalsaFen.VallaRex.IOM4.CameraCapabilities
 {

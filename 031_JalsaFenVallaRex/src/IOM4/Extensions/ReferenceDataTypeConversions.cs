@@ -19,13 +19,13 @@ namespace JalsaFen.VallaRex.IOM4.Extensions
             // enums can number their members differently without breaking the conversion.
             switch (referenceDataType)
             {
-            case Iom4AcquisitionRCW.ReferenceDataType.Dark:
+            case Iom4AcquisitionRCW.ReferenceDataType.ReferenceDataType_Dark:
                 return JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType.Dark;
-            case Iom4AcquisitionRCW.ReferenceDataType.Gain:
+            case Iom4AcquisitionRCW.ReferenceDataType.ReferenceDataType_Gain:
                 return JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType.Gain;
-            case Iom4AcquisitionRCW.ReferenceDataType.GainAndOffset:
+            case Iom4AcquisitionRCW.ReferenceDataType.ReferenceDataType_GainAndOffset:
                 return JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType.GainAndOffset;
-            case Iom4AcquisitionRCW.ReferenceDataType.Linearization:
+            case Iom4AcquisitionRCW.ReferenceDataType.ReferenceDataType_Linearization:
                 return JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType.Linearization;
             // Any value not listed, including an undefined integer cast to the enum, is rejected
             // and never silently mapped. Adding a member to the instrument enum therefore makes
@@ -45,16 +45,16 @@ namespace JalsaFen.VallaRex.IOM4.Extensions
             switch (referenceDataType)
             {
             case JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType.Dark:
-                return Iom4AcquisitionRCW.ReferenceDataType.Dark;
+                return Iom4AcquisitionRCW.ReferenceDataType.ReferenceDataType_Dark;
 
             case JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType.Gain:
-                return Iom4AcquisitionRCW.ReferenceDataType.Gain;
+                return Iom4AcquisitionRCW.ReferenceDataType.ReferenceDataType_Gain;
 
             case JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType.GainAndOffset:
-                return Iom4AcquisitionRCW.ReferenceDataType.GainAndOffset;
+                return Iom4AcquisitionRCW.ReferenceDataType.ReferenceDataType_GainAndOffset;
 
             case JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType.Linearization:
-                return Iom4AcquisitionRCW.ReferenceDataType.Linearization;
+                return Iom4AcquisitionRCW.ReferenceDataType.ReferenceDataType_Linearization;
             // A member that exists only on the application side throws here instead of being given
             // a guessed instrument value.
             default:
