@@ -13,6 +13,7 @@ public abstract class AutoBeamBlankModeSettingBase<TIOMIAutoBeamBlankModeSetting
 {
     protected abstract AutoBeamBlankMode Mode { get; }
     protected abstract void ReleaseMode();
+    protected AutoBeamBlankModeSettingBase(TIOMIAutoBeamBlankModeSetting autoBeamBlankModeSetting) => IOMAutoBeamBlankModeSetting = autoBeamBlankModeSetting;
     protected TIOMIAutoBeamBlankModeSetting IOMAutoBeamBlankModeSetting { get; }
     AutoBeamBlankMode IAutoBeamBlankModeSetting.Mode => Mode;
     /// <summary>
