@@ -8,6 +8,10 @@ namespace Rendario.Applications.Common.Omp.Interface
     /// </summary>
     public class SourceException : Exception
     {
+        public SourceException(string message) : base(message)
+        {
+        }
+
         public SourceException(string message, Exception innerException) : base(message, innerException)
         {
         }

@@ -40,7 +40,7 @@ namespace JalsaFen.VallaRex.IOM4.Pillar.GunLensInteractor
         public IGunLensInteractor Create()
         {
             // FieldEmission is the only source type that can have a gun lens object.
-            if (_iomSource.Type == enSourceType.SRC_TYPE_FIELD_EMISSION)
+            if (_iomSource.Type == enSourceType.enSourceType_FieldEmission)
             {
                 _logger.Developer1.Information("Source type is FieldEmission.");
 

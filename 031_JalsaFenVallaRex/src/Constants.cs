@@ -1,0 +1,10 @@
+namespace JalsaFen.VallaRex
+{
+    public static class Constants
+    {
+        /// <summary>
+        /// The originator that VallaRex's log messages carry.
+        /// </summary>
+        public const string LogOriginator = "JalsaFen.VallaRex";
+    }
+}

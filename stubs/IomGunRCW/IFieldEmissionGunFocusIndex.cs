@@ -1,0 +1,12 @@
+// Stands in for IFieldEmissionGunFocusIndex of the microscope gun server's IomGunRCW type library, which no part holds: declaration only, written from its callers in the parts.
+namespace IomGunRCW
+{
+    public interface IFieldEmissionGunFocusIndex
+    {
+        FegFocusIndex FocusIndex { get; }
+
+        void StartFocusing(FegFocusIndex focusIndex);
+
+        void WaitForFocused();
+    }
+}
