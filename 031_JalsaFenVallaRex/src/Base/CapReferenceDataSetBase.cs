@@ -3,7 +3,6 @@ using JalsaFen.Core.Utilities.Extensions;
 using JalsaFen.Core.Utilities.Models;
 using JalsaFen.VallaRex.Interfaces;
 using JalsaFen.VallaRex.Interfaces.CameraCapabilities;
-using JalsaFen.VallaRex.Interfaces.Support;
 
 namespace JalsaFen.VallaRex.Base
 {
@@ -23,6 +22,20 @@ namespace JalsaFen.VallaRex.Base
 
         /// <summary>Gets the acquisition output.</summary>
         protected abstract ICapAcquisitionOutput AcquisitionOutput { get; }
+
+        /// <summary>
+        /// Wraps <paramref name="iomReferenceDataSet"/>; with <paramref name="releaseReferenceDataSet"/> set, its COM
+        /// instance is released when this set is disposed.
+        /// </summary>
+        protected CapReferenceDataSetBase(IPlatformAccess platformAccess, object iomReferenceDataSet, bool releaseReferenceDataSet)
+        {
+            PlatformAccess = platformAccess.ThrowWhenNull(nameof(platformAccess));
+            IOMReferenceDataSet = iomReferenceDataSet.ThrowWhenNull(nameof(iomReferenceDataSet));
+            if (releaseReferenceDataSet)
+            {
+                DisposeStack.Push(new JalsaFen.Core.Utilities.Dispose.DisposableAction(iomReferenceDataSet.ReleaseCOMInstance));
+            }
+        }
 
         /// <summary>Gets the platform access.</summary>
         protected IPlatformAccess PlatformAccess { get; }

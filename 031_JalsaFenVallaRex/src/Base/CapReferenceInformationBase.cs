@@ -8,7 +8,6 @@ using JalsaFen.Core.Utilities.Interfaces;
 using JalsaFen.Core.Utilities.Models;
 using JalsaFen.VallaRex.Interfaces;
 using JalsaFen.VallaRex.Interfaces.CameraCapabilities;
-using JalsaFen.VallaRex.Interfaces.Support;
 
 namespace JalsaFen.VallaRex.Base
 {

@@ -110,7 +110,8 @@ namespace JalsaFen.Core.Utilities.Extensions
             Type                              catchExceptionBaseType           = null,
             bool                              rethrowInvalidComObjectException = true,
             Action                            finalAction                      = null,
-            Func<Exception, (bool,TResult)>   recoverFunction                  = null
+            Func<Exception, (bool,TResult)>   recoverFunction                  = null,
+            bool                              suppressThrow                    = false
         )
         {
             // With no base type given, only COMException and its subclasses are caught; everything
@@ -142,6 +143,12 @@ namespace JalsaFen.Core.Utilities.Extensions
                     {
                         return recoveredResult;
                     }
+                }
+
+                // suppressThrow hands the caller the default value instead of an exception.
+                if (suppressThrow)
+                {
+                    return default;
                 }
 
                 if (rethrowExceptionType == null)

@@ -26,7 +26,7 @@ namespace JalsaFen.VallaRex.IOM4.CameraCapabilities
         /// separately.
         /// </summary>
         protected override bool RequiresReferenceData(ReferenceDataType referenceDataType) =>
-            CacheProperty(() => IOMReferenceDataSets.RequiresReferenceData[(int)referenceDataType.ToIomReferenceDataType()], $"{nameof(RequiresReferenceData)}_{referenceDataType}");
+            CacheProperty(() => IOMReferenceDataSets[(int)referenceDataType.ToIomReferenceDataType()], $"{nameof(RequiresReferenceData)}_{referenceDataType}");
 
         /// <summary>
         /// The wrapped array is cached per data type, so sets stored after the first call are not

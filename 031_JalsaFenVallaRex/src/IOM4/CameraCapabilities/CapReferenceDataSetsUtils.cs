@@ -1,7 +1,6 @@
 using Iom4AcquisitionRCW;
 using JalsaFen.Core.Utilities.Extensions;
 using JalsaFen.Core.Utilities.Interfaces;
-using JalsaFen.VallaRex.Alias;
 using JalsaFen.VallaRex.Interfaces;
 using JalsaFen.VallaRex.Interfaces.CameraCapabilities;
 
