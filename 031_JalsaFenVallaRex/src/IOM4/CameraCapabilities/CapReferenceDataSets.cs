@@ -4,6 +4,7 @@ using JalsaFen.Core.Utilities.Interfaces;
 using JalsaFen.VallaRex.Base;
 using JalsaFen.VallaRex.Interfaces;
 using JalsaFen.VallaRex.Interfaces.CameraCapabilities;
+using ReferenceDataType = JalsaFen.VallaRex.Interfaces.CameraCapabilities.ReferenceDataType;
 using JalsaFen.VallaRex.IOM4.Extensions;
 
 namespace JalsaFen.VallaRex.IOM4.CameraCapabilities
@@ -25,7 +26,7 @@ namespace JalsaFen.VallaRex.IOM4.CameraCapabilities
         /// separately.
         /// </summary>
         protected override bool RequiresReferenceData(ReferenceDataType referenceDataType) =>
-            CacheProperty(() => IOMReferenceDataSets.RequiresReferenceData[(int)referenceDataType.ToIomReferenceDataType()], $"{nameof(RequiresReferenceData)}_{referenceDataType}");
+            CacheProperty(() => IOMReferenceDataSets[(int)referenceDataType.ToIomReferenceDataType()], $"{nameof(RequiresReferenceData)}_{referenceDataType}");
 
         /// <summary>
         /// The wrapped array is cached per data type, so sets stored after the first call are not
