@@ -17,5 +17,7 @@ namespace Rendario.Common.Metadata
         public DateTime AcquisitionDatetime { get; set; }
 
         public string ColumnType { get; set; }
+
+        public BeamType? BeamType { get; set; }
     }
 }
