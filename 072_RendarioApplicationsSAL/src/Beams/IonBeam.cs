@@ -256,7 +256,7 @@ namespace Rendario.Applications.SAL.Beams
             return new ReadOnlyCollection<Current>(result);
         }
 
-        private void BeamTurnedOn(object sender, EventArgs eventArgs)
+        private void BeamTurnedOn(object sender, System.EventArgs eventArgs)
         {
             // Blocks the event thread for up to one hour, polling until the beam, auto-startup and
             // source state all agree the beam is on.

@@ -166,7 +166,7 @@ namespace Rendario.Applications.SAL.GasInjection
         }
     }
 
-    public class MultiGisGasesStateChangedEventArgs : EventArgs
+    public class MultiGisGasesStateChangedEventArgs : System.EventArgs
     {
         public MultiGisGasesState State { get; }
 

@@ -50,13 +50,13 @@ namespace Rendario.Applications.SAL.Imaging
             this.watchedActions.Add(action);
         }
 
-        private void CompleteFrameAction_OnAborted(object sender, EventArgs e)
+        private void CompleteFrameAction_OnAborted(object sender, System.EventArgs e)
         {
             this.AnyAborted = true;
             Interlocked.Increment(ref this.completedActions);
         }
 
-        private void CompleteFrameAction_OnCancelled(object sender, EventArgs e)
+        private void CompleteFrameAction_OnCancelled(object sender, System.EventArgs e)
         {
             this.AnyCancelled = true;
             Interlocked.Increment(ref this.completedActions);
@@ -73,7 +73,7 @@ namespace Rendario.Applications.SAL.Imaging
             Interlocked.Increment(ref this.completedActions);
         }
 
-        private void CompleteFrameAction_OnFinished(object sender, EventArgs e)
+        private void CompleteFrameAction_OnFinished(object sender, System.EventArgs e)
         {
             Interlocked.Increment(ref this.completedActions);
         }

@@ -5,7 +5,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// <summary>
     /// Event arguments used to notify others of a change of the controllable state.
     /// </summary>
-    public class ControllableStateChangedEventArgs : EventArgs
+    public class ControllableStateChangedEventArgs : System.EventArgs
     {
         /// <summary>
         /// Read-only after construction, so all receivers see the same state.
