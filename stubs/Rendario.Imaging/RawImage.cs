@@ -10,7 +10,9 @@ namespace Rendario.Imaging
         {
             UnsignedInt,
             SignedInt,
-            Float
+            Float,
+            Unsigned = UnsignedInt,
+            Signed = SignedInt
         }
 
         public enum Access
@@ -22,6 +24,11 @@ namespace Rendario.Imaging
         }
 
         private double[] pixels;
+
+        public RawImage(DescriptorData descriptor, Access access)
+            : this(new Size(descriptor.Width, descriptor.Height), descriptor.Encoding, descriptor.Bits, access)
+        {
+        }
 
         public RawImage(Size size, Encoding encoding, int bits, Access access)
         {
@@ -40,6 +47,24 @@ namespace Rendario.Imaging
         }
 
         public RawImageDescriptor Descriptor { get; }
+
+        /// <summary>
+        /// The layout that a new image is made from: size, encoding, bit depth and the strides of the buffer it is read from.
+        /// </summary>
+        public class DescriptorData
+        {
+            public int Width { get; set; }
+
+            public int Height { get; set; }
+
+            public Encoding Encoding { get; set; }
+
+            public int Bits { get; set; }
+
+            public int StrideX { get; set; }
+
+            public int StrideY { get; set; }
+        }
 
         public Size Size => Descriptor.Size;
 

@@ -1,7 +1,6 @@
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Quantities;
 using Rendario.Imaging;
-using Rendario.Imaging.RawImage;
 using Rendario.XT.Common.gen;
 using System;
 using System.Collections.Concurrent;

@@ -2,7 +2,6 @@ using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Metadata;
 using Rendario.Applications.SAL.Beams;
-using Rendario.Imaging.RawImage;
 using Raw = Rendario.Imaging.RawImage;
 
 namespace Rendario.Applications.SAL.Imaging

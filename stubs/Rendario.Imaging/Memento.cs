@@ -1,5 +1,5 @@
-// Stand-in for Memento of the outside Rendario common library: the state of an acquisition as named entries.
-namespace Rendario
+// Stand-in for Memento of the outside Rendario imaging library: the state of an acquisition as named entries.
+namespace Rendario.Imaging
 {
     public class Memento
     {
