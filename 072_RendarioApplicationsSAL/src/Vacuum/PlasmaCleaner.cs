@@ -1,7 +1,6 @@
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
-using Rendario.XT.Servers.Gen;
 using Type = Rendario.XT.Instrument.gen.Type;
 using Dictionary = Common.CoreLib.Collections.Dictionary;
 

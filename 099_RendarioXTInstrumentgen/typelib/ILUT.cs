@@ -1,0 +1,20 @@
+// Stands in for ILUT of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    public interface ILUT
+    {
+        IParameterFloat DigitalContrast { get; }
+
+        IParameterFloat DigitalGamma { get; }
+
+        IParameterFloat DigitalBrightness { get; }
+    }
+}
