@@ -1,4 +1,3 @@
-using CommonMicroscopeInterface;
 using Rendario.Applications.SAL.Patterning;
 using Rendario.Common.Metadata;
 using RendarioApplicationsMicroscope;

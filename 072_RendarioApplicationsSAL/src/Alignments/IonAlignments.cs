@@ -1,6 +1,5 @@
 using System.Windows;
 
-using CommonMicroscopeInterface;
 using Rendario.Common.Metadata;
 using RendarioApplicationsMicroscope;
 using Rendario.Applications.SAL.GasInjection;

@@ -1,5 +1,4 @@
 using System;
-using CommonMicroscopeInterface;
 using Rendario.Common.Metadata;
 using Rendario.Applications.SAL.Patterning;
 using Rendario.Applications.SAL.Infrastructure;

@@ -2,7 +2,6 @@ using System;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Infrastructure;
 using MCD = Rendario.Applications.MCD;
-using OM = Rendario.Applications.OM;
 using System.Collections.Generic;
 
 namespace Rendario.Applications.SAL.Beams

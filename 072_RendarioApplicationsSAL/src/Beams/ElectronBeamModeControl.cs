@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Rendario.Applications.SAL.Infrastructure;
-using OM = Rendario.Applications.OM;
 
 namespace Rendario.Applications.SAL.Beams
 {

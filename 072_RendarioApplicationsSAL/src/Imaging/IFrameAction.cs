@@ -1,4 +1,3 @@
-using CommonMicroscopeInterface;
 using Rendario.Common.Metadata;
 using Rendario.Applications.SAL.Infrastructure;
 

@@ -1,6 +1,5 @@
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.Vacuum.ServiceView;
-using Rendario.Machines.Extensions;
 
 namespace Rendario.Applications.SAL.Vacuum
 {

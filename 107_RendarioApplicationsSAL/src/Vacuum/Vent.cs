@@ -1,5 +1,4 @@
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Machines.Extensions;
 
 namespace Rendario.Applications.SAL.Vacuum
 {
