@@ -1,0 +1,16 @@
+// Enumeration of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL.Vacuum
+{
+    public enum VacuumGaugeState
+    {
+        Unknown,
+        NotSupported,
+        Off,
+        On,
+        Ready,
+        Busy,
+        Fault,
+        VentLimited,
+        Regulating
+    }
+}

@@ -1,0 +1,14 @@
+// Enumeration of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL.Vacuum
+{
+    public enum VacuumValveState
+    {
+        Undefined,
+        StateUnknown,
+        StateClose,
+        StateOpen,
+        StateMoving,
+        StateMovingBlockedByInterLock,
+        StateFailure
+    }
+}
