@@ -1,0 +1,10 @@
+// Enumeration of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL.Beam
+{
+    public enum SightPosition
+    {
+        None,
+        EtdSightPosition,
+        TldSightPosition
+    }
+}

@@ -1,0 +1,11 @@
+// Class of the microscope access layer that no part holds; its members are the ones its callers use.
+using System;
+
+namespace Rendario.Applications.SAL.Beam
+{
+    /// <summary>Raised when the stage's sight position changes.</summary>
+    public class SightPositionChangedEventArgs : EventArgs
+    {
+        public SightPosition CurrentSightPosition { get; set; }
+    }
+}

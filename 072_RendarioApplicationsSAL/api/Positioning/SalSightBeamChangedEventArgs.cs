@@ -1,0 +1,12 @@
+// Class of the microscope access layer that no part holds; its members are the ones its callers use.
+using System;
+using Rendario.Common.Metadata;
+
+namespace Rendario.Applications.SAL.Positioning
+{
+    /// <summary>Raised when the stage has moved under another beam.</summary>
+    public class SalSightBeamChangedEventArgs : EventArgs
+    {
+        public BeamType BeamType { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+// Exception of the microscope access layer that no part holds; its callers throw it with a message, or a message and the exception that caused it.
+using System;
+
+namespace Rendario.Applications.SAL
+{
+    [Serializable]
+    public class SALPositioningTrackingException : SALPositioningException
+    {
+        public SALPositioningTrackingException(string message)
+            : base(message)
+        {
+        }
+
+        public SALPositioningTrackingException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+}

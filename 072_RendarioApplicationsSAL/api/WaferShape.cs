@@ -1,0 +1,12 @@
+// Enumeration of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL
+{
+    public enum WaferShape
+    {
+        Unknown,
+        NotSpecified,
+        Full,
+        Half,
+        Quarter
+    }
+}
