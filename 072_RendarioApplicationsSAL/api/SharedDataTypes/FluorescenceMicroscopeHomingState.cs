@@ -1,0 +1,11 @@
+// Enumeration of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL.SharedDataTypes
+{
+    public enum FluorescenceMicroscopeHomingState
+    {
+        None,
+        Performing,
+        Homed,
+        Stable
+    }
+}
