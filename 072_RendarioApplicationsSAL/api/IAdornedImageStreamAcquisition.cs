@@ -8,7 +8,6 @@ using Rendario.XT.Instrument.gen;
 using Common.Imaging;
 using Rendario.Common.Metadata.Interfaces.Quantified;
 using Rendario.Imaging;
-using CommonComFunctions = Rendario.Applications.SAL.Imaging.ComFunctions;
 
 namespace Rendario.Applications.SAL
 {

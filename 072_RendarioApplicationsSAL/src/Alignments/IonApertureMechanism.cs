@@ -1,5 +1,4 @@
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.Ion;
 using Rendario.Common.Quantities;
 
 namespace Rendario.Applications.SAL.Alignments

@@ -1,5 +1,4 @@
 using Rendario.Applications.SAL;
-using Rendario.Applications.SAL.Scans;
 using Rendario.Common.Quantities;
 using Rendario.Applications.SAL.Infrastructure;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.Session;
 using Rendario.XT.Common.gen;
 
 namespace Rendario.Applications.SAL.Beams

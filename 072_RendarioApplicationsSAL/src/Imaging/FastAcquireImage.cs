@@ -4,12 +4,10 @@ using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
-using CommonComFunctions = Rendario.Applications.SAL.Imaging.ComFunctions;
 using O = System.Object;
 using Rendario.Imaging.RawImage;
 using Raw = Rendario.Imaging.RawImage;
 using Rendario.Imaging;
-using Rendario.Applications.SAL.Utilities;
 
 
 namespace Rendario.Applications.SAL.Imaging

@@ -5,7 +5,6 @@ using Rendario.Applications.SAL.Imaging;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.XT.Instrument.gen;
 using Common.Imaging;
-using CommonComFunctions = Rendario.Applications.SAL.Imaging.ComFunctions;
 using Rendario.Common.Metadata.Interfaces.Quantified;
 using Rendario.Imaging;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Rendario.Applications.SAL.Exceptions;
-using Rendario.Applications.SAL.Acquisition;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.Utilities;
 using Rendario.XT.Instrument.gen;
 
 namespace Rendario.Applications.SAL.Imaging

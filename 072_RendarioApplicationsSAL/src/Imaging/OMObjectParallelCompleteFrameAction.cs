@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.Utilities;
 using Rendario.XT.Instrument.gen;
 
 namespace Rendario.Applications.SAL.Imaging

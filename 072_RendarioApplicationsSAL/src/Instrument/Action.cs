@@ -1,5 +1,4 @@
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.OM;
 using System;
 
 namespace Rendario.Applications.SAL.Instrument

@@ -1,5 +1,4 @@
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.OM;
 using Rendario.Applications.SAL.SharedDataTypes;
 
 namespace Rendario.Applications.SAL.Instrument

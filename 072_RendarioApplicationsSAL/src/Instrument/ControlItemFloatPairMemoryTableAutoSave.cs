@@ -1,6 +1,5 @@
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.SharedDataTypes;
-using Rendario.Applications.SAL.OM;
 
 namespace Rendario.Applications.SAL.Instrument
 {

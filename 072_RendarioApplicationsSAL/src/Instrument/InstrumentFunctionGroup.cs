@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.InstrumentServices;
-using Rendario.Applications.SAL.OM;
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
 

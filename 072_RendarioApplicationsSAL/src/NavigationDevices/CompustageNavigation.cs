@@ -1,6 +1,5 @@
 using System;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.NavigationDevices.PositionValidation;
 using Rendario.XT.Instrument.gen;
 using Rendario.XT.Servers.Gen;
 

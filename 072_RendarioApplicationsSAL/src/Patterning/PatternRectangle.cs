@@ -4,7 +4,6 @@ namespace Rendario.Applications.SAL.Patterning
 
 	using Rendario.Common.Metadata;
 	using Rendario.Applications.SAL.Infrastructure;
-	using Rendario.Applications.SAL.Cameras;
 	using Rendario.Common.Quantities;
 	using Rendario.XT.Instrument.gen;
 	using Rendario.XT.ViewServer.gen;

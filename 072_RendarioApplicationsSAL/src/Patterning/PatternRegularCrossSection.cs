@@ -1,13 +1,12 @@
 using System;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.Patterning.Common;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
 using Rendario.XT.ViewServer.gen;
 using BeamTypeHelper = Rendario.Applications.SAL.Infrastructure.BeamTypeHelper;
 using RCSScanMethod = Rendario.Applications.SAL.RCSScanMethod;
-using ScanDirectionHelper = Rendario.Applications.SAL.Patterning.Common.ScanDirectionHelper;
-using ScanTypeHelper = Rendario.Applications.SAL.Patterning.Common.ScanTypeHelper;
+using ScanDirectionHelper = Rendario.Applications.SAL.Patterning.ScanDirectionHelper;
+using ScanTypeHelper = Rendario.Applications.SAL.Patterning.ScanTypeHelper;
 using Sleeping = Rendario.Applications.SAL.Sleeping;
 
 namespace Rendario.Applications.SAL.Patterning

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rendario.Applications.SAL.Common;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.Patterning.Common;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
 using Rendario.XT.ViewServer.gen;

@@ -11,7 +11,6 @@ using Rendario.Interface.Client;
 using Rendario.SharedPointerLib;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.ScanningAndDetection;
 using Rendario.Applications.SAL.RetractableDevices;
 
 using System.Linq;

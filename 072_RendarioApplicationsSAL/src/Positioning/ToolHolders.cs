@@ -1,6 +1,5 @@
 using System;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.Applications.SAL.OM;
 using Rendario.XT.Common.gen;
 
 namespace Rendario.Applications.SAL.Positioning

@@ -1,5 +1,4 @@
 using Rendario.Applications.SAL.BeamLowerOctupole;
-using Rendario.Applications.SAL.Data;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Quantities;
 using System.Windows;

@@ -1,4 +1,3 @@
-using Rendario.Applications.SAL.OM;
 
 namespace Rendario.Applications.SAL.Infrastructure
 {

@@ -1,4 +1,3 @@
-using Rendario.Applications.SAL.INT1;
 
 namespace Rendario.Applications.SAL.Infrastructure
 {

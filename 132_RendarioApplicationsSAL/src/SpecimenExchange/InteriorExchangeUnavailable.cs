@@ -1,6 +1,5 @@
 using System;
 using Rendario.Applications.SAL.Exceptions;
-using Rendario.Applications.SAL.Setup;
 
 namespace Rendario.Applications.SAL.SpecimenExchange
 {

@@ -1,0 +1,15 @@
+// Enumeration of the microscope access layer that no part holds; its members are the ones its callers use.
+namespace Rendario.Applications.SAL
+{
+    public enum MessageEntryType
+    {
+        Unknown,
+        Info,
+        Warning,
+        Alarm,
+        Critical,
+        Error,
+        DiagnosticMessage,
+        Milestone
+    }
+}
