@@ -1,6 +1,6 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
-using System.Threading;
-
+// Its implementations read their state in two forms (a State() method on the object model's actions, a
+// State property on the access layer's own); no caller reads it through this interface, so it holds neither.
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ActionDefault, ObjectModelAction.</summary>
@@ -8,6 +8,5 @@ namespace Rendario.Applications.SAL
     {
         bool IsStartable { get; }
         void Start();
-        Rendario.Applications.SAL.ActionState State();
     }
 }

@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace Rendario.Applications.SAL
 {
-    public class LiveImageUpdateEventArgs : EventArgs
+    public class LiveImageUpdateEventArgs : System.EventArgs
     {
         public IntPtr Buffer { get; set; }
 

@@ -4,7 +4,7 @@ using System;
 namespace Rendario.Applications.SAL.Beam
 {
     /// <summary>Raised when the stage's sight position changes.</summary>
-    public class SightPositionChangedEventArgs : EventArgs
+    public class SightPositionChangedEventArgs : System.EventArgs
     {
         public SightPosition CurrentSightPosition { get; set; }
     }

@@ -5,7 +5,7 @@ using Rendario.Common.Quantities;
 namespace Rendario.Applications.SAL.Beams
 {
     /// <summary>Raised when the reduced scan area moves or changes size; the area is in percent of the full frame.</summary>
-    public class ScanAreaPositionChangedEventArgs : EventArgs
+    public class ScanAreaPositionChangedEventArgs : System.EventArgs
     {
         public ScanAreaPositionChangedEventArgs(RectDouble scanArea)
         {

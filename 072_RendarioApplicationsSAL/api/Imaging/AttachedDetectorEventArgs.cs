@@ -4,7 +4,7 @@ using System;
 namespace Rendario.Applications.SAL.Imaging
 {
     /// <summary>Raised when another detector is attached to an image data source.</summary>
-    public class AttachedDetectorEventArgs : EventArgs
+    public class AttachedDetectorEventArgs : System.EventArgs
     {
     }
 }

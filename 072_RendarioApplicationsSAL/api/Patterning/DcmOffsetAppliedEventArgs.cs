@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL.Patterning
     /// Raised when drift-corrected milling has applied a new offset: the total drift since the start
     /// (image pixels) and the drift handed to the prediction (relative units).
     /// </summary>
-    public class DcmOffsetAppliedEventArgs : EventArgs
+    public class DcmOffsetAppliedEventArgs : System.EventArgs
     {
         public DcmOffsetAppliedEventArgs(Point totalDrift, Point calculatedDrift)
         {

@@ -5,7 +5,7 @@ using Rendario.Common.Metadata;
 namespace Rendario.Applications.SAL.Positioning
 {
     /// <summary>Raised when the stage has moved under another beam.</summary>
-    public class SalSightBeamChangedEventArgs : EventArgs
+    public class SalSightBeamChangedEventArgs : System.EventArgs
     {
         public BeamType BeamType { get; set; }
     }

@@ -4,7 +4,7 @@ using System;
 namespace Rendario.Applications.SAL.SharedDataTypes
 {
     /// <summary>Raised when the ion source reports a disruption.</summary>
-    public class SourceDisruptionAlertEventArgs : EventArgs
+    public class SourceDisruptionAlertEventArgs : System.EventArgs
     {
         public SourceDisruptionAlertEventArgs(FibSourceDisruptionType disruptionType)
         {
