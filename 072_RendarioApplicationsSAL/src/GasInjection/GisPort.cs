@@ -37,7 +37,7 @@ namespace Rendario.Applications.SAL.GasInjection
       purgeRecommendation = SalLogger.Create<PurgeRecommendation, IPurgeRecommendation>(sessionInfo, objectModelName+".PurgeRecommended");
     }
 
-    public IGisNeedle Needle { get { return gisNeedle; } }
+    public virtual IGisNeedle Needle { get { return gisNeedle; } }
     public string GasType
     {
       get

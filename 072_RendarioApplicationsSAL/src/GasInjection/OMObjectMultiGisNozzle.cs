@@ -13,6 +13,8 @@ namespace Rendario.Applications.SAL.GasInjection
     using Rendario.XT.Common.gen;
     using Rendario.XT.Instrument.gen;
     using System.Linq;
+    using RetractableDevice = Rendario.Applications.SAL.RetractableDevices.RetractableDevice;
+    using RetractableDeviceState = Rendario.XT.Instrument.gen.RetractableDeviceState;
 
     /// <summary>
     /// Drives the multi-gas nozzle: named positions, coordinate moves, and conversion between its

@@ -2,8 +2,6 @@ namespace Rendario.Applications.SAL.Imaging
 {
     using Rendario.Applications.SAL.Infrastructure;
 
-    using RendarioDetectorOperatingMode = Enums.DetectorOperatingMode;
-    using OMDetectorPreset = Rendario.XT.Imaging.SEM.Link.Runtime.IDetectorPreset;
 
     /// <summary>
     /// Pairs a search criteria with the detector preset found for it. Both values are fixed at

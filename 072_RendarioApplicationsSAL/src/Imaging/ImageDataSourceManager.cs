@@ -4,6 +4,7 @@ using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Metadata;
 using Rendario.XT.ViewServer.gen;
 using IBeam = Rendario.Applications.SAL.Beams.IBeam;
+using IBeams = Rendario.Applications.SAL.Beams.IBeams;
 
 namespace Rendario.Applications.SAL.Imaging
 {

@@ -7,7 +7,7 @@ using Enumerable = System.Linq.Enumerable;
 
 namespace Rendario.Applications.SAL.Patterning
 {
-    internal class PatternCrossSection : RectangularPattern, ICutEdgeApplication
+    internal abstract class PatternCrossSection : RectangularPattern, ICutEdgeApplication
     {
         private bool enableCutEdgeOffsets = false;
 
