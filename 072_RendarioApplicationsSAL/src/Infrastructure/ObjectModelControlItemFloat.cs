@@ -5,7 +5,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// <summary>
     /// Control item float.
     /// </summary>
-    public class ObjectModelControlItemFloat : ObjectModelObject
+    public partial class ObjectModelControlItemFloat : ObjectModelObject
     {
         #region Constructor
         public ObjectModelControlItemFloat(ISessionInformation sessionInfo, string objectName)

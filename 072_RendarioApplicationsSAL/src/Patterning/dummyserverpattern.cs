@@ -314,6 +314,16 @@ namespace Rendario.Applications.SAL.Patterning
 					// ignored
 				}
 			}
+
+			/// <summary>
+			/// The dummy's beam parameter is read and written by the pattern shaping tools only, under the
+			/// pattern's own name for it.
+			/// </summary>
+			public enAccessType GetAccess() { return enAccessType.eatRW; }
+
+			public string GetName() { return "Beam"; }
+
+			public new enParameterType GetType() { return default(enParameterType); }
 			#endregion IParameterDBBeamType
 		}
 	}

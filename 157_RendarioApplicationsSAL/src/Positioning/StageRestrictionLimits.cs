@@ -109,7 +109,7 @@ namespace Rendario.Applications.SAL.Positioning
         /// largest min per axis. Example: maxima of X 50 and 40 give xMax 40; minima of X -50 and
         /// -30 give xMin -30.
         /// </summary>
-        public Limit<Point<Length>> CurrentLimits
+        public Limits<Point<Length>> CurrentLimits
         {
             get
             {
@@ -167,7 +167,7 @@ namespace Rendario.Applications.SAL.Positioning
                     throw new SALException($"Unable to find an enabled stage limit.  X Max: {xMax} X Min: {xMin} Y Max: {yMax} Y Min: {yMin}");
                 }
 
-                return new Limit<Point<Length>>(new Point<Length>(new Length(xMin), new Length(yMin)),
+                return new Limits<Point<Length>>(new Point<Length>(new Length(xMin), new Length(yMin)),
                                                 new Point<Length>(new Length(xMax), new Length(yMax)));
             }
         }
