@@ -19,5 +19,11 @@ namespace Rendario.Applications.SAL
     public interface IImaging
     {
         IImageDataSourceManager ImageDataSourceManager { get; }
+
+        IDetectorManager DetectorManager { get; }
+
+        bool IsPiaMixingAvailable { get; }
+
+        IAdornedBitmapSource GrabAdornedBitmapSource(BeamType imagingSourceType, ImageGrabSettings grabSettings);
     }
 }
