@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Rendario.Applications.SAL
 {
-    public static class ValidationErrorExtensions
+    public static class ValidationErrorListExtensions
     {
         public static string ConcatErrorMessages(this IEnumerable<IValidationError> errors)
         {
