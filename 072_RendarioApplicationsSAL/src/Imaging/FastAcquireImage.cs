@@ -4,11 +4,9 @@ using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
-using CommonComFunctions = Rendario.Applications.SAL.Imaging.ComFunctions;
 using O = System.Object;
 using Raw = Rendario.Imaging.RawImage;
 using Rendario.Imaging;
-using Rendario.Applications.SAL.Utilities;
 
 
 namespace Rendario.Applications.SAL.Imaging
