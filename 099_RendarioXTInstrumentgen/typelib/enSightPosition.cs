@@ -20,5 +20,10 @@ namespace Rendario.XT.Instrument.gen
         enSightPosition_S23,
         enSightPosition_S3,
         enSightPosition_Cold,
+        enSightPositionNone,
+        enSightPositionElectron,
+        enSightPositionUpperIon,
+        enSightPositionLowerIon,
+        enSightPositionLongIonColumn,
     }
 }

@@ -1,9 +1,6 @@
 using Rendario.Applications.SAL.Patterning;
 using Rendario.Common.Metadata;
-using RendarioApplicationsMicroscope;
 using System.Windows;
-using RendarioApplicationsImaging;
-using RendarioApplicationsSALImaging;
 
 using Rendario.Applications.SAL.Infrastructure;
 

@@ -1,7 +1,6 @@
 using System.Windows;
 
 using Rendario.Common.Metadata;
-using RendarioApplicationsMicroscope;
 using Rendario.Applications.SAL.GasInjection;
 using Rendario.Applications.SAL.Infrastructure;
 

@@ -5,7 +5,6 @@ using Rendario.Applications.SAL;
 using Rendario.Common.Quantities;
 using System.Collections.ObjectModel;
 using Rendario.Applications.SAL.Infrastructure;
-using MCD = Rendario.Applications.MCD;
 
 namespace Rendario.Applications.SAL.Beams
 {

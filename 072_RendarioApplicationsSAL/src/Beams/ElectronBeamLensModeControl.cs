@@ -1,7 +1,6 @@
 using System;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Infrastructure;
-using MCD = Rendario.Applications.MCD;
 using System.Collections.Generic;
 
 namespace Rendario.Applications.SAL.Beams

@@ -1,4 +1,3 @@
-using RendarioApplicationsMicroscope;
 
 namespace Rendario.Applications.SAL.Infrastructure
 {

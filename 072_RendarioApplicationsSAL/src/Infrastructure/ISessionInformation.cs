@@ -1,7 +1,6 @@
 using Rendario.XT.ViewServer.gen;
 using Rendario.XT.Common.gen;
 
-using Rendario.Common.Microscope;
 
 namespace Rendario.Applications.SAL.Infrastructure
 {

@@ -11,6 +11,7 @@ using Rendario.Common.Quantities;
 using Rendario.ImageProcessing;
 using Rendario.ImageProcessing.Interface.Raw;
 using Rendario.Imaging;
+using IRawImage2 = Rendario.Imaging.gen.IRawImage2;
 using Rendario.LinearAlgebra;
 using Rendario.XT.Instrument.gen;
 

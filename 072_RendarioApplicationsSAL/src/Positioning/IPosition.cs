@@ -1,4 +1,3 @@
-using RendarioApplicationsCommon;
 using Rendario.Common.Metadata;
 using Rendario.Applications.SAL.Infrastructure;
 

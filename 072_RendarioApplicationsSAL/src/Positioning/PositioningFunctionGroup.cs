@@ -1,14 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;
-using Rendario.Base.Client;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
-using Rendario.Common.Quantities.AngleUnits;
-using Rendario.Common.Quantities.LengthUnits;
-using Rendario.Instrument.Client;
-using Rendario.Interface.Client;
-using Rendario.SharedPointerLib;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.RetractableDevices;

@@ -1,10 +1,6 @@
 using System.ServiceModel;
 using Rendario.XT.Gui.gen;
-using Rendario.XT.Common.util;
 using Rendario.XT.Common.gen;
-using GuiDatabarConfigGen;
-using RendarioLangServer;
-using Rendario.XT.Common.Gui;
 
 namespace Rendario.Applications.SAL.RetractableDevices
 {

@@ -1,8 +1,6 @@
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
-using Type = Rendario.XT.Instrument.gen.Type;
-using Dictionary = Common.CoreLib.Collections.Dictionary;
 
 namespace Rendario.Applications.SAL.Vacuum
 {
