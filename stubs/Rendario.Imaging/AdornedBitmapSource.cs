@@ -1,0 +1,7 @@
+// Stand-in for AdornedBitmapSource of the outside Rendario imaging library: a displayable bitmap together with the metadata it was taken with.
+namespace Rendario.Imaging
+{
+    public class AdornedBitmapSource : IAdornedBitmapSource
+    {
+    }
+}
