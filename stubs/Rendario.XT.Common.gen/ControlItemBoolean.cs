@@ -13,5 +13,17 @@ namespace Rendario.XT.Common.gen
         bool TargetValue { get; }
 
         bool IsControllable { get; }
+
+        event System.Action<bool> OnValueChanged;
+
+        event System.Action<bool> OnTargetValueChanged;
+
+        event System.Action<bool> OnAbortableChanged;
+
+        event System.Action<bool> OnControllableChanged;
+
+        event System.Action<int> OnError;
+
+        event System.Action OnFinished;
     }
 }

@@ -17,5 +17,21 @@ namespace Rendario.XT.Common.gen
         double Sensitivity { get; }
 
         bool IsControllable { get; }
+
+        event System.Action<double> OnValueChanged;
+
+        event System.Action<double> OnTargetValueChanged;
+
+        event System.Action<double> OnMeasuredValueChanged;
+
+        event System.Action<double, double> OnLogicalLimitsChanged;
+
+        event System.Action<bool> OnAbortableChanged;
+
+        event System.Action<bool> OnControllableChanged;
+
+        event System.Action<int> OnError;
+
+        event System.Action OnFinished;
     }
 }

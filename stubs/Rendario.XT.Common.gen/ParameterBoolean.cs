@@ -8,5 +8,8 @@ namespace Rendario.XT.Common.gen
 {
     public interface ParameterBoolean : IParameterBoolean
     {
+        event System.Action<bool> OnValueChanged;
+
+        event System.Action<enAccessType> OnAccessibleChanged;
     }
 }

@@ -8,5 +8,8 @@ namespace Rendario.XT.Common.gen
 {
     public interface ParameterString : IParameterString
     {
+        event System.Action<string> OnValueChanged;
+
+        event System.Action<enAccessType> OnAccessibleChanged;
     }
 }

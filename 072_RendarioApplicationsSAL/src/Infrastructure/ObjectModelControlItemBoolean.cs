@@ -2,7 +2,7 @@ using System;
 
 namespace Rendario.Applications.SAL.Infrastructure
 {
-    public class ObjectModelControlItemBoolean : ObjectModelObject
+    public partial class ObjectModelControlItemBoolean : ObjectModelObject
     {
         #region Constructor
         public ObjectModelControlItemBoolean(ISessionInformation sessionInfo, string objectName)

@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// <summary>
     /// Logic for accessing and updating a read/write boolean parameter of the system's object model from SAL.
     /// </summary>
-    public class ObjectModelParameterBoolean : ObjectModelObject
+    public partial class ObjectModelParameterBoolean : ObjectModelObject
     {
         #region Constructors and destructors
 

@@ -9,7 +9,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// Wraps a string-valued object model parameter and turns COM failures on read or write into
     /// SALException.
     /// </summary>
-    public class ObjectModelParameterString : ObjectModelObject
+    public partial class ObjectModelParameterString : ObjectModelObject
     {
         public ObjectModelParameterString(ISessionInformation sessionInfo, string objectName)
             : base(sessionInfo, objectName)
