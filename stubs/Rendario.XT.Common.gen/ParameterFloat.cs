@@ -8,5 +8,10 @@ namespace Rendario.XT.Common.gen
 {
     public interface ParameterFloat : IParameterFloat
     {
+        event System.Action<double> OnValueChanged;
+
+        event System.Action<enAccessType> OnAccessibleChanged;
+
+        event System.Action<double, double> OnLogicalLimitsChanged;
     }
 }

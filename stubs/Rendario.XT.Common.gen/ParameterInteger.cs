@@ -8,5 +8,10 @@ namespace Rendario.XT.Common.gen
 {
     public interface ParameterInteger : IParameterInteger
     {
+        event System.Action<int> OnValueChanged;
+
+        event System.Action<enAccessType> OnAccessibleChanged;
+
+        event System.Action<int, int> OnLogicalLimitsChanged;
     }
 }

@@ -13,7 +13,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// An instance of this is constructed in the C# code and access to it's fields are wrapped
     /// as a property.  Cannot Log to SAL.TestMonitoring because does not implement ISalInterface.
     /// </summary>
-    public class ObjectModelParameterFloat<T> : ObjectModelObject where T : Quantity, new()
+    public partial class ObjectModelParameterFloat<T> : ObjectModelObject where T : Quantity, new()
     {
         /// <summary>
         /// One default instance per closed generic type, used only for its Unit, so every

@@ -13,7 +13,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// An instance of this is constructed in the C# code and access to it's fields are wrapped
     /// as a property.  
     /// </summary>
-    public class ObjectModelParameterInteger<T> : ObjectModelObject where T:Quantity, new()
+    public partial class ObjectModelParameterInteger<T> : ObjectModelObject where T:Quantity, new()
     {
         /// <summary>
         /// One default instance per closed generic type, used only for its Unit.

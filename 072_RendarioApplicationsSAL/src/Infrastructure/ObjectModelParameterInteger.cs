@@ -11,7 +11,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// An instance of this is constructed in the C# code and access to it's fields are wrapped
     /// as a property.  Cannot Log to SAL.TestMonitoring because does not implement ISalInterface.
     /// </summary>
-    public class ObjectModelParameterInteger : ObjectModelObject
+    public partial class ObjectModelParameterInteger : ObjectModelObject
     {
         #region Constructors and destructors
 
