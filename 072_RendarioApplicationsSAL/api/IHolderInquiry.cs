@@ -1,7 +1,6 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
 using System;
 using System.Collections.Generic;
-using Rendario.EventArgs;
 using Rendario.Common.Quantities;
 
 namespace Rendario.Applications.SAL

@@ -1,5 +1,4 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
-using Rendario.EventArgs;
 using System;
 
 namespace Rendario.Applications.SAL

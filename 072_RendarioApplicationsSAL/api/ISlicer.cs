@@ -1,7 +1,6 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Quantities;
-using Rendario.EventArgs;
 using Rendario.XT.Instrument.gen;
 using System;
 using System.Runtime.InteropServices;

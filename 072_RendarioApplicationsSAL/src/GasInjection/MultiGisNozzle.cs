@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Rendario.EventArgs;
 using Rendario.Common.Metadata;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Infrastructure;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Rendario.Applications.SAL.Infrastructure;
-using Rendario.EventArgs;
 using Rendario.XT.Instrument.gen;
 
 namespace Rendario.Applications.SAL.InstrumentServices

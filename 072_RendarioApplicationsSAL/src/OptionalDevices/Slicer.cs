@@ -1,6 +1,5 @@
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Quantities;
-using Rendario.EventArgs;
 using Rendario.XT.Instrument.gen;
 using System;
 using System.Runtime.InteropServices;

@@ -1,4 +1,3 @@
-using Rendario.EventArgs;
 using Rendario.Applications.SAL.Infrastructure;
 using System;
 

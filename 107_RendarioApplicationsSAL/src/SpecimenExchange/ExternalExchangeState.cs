@@ -1,4 +1,3 @@
-using Rendario.EventArgs;
 using System;
 
 namespace Rendario.Applications.SAL.SpecimenExchange

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Rendario.EventArgs;
 using Rendario.Common.Quantities;
 
 namespace Rendario.Applications.SAL.SpecimenExchange
