@@ -3,7 +3,7 @@ namespace Rendario.Applications.Common.Omp.Interface
     /// <summary>
     /// A camera of the microscope.
     /// </summary>
-    public interface ICameraDetector
+    public interface ICameraDetector : IDetector
     {
     }
 }

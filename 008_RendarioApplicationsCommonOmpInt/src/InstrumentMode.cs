@@ -7,6 +7,10 @@ namespace Rendario.Applications.Common.Omp.Interface
     public enum InstrumentMode
     {
         Tem,
-        Stem
+        Stem,
+
+        // Other spellings that callers use for the same modes.
+        Imaging = Tem,
+        STEM = Stem
     }
 }

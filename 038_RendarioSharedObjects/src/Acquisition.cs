@@ -23,10 +23,17 @@ namespace Rendario.SharedObjects
             {
                 ScanningDetector = new ScanningDetector { Name = other.ScanningDetector.Name, DetectorType = other.ScanningDetector.DetectorType };
             }
+
+            if (other?.ScanSettings != null)
+            {
+                ScanSettings = new ScanSettings { Resolution = other.ScanSettings.Resolution };
+            }
         }
 
         public Camera Camera { get; set; }
 
         public ScanningDetector ScanningDetector { get; set; }
+
+        public ScanSettings ScanSettings { get; set; }
     }
 }

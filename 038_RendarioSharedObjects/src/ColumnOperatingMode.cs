@@ -6,6 +6,11 @@ namespace Rendario.SharedObjects
     public enum ColumnOperatingMode
     {
         TEM,
-        STEM
+        STEM,
+        Diffraction,
+
+        // Other spellings that callers use for the same modes.
+        Image = TEM,
+        Stem = STEM
     }
 }

@@ -7,6 +7,11 @@ namespace Rendario.SharedObjects
     {
         Mi,
         SA,
-        Mh
+        Mh,
+
+        // Other spellings that callers use: Mini for Mi, Nano for Mh; Micro is a sub-mode of its own.
+        Mini = Mi,
+        Nano = Mh,
+        Micro
     }
 }

@@ -42,6 +42,24 @@ namespace Rendario.SharedObjects
         [DataMember]
         public bool AutoStatisticsCalculation { get; set; } = true;
 
+        /// <summary>
+        /// The transformation from the image's pixels to physical coordinates; null while the image has none.
+        /// </summary>
+        [DataMember]
+        public PhysicalTransformation? ReferenceTransformation { get; set; }
+
+        /// <summary>
+        /// The physical pixel size and origin of the image; null while the image has none.
+        /// </summary>
+        [DataMember]
+        public SpatialScale? SpatialScale { get; set; }
+
+        /// <summary>
+        /// The image size that <see cref="SpatialScale"/> was calibrated for.
+        /// </summary>
+        [DataMember]
+        public Size CalibrationImageSize { get; set; }
+
         public void Dispose()
         {
             RawImage?.Dispose();

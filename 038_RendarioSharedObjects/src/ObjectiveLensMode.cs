@@ -7,6 +7,11 @@ namespace Rendario.SharedObjects
     {
         LM,
         HM,
-        Lorentz
+        Lorentz,
+
+        // Other spellings that callers use: the objective lens is low in LM, on in HM and off in Lorentz mode.
+        Low = LM,
+        On = HM,
+        Off = Lorentz
     }
 }

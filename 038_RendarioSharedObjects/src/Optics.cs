@@ -18,6 +18,12 @@ namespace Rendario.SharedObjects
             ProjectorMode = other.ProjectorMode;
             ObjectiveLensMode = other.ObjectiveLensMode;
             EFTEMOn = other.EFTEMOn;
+            ProbeMode = other.ProbeMode;
+            SpotIndex = other.SpotIndex;
+            Intensity = other.Intensity;
+            BeamDiameter = other.BeamDiameter;
+            Cameralength = other.Cameralength;
+            TemMagnification = other.TemMagnification == null ? null : new TemMagnification(other.TemMagnification);
         }
 
         public ColumnOperatingMode ColumnOperatingMode { get; set; }
@@ -27,5 +33,17 @@ namespace Rendario.SharedObjects
         public ObjectiveLensMode ObjectiveLensMode { get; set; }
 
         public bool EFTEMOn { get; set; }
+
+        public ProbeMode? ProbeMode { get; set; }
+
+        public int? SpotIndex { get; set; }
+
+        public double? Intensity { get; set; }
+
+        public double? BeamDiameter { get; set; }
+
+        public double Cameralength { get; set; }
+
+        public TemMagnification TemMagnification { get; set; } = new TemMagnification();
     }
 }

@@ -6,6 +6,12 @@ namespace Rendario.SharedObjects
     public enum ProbeMode
     {
         NanoProbe,
-        MicroProbe
-    } 
+        MicroProbe,
+
+        // Other spellings that callers use for the same modes.
+        Nanoprobe = NanoProbe,
+        Nano = NanoProbe,
+        Microprobe = MicroProbe,
+        EfficientTruncated = MicroProbe
+    }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Media;
-using Rendario.Applications.Common.CalibrationsAccess.Extensions;
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Omp.Interface.HelperClasses;

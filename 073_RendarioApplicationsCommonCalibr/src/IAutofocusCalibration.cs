@@ -1,4 +1,3 @@
-using Rendario.Applications.Common.Types.ApplicationData;
 using System;
 using System.Drawing;
 

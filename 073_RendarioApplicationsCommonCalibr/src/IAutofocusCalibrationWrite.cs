@@ -1,4 +1,3 @@
-using Rendario.Applications.Common.Types.ApplicationData;
 
 namespace Rendario.Applications.Common.CalibrationsAccess
 {

@@ -1,5 +1,4 @@
 using Rendario.Applications.Common.Omp.Interface;
-using Rendario.Applications.Common.Types.ApplicationData;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -104,8 +103,8 @@ namespace Rendario.Applications.Common.CalibrationsAccess
             // The optics give the image-shift-to-beam-shift matrix. It is inverted here to map
             // beam shift back to image shift. A singular matrix is passed to Matrix2x2.Inverse as
             // it is.
-            OmpFactory.Instrument.Column.Optics.GetImageShiftToBeamShiftConversionMatrix(ref imageShiftToBeamShiftMatrix.xx,
-                ref imageShiftToBeamShiftMatrix.xy, ref imageShiftToBeamShiftMatrix.yx, ref imageShiftToBeamShiftMatrix.yy);
+            OmpFactory.Instrument.Column.Optics.GetImageShiftToBeamShiftConversionMatrix(out imageShiftToBeamShiftMatrix.xx,
+                out imageShiftToBeamShiftMatrix.xy, out imageShiftToBeamShiftMatrix.yx, out imageShiftToBeamShiftMatrix.yy);
             var beamShiftToImageShitMatrix = Matrix2x2.Inverse(imageShiftToBeamShiftMatrix);
             var imageShiftVector = Matrix2x2.MultiplyByVector(beamShiftToImageShitMatrix, new PointD(beamShiftVector.Width, beamShiftVector.Height));
 

@@ -1,5 +1,4 @@
 using Rendario.Applications.Common.Omp.Interface;
-using Rendario.Applications.Common.Types.ApplicationData;
 using System;
 using System.Runtime.InteropServices;
 using Rendario.Applications.Common.Logging;

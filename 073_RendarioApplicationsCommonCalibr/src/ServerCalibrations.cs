@@ -5,6 +5,7 @@ using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Omp.Interface.HelperClasses;
 using JalsaFen.Core.Utilities.Dispatchers;
 using JalsaFen.Core.Utilities.Extensions;
+using Rendario.Applications.Common.Uec;
 using System;
 using System.Windows.Media;
 using IConfiguration = Rendario.Applications.Common.Omp.Interface.IConfiguration;
@@ -137,7 +138,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
       return (x, y);
     }
 
-    public virtual (int nearestMagIndex, double actualMagnification, double actualPixelSizeX, double actualPixelSizeY) GetNearestMagnification(string cameraName,
+    public virtual (int magnificationIndex, double nominalMagnification, double calibratedMagnification, double calibratedPixelSize) GetNearestMagnification(string cameraName,
       ModeTypes mode, LensSeriesTypes lensSeries, LorentzTypes lorentz, int highTension, double desiredPixelSize)
     {
       throw new NotImplementedException($"GetNearestMagnification is not implemented for this system configuration - {GetSystemConfiguration()}");
@@ -277,7 +278,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
       return new DateTime();
     }
 
-    public virtual (double cboffsetx, double cboffsety, double focoffsetx, double focoffsety) GetStemFocusCalibration(
+    public virtual (double focusRatio, double opticsValue, double calibratedValue, double convergenceAngle) GetStemFocusCalibration(
       ModeTypes mode, int highTension, bool intensity)
     {
       throw new NotSupportedException($"GetStemFocusCalibration is not implemented for this system configuration - {GetSystemConfiguration()}");

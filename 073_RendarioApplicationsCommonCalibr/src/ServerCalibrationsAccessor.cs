@@ -8,6 +8,7 @@ using JalsaFen.Core.Utilities.Dispose;
 using JalsaFen.Core.Utilities.Extensions;
 using JalsaFen.Core.Utilities.Formatters;
 using JalsaFen.Core.Utilities.Tasks;
+using Rendario.Applications.Common.Uec;
 using System;
 using System.Diagnostics;
 using System.Linq;
@@ -153,7 +154,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
 
         // Recreate the calibration interface now.
         IOMCalibrations = CreateIOMCalibrations();
-        return Result.Ok(IOMCalibrations);
+        return Result.Ok<object>(IOMCalibrations);
       }
       catch (Exception exception)
       {

@@ -1,5 +1,4 @@
 using Rendario.Applications.Common.Omp.Interface;
-using Rendario.Applications.Common.Types.ApplicationData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

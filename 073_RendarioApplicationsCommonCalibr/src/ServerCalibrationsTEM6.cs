@@ -1,4 +1,5 @@
 using Rendario.Applications.Common.Omp.Interface.HelperClasses;
+using Rendario.Applications.Common.Uec;
 using System;
 using JalsaFen.Core.Utilities.Dispatchers;
 using System.Windows.Media;

@@ -1,0 +1,11 @@
+namespace Rendario.Applications.Common.Omp.Interface
+{
+    /// <summary>
+    /// The condenser mode of the illumination.
+    /// </summary>
+    public enum CondenserMode
+    {
+        Parallel,
+        Microprobe
+    }
+}

@@ -1,0 +1,10 @@
+namespace Rendario.Applications.Common.Omp.Interface
+{
+    /// <summary>
+    /// A detector of the microscope.
+    /// </summary>
+    public interface IDetector
+    {
+        string Name { get; }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Rendario.SharedObjects
+{
+    /// <summary>
+    /// A value with its unit.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public struct PhysicalValue
+    {
+        public PhysicalValue(double value, Unit unit)
+        {
+            Value = value;
+            Unit = unit;
+        }
+
+        [DataMember]
+        public double Value { get; private set; }
+
+        [DataMember]
+        public Unit Unit { get; private set; }
+    }
+}

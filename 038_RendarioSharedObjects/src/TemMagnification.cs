@@ -1,0 +1,25 @@
+using System;
+
+namespace Rendario.SharedObjects
+{
+    /// <summary>
+    /// The TEM magnification of an <see cref="Optics"/> setting.
+    /// </summary>
+    [Serializable]
+    public class TemMagnification
+    {
+        public TemMagnification()
+        {
+        }
+
+        public TemMagnification(TemMagnification other)
+        {
+            NominalMagnification = other.NominalMagnification;
+            HighMagnificationSubMode = other.HighMagnificationSubMode;
+        }
+
+        public double NominalMagnification { get; set; }
+
+        public HighMagnificationSubMode HighMagnificationSubMode { get; set; }
+    }
+}
