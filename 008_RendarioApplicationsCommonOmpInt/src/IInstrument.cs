@@ -12,5 +12,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         IColumn Column { get; }
 
         IConfiguration Configuration { get; }
+
+        IDetectors Detectors { get; }
     }
 }

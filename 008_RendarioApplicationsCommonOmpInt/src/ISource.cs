@@ -12,5 +12,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         SourceType Type { get; }
 
         IFieldEmissionSource FieldEmissionSource { get; }
+
+        double[] GetHighVoltageFixedValues();
     }
 }

@@ -13,6 +13,10 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// <summary>
         /// Z component calibration
         /// </summary>
-        EucentricCalibration
+        EucentricCalibration,
+
+        // Other spellings that callers use for the same calibrations.
+        PureFocus = FocusCalibration,
+        EucentricCorrection = EucentricCalibration
     }
 }
