@@ -25,6 +25,14 @@ namespace Rendario.SharedObjects
         /// <summary>
         /// C3 lens is off.
         /// </summary>
-        C3Off = 3
+        C3Off = 3,
+
+        Normal = 4,
+
+        Micro = 5,
+
+        HighDispersionHdf = 6,
+
+        LowDispersionLdf = 7
     }
 }

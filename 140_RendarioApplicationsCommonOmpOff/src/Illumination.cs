@@ -1,5 +1,6 @@
 using System.Drawing;
 using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Drawing;
 using Rendario.Applications.Common.Types;
 using Rendario.SharedObjects;
 using Rendario.Types;

@@ -1,4 +1,5 @@
 using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Drawing;
 using Rendario.Types;
 
 namespace Rendario.Applications.Common.Omp.Offline

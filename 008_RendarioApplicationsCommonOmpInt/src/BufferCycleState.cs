@@ -1,0 +1,7 @@
+namespace Rendario.Applications.Common.Omp.Interface
+{
+    public enum BufferCycleState
+    {
+        WaitingForVacuumOrBufferCycleFinished,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rendario.Applications.Common.Omp.Interface
+{
+    public enum CameraAcquisitionState
+    {
+        Active,
+        Idle,
+        Busy,
+    }
+}

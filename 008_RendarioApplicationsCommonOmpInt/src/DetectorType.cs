@@ -1,0 +1,10 @@
+namespace Rendario.Applications.Common.Omp.Interface
+{
+    public enum DetectorType
+    {
+        Edx,
+        Stem,
+        Pixelating,
+        Camera,
+    }
+}

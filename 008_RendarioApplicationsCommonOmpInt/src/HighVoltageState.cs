@@ -1,0 +1,8 @@
+namespace Rendario.Applications.Common.Omp.Interface
+{
+    public enum HighVoltageState
+    {
+        On,
+        Off,
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
+using Rendario.Imaging;
+using Rendario.Types;
+using Rendario.SharedObjects;
+using Rendario.Applications.Common.Types;
+
+namespace Rendario.Applications.Common.Omp.Interface
+{
+    public interface ICetaCameraDetector : ICameraDetector
+    {
+        RawImage StartContinuousAcquisition(ICameraAcqParams acqParams, long integrationCount);
+        void StopContinuousAcquisition();
+        void ReviseParametersForContinuousAcquisition(ICetaAcqParams acqParameters);
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
+using Rendario.Imaging;
+using Rendario.Types;
+using Rendario.SharedObjects;
+using Rendario.Applications.Common.Types;
+
+namespace Rendario.Applications.Common.Omp.Interface
+{
+    public interface ISuperXShutter
+    {
+        void Close();
+        void Open();
+        ShutterState State { get; }
+    }
+}

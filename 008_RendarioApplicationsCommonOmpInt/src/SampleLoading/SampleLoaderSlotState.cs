@@ -1,0 +1,9 @@
+namespace Rendario.Applications.Common.Omp.Interface.SampleLoading
+{
+    public enum SampleLoaderSlotState
+    {
+        Available,
+        Occupied,
+        Unavailable,
+    }
+}

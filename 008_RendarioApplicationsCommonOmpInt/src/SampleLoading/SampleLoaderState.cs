@@ -1,0 +1,9 @@
+namespace Rendario.Applications.Common.Omp.Interface.SampleLoading
+{
+    public enum SampleLoaderState
+    {
+        Idle,
+        Booting,
+        DockingOrUndocking,
+    }
+}

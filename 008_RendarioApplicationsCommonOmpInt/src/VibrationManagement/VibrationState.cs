@@ -1,0 +1,8 @@
+namespace Rendario.Applications.Common.Omp.Interface.VibrationManagement
+{
+    public enum VibrationState
+    {
+        Normal,
+        Prepared,
+    }
+}
