@@ -1,3 +1,4 @@
+using Rendario.Applications.Common.Omp.Interface.Types;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,3 +1,4 @@
+using Rendario.Imaging.gen.Scanning;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -9,6 +9,7 @@ namespace Rendario.SharedObjects
         AboveMainScreen,
         BottomMounted,
         EnergyFilterExtraPort,
-        EnergyFilter
+        EnergyFilter,
+        ScreenCamera
     }
 }

@@ -3,8 +3,6 @@ namespace Rendario.Applications.Common.Omp.Offline
     using System;
     using Rendario.Applications.Common.Omp.Interface;
     using Rendario.Common;
-    using Rendario.Common.Logging;
-    using Rendario.Common.gen.RendarioComTypes;
 
     internal class AberrationFreeImageBeamShift : IAberrationFreeImageBeamShift
     {

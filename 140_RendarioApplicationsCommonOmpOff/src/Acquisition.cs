@@ -6,15 +6,14 @@ namespace Rendario.Applications.Common.Omp.Offline
     using System.Linq;
     using Rendario.Applications.Common.Omp.Interface;
     using Rendario.Common;
-    using Rendario.Common.gen.RendarioComTypes;
-    using Rendario.Common.Logging;
     using Rendario.Imaging;
-    using LogLevel = Rendario.Common.Logging.LogLevel;
     using Rendario.SharedObjects;
     using Rendario.Common.gen.Metadata;
 
     using ICounting = Rendario.Applications.Common.Omp.Interface.ICounting;
     using IFractionating = Rendario.Applications.Common.Omp.Interface.IFractionating;
+    using IAcquisition = Rendario.Applications.Common.Omp.Interface.IAcquisition;
+    using IScanningDetector = Rendario.Applications.Common.Omp.Interface.IScanningDetector;
 
     /// <summary>
     /// Simulated acquisition: the cameras come from a fixed list filtered by configuration, and the

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Rendario.Applications.Common.Omp.Interface;
-using Rendario.Applications.Common.Omp.Offline.OpticsRules;
 using Rendario.Applications.Common.Types;
 using ColumnMode = Rendario.Applications.Common.Omp.Interface.ColumnMode;
 

@@ -433,6 +433,6 @@ namespace Rendario.Applications.Common.Omp.Offline
         /// Callers should check SupportsBeamDiameterFromIntensity first, because this always
         /// throws.
         /// </summary>
-        public double GetBeamDiameterFromIntensity(Optics opticsSettings) => throw new System.NotSupportedException("This feature is not supported in offline.");
+        public double GetBeamDiameterFromIntensity(SharedObjects.Optics opticsSettings) => throw new System.NotSupportedException("This feature is not supported in offline.");
     }
 }

@@ -2,15 +2,15 @@ using System;
 using System.Threading.Tasks;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Omp.Interface.SampleLoading;
-using Rendario.Applications.Common.Omp.Interface.Simulation;
 using Rendario.Applications.Common.Omp.Interface.VibrationManagement;
 using JalsaFen.Core.Utilities.Dispose;
 using System.Runtime.Remoting;
 using Rendario.Common.gen.Metadata;
 using Rendario.Common.Metadata.Interfaces;
 using Rendario.Applications.Common.Omp.Interface.Types;
-using Rendario.Common.gen.Metadata.Marshalling.Json;
-using Rendario.Common.gen.Metadata.Extensions.Omp;
+using IInstrument = Rendario.Applications.Common.Omp.Interface.IInstrument;
+using IAcquisition = Rendario.Applications.Common.Omp.Interface.IAcquisition;
+using IDetectors = Rendario.Applications.Common.Omp.Interface.IDetectors;
 
 namespace Rendario.Applications.Common.Omp.Offline
 {

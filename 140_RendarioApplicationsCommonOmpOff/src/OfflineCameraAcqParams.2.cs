@@ -95,7 +95,7 @@ namespace Rendario.Applications.Common.Omp.Offline
 		/// Froms the shared acquisition.
 		/// </summary>
 		/// <param name="acquisitionSettings">The aqcuisition setting.</param>
-		public virtual void FromSharedAcquisition(Acquisition acquisitionSettings)
+		public virtual void FromSharedAcquisition(Rendario.SharedObjects.Acquisition acquisitionSettings)
 		{
 			// Binning is set per axis, and the readout rejects any value not in its supported
 			// list.
@@ -140,11 +140,11 @@ namespace Rendario.Applications.Common.Omp.Offline
 		/// Converts to shared acquisition object.
 		/// </summary>
 		/// <returns></returns>
-		public virtual Acquisition ToSharedAcquisition()
+		public virtual Rendario.SharedObjects.Acquisition ToSharedAcquisition()
 		{
 			// Only area, binning, exposure time and pre-exposure support are written back;
 			// shuttering and pre-exposure times are not.
-			return new Acquisition
+			return new Rendario.SharedObjects.Acquisition
 			{
 				Camera =
 				{

@@ -35,7 +35,7 @@ namespace Rendario.Applications.Common.Omp.Offline
 
         public bool RollingShutter { get; set; }
 
-        public override void FromSharedAcquisition(Acquisition acqusitionSettings)
+        public override void FromSharedAcquisition(Rendario.SharedObjects.Acquisition acqusitionSettings)
         {
             // Base settings are applied first, so an invalid Ceta entry throws only after binning,
             // area and exposure have already changed.
@@ -73,7 +73,7 @@ namespace Rendario.Applications.Common.Omp.Offline
             }
         }
 
-        public override Acquisition ToSharedAcquisition()
+        public override Rendario.SharedObjects.Acquisition ToSharedAcquisition()
         {
             var acqData = base.ToSharedAcquisition();
             var cameraSpecificInput = acqData.Camera.CameraSpecificInput;

@@ -115,7 +115,7 @@ namespace Rendario.Applications.Common.Omp.Offline
             }
         }
 
-        internal static Types.SystemType SystemType
+        internal static Interface.Types.SystemType SystemType
         {
             get
             {

@@ -43,7 +43,7 @@ namespace Rendario.Applications.Common.Omp.Offline
         /// Missing keys leave the current values unchanged. Only keys that are present overwrite
         /// them.
         /// </summary>
-        public override void FromSharedAcquisition(Acquisition acqusitionSettings)
+        public override void FromSharedAcquisition(Rendario.SharedObjects.Acquisition acqusitionSettings)
         {
             base.FromSharedAcquisition(acqusitionSettings);
 
@@ -113,7 +113,7 @@ namespace Rendario.Applications.Common.Omp.Offline
         /// Fills in only the keys the base did not already set. Existing entries win over
         /// configuration defaults and over the current properties.
         /// </summary>
-        public override Acquisition ToSharedAcquisition()
+        public override Rendario.SharedObjects.Acquisition ToSharedAcquisition()
         {
             var result = base.ToSharedAcquisition();
             var cameraSpecificInput = result.Camera.CameraSpecificInput;

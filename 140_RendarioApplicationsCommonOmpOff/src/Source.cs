@@ -1,6 +1,6 @@
 using Rendario.Applications.Common.Omp.Interface;
-using Rendario.Applications.Common.Omp.Interface.Exceptions;
 using Rendario.SharedObjects;
+using SourceType = Rendario.Applications.Common.Omp.Interface.SourceType;
 using Rendario.Types;
 using System;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,4 @@
-namespace Rendario.Applications.Common.Omp.Interface
+namespace Rendario.Applications.Common.Omp.Interface.Types
 {
     public enum SystemType
     {

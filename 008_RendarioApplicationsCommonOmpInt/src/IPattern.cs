@@ -1,6 +1,0 @@
-namespace Rendario.Applications.Common.Omp.Interface
-{
-    public interface IPattern
-    {
-    }
-}
