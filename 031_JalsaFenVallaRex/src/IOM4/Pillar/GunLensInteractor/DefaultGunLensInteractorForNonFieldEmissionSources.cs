@@ -1,5 +1,6 @@
 using Rendario.Applications.Common.Omp.Interface;
 using IomGunRCW;
+using ISource = IomGunRCW.ISource;
 using System;
 using JalsaFen.Core.Utilities.Extensions;
 using JalsaFen.Core.Utilities.Interfaces;

@@ -1,5 +1,7 @@
 using Rendario.Applications.Common.Omp.Interface;
 using IomGunRCW;
+using IFieldEmissionSource = IomGunRCW.IFieldEmissionSource;
+using ISource = IomGunRCW.ISource;
 using System;
 using JalsaFen.Core.Utilities.Extensions;
 using JalsaFen.Core.Utilities.Models;

@@ -2,6 +2,7 @@ using System;
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Omp.Interface;
 using IomGunRCW;
+using ISource = IomGunRCW.ISource;
 using JalsaFen.Core.Utilities.Extensions;
 using JalsaFen.Core.Utilities.Interfaces;
 using JalsaFen.Core.Utilities.Tasks;

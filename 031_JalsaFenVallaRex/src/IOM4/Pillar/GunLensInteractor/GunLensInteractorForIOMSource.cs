@@ -1,6 +1,7 @@
 using System;
 using Rendario.Applications.Common.Omp.Interface;
 using IomGunRCW;
+using ISource = IomGunRCW.ISource;
 using JalsaFen.Core.Utilities.Extensions;
 using JalsaFen.Core.Utilities.Interfaces;
 using JalsaFen.VallaRex.Interfaces;
