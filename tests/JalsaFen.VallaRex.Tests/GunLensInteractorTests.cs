@@ -1,6 +1,8 @@
 using System;
 using System.Threading;
 using IomGunRCW;
+using ISource = IomGunRCW.ISource;
+using IFieldEmissionSource = IomGunRCW.IFieldEmissionSource;
 using JalsaFen.Core.Utilities.Dispatchers;
 using JalsaFen.Core.Utilities.Dispose;
 using JalsaFen.VallaRex.Interfaces;
