@@ -1,3 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Rendario.Imaging;
+using Rendario.Types;
+using Rendario.SharedObjects;
+using Rendario.Applications.Common.Types;
+
 namespace Rendario.Applications.Common.Omp.Interface
 {
     /// <summary>
@@ -5,5 +13,7 @@ namespace Rendario.Applications.Common.Omp.Interface
     /// </summary>
     public interface ICameraShutteringParams
     {
+        ShutteringMode ShutteringMode { get; set; }
+        IList<ShutteringMode> SupportedShutteringModes { get; }
     }
 }

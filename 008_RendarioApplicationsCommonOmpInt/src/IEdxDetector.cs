@@ -12,9 +12,6 @@ namespace Rendario.Applications.Common.Omp.Interface
 {
     public interface IEdxDetector : IDetector
     {
-        DetectorType Type { get; }
-        string Name { get; }
-        string CommercialName { get; }
         bool IsEnabled { get; }
         void Disable();
         void Enable();

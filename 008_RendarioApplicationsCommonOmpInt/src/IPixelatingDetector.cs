@@ -12,10 +12,6 @@ namespace Rendario.Applications.Common.Omp.Interface
 {
     public interface IPixelatingDetector : IDetector
     {
-        Detector Id { get; }
-        DetectorType Type { get; }
-        string Name { get; }
-        string CommercialName { get; }
         bool Operational { get; }
         string NotOperationalReason { get; }
         void Enable();

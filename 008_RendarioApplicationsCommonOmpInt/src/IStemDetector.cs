@@ -14,10 +14,6 @@ namespace Rendario.Applications.Common.Omp.Interface
     {
         RangeData<double> GetGainRange();
         RangeData<double> GetOffsetRange();
-        Detector Id { get; }
-        string Name { get; }
-        string CommercialName { get; }
-        DetectorType Type { get; }
         double Gain { get; set; }
         double Offset { get; set; }
         bool IsRetractable { get; }

@@ -7,6 +7,8 @@ namespace Rendario.Applications.Common.Omp.Interface
     public enum InstrumentMode
     {
         Tem,
-        Stem
+        Stem,
+        TEM = Tem,
+        STEM = Stem
     }
 }

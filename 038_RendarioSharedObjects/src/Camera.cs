@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace Rendario.SharedObjects
@@ -19,6 +20,10 @@ namespace Rendario.SharedObjects
             Binning = other.Binning;
             ReadoutArea = other.ReadoutArea;
             ExposureTime = other.ExposureTime;
+            PreExposureTime = other.PreExposureTime;
+            PreExposurePauseTime = other.PreExposurePauseTime;
+            PreExposureSupported = other.PreExposureSupported;
+            CameraSpecificInput = new Dictionary<string, object>(other.CameraSpecificInput);
         }
 
         public string Name { get; set; }
@@ -28,5 +33,13 @@ namespace Rendario.SharedObjects
         public Rectangle ReadoutArea { get; set; }
 
         public double ExposureTime { get; set; }
+
+        public double PreExposureTime { get; set; }
+
+        public double PreExposurePauseTime { get; set; }
+
+        public bool PreExposureSupported { get; set; }
+
+        public IDictionary<string, object> CameraSpecificInput { get; set; } = new Dictionary<string, object>();
     }
 }

@@ -6,6 +6,8 @@ namespace Rendario.SharedObjects
     public enum ColumnOperatingMode
     {
         TEM,
-        STEM
+        STEM,
+        Tem = TEM,
+        Stem = STEM
     }
 }

@@ -12,6 +12,10 @@ namespace Rendario.SharedObjects
         /// <summary>
         /// CondensorMini mode off.
         /// </summary>
-        LargeAngle = 1
+        LargeAngle = 1,
+
+        II = 2,
+
+        Probe = 3
     }
 }

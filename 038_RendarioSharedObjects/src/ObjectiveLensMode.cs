@@ -7,6 +7,9 @@ namespace Rendario.SharedObjects
     {
         LM,
         HM,
-        Lorentz
+        Lorentz,
+        Lm = LM,
+        Mag = HM,
+        Sa = HM
     }
 }

@@ -18,6 +18,9 @@ namespace Rendario.SharedObjects
             ProjectorMode = other.ProjectorMode;
             ObjectiveLensMode = other.ObjectiveLensMode;
             EFTEMOn = other.EFTEMOn;
+            ProbeMode = other.ProbeMode;
+            IlluminationMode = other.IlluminationMode;
+            IlluminationProbeSubMode = other.IlluminationProbeSubMode;
         }
 
         public ColumnOperatingMode ColumnOperatingMode { get; set; }
@@ -27,5 +30,11 @@ namespace Rendario.SharedObjects
         public ObjectiveLensMode ObjectiveLensMode { get; set; }
 
         public bool EFTEMOn { get; set; }
+
+        public ProbeMode? ProbeMode { get; set; }
+
+        public IlluminationMode? IlluminationMode { get; set; }
+
+        public IlluminationProbeSubMode? IlluminationProbeSubMode { get; set; }
     }
 }

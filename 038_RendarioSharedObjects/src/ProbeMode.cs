@@ -6,6 +6,8 @@ namespace Rendario.SharedObjects
     public enum ProbeMode
     {
         NanoProbe,
-        MicroProbe
+        MicroProbe,
+        Parallel,
+        Convergent
     } 
 }

@@ -215,7 +215,7 @@ namespace Rendario.Applications.Common.Omp.Offline
 
             return CreateSegmentScanningCollection(scanningDetectors, scanParams)
                 .Select(item => new KeyValuePair<string, RawImageResult>(item,
-                    new RawImageResult(_acquisitionHelper.CreateFakeImage(ToImageResolution(scanParams)), null, new Rendario.Common.gen.Metadata.MetadataClass(), OmpFactory.Instrument.MetadataConverterHelper)));
+                    new RawImageResult(_acquisitionHelper.CreateFakeImage(ToImageResolution(scanParams)), null, new Rendario.Common.Metadata.MetadataQuantified(), OmpFactory.Instrument.MetadataConverterHelper)));
         }
 
         public IEnumerable<KeyValuePair<string, RawImageResult>> AcquireImagesWithMetadata(IEnumerable<IScanningDetector> scanningDetectors,
