@@ -40,5 +40,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         IFluCamDetector FindFluCam();
         IList<IResolution> GetSupportedScanningResolutions();
         void SaveFalconFramesDefinition(IFalconAcqParams acqParams);
+        IList<ICameraDetector> AvailableCameras { get; }
+        void DeactivateAcquisition();
     }
 }

@@ -28,5 +28,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         void SelectAperture(IAperture aperture);
         int CurrentPhasePlatePresetPosition { get; }
         void SelectNextPhasePlatePresetPosition();
+        ApertureMechanismState State { get; }
+        IAperture SelectedAperture { get; }
     }
 }

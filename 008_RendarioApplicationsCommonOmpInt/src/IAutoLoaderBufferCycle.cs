@@ -16,5 +16,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         double TurboPumpRollOutDelay { get; set; }
         void Run();
         void RunAsync();
+        bool IsAvailable { get; }
+        void CancelWait();
     }
 }

@@ -20,5 +20,6 @@ namespace Rendario.Applications.Common.Omp.Interface
         IUserDoorHatch ClamshellDoor { get; }
         ISpecimenHolderPresenceDetection PresenceDetection { get; }
         ISpecimenHolderId SpecimenHolderId { get; }
+        void BeginInsert();
     }
 }

@@ -30,5 +30,6 @@ namespace Rendario.Applications.Common.Omp.Interface
         bool SupportsOptimalConversionRange { get; }
         RangeData<double> OptimalConversionRange { get; }
         string FileNamePrefixForPreviewAcquisitions { get; }
+        IEnumerable<ImageFileFormat> SupportedFileFormats { get; }
     }
 }

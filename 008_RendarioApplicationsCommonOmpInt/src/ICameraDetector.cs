@@ -45,5 +45,6 @@ namespace Rendario.Applications.Common.Omp.Interface
         ICameraProperties Properties { get; }
         SetupVerResult VerifySetup(ICameraAcqParams acqParams);
         bool IsAlignIntegratedImageSupported { get; }
+        bool SupportsContinuousAcquisition { get; }
     }
 }

@@ -10,10 +10,8 @@ using Rendario.Applications.Common.Types;
 
 namespace Rendario.Applications.Common.Omp.Interface
 {
-    public interface ICetaCameraDetector : ICameraDetector
+    public interface ICetaCameraDetector : ICameraDetector, IContinuousAcquisition
     {
-        RawImage StartContinuousAcquisition(ICameraAcqParams acqParams, long integrationCount);
-        void StopContinuousAcquisition();
         void ReviseParametersForContinuousAcquisition(ICetaAcqParams acqParameters);
     }
 }

@@ -12,5 +12,6 @@ namespace Rendario.Applications.Common.Omp.Interface
 {
     public interface ICmosProtector
     {
+        CmosProtectorState GetState();
     }
 }

@@ -26,5 +26,8 @@ namespace Rendario.Applications.Common.Omp.Interface
         bool IsXLModeAvailable { get; }
         IStage Stage { get; }
         IBeamStopper BeamStopper { get; }
+        Vector FullScanFieldOfViewAsVector { get; set; }
+        void SetMode(Rendario.SharedObjects.Optics optics);
+        ISource Source { get; }
     }
 }

@@ -14,7 +14,6 @@ namespace Rendario.Applications.Common.Omp.Interface
     {
         bool ElectronCounting { get; set; }
         bool AlignIntegratedImage { get; set; }
-        IFractionationType FractionationType { get; set; }
         int StoredSuperResolutionFactor { get; set; }
         IImageStorageParameters FractionStorageParameters { get; set; }
         IImageStorageParameters IntegratedImageStorageParameters { get; set; }

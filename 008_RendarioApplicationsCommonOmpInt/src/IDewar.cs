@@ -14,5 +14,7 @@ namespace Rendario.Applications.Common.Omp.Interface
     {
         double RemainingTime { get; }
         DewarId Type { get; }
+        double RefrigerantLevel { get; }
+        event EventHandler<EventArgs<double>> OnRefrigerantLevelChanged;
     }
 }

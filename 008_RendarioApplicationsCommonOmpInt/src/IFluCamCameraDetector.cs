@@ -10,10 +10,8 @@ using Rendario.Applications.Common.Types;
 
 namespace Rendario.Applications.Common.Omp.Interface
 {
-    public interface IFluCamCameraDetector : IFluCamDetector
+    public interface IFluCamCameraDetector : IFluCamDetector, IContinuousAcquisition
     {
-        RawImage StartContinuousAcquisition(ICameraAcqParams acqParams, long integrationCount);
-        void StopContinuousAcquisition();
         double ExposureTime { get; set; }
         double ExposureTimeMin { get; }
         double ExposureTimeMax { get; }

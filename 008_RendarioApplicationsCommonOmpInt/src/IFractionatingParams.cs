@@ -1,16 +1,10 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Threading;
-using System.Threading.Tasks;
-using Rendario.Imaging;
-using Rendario.Types;
-using Rendario.SharedObjects;
-using Rendario.Applications.Common.Types;
-
 namespace Rendario.Applications.Common.Omp.Interface
 {
+    /// <summary>
+    /// The parameters of an acquisition that is split into fractions.
+    /// </summary>
     public interface IFractionatingParams
     {
+        IFractionationType FractionationType { get; set; }
     }
 }

@@ -18,5 +18,6 @@ namespace Rendario.Applications.Common.Omp.Interface
         MonochromatorFocus Focus { get; }
         void SetUserShiftOffset(double x, double y);
         void SetUserFocus(double value);
+        MonochromatorShiftOffset ShiftOffsetX { get; }
     }
 }

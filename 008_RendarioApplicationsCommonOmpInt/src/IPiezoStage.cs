@@ -23,5 +23,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         void StartJog(StageAxisMask movementMask, StageVelocity targetVelocity);
         void Stop(StageAxisMask stopMask);
         void WaitMoveCompleted(StageAxisMask movementMask, double timeOut);
+        bool IsEnabled { get; }
+        void GetPositionRange(out StagePosition min, out StagePosition max);
     }
 }

@@ -52,5 +52,6 @@ namespace Rendario.Applications.Common.Omp.Interface
         double TemFocus { get; set; }
         double TemDefocus { get; set; }
         void ResetTemDefocus();
+        event EventHandler<EventArgs> MagnificationChanged;
     }
 }

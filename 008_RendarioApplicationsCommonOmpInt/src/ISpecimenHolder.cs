@@ -1,6 +1,12 @@
+using Rendario.SharedObjects;
+
 namespace Rendario.Applications.Common.Omp.Interface
 {
+    /// <summary>
+    /// A specimen holder of the stage.
+    /// </summary>
     public interface ISpecimenHolder
     {
+        Holder Type { get; }
     }
 }

@@ -15,5 +15,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         bool IsAvailable { get; }
         bool IsHolderIdAvailable { get; }
         string SerialNumber { get; }
+        event EventHandler<EventArgs<bool>> HolderIdAvailabilityChanged;
+        string PartNumber { get; }
     }
 }

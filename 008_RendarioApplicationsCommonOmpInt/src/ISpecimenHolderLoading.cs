@@ -14,5 +14,6 @@ namespace Rendario.Applications.Common.Omp.Interface
     {
         ISpecimenHolder SelectedSpecimenHolder { get; }
         ISpecimenHolderSafety SpecimenHolderSafety { get; }
+        event EventHandler<EventArgs<ISpecimenHolder>> SelectedHolderChanged;
     }
 }

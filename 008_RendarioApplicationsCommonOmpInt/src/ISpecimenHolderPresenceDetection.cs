@@ -15,5 +15,6 @@ namespace Rendario.Applications.Common.Omp.Interface
         bool IsAvailable { get; }
         void StartDetection();
         SpecimenHolderDetectionResult WaitForDetectionResult();
+        event EventHandler<EventArgs<SpecimenHolderDetectionResult>> DetectionResult;
     }
 }

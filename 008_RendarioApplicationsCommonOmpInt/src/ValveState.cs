@@ -2,8 +2,8 @@ namespace Rendario.Applications.Common.Omp.Interface
 {
     public enum ValveState
     {
-        Closed,
         Opened,
-        Open,
+        Open = Opened,
+        Closed,
     }
 }

@@ -62,6 +62,11 @@ namespace Rendario.Applications.Common.Omp.Interface
         private double y;
         #endregion
         #region IVector Members
+        public static implicit operator System.Windows.Vector(Vector vector)
+        {
+            return new System.Windows.Vector(vector.X, vector.Y);
+        }
+
         /// <summary>
         /// Each operator returns a new Vector and leaves both operands unchanged.
         /// </summary>

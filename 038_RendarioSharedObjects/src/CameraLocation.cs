@@ -10,6 +10,10 @@ namespace Rendario.SharedObjects
         BottomMounted,
         EnergyFilterExtraPort,
         EnergyFilter,
-        ScreenCamera
+        ScreenCamera,
+        Standard,
+        Endoscopic,
+        BelowEnergyFilter = EnergyFilter,
+        BelowViewingScreen = BottomMounted
     }
 }

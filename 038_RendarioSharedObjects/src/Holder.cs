@@ -12,5 +12,6 @@ namespace Rendario.SharedObjects
         DualAxis,
         Polara,
         RotationAxis,
+        Cryo,
     }
 }

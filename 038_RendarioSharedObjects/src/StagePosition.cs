@@ -12,7 +12,7 @@ namespace Rendario.SharedObjects
         {
         }
 
-        public StagePosition(double x, double y, double z, double a, double b)
+        public StagePosition(double x, double y, double z, double a = 0, double b = 0)
         {
             X = x;
             Y = y;

@@ -10,6 +10,8 @@ namespace Rendario.Applications.Common.Omp.Offline
     {
         public IFalconECCameraDetector FalconECCameraDetector => ConcreteCameraDetector;
 
+        public ISubFrameParams SubFrameParams { get; set; }
+
         public OfflineFalconEcAcqParams(IFalconECCameraDetector cameraDetector) : base(cameraDetector)
         {
         }

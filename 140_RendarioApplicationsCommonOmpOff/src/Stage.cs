@@ -173,10 +173,10 @@ namespace Rendario.Applications.Common.Omp.Offline
             bool IsStageReady(Stage stage)
                 => stage.State == Omp.StageState.Idle;
 
-            bool isReady = RetryUntil(this, IsStageReady, _stageReadyTimeout, _stageReadyInterval);
+            bool isReady = this.RetryUntil(IsStageReady, _stageReadyTimeout, _stageReadyInterval);
 
             if (!isReady)
-                throw new Omp.StageMoveException($"Stage not ready after {Format(_stageReadyTimeout)}.");
+                throw new Omp.StageMoveException($"Stage not ready after {_stageReadyTimeout.Format()}.");
         }
 
         private void ThrowIfOutsideStageRange(StagePosition position)

@@ -19,5 +19,6 @@ namespace Rendario.Applications.Common.Omp.Interface.Interface
         bool IsCalibrated { get; set; }
         double CalibratedCameraLength { get; set; }
         double DiffractionPatternRotation { get; set; }
+        object IOMSource { get; set; }
     }
 }
