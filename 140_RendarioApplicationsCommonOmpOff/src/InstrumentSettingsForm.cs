@@ -11,6 +11,7 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using Rendario.SharedObjects;
+using SourceType = Rendario.Applications.Common.Omp.Interface.SourceType;
 
 namespace Rendario.Applications.Common.Omp.Offline
 {

@@ -15,6 +15,10 @@ namespace Rendario.Imaging
 
         public RiplStatistics Statistics { get; } = new RiplStatistics();
 
+        public RiplFilters Filters { get; } = new RiplFilters();
+
+        public RiplNoise Noise { get; } = new RiplNoise();
+
         public void Dispose()
         {
         }

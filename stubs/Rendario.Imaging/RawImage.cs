@@ -10,7 +10,10 @@ namespace Rendario.Imaging
         {
             UnsignedInt,
             SignedInt,
-            Float
+            Float,
+            // Grey-level names that callers use for unsigned integer pixels.
+            Gray = UnsignedInt,
+            Monochrome = UnsignedInt
         }
 
         public enum Access
@@ -22,6 +25,11 @@ namespace Rendario.Imaging
         }
 
         private double[] pixels;
+
+        public RawImage(int width, int height, Encoding encoding, int bits, Access access)
+            : this(new Size(width, height), encoding, bits, access)
+        {
+        }
 
         public RawImage(Size size, Encoding encoding, int bits, Access access)
         {
@@ -60,6 +68,25 @@ namespace Rendario.Imaging
         }
 
         private double[] Pixels => pixels ?? throw new ObjectDisposedException(nameof(RawImage));
+
+        /// <summary>
+        /// The size, bit depth and encoding that a new image is to have.
+        /// </summary>
+        public class DescriptorData
+        {
+            public DescriptorData(Size size, int bits, Encoding encoding)
+            {
+                Size = size;
+                Bits = bits;
+                Encoding = encoding;
+            }
+
+            public Size Size { get; }
+
+            public int Bits { get; }
+
+            public Encoding Encoding { get; }
+        }
 
         public void Dispose()
         {

@@ -29,6 +29,45 @@ namespace Rendario.Imaging
         }
 
         /// <summary>
+        /// Writes image / value into target, which may be the image itself.
+        /// </summary>
+        public void Divide(RawImage image, double value, RawImage target)
+        {
+            MapInto(image, v => v / value, target);
+        }
+
+        /// <summary>
+        /// Writes value - image into target, which may be the image itself.
+        /// </summary>
+        public void ReverseSubtract(RawImage image, double value, RawImage target)
+        {
+            MapInto(image, v => value - v, target);
+        }
+
+        /// <summary>
+        /// Sets every pixel of the image to the value.
+        /// </summary>
+        public void SetTo(RawImage image, double value)
+        {
+            SetTo(image, value, new System.Drawing.Rectangle(System.Drawing.Point.Empty, image.Size));
+        }
+
+        /// <summary>
+        /// Sets the pixels of the image inside the rectangle to the value; what falls outside the image is cut off.
+        /// </summary>
+        public void SetTo(RawImage image, double value, System.Drawing.Rectangle rectangle)
+        {
+            var area = System.Drawing.Rectangle.Intersect(rectangle, new System.Drawing.Rectangle(System.Drawing.Point.Empty, image.Size));
+            for (int y = area.Top; y < area.Bottom; y++)
+            {
+                for (int x = area.Left; x < area.Right; x++)
+                {
+                    image[x, y] = value;
+                }
+            }
+        }
+
+        /// <summary>
         /// Maps the image's minimum to low and its maximum to high, linearly, into a 32-bit float image.
         /// </summary>
         public RawImage Normalize(RawImage image, double low, double high)
@@ -45,6 +84,17 @@ namespace Rendario.Imaging
             }
 
             return result;
+        }
+
+        private static void MapInto(RawImage image, Func<double, double> function, RawImage target)
+        {
+            for (int y = 0; y < image.Size.Height; y++)
+            {
+                for (int x = 0; x < image.Size.Width; x++)
+                {
+                    target[x, y] = function(image[x, y]);
+                }
+            }
         }
 
         private static RawImage Map(RawImage image, Func<double, double> function)

@@ -48,6 +48,11 @@ namespace Rendario.Imaging
             return result;
         }
 
+        public RawImage Recode(RawImage image, RawImage.DescriptorData descriptor)
+        {
+            return Recode(image, descriptor.Bits, descriptor.Encoding);
+        }
+
         /// <summary>
         /// Writes the source into the target with its top-left corner at the position; what falls outside the target is cut off.
         /// </summary>

@@ -18,6 +18,13 @@ namespace Rendario.Imaging
             set { image[x, y] = Convert.ToDouble(value); }
         }
 
+        /// <summary>
+        /// Tells that the pixels changed; the writes are already in the image's buffer.
+        /// </summary>
+        public void Invalidate()
+        {
+        }
+
         public void Dispose()
         {
         }

@@ -1,0 +1,21 @@
+namespace Rendario.Applications.Common.Omp.Interface.HelperClasses
+{
+    /// <summary>
+    /// Reads the gain and offset of a STEM detector as contrast and brightness: the fraction
+    /// (0 to 1) of the detector's gain and offset ranges at which they stand.
+    /// </summary>
+    public static class Conversions
+    {
+        public static double ToContrast(IStemDetector stemDetector)
+        {
+            var range = stemDetector.GetGainRange();
+            return (stemDetector.Gain - range.Minimum) / (range.Maximum - range.Minimum);
+        }
+
+        public static double ToBrightness(IStemDetector stemDetector)
+        {
+            var range = stemDetector.GetOffsetRange();
+            return (stemDetector.Offset - range.Minimum) / (range.Maximum - range.Minimum);
+        }
+    }
+}
