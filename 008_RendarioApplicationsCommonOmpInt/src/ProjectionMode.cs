@@ -2,8 +2,8 @@ namespace Rendario.Applications.Common.Omp.Interface
 {
     public enum ProjectionMode
     {
-        ImagingMode,
         Imaging,
+        ImagingMode = Imaging,
         Diffraction,
     }
 }

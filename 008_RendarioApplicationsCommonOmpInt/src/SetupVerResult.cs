@@ -3,7 +3,7 @@ namespace Rendario.Applications.Common.Omp.Interface
     public enum SetupVerResult
     {
         NoError,
-        Ok,
-        Pass,
+        Pass = NoError,
+        Ok = NoError,
     }
 }

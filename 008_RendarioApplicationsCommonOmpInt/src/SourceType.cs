@@ -4,7 +4,7 @@ namespace Rendario.Applications.Common.Omp.Interface
     {
         Thermionic,
         FieldEmissionGun,
+        FEG = FieldEmissionGun,
         ColdFieldEmissionGun,
-        FEG,
     }
 }

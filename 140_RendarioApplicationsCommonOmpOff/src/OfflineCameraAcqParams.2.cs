@@ -146,7 +146,7 @@ namespace Rendario.Applications.Common.Omp.Offline
 			// shuttering and pre-exposure times are not.
 			return new Rendario.SharedObjects.Acquisition
 			{
-				Camera =
+				Camera = new Rendario.SharedObjects.Camera
 				{
 					PreExposureSupported = Shuttering.SupportedShutteringModes.Contains(ShutteringMode.Beam),
 					ReadoutArea = Readout.Area,
