@@ -6,12 +6,8 @@ namespace Rendario.SharedObjects
     /// A position of the stage: X, Y and Z in metres, the tilts A (alpha) and B (beta) in radians.
     /// </summary>
     [Serializable]
-    public class StagePosition
+    public struct StagePosition
     {
-        public StagePosition()
-        {
-        }
-
         public StagePosition(double x, double y, double z, double a = 0, double b = 0)
         {
             X = x;

@@ -41,7 +41,7 @@ namespace Rendario.Applications.Common.Omp.Offline.Tests
         {
             var stage = _instrument.Column.Stage;
             stage.Move(new StagePosition(0, 0, 0, 0, 0), false, StageAxisMask.AXIS_MASK_ALL);
-            StagePosition reported = null;
+            StagePosition? reported = null;
             stage.PositionChanged += (s, e) => reported = e.Data;
 
             stage.Move(new StagePosition(1e-4, -2e-4, 5e-5, 0, 0), false, StageAxisMask.X | StageAxisMask.Y);
@@ -49,7 +49,7 @@ namespace Rendario.Applications.Common.Omp.Offline.Tests
             Assert.Equal(1e-4, stage.Position.X, 12);
             Assert.Equal(-2e-4, stage.Position.Y, 12);
             Assert.Equal(0, stage.Position.Z, 12);
-            Assert.Equal(stage.Position.X, reported.X, 12);
+            Assert.Equal(stage.Position.X, reported.Value.X, 12);
             Assert.Equal(StageState.Idle, stage.State);
         }
 

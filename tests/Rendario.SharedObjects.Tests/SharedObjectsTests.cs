@@ -24,7 +24,7 @@ namespace Rendario.SharedObjects.Tests
             MicroscopeData tile = TileData();
 
             var map = new MicroscopeData(tile);
-            map.Stage.Position.X = 5e-4;
+            map.Stage.Position = new StagePosition(5e-4, 2e-4, 0, 0, 0);
             map.Acquisition.Camera.ExposureTime = 2.0;
 
             Assert.Equal(1e-4, tile.Stage.Position.X);
