@@ -1,19 +1,23 @@
 namespace Rendario.Applications.Common.Omp.Interface
 {
+    /// <summary>
+    /// The detectors of the microscope.
+    /// </summary>
     public enum Detector
     {
+        Ceta,
         FluCam,
+        BgaCamera,
+        EnergyFilter,
+        BF,
         BFS,
         Df2,
-        Haadf,
-        EdxTaskWave,
-        Ceta,
-        BF,
         Df4,
-        Inline,
-        EnergyFilter,
         DfS,
-        BgaCamera,
+        Haadf,
         WideAngle,
+        Segment,
+        Inline,
+        EdxTaskWave
     }
 }

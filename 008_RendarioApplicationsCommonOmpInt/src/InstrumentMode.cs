@@ -8,7 +8,12 @@ namespace Rendario.Applications.Common.Omp.Interface
     {
         Tem,
         Stem,
+
+        // Other spellings that callers use for the same modes.
+        Imaging = Tem,
+        STEM = Stem,
+
+        // Names that the offline instrument uses.
         TEM = Tem,
-        STEM = Stem
     }
 }

@@ -1,51 +1,27 @@
 namespace Rendario.Applications.Common.Omp.Interface
 {
     /// <summary>
-    /// Holds the one instrument of the process: whoever creates it (online or offline) sets it
-    /// here, and everything else reads it from here.
+    /// Holds the one instrument of the process. The program creates the instrument (online or
+    /// offline) and hands it in with <see cref="SetInstrument"/>.
     /// </summary>
     public static class OmpFactory
     {
-        private static readonly object _sync = new object();
         private static IInstrument _instrument;
 
-        /// <summary>
-        /// The instrument that was set, or null before one is set.
-        /// </summary>
-        public static IInstrument Instrument
-        {
-            get
-            {
-                lock (_sync)
-                {
-                    return _instrument;
-                }
-            }
-        }
+        public static IInstrument Instrument =>
+            _instrument ?? throw new System.InvalidOperationException("The instrument has not been created.");
 
-        public static bool IsInstrumentCreated => Instrument != null;
+        public static bool IsInstrumentCreated => _instrument != null;
 
         public static void SetInstrument(IInstrument instrument)
         {
-            lock (_sync)
-            {
-                _instrument = instrument;
-            }
+            _instrument = instrument;
         }
 
-        /// <summary>
-        /// Disposes the instrument that was set, when it is disposable, and forgets it.
-        /// </summary>
         public static void DisposeInstrument()
         {
-            IInstrument instrument;
-            lock (_sync)
-            {
-                instrument = _instrument;
-                _instrument = null;
-            }
-
-            (instrument as System.IDisposable)?.Dispose();
+            (_instrument as System.IDisposable)?.Dispose();
+            _instrument = null;
         }
     }
 }

@@ -5,6 +5,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         Thermionic,
         FieldEmissionGun,
         FEG = FieldEmissionGun,
+        FieldEmission = FieldEmissionGun,
         ColdFieldEmissionGun,
     }
 }

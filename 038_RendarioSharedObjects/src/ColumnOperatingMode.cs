@@ -7,7 +7,13 @@ namespace Rendario.SharedObjects
     {
         TEM,
         STEM,
+        Diffraction,
+
+        // Other spellings that callers use for the same modes.
+        Image = TEM,
+        Stem = STEM,
+
+        // Names that the offline instrument uses.
         Tem = TEM,
-        Stem = STEM
     }
 }

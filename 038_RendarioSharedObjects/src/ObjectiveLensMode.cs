@@ -8,8 +8,15 @@ namespace Rendario.SharedObjects
         LM,
         HM,
         Lorentz,
+
+        // Other spellings that callers use: the objective lens is low in LM, on in HM and off in Lorentz mode.
+        Low = LM,
+        On = HM,
+        Off = Lorentz,
+
+        // Names that the offline instrument uses.
         Lm = LM,
         Mag = HM,
-        Sa = HM
+        Sa = HM,
     }
 }

@@ -21,6 +21,11 @@ namespace Rendario.SharedObjects
             ProbeMode = other.ProbeMode;
             IlluminationMode = other.IlluminationMode;
             IlluminationProbeSubMode = other.IlluminationProbeSubMode;
+            SpotIndex = other.SpotIndex;
+            Intensity = other.Intensity;
+            BeamDiameter = other.BeamDiameter;
+            Cameralength = other.Cameralength;
+            TemMagnification = other.TemMagnification == null ? null : new TemMagnification(other.TemMagnification);
         }
 
         public ColumnOperatingMode ColumnOperatingMode { get; set; }
@@ -36,5 +41,15 @@ namespace Rendario.SharedObjects
         public IlluminationMode? IlluminationMode { get; set; }
 
         public IlluminationProbeSubMode? IlluminationProbeSubMode { get; set; }
+
+        public int? SpotIndex { get; set; }
+
+        public double? Intensity { get; set; }
+
+        public double? BeamDiameter { get; set; }
+
+        public double Cameralength { get; set; }
+
+        public TemMagnification TemMagnification { get; set; } = new TemMagnification();
     }
 }

@@ -7,7 +7,15 @@ namespace Rendario.SharedObjects
     {
         NanoProbe,
         MicroProbe,
+
+        // Other spellings that callers use for the same modes.
+        Nanoprobe = NanoProbe,
+        Nano = NanoProbe,
+        Microprobe = MicroProbe,
+        EfficientTruncated = MicroProbe,
+
+        // Probe modes that the offline optics rules set for TEM and STEM.
         Parallel,
-        Convergent
-    } 
+        Convergent,
+    }
 }

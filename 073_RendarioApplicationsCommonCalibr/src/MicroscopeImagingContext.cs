@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.SharedObjects;
+using SourceType = Rendario.Applications.Common.Omp.Interface.SourceType;
 
 namespace Rendario.Applications.Common.CalibrationsAccess
 {

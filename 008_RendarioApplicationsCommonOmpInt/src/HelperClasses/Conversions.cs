@@ -1,11 +1,21 @@
+using System.Drawing;
+
 namespace Rendario.Applications.Common.Omp.Interface.HelperClasses
 {
     /// <summary>
-    /// Reads the gain and offset of a STEM detector as contrast and brightness: the fraction
-    /// (0 to 1) of the detector's gain and offset ranges at which they stand.
+    /// Conversions between microscope settings: the STEM binning of a scan resolution, and the gain
+    /// and offset of a STEM detector read as contrast and brightness (the fraction, 0 to 1, of the
+    /// detector's gain and offset ranges at which they stand).
     /// </summary>
     public static class Conversions
     {
+        private const int FullScanResolution = 4096;
+
+        public static Size GetSTEMBinning(Size resolution)
+        {
+            return new Size(FullScanResolution / resolution.Width, FullScanResolution / resolution.Height);
+        }
+
         public static double ToContrast(IStemDetector stemDetector)
         {
             var range = stemDetector.GetGainRange();
