@@ -25,7 +25,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         void WaitInsert();
         void WaitForSettling();
         void Retract();
-        IStemDetectorContext CreateContext();
+        new IStemDetectorContext CreateContext();
         OffsetMode OffsetMode { get; }
         void Disable();
         void Enable();
