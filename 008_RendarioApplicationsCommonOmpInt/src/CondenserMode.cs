@@ -6,6 +6,13 @@ namespace Rendario.Applications.Common.Omp.Interface
     public enum CondenserMode
     {
         Parallel,
-        Microprobe
+        Microprobe,
+
+        // Names that the offline instrument uses.
+        TwoLenses,
+        ThreeLenses,
+        StemMode,
+        TemMode,
+        CondenserMiniCondenser,
     }
 }

@@ -11,6 +11,9 @@ namespace Rendario.Applications.Common.Omp.Interface
 
         // Other spellings that callers use for the same modes.
         Imaging = Tem,
-        STEM = Stem
+        STEM = Stem,
+
+        // Names that the offline instrument uses.
+        TEM = Tem,
     }
 }

@@ -12,6 +12,10 @@ namespace Rendario.Applications.Common.Omp.Interface
         TEM = Regular,
         Iom = Regular,
         EFTEM = LowMag,
-        Eftem = LowMag
+        Eftem = LowMag,
+
+        // Names that the offline instrument uses.
+        Low = LowMag,
+        High = Regular,
     }
 }

@@ -20,6 +20,10 @@ namespace Rendario.Applications.Common.Omp.Interface
         NanoProbe = Preln,
         Stem = Preln,
         LowMag = Holography,
-        Lm = Holography
+        Lm = Holography,
+
+        // Names that the offline instrument uses.
+        Lowmag = Holography,
+        Mag = Jeol,
     }
 }

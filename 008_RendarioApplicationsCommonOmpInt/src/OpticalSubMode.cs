@@ -16,6 +16,11 @@ namespace Rendario.Applications.Common.Omp.Interface
         // Other spellings that callers use for the same sub-modes.
         Micro = UndefinedProbe,
         Nano = NanoProbe,
-        LowMag = Holography
+        LowMag = Holography,
+
+        // Names that the offline instrument uses.
+        LowMagnification = Holography,
+        SmallAngle,
+        Mh,
     }
 }

@@ -9,6 +9,11 @@ namespace Rendario.SharedObjects
         AboveMainScreen,
         BottomMounted,
         EnergyFilterExtraPort,
-        EnergyFilter
+        EnergyFilter,
+        ScreenCamera,
+        Standard,
+        Endoscopic,
+        BelowEnergyFilter = EnergyFilter,
+        BelowViewingScreen = BottomMounted
     }
 }

@@ -11,6 +11,9 @@ namespace Rendario.SharedObjects
 
         // Other spellings that callers use for the same modes.
         Image = TEM,
-        Stem = STEM
+        Stem = STEM,
+
+        // Names that the offline instrument uses.
+        Tem = TEM,
     }
 }

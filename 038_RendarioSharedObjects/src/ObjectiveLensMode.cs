@@ -12,6 +12,11 @@ namespace Rendario.SharedObjects
         // Other spellings that callers use: the objective lens is low in LM, on in HM and off in Lorentz mode.
         Low = LM,
         On = HM,
-        Off = Lorentz
+        Off = Lorentz,
+
+        // Names that the offline instrument uses.
+        Lm = LM,
+        Mag = HM,
+        Sa = HM,
     }
 }

@@ -19,6 +19,8 @@ namespace Rendario.SharedObjects
             ObjectiveLensMode = other.ObjectiveLensMode;
             EFTEMOn = other.EFTEMOn;
             ProbeMode = other.ProbeMode;
+            IlluminationMode = other.IlluminationMode;
+            IlluminationProbeSubMode = other.IlluminationProbeSubMode;
             SpotIndex = other.SpotIndex;
             Intensity = other.Intensity;
             BeamDiameter = other.BeamDiameter;
@@ -35,6 +37,10 @@ namespace Rendario.SharedObjects
         public bool EFTEMOn { get; set; }
 
         public ProbeMode? ProbeMode { get; set; }
+
+        public IlluminationMode? IlluminationMode { get; set; }
+
+        public IlluminationProbeSubMode? IlluminationProbeSubMode { get; set; }
 
         public int? SpotIndex { get; set; }
 

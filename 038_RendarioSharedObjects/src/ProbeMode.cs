@@ -12,6 +12,10 @@ namespace Rendario.SharedObjects
         Nanoprobe = NanoProbe,
         Nano = NanoProbe,
         Microprobe = MicroProbe,
-        EfficientTruncated = MicroProbe
+        EfficientTruncated = MicroProbe,
+
+        // Probe modes that the offline optics rules set for TEM and STEM.
+        Parallel,
+        Convergent,
     }
 }

@@ -12,7 +12,10 @@ namespace Rendario.Imaging
             SignedInt,
             Float,
             Unsigned = UnsignedInt,
-            Signed = SignedInt
+            Signed = SignedInt,
+            // Grey-level names that callers use for unsigned integer pixels.
+            Gray = UnsignedInt,
+            Monochrome = UnsignedInt
         }
 
         public enum Access
@@ -27,6 +30,11 @@ namespace Rendario.Imaging
 
         public RawImage(DescriptorData descriptor, Access access)
             : this(new Size(descriptor.Width, descriptor.Height), descriptor.Encoding, descriptor.Bits, access)
+        {
+        }
+
+        public RawImage(int width, int height, Encoding encoding, int bits, Access access)
+            : this(new Size(width, height), encoding, bits, access)
         {
         }
 
@@ -53,6 +61,20 @@ namespace Rendario.Imaging
         /// </summary>
         public class DescriptorData
         {
+            public DescriptorData()
+            {
+            }
+
+            public DescriptorData(Size size, int bits, Encoding encoding)
+            {
+                Width = size.Width;
+                Height = size.Height;
+                Bits = bits;
+                Encoding = encoding;
+            }
+
+            public Size Size => new Size(Width, Height);
+
             public int Width { get; set; }
 
             public int Height { get; set; }

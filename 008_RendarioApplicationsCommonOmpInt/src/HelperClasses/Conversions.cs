@@ -3,22 +3,29 @@ using System.Drawing;
 namespace Rendario.Applications.Common.Omp.Interface.HelperClasses
 {
     /// <summary>
-    /// Conversions between microscope settings.
+    /// Conversions between microscope settings: the STEM binning of a scan resolution, and the gain
+    /// and offset of a STEM detector read as contrast and brightness (the fraction, 0 to 1, of the
+    /// detector's gain and offset ranges at which they stand).
     /// </summary>
     public static class Conversions
     {
-        /// <summary>
-        /// The largest STEM scan resolution; a scan at it has binning 1.
-        /// </summary>
         private const int FullScanResolution = 4096;
 
-        /// <summary>
-        /// The binning of a STEM image: how many pixels of a full resolution scan one pixel of the
-        /// image covers in each direction. For example, a 1024 x 512 scan has binning 4 x 8.
-        /// </summary>
         public static Size GetSTEMBinning(Size resolution)
         {
             return new Size(FullScanResolution / resolution.Width, FullScanResolution / resolution.Height);
+        }
+
+        public static double ToContrast(IStemDetector stemDetector)
+        {
+            var range = stemDetector.GetGainRange();
+            return (stemDetector.Gain - range.Minimum) / (range.Maximum - range.Minimum);
+        }
+
+        public static double ToBrightness(IStemDetector stemDetector)
+        {
+            var range = stemDetector.GetOffsetRange();
+            return (stemDetector.Offset - range.Minimum) / (range.Maximum - range.Minimum);
         }
     }
 }
