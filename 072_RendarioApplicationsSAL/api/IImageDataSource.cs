@@ -15,12 +15,20 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ImageDataSource, ImageDataSourceBase.</summary>
     public interface IImageDataSource
     {
+        IAdornedImageAcquisition AdornedImageAcquisition { get; }
+        IAdornedBitmapSourceAcquisition AdornedBitmapSourceAcquisition { get; }
+        void ApplyCurrentScanSettings(ScanSettings settingsToApply);
         double Gain { get; set; }
         BeamType GetImagingSourceType();
         ImageDataSourceState GetState();
+        void GrabDiskImage(ImageGrabSettingsFile grabSettings);
+        AdornedImage GrabImage(ImageGrabSettings grabSettings);
         ILut LUT { get; }
         IMixParameters MixParameters { get; }
         double Offset { get; set; }
+        ScanSettings ReadCurrentScanSettings();
+        ScanSettings ReadFullFrameScanSettings();
+        void SetActiveInQuad();
         void StartAcquiring();
         event EventHandler<EventArgs<ImageDataSourceState>> StateChanged;
         void StopAcquiring();

@@ -77,6 +77,52 @@ namespace ComputerVisionLibrary
                 }
             }
 
+            /// <summary>
+            /// The mean of the frames, pixel by pixel, with the first frame's depth and metadata.
+            /// </summary>
+            public static IAdornedBitmapSource Integrate(System.Collections.Generic.IList<IAdornedBitmapSource> frames)
+            {
+                using (RawImage first = frames[0].ToRawImage())
+                {
+                    double[,] sum = Values(first);
+                    for (int i = 1; i < frames.Count; i++)
+                    {
+                        using (RawImage frame = frames[i].ToRawImage())
+                        {
+                            if (frame.Size != first.Size)
+                            {
+                                throw new ArgumentException("The frames differ in size.", nameof(frames));
+                            }
+
+                            double[,] values = Values(frame);
+                            for (int y = 0; y < first.Size.Height; y++)
+                            {
+                                for (int x = 0; x < first.Size.Width; x++)
+                                {
+                                    sum[y, x] += values[y, x];
+                                }
+                            }
+                        }
+                    }
+
+                    using (var write = first.GetWriteAccess<double>())
+                    {
+                        for (int y = 0; y < first.Size.Height; y++)
+                        {
+                            for (int x = 0; x < first.Size.Width; x++)
+                            {
+                                write[y, x] = sum[y, x] / frames.Count;
+                            }
+                        }
+                    }
+
+                    AdornedBitmapSource mean = first.ToAdornedBitmapSource();
+                    mean.Metadata = frames[0].Metadata;
+                    mean.ContextAsString = frames[0].ContextAsString;
+                    return mean;
+                }
+            }
+
             // The shift is measured on the region (the whole image where there is none, or it is empty); where the shifted frame
             // does not cover a pixel, the mean keeps its value.
             private static void Integrate(double[,] mean, RawImage sumImage, RawImage frameImage, Rectangle? region, int frameCount)

@@ -29,5 +29,29 @@ namespace Rendario.ImageProcessing.Interface.Raw
         {
             return ripl.Copy(image, area);
         }
+
+        public RawImage Integrate(RawImage image, RawImage frame, int frameCount)
+        {
+            if (image.Size != frame.Size)
+            {
+                throw new System.ArgumentException("The frame differs in size from the image.", nameof(frame));
+            }
+
+            var result = new RawImage(image.Size, image.Descriptor.Encoding, image.Descriptor.Bits, RawImage.Access.ReadWrite);
+            using (var current = image.GetReadAccess<double>())
+            using (var next = frame.GetReadAccess<double>())
+            using (var write = result.GetWriteAccess<double>())
+            {
+                for (int y = 0; y < image.Size.Height; y++)
+                {
+                    for (int x = 0; x < image.Size.Width; x++)
+                    {
+                        write[y, x] = current[y, x] + (next[y, x] - current[y, x]) / frameCount;
+                    }
+                }
+            }
+
+            return result;
+        }
     }
 }

@@ -12,5 +12,10 @@ namespace Rendario.ImageProcessing.Interface.Raw
         RawImage Cast(RawImage image, Rectangle area);
 
         RawImage Copy(RawImage image, Rectangle area);
+
+        /// <summary>
+        /// Recursive integration: the image moves towards the frame by one frame count-th of their difference.
+        /// </summary>
+        RawImage Integrate(RawImage image, RawImage frame, int frameCount);
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for AdornedBitmapSource of the outside Rendario imaging library: a displayable bitmap together with the metadata it was taken with.
-// It keeps the pixels as a RawImage; the WPF bitmap is made from them when it is asked for.
+// It keeps its pixels in one buffer; the WPF bitmap is made from them when it is asked for.
+using System;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Rendario.Common.Metadata.Interfaces.Quantified;
@@ -7,66 +8,126 @@ using Rendario.Imaging.IO;
 
 namespace Rendario.Imaging
 {
-    public class AdornedBitmapSource : IAdornedBitmapSource
+    public class AdornedBitmapSource : IAdornedBitmapSource, IIsValidRendarioImage
     {
-        private BitmapSource image;
+        private readonly RawImage.DescriptorData layout;
 
         /// <summary>
         /// Loads the bitmap from an image file.
         /// </summary>
         public AdornedBitmapSource(string fileName)
-            : this(ImageFileReader.Load(fileName))
+            : this(ImageFileReader.Load(fileName), true)
         {
         }
 
-        internal AdornedBitmapSource(RawImage pixels)
+        public AdornedBitmapSource(BitmapSource image)
+            : this(image.ToRawImage(), true)
         {
-            Pixels = pixels;
         }
 
-        internal RawImage Pixels { get; }
+        public AdornedBitmapSource(BitmapSource image, IMetadataQuantified metadata)
+            : this(image)
+        {
+            Metadata = metadata;
+        }
+
+        internal AdornedBitmapSource(RawImage pixels, bool dispose)
+        {
+            layout = new RawImage.DescriptorData(pixels.Size, pixels.Descriptor.Bits, pixels.Descriptor.Encoding);
+            PixelData = new byte[pixels.Size.Width * pixels.Size.Height * BytesPerPixel];
+            using (var read = pixels.GetReadAccess<double>())
+            {
+                for (int y = 0; y < layout.Height; y++)
+                {
+                    for (int x = 0; x < layout.Width; x++)
+                    {
+                        Write(y * layout.Width + x, read[y, x]);
+                    }
+                }
+            }
+
+            if (dispose)
+            {
+                pixels.Dispose();
+            }
+        }
+
+        public byte[] PixelData { get; }
 
         public IMetadataQuantified Metadata { get; set; }
 
-        public BitmapSource Image => image ?? (image = CreateBitmap());
+        public string ContextAsString { get; set; }
+
+        public bool IsValidRendarioImage { get; set; }
+
+        /// <summary>
+        /// The pixels as an 8-bit, 16-bit or 32-bit float grey bitmap.
+        /// </summary>
+        public BitmapSource Image
+        {
+            get
+            {
+                PixelFormat format = BytesPerPixel == 1 ? PixelFormats.Gray8 : BytesPerPixel == 2 ? PixelFormats.Gray16 : PixelFormats.Gray32Float;
+                return BitmapSource.Create(layout.Width, layout.Height, 96, 96, format, null, PixelData, layout.Width * BytesPerPixel);
+            }
+        }
+
+        private int BytesPerPixel => layout.Encoding == RawImage.Encoding.Float ? 4 : layout.Bits <= 8 ? 1 : 2;
 
         public void Save(string fileName)
         {
-            ImageFileWriter.Save(fileName, Pixels);
+            using (RawImage pixels = ToRawImage())
+            {
+                ImageFileWriter.Save(fileName, pixels);
+            }
         }
 
-        // Grey levels of up to 8 bits become an 8-bit bitmap, deeper ones a 16-bit bitmap; float pixels are clipped to 16 bits.
-        private BitmapSource CreateBitmap()
+        internal RawImage ToRawImage()
         {
-            int width = Pixels.Size.Width;
-            int height = Pixels.Size.Height;
-            bool eightBits = Pixels.Descriptor.Encoding != RawImage.Encoding.Float && Pixels.Descriptor.Bits <= 8;
-            if (eightBits)
+            var image = new RawImage(layout, RawImage.Access.ReadWrite);
+            using (var write = image.GetWriteAccess<double>())
             {
-                var data = new byte[width * height];
-                for (int y = 0; y < height; y++)
+                for (int y = 0; y < layout.Height; y++)
                 {
-                    for (int x = 0; x < width; x++)
+                    for (int x = 0; x < layout.Width; x++)
                     {
-                        data[y * width + x] = (byte)Pixels[x, y];
+                        write[y, x] = Read(y * layout.Width + x);
                     }
                 }
-
-                return BitmapSource.Create(width, height, 96, 96, PixelFormats.Gray8, null, data, width);
             }
 
-            int shift = Pixels.Descriptor.Encoding == RawImage.Encoding.Float ? 0 : 16 - System.Math.Min(16, Pixels.Descriptor.Bits);
-            var words = new ushort[width * height];
-            for (int y = 0; y < height; y++)
+            return image;
+        }
+
+        private double Read(int index)
+        {
+            switch (BytesPerPixel)
             {
-                for (int x = 0; x < width; x++)
-                {
-                    double value = System.Math.Max(0, System.Math.Min(ushort.MaxValue, Pixels[x, y] * (1 << shift)));
-                    words[y * width + x] = (ushort)value;
-                }
+                case 1:
+                    return PixelData[index];
+                case 2:
+                    return BitConverter.ToUInt16(PixelData, index * 2);
+                default:
+                    return BitConverter.ToSingle(PixelData, index * 4);
             }
+        }
 
-            return BitmapSource.Create(width, height, 96, 96, PixelFormats.Gray16, null, words, width * 2);
+        private void Write(int index, double value)
+        {
+            switch (BytesPerPixel)
+            {
+                case 1:
+                    PixelData[index] = (byte)Math.Max(0, Math.Min(byte.MaxValue, value));
+                    break;
+                case 2:
+                    ushort word = (ushort)Math.Max(0, Math.Min(ushort.MaxValue, value));
+                    PixelData[index * 2] = (byte)word;
+                    PixelData[index * 2 + 1] = (byte)(word >> 8);
+                    break;
+                default:
+                    Buffer.BlockCopy(BitConverter.GetBytes((float)value), 0, PixelData, index * 4, 4);
+                    break;
+            }
         }
     }
 }

@@ -9,11 +9,11 @@ namespace Rendario.Imaging
     public static class AdornedBitmapSourceConversions
     {
         /// <summary>
-        /// A bitmap with a copy of the image's pixels, so the image may be disposed afterwards.
+        /// A bitmap of the image's pixels, copied, so the image may be disposed afterwards.
         /// </summary>
         public static AdornedBitmapSource ToAdornedBitmapSource(this RawImage image)
         {
-            return new AdornedBitmapSource(Copy(image));
+            return new AdornedBitmapSource(image, false);
         }
 
         public static IAdornedBitmapSource ToIAdornedBitmapSource(this RawImage image)
@@ -24,7 +24,7 @@ namespace Rendario.Imaging
         public static RawImage ToRawImage(this IAdornedBitmapSource bitmap)
         {
             var adorned = bitmap as AdornedBitmapSource;
-            return adorned != null ? Copy(adorned.Pixels) : bitmap.Image.ToRawImage();
+            return adorned != null ? adorned.ToRawImage() : bitmap.Image.ToRawImage();
         }
 
         /// <summary>
@@ -76,19 +76,14 @@ namespace Rendario.Imaging
                     stream.Metadata = bitmap.Metadata;
                 }
 
+                stream.ContextAsString = bitmap.ContextAsString ?? stream.ContextAsString;
+
                 return stream;
             }
             finally
             {
                 File.Delete(fileName);
             }
-        }
-
-        private static RawImage Copy(RawImage image)
-        {
-            var copy = new RawImage(image.Size, image.Descriptor.Encoding, image.Descriptor.Bits, RawImage.Access.ReadWrite);
-            new RiplConversions().Paste(copy, image, System.Drawing.Point.Empty);
-            return copy;
         }
 
         private static void Fill(RawImage image, System.Func<int, double> pixel)

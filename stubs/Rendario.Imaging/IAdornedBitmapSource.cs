@@ -8,7 +8,15 @@ namespace Rendario.Imaging
     {
         BitmapSource Image { get; }
 
+        /// <summary>
+        /// The pixels, row by row: one byte a pixel for up to 8 bits, two (little-endian) for up to 16, four for float pixels.
+        /// Writing them changes the bitmap.
+        /// </summary>
+        byte[] PixelData { get; }
+
         IMetadataQuantified Metadata { get; set; }
+
+        string ContextAsString { get; set; }
 
         void Save(string fileName);
     }
