@@ -2,6 +2,7 @@
 // The callers build it from a resolution, a dwell time and a frame count and read the rest; an empty
 // reduced-area region means the whole frame.
 using System.Windows;
+using Rendario.Applications.SAL.Imaging;
 using Rendario.Common.Quantities;
 
 namespace Rendario.Applications.SAL
@@ -34,5 +35,30 @@ namespace Rendario.Applications.SAL
         public RasterDefinitionSettings RasterDefinitionSettings { get; set; } = new RasterDefinitionSettings();
 
         public Rect ReducedAreaRegion { get; set; } = Rect.Empty;
+
+        /// <summary>
+        /// The detector mix and quad to grab with; none grabs from the default data source.
+        /// </summary>
+        public MixSettings MixSettings { get; set; }
+
+        public bool SetActiveBeamInQuad { get; set; }
+
+        public bool StretchHistogram { get; set; }
+
+        public DriftCorrectionSettings DriftCorrectionSettings { get; set; } = new DriftCorrectionSettings();
+
+        /// <summary>
+        /// Keeps the frames of a drift-corrected integration in <see cref="TempAcquiredImagesFolder"/>.
+        /// </summary>
+        public bool SaveDCFIFrameImages { get; set; }
+
+        /// <summary>
+        /// The folder the frames are kept in; files in it older than <see cref="TimeOutForSavedDCFIFrameImages"/> days are deleted before a new grab.
+        /// </summary>
+        public string TempAcquiredImagesFolder { get; set; }
+
+        public int TimeOutForSavedDCFIFrameImages { get; set; }
+
+        public bool LockSessionWhenAcquiringBigSnapshot { get; set; }
     }
 }
