@@ -11,6 +11,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ImageDataSourceManager.</summary>
     public interface IImageDataSourceManager
     {
+        IImageDataSource GetActiveImageDataSource();
         IImageDataSource GetDefaultImageDataSource(Rendario.Common.Metadata.BeamType imagingSourceType);
         int GetDefaultImageDataSourceIndex(BeamType imagingSourceType);
         IImageDataSource GetImageDataSource(BeamType imagingSourceType, int quadIndex);
