@@ -9,10 +9,16 @@ using System.Runtime.InteropServices;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by BeamScanningBase.</summary>
-    public interface IBeamScanning
+    public interface IBeamScanning : IScanSettings
     {
-        IDwellTime DwellTime { get; }
+        IBeamScanStrategy BeamScanStrategy { get; }
+        Beams.IFullFrameSettings FullFrameSettings { get; }
+        bool IsAvailable { get; }
+        ScanRasterDefinition RasterDefinition { get; }
         IReducedAreaScanSettings ReducedAreaScanSettings { get; }
         ScanResolution Resolution { get; set; }
+        void RestartScan();
+        IScanMode ScanMode { get; }
+        bool SupportsScanResolution(ScanResolution scanResolution);
     }
 }

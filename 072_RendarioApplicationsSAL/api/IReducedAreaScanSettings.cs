@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ReducedAreaScanSettingsBase.</summary>
-    public interface IReducedAreaScanSettings
+    public interface IReducedAreaScanSettings : IScanSettings
     {
     }
 }

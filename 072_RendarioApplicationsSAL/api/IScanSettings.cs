@@ -1,8 +1,10 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
 namespace Rendario.Applications.SAL
 {
-    /// <summary>Implemented by ReducedAreaScanSettingsBase.</summary>
+    /// <summary>Implemented by ReducedAreaScanSettingsBase, FullFrameSettings and BeamScanningBase.</summary>
     public interface IScanSettings
     {
+        int ColorDepth { get; set; }
+        IDwellTime DwellTime { get; }
     }
 }

@@ -3,7 +3,7 @@
 namespace Rendario.Applications.SAL.Beams
 {
     /// <summary>Implemented by FullFrameSettings.</summary>
-    public interface IFullFrameSettings
+    public interface IFullFrameSettings : IScanSettings
     {
     }
 }
