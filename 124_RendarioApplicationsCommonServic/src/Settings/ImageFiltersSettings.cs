@@ -1,0 +1,46 @@
+namespace Rendario.Applications.Common.Services
+{
+    /// <summary>
+    /// The filters applied to an image before it is correlated: X-ray removal, band-pass, windows
+    /// and edge tapering.
+    /// </summary>
+    public class ImageFiltersSettings
+    {
+        public enum TaperWidth
+        {
+            NoFilter1,
+            Zero,
+            Five,
+            Ten,
+            Fifteen,
+            Twenty,
+            TwentyFive
+        }
+
+        /// <summary>
+        /// A Gaussian band edge: the radius in pixels and its smoothing width.
+        /// </summary>
+        public class FilterSettings
+        {
+            public double Radius { get; set; }
+
+            public double Sigma { get; set; }
+        }
+
+        public bool RemoveXRays { get; set; }
+
+        public bool SuppressPeakAtZero { get; set; }
+
+        public bool AddHanningWindow { get; set; }
+
+        public bool AddMedianFilter { get; set; }
+
+        public bool AddMutualCorrelationFilter { get; set; }
+
+        public FilterSettings HighPassFilter { get; } = new FilterSettings();
+
+        public FilterSettings LowPassFilter { get; } = new FilterSettings();
+
+        public TaperWidth Tapering { get; set; }
+    }
+}
