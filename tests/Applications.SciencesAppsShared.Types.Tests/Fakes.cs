@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using Applications.SciencesAppsShared.Types.Helpers;
+using Rendario.Applications.Common.Services;
+using Rendario.SharedObjects;
+
+namespace Applications.SciencesAppsShared.Types.Tests
+{
+    internal class RecordingStatus : IStatusUpdateService
+    {
+        public readonly List<string> Errors = new List<string>();
+        public readonly List<string> Statuses = new List<string>();
+
+        public void ReportStatus(string status) => Statuses.Add(status);
+        public void ReportStatus(bool busy, string status) => Statuses.Add(status);
+        public void ClearStatus() { }
+        public void ClearProgress() { }
+        public void ReportMessage(string message) { }
+        public void ReportNotification(string notification) { }
+        public void ReportError(string message, string caption = null, bool reportStatusMessage = false, bool sendEmail = false) => Errors.Add(message);
+    }
+
+    internal class FakeMicroscope : IMicroscopeService
+    {
+        public Optics Optics = new Optics();
+
+        public Optics GetCurrentTemOptics() => new Optics(Optics);
+        public void GetCurrentTemOptics(Optics optics) => optics.BeamDiameter = Optics.BeamDiameter;
+        public string GetDetectorCommercialName(string detectorName) => "Commercial " + detectorName;
+    }
+
+    internal class FakeConfiguration : IModuleConfigurationService<MicroscopeSettings>
+    {
+        public readonly Dictionary<string, MicroscopeSettings> Presets = new Dictionary<string, MicroscopeSettings> { ["Acquisition"] = new MicroscopeSettings() };
+        public string Imported;
+
+        public KeyValuePair<string, MicroscopeSettings> Current => new KeyValuePair<string, MicroscopeSettings>("Acquisition", Presets["Acquisition"]);
+        public MicroscopeSettings Get(string name) => Presets[name];
+        public void Import(string sourcePath, ISettingsAssigner<MicroscopeSettings> assigner) => Imported = sourcePath;
+    }
+
+    internal class FakeValidator : IMicroscopeSettingsValidator<MicroscopeSettings>
+    {
+        public MicroscopeSettingsValidationResult Result;
+
+        public MicroscopeSettingsValidationResult ValidateLastUsedSettings() => Result;
+        public MicroscopeSettingsValidationResult ValidateSettingsFromFile(string filePath) => Result;
+        public MicroscopeSettingsValidationResult ValidateSettings(IDictionary<string, MicroscopeSettings> settings) => Result;
+    }
+
+    internal class CountingRevisor : IMicroscopeSettingsRevisor
+    {
+        public int Revisions;
+
+        public void ReviseSettings<TMicroscopeSettings>(IModuleConfigurationService<TMicroscopeSettings> appDataService)
+            where TMicroscopeSettings : MicroscopeSettings => Revisions++;
+    }
+
+    internal class NoLock : IInstrumentLockService
+    {
+        public event EventHandler LockStateChanged { add { } remove { } }
+        public bool IsLocked() => false;
+        public object Lock(string owner) => null;
+        public void Unlock(ref object token) => token = null;
+    }
+
+    internal class NoTasks : ITaskExecutionService
+    {
+        public void SetOptics(Optics optics, int attempts) { }
+    }
+}
