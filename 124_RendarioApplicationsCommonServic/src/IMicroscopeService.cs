@@ -1,3 +1,4 @@
+using Rendario.Applications.Common.Omp.Interface;
 using Rendario.SharedObjects;
 
 namespace Rendario.Applications.Common.Services
@@ -18,5 +19,54 @@ namespace Rendario.Applications.Common.Services
         /// Gives the name under which the detector is sold, for the user to recognise it.
         /// </summary>
         string GetDetectorCommercialName(string detectorName);
+
+        Optics GetCurrentStemOptics();
+
+        /// <summary>
+        /// Reads the current STEM optics into the given object.
+        /// </summary>
+        void GetCurrentStemOptics(Optics optics);
+
+        bool IsEftemOn();
+
+        bool IsBioQuantumPresent();
+
+        bool IsPhasePlateAvailable();
+
+        bool IsPhasePlateInserted();
+
+        bool IsAutoloaderXAvailable();
+
+        bool IsThermionicGun();
+
+        bool HasCFEG();
+
+        bool IsAutomaticAvoidVibrationEnabled();
+
+        void SetAutomaticAvoidVibration(bool enabled);
+
+        bool AreColumnValvesClosed();
+
+        void OpenColumnValves();
+
+        void CloseColumnValves();
+
+        /// <summary>
+        /// The beam current, or null when it cannot be measured.
+        /// </summary>
+        double? GetBeamCurrent();
+
+        /// <summary>
+        /// The width of the stage range that the stage can reach in full.
+        /// </summary>
+        double GetFullReachableStageRange();
+
+        bool CanAcquireGainReference(string cameraName);
+
+        string GetRootStoragePath();
+
+        IApertureMechanism GetApertureMechanism(ApertureMechanismId id);
+
+        IAperture GetLargestCircularAperture(ApertureMechanismId id);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Applications.SciencesAppsShared.Types.Helpers;
+using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
 using Rendario.SharedObjects;
 
@@ -27,6 +28,26 @@ namespace Applications.SciencesAppsShared.Types.Tests
         public Optics GetCurrentTemOptics() => new Optics(Optics);
         public void GetCurrentTemOptics(Optics optics) => optics.BeamDiameter = Optics.BeamDiameter;
         public string GetDetectorCommercialName(string detectorName) => "Commercial " + detectorName;
+        public Optics GetCurrentStemOptics() => throw new NotSupportedException();
+        public void GetCurrentStemOptics(Optics optics) => throw new NotSupportedException();
+        public bool IsEftemOn() => false;
+        public bool IsBioQuantumPresent() => false;
+        public bool IsPhasePlateAvailable() => false;
+        public bool IsPhasePlateInserted() => false;
+        public bool IsAutoloaderXAvailable() => false;
+        public bool IsThermionicGun() => false;
+        public bool HasCFEG() => false;
+        public bool IsAutomaticAvoidVibrationEnabled() => false;
+        public void SetAutomaticAvoidVibration(bool enabled) { }
+        public bool AreColumnValvesClosed() => false;
+        public void OpenColumnValves() { }
+        public void CloseColumnValves() { }
+        public double? GetBeamCurrent() => null;
+        public double GetFullReachableStageRange() => 0;
+        public bool CanAcquireGainReference(string cameraName) => false;
+        public string GetRootStoragePath() => null;
+        public IApertureMechanism GetApertureMechanism(ApertureMechanismId id) => null;
+        public IAperture GetLargestCircularAperture(ApertureMechanismId id) => null;
     }
 
     internal class FakeConfiguration : IModuleConfigurationService<MicroscopeSettings>
