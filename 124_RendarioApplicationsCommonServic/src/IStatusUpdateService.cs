@@ -1,29 +1,32 @@
+using System;
+
 namespace Rendario.Applications.Common.Services
 {
     /// <summary>
-    /// Shows the user what the application is doing: its status, its messages and its errors.
+    /// Shows the user what the application is doing: its status and progress, beside the messages
+    /// and errors it reports, and tells listeners of each.
     /// </summary>
-    public interface IStatusUpdateService
+    public interface IStatusUpdateService : IReporting
     {
-        void ReportStatus(string status);
+        event EventHandler<StatusUpdateEventArgs> StatusUpdatePosted;
+
+        event EventHandler<MessageReportedEventArgs> MessageReported;
+
+        void ReportStatus(string message);
+
+        void ReportStatus(string message, double progressAsPercentage);
 
         /// <summary>
-        /// Reports the status and whether the application is busy with it.
+        /// Reports the status; clearStatus clears it again once it has been shown.
         /// </summary>
-        void ReportStatus(bool busy, string status);
+        void ReportStatus(bool clearStatus, string message);
+
+        void ReportStatus(bool clearStatus, string message, double progressAsPercentage);
 
         void ClearStatus();
 
+        void ReportProgress(bool clearProgress, double progressAsPercentage);
+
         void ClearProgress();
-
-        void ReportMessage(string message);
-
-        void ReportNotification(string notification);
-
-        /// <summary>
-        /// Reports an error, under the caption when one is given; reportStatusMessage also shows it
-        /// as the status, and sendEmail mails it to the operator.
-        /// </summary>
-        void ReportError(string message, string caption = null, bool reportStatusMessage = false, bool sendEmail = false);
     }
 }

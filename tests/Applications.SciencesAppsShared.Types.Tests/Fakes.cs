@@ -10,15 +10,20 @@ namespace Applications.SciencesAppsShared.Types.Tests
     internal class RecordingStatus : IStatusUpdateService
     {
         public readonly List<string> Errors = new List<string>();
-        public readonly List<string> Statuses = new List<string>();
 
-        public void ReportStatus(string status) => Statuses.Add(status);
-        public void ReportStatus(bool busy, string status) => Statuses.Add(status);
+        public event EventHandler<StatusUpdateEventArgs> StatusUpdatePosted { add { } remove { } }
+        public event EventHandler<MessageReportedEventArgs> MessageReported { add { } remove { } }
+        public void ReportStatus(string message) { }
+        public void ReportStatus(string message, double progressAsPercentage) { }
+        public void ReportStatus(bool clearStatus, string message) { }
+        public void ReportStatus(bool clearStatus, string message, double progressAsPercentage) { }
         public void ClearStatus() { }
+        public void ReportProgress(bool clearProgress, double progressAsPercentage) { }
+        public void ReportProgress(double progressAsPercentage) { }
         public void ClearProgress() { }
         public void ReportMessage(string message) { }
-        public void ReportNotification(string notification) { }
-        public void ReportError(string message, string caption = null, bool reportStatusMessage = false, bool sendEmail = false) => Errors.Add(message);
+        public void ReportNotification(string notificationMessage, string caption = null) { }
+        public void ReportError(string errorMessage, string caption = null, bool reportStatusMessage = false) => Errors.Add(errorMessage);
     }
 
     internal class FakeMicroscope : IMicroscopeService
