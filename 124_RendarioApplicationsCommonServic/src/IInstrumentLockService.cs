@@ -21,6 +21,11 @@ namespace Rendario.Applications.Common.Services
         object Lock(string owner);
 
         /// <summary>
+        /// Locks the instrument for an owner that is not named, and gives its token.
+        /// </summary>
+        void Lock(out object lockOwner);
+
+        /// <summary>
         /// Unlocks the instrument with the token that Lock gave, and clears the token.
         /// </summary>
         void Unlock(ref object token);

@@ -87,6 +87,7 @@ namespace Applications.SciencesAppsShared.Types.Tests
         public event EventHandler LockStateChanged { add { } remove { } }
         public bool IsLocked() => false;
         public object Lock(string owner) => null;
+        public void Lock(out object lockOwner) => lockOwner = null;
         public void Unlock(ref object token) => token = null;
     }
 
