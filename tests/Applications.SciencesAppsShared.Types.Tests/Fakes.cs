@@ -61,6 +61,11 @@ namespace Applications.SciencesAppsShared.Types.Tests
         public string Imported;
 
         public KeyValuePair<string, MicroscopeSettings> Current => new KeyValuePair<string, MicroscopeSettings>("Acquisition", Presets["Acquisition"]);
+        public event EventHandler<Rendario.EventArgs<MicroscopeSettings>> ConfigurationChanged { add { } remove { } }
+        public string CurrentKey => Current.Key;
+        public IEnumerable<string> GetAvailableItems() => Presets.Keys;
+        public void Load(string name) { }
+        public void Persist() { }
         public MicroscopeSettings Get(string name) => Presets[name];
         public void Import(string sourcePath, ISettingsAssigner<MicroscopeSettings> assigner) => Imported = sourcePath;
     }

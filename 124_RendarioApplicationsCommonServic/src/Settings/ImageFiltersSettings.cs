@@ -27,6 +27,8 @@ namespace Rendario.Applications.Common.Services
             public double Sigma { get; set; }
         }
 
+        public string DisplayName { get; set; }
+
         public bool RemoveXRays { get; set; }
 
         public bool SuppressPeakAtZero { get; set; }
