@@ -4,7 +4,7 @@ using Rendario.SharedObjects;
 namespace Rendario.Applications.Common.Services
 {
     /// <summary>
-    /// The settings of one preset: its optics, its acquisition and its options.
+    /// The settings of one preset: its optics, its acquisition, its own calibrations and its options.
     /// </summary>
     public class MicroscopeSettings
     {
@@ -13,6 +13,8 @@ namespace Rendario.Applications.Common.Services
         public Optics Optics { get; set; } = new Optics();
 
         public Acquisition Acquisition { get; set; } = new Acquisition();
+
+        public DirectCalibrations DirectCalibrations { get; set; } = new DirectCalibrations();
 
         public MicroscopeSettingsOptions Options { get; set; } = new MicroscopeSettingsOptions();
     }

@@ -4,7 +4,7 @@ namespace Rendario.Applications.Common.Services
 {
     /// <summary>
     /// Assigns imported microscope settings to a preset in use: the target keeps its display name
-    /// and takes copies of the source's optics, acquisition and options.
+    /// and the calibrations of this microscope, and takes copies of the source's optics, acquisition and options.
     /// </summary>
     public class MicroscopeSettingsAssigner : ISettingsAssigner<MicroscopeSettings>
     {
