@@ -1,11 +1,15 @@
 namespace Rendario.Applications.Common.Services.Options
 {
     /// <summary>
-    /// What a direct detection camera is used for: not at all, reviewing frames, or recording movies.
+    /// Which direct detection camera a preset uses, and for what: none, one that is not available,
+    /// a standard or a Falcon camera, reviewing frames, or recording movies.
     /// </summary>
     public enum DirectDetectionCameraOption
     {
         None,
+        NotAvailable,
+        Standard,
+        Falcon,
         Reviewing,
         Movie
     }
