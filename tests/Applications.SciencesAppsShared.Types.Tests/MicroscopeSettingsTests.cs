@@ -14,14 +14,14 @@ namespace Applications.SciencesAppsShared.Types.Tests
         {
             var configuration = new FakeConfiguration();
             var status = new RecordingStatus();
-            var validator = new FakeValidator { Result = new MicroscopeSettingsValidationResult(new[] { "BM-Falcon" }, new string[0]) };
+            var validator = new FakeValidator { Result = new MicroscopeSettingsValidationResult(new[] { "CameraX" }, new string[0]) };
             var revisor = new CountingRevisor();
 
             MicroscopeSettingsHelpers.ImportSettings(configuration, "a.sxml", validator, revisor, new FakeMicroscope(), status);
 
             Assert.Null(configuration.Imported);
             Assert.Equal(0, revisor.Revisions);
-            Assert.Contains("invalid camera 'Commercial BM-Falcon' (BM-Falcon)", Assert.Single(status.Errors));
+            Assert.Contains("invalid camera 'Commercial CameraX' (CameraX)", Assert.Single(status.Errors));
         }
 
         [Fact]
