@@ -2,7 +2,7 @@ namespace Rendario.Applications.Common.Services.Options
 {
     /// <summary>
     /// Which direct detection camera a preset uses, and for what: none, one that is not available,
-    /// a standard camera, a fast counting one, reviewing frames, or recording movies.
+    /// a standard camera or the other kind, reviewing frames, or recording movies.
     /// </summary>
     public enum DirectDetectionCameraOption
     {
