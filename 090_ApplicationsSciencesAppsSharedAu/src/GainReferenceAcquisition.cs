@@ -96,7 +96,7 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.OptimizeOp
 			// Only a camera change on the preset used for acquisition matters, and only while that
 			// preset is the current one.
 			if( _microscopeConfigRepository.GetCurrentPreset() == _optimizeOpticsParameters.AcquisitionPresetName
-				&& settingChanged.PropertyChanged == MicroscopeConfigPropertyKeys.CameraName) {
+				&& settingChanged.SettingKey == MicroscopeConfigPropertyKeys.CameraName) {
 				UpdateCanAcquireGainReference();
 			}
 		}

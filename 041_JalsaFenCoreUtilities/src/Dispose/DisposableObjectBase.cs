@@ -31,6 +31,14 @@ namespace JalsaFen.Core.Utilities.Dispose
             disposeStack.Push(this);
         }
 
+        /// <summary>
+        /// Runs the do action now and the undo action when this object is disposed.
+        /// </summary>
+        protected void DisposableAction(Action doAction, Action undoAction)
+        {
+            DisposeStack.Push(new DisposableAction(doAction, undoAction));
+        }
+
         ~DisposableObjectBase()
         {
             Dispose(false);

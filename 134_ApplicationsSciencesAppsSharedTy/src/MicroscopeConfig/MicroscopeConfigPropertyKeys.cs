@@ -1,0 +1,10 @@
+namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
+{
+    /// <summary>
+    /// Keys of the microscope settings kept per preset.
+    /// </summary>
+    public static class MicroscopeConfigPropertyKeys
+    {
+        public const string CameraName = nameof(CameraName);
+    }
+}
