@@ -9,6 +9,7 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common
     using Rendario.Applications.Common.Services;
     using Rendario.Drawing;
     using Rendario.SharedObjects;
+    using Vector = System.Windows.Vector;
 
     /// <inheritdoc />
     public class CurrentContextShiftVectorConverter : ICurrentContextShiftVectorConverter
