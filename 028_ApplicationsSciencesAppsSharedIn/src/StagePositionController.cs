@@ -1,4 +1,5 @@
 using System;
+using Rendario;
 using System.Windows;
 using Applications.SciencesAppsShared.Types.AtlasAlignment;
 using Rendario.Applications.Common.CalibrationsAccess;

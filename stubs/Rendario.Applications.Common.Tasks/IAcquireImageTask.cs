@@ -1,0 +1,13 @@
+// Stand-in for IAcquireImageTask of the outside Rendario.Applications.Common.Tasks library: a task that acquires one image;
+// Result holds it once the acquisition has ended, WaitForResult blocks until it has.
+using Rendario.SharedObjects;
+
+namespace Rendario.Applications.Common.Tasks
+{
+    public interface IAcquireImageTask : ITask
+    {
+        MicroscopeImage Result { get; }
+
+        MicroscopeImage WaitForResult();
+    }
+}
