@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Numerics;
 using System.Windows;
-using Applications.SciencesAppsShared.Types.Extensions;
-using Applications.SciencesAppsShared.Types.Helpers;
 using Rendario;
 using Rendario.Applications.Common.CalibrationsAccess;
 using Rendario.Applications.Common.Types;
