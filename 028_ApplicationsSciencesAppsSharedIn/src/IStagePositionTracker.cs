@@ -15,6 +15,11 @@ public interface IStagePositionTracker
     event EventHandler<EventArgs<StagePosition>> StagePositionChanged;
 
     /// <summary>
+    /// Starts reading the stage position every <paramref name="interval"/>.
+    /// </summary>
+    void StartTracking(TimeSpan interval);
+
+    /// <summary>
     /// The last stage position seen, or null when none is known yet.
     /// </summary>
     StagePosition? GetLastStagePosition();

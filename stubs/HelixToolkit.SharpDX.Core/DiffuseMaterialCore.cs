@@ -4,5 +4,9 @@ namespace HelixToolkit.SharpDX.Core.Model
     public class DiffuseMaterialCore : MaterialCore
     {
         public TextureModel DiffuseMap { get; set; }
+
+        public bool EnableFlatShading { get; set; }
+
+        public bool RenderDiffuseMap { get; set; } = true;
     }
 }
