@@ -5,5 +5,6 @@ namespace Rendario.Applications.Common.Omp.Interface
         Opened,
         Open = Opened,
         Closed,
+        Unknown,
     }
 }

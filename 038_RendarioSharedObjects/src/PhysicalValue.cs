@@ -21,5 +21,13 @@ namespace Rendario.SharedObjects
 
         [DataMember]
         public Unit Unit { get; private set; }
+
+        /// <summary>
+        /// The number of the value, in its own unit.
+        /// </summary>
+        public static explicit operator double(PhysicalValue value)
+        {
+            return value.Value;
+        }
     }
 }
