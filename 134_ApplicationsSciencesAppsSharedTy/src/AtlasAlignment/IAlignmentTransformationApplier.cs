@@ -17,5 +17,10 @@ namespace Applications.SciencesAppsShared.Types.AtlasAlignment
         Func<StagePosition, StagePosition> GetBackwardTransform(IAlignmentTransformation alignmentTransformation);
         StagePosition ApplyForwardTransform(StagePosition stagePosition, IAlignmentTransformation forwardTransformation);
         StagePosition ApplyBackwardTransform(StagePosition stagePosition, IAlignmentTransformation transformation);
+
+        /// <summary>
+        /// Undoes the backward transformation of the position and then applies the forward one.
+        /// </summary>
+        StagePosition ApplyBackwardAndForwardTransform(StagePosition stagePosition, IAlignmentTransformation backwardTransformation, IAlignmentTransformation forwardTransformation);
     }
 }
