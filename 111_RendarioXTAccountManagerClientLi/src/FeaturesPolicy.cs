@@ -56,8 +56,9 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                // Hands out the object that the running service holds, as its class factory does;
-                // nothing is cached or released here.
+                // Hands out the object that the service's class factory hands out, made in this
+                // process on first use; nothing is cached or released here.
+                InternalServiceStuff.COMService.CreateClassObjectsOnFirstUse();
                 var featurePolicies = InternalServiceStuff.COMService.featurePolicesInstance;
                 return (IFeaturePolices)featurePolicies;
             }

@@ -96,6 +96,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
+                InternalServiceStuff.COMService.CreateClassObjectsOnFirstUse();
                 var features = InternalServiceStuff.COMService.operatingModeControlInstance;
                 return (IOperatingModeControl)features;
             }

@@ -62,6 +62,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
+                InternalServiceStuff.COMService.CreateClassObjectsOnFirstUse();
                 var features = InternalServiceStuff.COMService.serviceToolsInstance;
                 return (IServiceTools)features;
             }

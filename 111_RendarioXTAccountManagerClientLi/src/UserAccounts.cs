@@ -32,8 +32,9 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
         {
             get
             {
-                // Each access hands out the object that the running service holds; callers that
-                // keep it hold a reference to it.
+                // Each access hands out the object that the service's class factory hands out, made
+                // in this process on first use; callers that keep it hold a reference to it.
+                InternalServiceStuff.COMService.CreateClassObjectsOnFirstUse();
                 var userAccounts = InternalServiceStuff.COMService.userAccountsInstance;
                 return (IUserAccounts)userAccounts;
             }

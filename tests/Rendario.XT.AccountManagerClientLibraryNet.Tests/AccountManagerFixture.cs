@@ -7,8 +7,9 @@ using Microsoft.Win32;
 namespace Rendario.XT.AccountManagerClientLibraryNet.Tests
 {
     /// <summary>
-    /// Gives the service a registry of its own (Mono keeps it in a folder), with one configuration,
-    /// feature policies and a service tool, then starts the service in this process.
+    /// Gives the account manager a registry of its own (Mono keeps it in a folder), with one
+    /// configuration, feature policies and a service tool. No service starts: the client library
+    /// makes the service's objects on first use, as a program that calls it does.
     /// </summary>
     public class AccountManagerFixture
     {
@@ -42,8 +43,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet.Tests
             Set(tools + @"\Tool1", "FullExecutableNameWithParameters", ToolPath + " -verbose");
             Set(tools + @"\Tool1", "ProtectionFeature", "servicetools");
 
-            new StartedService();
-            var accounts = COMService.userAccountsInstance;
+            var accounts = (Rendario.AccountManagerService.UserAccounts)UserAccounts.ConnectionToUserAccounts;
             RegistryHelper.SetValue(DataType.Accounts, "Supervisor", RegistryHelper.keyvalue_password, accounts.EncryptPasswordToHash("Supervisor", SupervisorPassword));
             COMService.userAccountManagerAccessorInstance.GetSupervisorAccess("Supervisor", SupervisorPassword)
                 .AddNewAccount("Alice", AlicePassword, "Operator");
@@ -77,14 +77,6 @@ namespace Rendario.XT.AccountManagerClientLibraryNet.Tests
             {
                 k.SetValue(name, value);
                 k.Flush();
-            }
-        }
-
-        private class StartedService : COMService
-        {
-            public StartedService()
-            {
-                OnStart(new string[0]);
             }
         }
     }

@@ -132,11 +132,26 @@ namespace InternalServiceStuff
         }
 
         /// <summary>
+        /// There is no COM here: a client reaches the objects that the class factories hand out in
+        /// its own process. When no service in that process has made them, its first use makes them.
+        /// </summary>
+        internal static void CreateClassObjectsOnFirstUse()
+        {
+            lock (serviceIsStartedThreadEvent)
+            {
+                if (serviceIsStartedThreadEvent.WaitOne(0))
+                    return;
+                CreateAllServiceFunctionalSingletonObjectsAndBindThemTogether();
+                serviceIsStartedThreadEvent.Set();
+            }
+        }
+
+        /// <summary>
         /// Order matters: each object receives the ones built before it, and the two
         /// back-references (operating mode to feature policies, service tools to operating mode)
         /// are wired once both ends exist.
         /// </summary>
-        private void CreateAllServiceFunctionalSingletonObjectsAndBindThemTogether()
+        private static void CreateAllServiceFunctionalSingletonObjectsAndBindThemTogether()
         {
             userAccountsInstance = new UserAccounts(new Logger(Originator.UserAccounts));
             userAccountManagerAccessorInstance = new UserAccountManagerAccessor(new Logger(Originator.UserAccounts), userAccountsInstance);
