@@ -1,19 +1,10 @@
-using System;
-
 namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
 {
     /// <summary>
     /// Microscope settings kept per preset.
     /// </summary>
-    public interface IMicroscopeConfigRepository
+    public interface IMicroscopeConfigRepository : IConfigRepository
     {
-        /// <summary>
-        /// Raised when a setting is set.
-        /// </summary>
-        event EventHandler<SettingChangedEventArgs> SettingChanged;
-
         string GetCurrentPreset();
-
-        T GetMicroscopeSetting<T>(string presetName, string settingKey);
     }
 }

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using Rendario.Applications.Common.Services;
+using Rendario.SharedObjects;
+
+namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
+{
+    /// <summary>
+    /// Reads and writes single microscope settings, by the keys of <see cref="MicroscopeConfigPropertyKeys"/>,
+    /// in the presets of the microscope configuration service; without a preset the current one is meant.
+    /// </summary>
+    public class MicroscopeConfigRepository : IMicroscopeConfigRepository
+    {
+        private static readonly Dictionary<string, (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set)> Accessors =
+            new Dictionary<string, (Func<MicroscopeSettings, object>, Action<MicroscopeSettings, object>)>
+            {
+                [MicroscopeConfigPropertyKeys.CameraName] = (s => s.Acquisition?.Camera?.Name, (s, v) => GetCamera(s).Name = (string)v)
+            };
+
+        private readonly IModuleConfigurationService<MicroscopeSettings> _configuration;
+
+        public MicroscopeConfigRepository(IModuleConfigurationService<MicroscopeSettings> configuration)
+        {
+            _configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
+        }
+
+        public event EventHandler<SettingChangedEventArgs> SettingChanged;
+
+        public string GetCurrentPreset()
+        {
+            return _configuration.CurrentKey;
+        }
+
+        public T GetMicroscopeSetting<T>(string settingKey)
+        {
+            return GetMicroscopeSetting<T>(GetCurrentPreset(), settingKey);
+        }
+
+        public T GetMicroscopeSetting<T>(string presetKey, string settingKey)
+        {
+            return (T)GetAccessor(settingKey).Get(_configuration.Get(presetKey));
+        }
+
+        public void SetMicroscopeSetting<T>(string settingKey, T value)
+        {
+            SetMicroscopeSetting(GetCurrentPreset(), settingKey, value);
+        }
+
+        public void SetMicroscopeSetting<T>(string presetKey, string settingKey, T value)
+        {
+            SetMicroscopeSetting(new[] { presetKey }, settingKey, value);
+        }
+
+        public void SetMicroscopeSetting<T>(IEnumerable<string> presetKeys, string settingKey, T value)
+        {
+            var accessor = GetAccessor(settingKey);
+            foreach (var presetKey in presetKeys)
+            {
+                accessor.Set(_configuration.Get(presetKey), value);
+            }
+
+            SettingChanged?.Invoke(this, new SettingChangedEventArgs(settingKey, value));
+        }
+
+        public bool HasMicroscopeSetting(string settingKey)
+        {
+            return HasMicroscopeSetting(GetCurrentPreset(), settingKey);
+        }
+
+        public bool HasMicroscopeSetting(string presetKey, string settingKey)
+        {
+            return Accessors.TryGetValue(settingKey, out var accessor) && accessor.Get(_configuration.Get(presetKey)) != null;
+        }
+
+        public void Save()
+        {
+            _configuration.Persist();
+        }
+
+        public void ExportSettings(string targetPath)
+        {
+            var presets = _configuration.GetAvailableItems().ToDictionary(name => name, name => _configuration.Get(name));
+            File.WriteAllText(targetPath, JsonConvert.SerializeObject(presets, Formatting.Indented));
+        }
+
+        public void ImportSettings(string sourcePath)
+        {
+            var presets = JsonConvert.DeserializeObject<Dictionary<string, MicroscopeSettings>>(File.ReadAllText(sourcePath));
+            var assigner = new MicroscopeSettingsAssigner();
+            foreach (var preset in presets.Where(p => _configuration.GetAvailableItems().Contains(p.Key)))
+            {
+                assigner.Assign(preset.Value, _configuration.Get(preset.Key));
+            }
+        }
+
+        private static (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set) GetAccessor(string settingKey)
+        {
+            if (settingKey == null || !Accessors.TryGetValue(settingKey, out var accessor))
+            {
+                throw new KeyNotFoundException($"Unknown microscope setting '{settingKey}'");
+            }
+
+            return accessor;
+        }
+
+        private static Camera GetCamera(MicroscopeSettings settings)
+        {
+            settings.Acquisition = settings.Acquisition ?? new Acquisition();
+            return settings.Acquisition.Camera = settings.Acquisition.Camera ?? new Camera();
+        }
+    }
+}
