@@ -11,5 +11,10 @@ namespace Rendario.Applications.Common.Logging
         ILogChannel Notification { get; }
         ILogChannel Developer1 { get; }
         ILogChannel Developer2 { get; }
+
+        /// <summary>
+        /// Writes a debugging entry with the exception that it tells of.
+        /// </summary>
+        void Debug(string message, System.Exception exception);
     }
 }

@@ -39,5 +39,8 @@ namespace Rendario.Applications.Common.Logging
         public ILogChannel Developer1 { get; }
 
         public ILogChannel Developer2 { get; }
+
+        // Debugging entries go to the most detailed developer channel.
+        public void Debug(string message, Exception exception) => Developer2.Information(message + Environment.NewLine + exception);
     }
 }

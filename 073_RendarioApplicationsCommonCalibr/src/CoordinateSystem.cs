@@ -40,6 +40,14 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// <summary>
         /// The order pixel matrix coordinates, with no offset.
         /// </summary>
-        PhysicalPixel
+        PhysicalPixel,
+        /// <summary>
+        /// The pixels of the image: the name that the acquisition simulation uses for <see cref="Pixel"/>.
+        /// </summary>
+        ImageSize = Pixel,
+        /// <summary>
+        /// The reference orientation of the image: the name that the acquisition simulation uses for <see cref="Reference"/>.
+        /// </summary>
+        ImageReference = Reference
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.SharedObjects;
 
@@ -62,6 +63,12 @@ namespace Rendario.Applications.Common.Services
         double GetFullReachableStageRange();
 
         bool CanAcquireGainReference(string cameraName);
+
+        /// <summary>
+        /// The names of the cameras and detectors that the instrument holds for the given optical mode
+        /// (any mode when null) and magnification series.
+        /// </summary>
+        IEnumerable<string> GetAvailableCameraDetectorNames(OpticalMode? opticalMode, MagnificationSeries series);
 
         string GetRootStoragePath();
 

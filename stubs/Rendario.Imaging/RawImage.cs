@@ -1,6 +1,7 @@
 // Stand-in for RawImage of the outside mixed-mode imaging library: an image buffer with its size, encoding, bit depth and pixels.
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 
 namespace Rendario.Imaging
 {
@@ -11,6 +12,13 @@ namespace Rendario.Imaging
             UnsignedInt,
             SignedInt,
             Float,
+            // Colour pixels: RGB with 8 or 16 bits a channel, 16-bit RGBA, and 8-bit BGRA and RGBA.
+            Unorm,
+            R16G16B16A16_Unorm,
+            B8G8R8A8_Uint,
+            R8G8B8A8_Uint,
+            Uint = UnsignedInt,
+            Int = SignedInt,
             Unsigned = UnsignedInt,
             Signed = SignedInt,
             // Grey-level names that callers use for unsigned integer pixels.
@@ -26,10 +34,12 @@ namespace Rendario.Imaging
             All
         }
 
-        private double[] pixels;
+        // The pixels, row after row StrideY bytes apart, pinned so that accessors can hand out their address.
+        private byte[] buffer;
+        private GCHandle handle;
 
         public RawImage(DescriptorData descriptor, Access access)
-            : this(new Size(descriptor.Width, descriptor.Height), descriptor.Encoding, descriptor.Bits, access)
+            : this(new Size(descriptor.Width, descriptor.Height), descriptor.Encoding, descriptor.Bits, access, descriptor.StrideY)
         {
         }
 
@@ -39,19 +49,32 @@ namespace Rendario.Imaging
         }
 
         public RawImage(Size size, Encoding encoding, int bits, Access access)
+            : this(size, encoding, bits, access, 0)
+        {
+        }
+
+        private RawImage(Size size, Encoding encoding, int bits, Access access, int strideY)
         {
             if (size.Width <= 0 || size.Height <= 0)
             {
                 throw new ArgumentOutOfRangeException(nameof(size), "An image has a positive width and height.");
             }
 
-            if (bits <= 0 || bits > 64 || (encoding == Encoding.Float && bits != 32 && bits != 64))
+            bool colour = encoding > Encoding.Float;
+            if (bits <= 0 || bits > 64 || (encoding == Encoding.Float && bits != 32 && bits != 64) || (colour && bits % 8 != 0))
             {
                 throw new ArgumentOutOfRangeException(nameof(bits), $"{bits} bits do not hold a {encoding} pixel.");
             }
 
-            Descriptor = new RawImageDescriptor(size, encoding, bits);
-            pixels = new double[size.Width * size.Height];
+            int bytesPerPixel = colour ? bits / 8 : bits <= 8 ? 1 : bits <= 16 ? 2 : bits <= 32 ? 4 : 8;
+            Descriptor = new RawImageDescriptor(size, encoding, bits, bytesPerPixel, Math.Max(strideY, size.Width * bytesPerPixel));
+            buffer = new byte[Descriptor.StrideY * size.Height];
+            handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+        }
+
+        ~RawImage()
+        {
+            Dispose();
         }
 
         public RawImageDescriptor Descriptor { get; }
@@ -100,17 +123,79 @@ namespace Rendario.Imaging
             return new WriteAccessor<T>(this);
         }
 
+        /// <summary>
+        /// The address of the first byte of the pixel buffer.
+        /// </summary>
+        internal IntPtr Address => buffer != null ? handle.AddrOfPinnedObject() : throw new ObjectDisposedException(nameof(RawImage));
+
         internal double this[int x, int y]
         {
-            get { return Pixels[y * Size.Width + x]; }
-            set { Pixels[y * Size.Width + x] = Descriptor.Fit(value); }
+            get
+            {
+                int at = Index(x, y);
+                switch (Descriptor.Encoding)
+                {
+                    case Encoding.Float:
+                        return Descriptor.Bits == 32 ? BitConverter.ToSingle(buffer, at) : BitConverter.ToDouble(buffer, at);
+                    case Encoding.SignedInt:
+                        long signed = 0;
+                        for (int i = Descriptor.BytesPerPixel - 1; i >= 0; i--)
+                        {
+                            signed = (signed << 8) | buffer[at + i];
+                        }
+
+                        int shift = 64 - 8 * Descriptor.BytesPerPixel;
+                        return (signed << shift) >> shift;
+                    default:
+                        ulong unsigned = 0;
+                        for (int i = Descriptor.BytesPerPixel - 1; i >= 0; i--)
+                        {
+                            unsigned = (unsigned << 8) | buffer[at + i];
+                        }
+
+                        return unsigned;
+                }
+            }
+            set
+            {
+                int at = Index(x, y);
+                value = Descriptor.Fit(value);
+                byte[] bytes = Descriptor.Encoding == Encoding.Float
+                    ? (Descriptor.Bits == 32 ? BitConverter.GetBytes((float)value) : BitConverter.GetBytes(value))
+                    : BitConverter.GetBytes(Descriptor.Encoding == Encoding.SignedInt ? (long)value : (long)(ulong)value);
+                Array.Copy(bytes, 0, buffer, at, Descriptor.BytesPerPixel);
+            }
         }
 
-        private double[] Pixels => pixels ?? throw new ObjectDisposedException(nameof(RawImage));
+        private int Index(int x, int y)
+        {
+            if (buffer == null)
+            {
+                throw new ObjectDisposedException(nameof(RawImage));
+            }
+
+            if (Descriptor.Encoding > Encoding.Float)
+            {
+                throw new NotSupportedException($"A {Descriptor.Encoding} pixel holds several channels, not one value.");
+            }
+
+            if (x < 0 || y < 0 || x >= Size.Width || y >= Size.Height)
+            {
+                throw new IndexOutOfRangeException($"({x}, {y}) lies outside the {Size.Width} x {Size.Height} image.");
+            }
+
+            return Descriptor.Offset + y * Descriptor.StrideY + x * Descriptor.BytesPerPixel;
+        }
 
         public void Dispose()
         {
-            pixels = null;
+            if (buffer != null)
+            {
+                handle.Free();
+                buffer = null;
+            }
+
+            GC.SuppressFinalize(this);
         }
     }
 }

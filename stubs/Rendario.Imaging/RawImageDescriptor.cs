@@ -1,4 +1,4 @@
-// Stand-in for the descriptor of the outside imaging library's RawImage: size, encoding and bit depth, and the values a pixel can hold.
+// Stand-in for the descriptor of the outside imaging library's RawImage: size, encoding, bit depth, buffer layout, and the values a pixel can hold.
 using System;
 using System.Drawing;
 
@@ -6,11 +6,13 @@ namespace Rendario.Imaging
 {
     public class RawImageDescriptor
     {
-        internal RawImageDescriptor(Size size, RawImage.Encoding encoding, int bits)
+        internal RawImageDescriptor(Size size, RawImage.Encoding encoding, int bits, int bytesPerPixel, int strideY)
         {
             Size = size;
             Encoding = encoding;
             Bits = bits;
+            BytesPerPixel = bytesPerPixel;
+            StrideY = strideY;
         }
 
         public Size Size { get; }
@@ -22,6 +24,23 @@ namespace Rendario.Imaging
         public RawImage.Encoding Encoding { get; }
 
         public int Bits { get; }
+
+        /// <summary>
+        /// The bytes from one pixel to the next in a row.
+        /// </summary>
+        public int StrideX => BytesPerPixel;
+
+        /// <summary>
+        /// The bytes from one row to the next, at least a row's pixels.
+        /// </summary>
+        public int StrideY { get; }
+
+        /// <summary>
+        /// The bytes before the first pixel in the buffer.
+        /// </summary>
+        public int Offset => 0;
+
+        internal int BytesPerPixel { get; }
 
         /// <summary>
         /// The value that a pixel of this encoding stores for the given value: integers round and saturate.

@@ -17,6 +17,14 @@ namespace Rendario.Imaging
             get { return (T)Convert.ChangeType(Image[x, y], typeof(T)); }
         }
 
+        /// <summary>
+        /// The address in the image's pixel buffer that lies the given number of bytes after its start.
+        /// </summary>
+        public IntPtr Ptr(int offset)
+        {
+            return Image.Address + offset;
+        }
+
         public void Dispose()
         {
         }

@@ -25,6 +25,14 @@ namespace Rendario.Imaging
         {
         }
 
+        /// <summary>
+        /// The address in the image's pixel buffer that lies the given number of bytes after its start.
+        /// </summary>
+        public IntPtr Ptr(int offset)
+        {
+            return image.Address + offset;
+        }
+
         public void Dispose()
         {
         }

@@ -63,6 +63,7 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.Tests
             public string GetRootStoragePath() => throw new NotSupportedException();
             public IApertureMechanism GetApertureMechanism(ApertureMechanismId id) => throw new NotSupportedException();
             public IAperture GetLargestCircularAperture(ApertureMechanismId id) => throw new NotSupportedException();
+            public IEnumerable<string> GetAvailableCameraDetectorNames(OpticalMode? opticalMode, MagnificationSeries series) => throw new NotSupportedException();
         }
 
         [Fact]

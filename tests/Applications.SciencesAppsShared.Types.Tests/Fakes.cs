@@ -53,6 +53,7 @@ namespace Applications.SciencesAppsShared.Types.Tests
         public string GetRootStoragePath() => null;
         public IApertureMechanism GetApertureMechanism(ApertureMechanismId id) => null;
         public IAperture GetLargestCircularAperture(ApertureMechanismId id) => null;
+        public IEnumerable<string> GetAvailableCameraDetectorNames(OpticalMode? opticalMode, MagnificationSeries series) => new string[0];
     }
 
     internal class FakeConfiguration : IModuleConfigurationService<MicroscopeSettings>
