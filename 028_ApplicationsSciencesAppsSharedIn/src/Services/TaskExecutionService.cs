@@ -1,0 +1,68 @@
+using Rendario.Applications.Common.Logging;
+using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Applications.Common.Services;
+using Rendario.SharedObjects;
+using JalsaFen.Core.Utilities.Extensions;
+
+namespace Applications.SciencesAppsShared.Infrastructure.Common.Services;
+
+/// <summary>
+/// Runs instrument tasks on the instrument that the instrument provider hands out.
+/// </summary>
+public class TaskExecutionService : ITaskExecutionService
+{
+    private static readonly ILogMessage Log = new LogMessage("SciencesAppsShared", typeof(TaskExecutionService));
+
+    private IOmpInstrumentProvider InstrumentProvider { get; }
+
+    public TaskExecutionService(IOmpInstrumentProvider instrumentProvider)
+    {
+        InstrumentProvider = instrumentProvider.ThrowWhenNull(nameof(instrumentProvider));
+    }
+
+    /// <summary>
+    /// Puts the column in the optics' mode, then sets their spot, intensity, beam diameter and
+    /// magnification where they hold one; a failed try is tried again until the attempts are
+    /// used up, and the last failure is thrown.
+    /// </summary>
+    public void SetOptics(Optics optics, int attempts)
+    {
+        for (int attempt = 1; ; attempt++)
+        {
+            try
+            {
+                Apply(InstrumentProvider.CreateInstrument().Column, optics);
+                return;
+            }
+            catch (Exception e) when (attempt < attempts)
+            {
+                Log.Developer2.Warning("SetOptics", "Attempt {0} of {1} failed: {2}", attempt, attempts, e.Message);
+            }
+        }
+    }
+
+    private static void Apply(IColumn column, Optics optics)
+    {
+        column.SetMode(optics);
+        var illumination = column.Optics.Illumination;
+        if (optics.SpotIndex.HasValue)
+        {
+            illumination.SpotSizeIndex = (uint)optics.SpotIndex.Value;
+        }
+
+        if (optics.Intensity.HasValue)
+        {
+            illumination.Intensity = optics.Intensity.Value;
+        }
+
+        if (optics.BeamDiameter.HasValue)
+        {
+            illumination.IlluminatedAreaDiameter = optics.BeamDiameter.Value;
+        }
+
+        if (optics.TemMagnification != null && optics.TemMagnification.NominalMagnification > 0)
+        {
+            column.Optics.Projection.Magnification = optics.TemMagnification.NominalMagnification;
+        }
+    }
+}
