@@ -286,7 +286,12 @@ namespace Rendario.Applications.Common.Omp.Offline
         public double ObjectiveExcitation => throw new NotImplementedException();
         public SizeF ObjectiveStigmator { get; set; }
         public SizeF XStigmator { get; set; }
-        public OpticalMode OpticalMode { get; set; }
+        /// <summary>
+        /// Starts in the mode that the initial magnification belongs to: the low magnifications
+        /// come first in the index order.
+        /// </summary>
+        public OpticalMode OpticalMode { get; set; } =
+            OfflineConfiguration.InitialMagnificationIndex <= _nominalLmMagnifications.Length ? OpticalMode.Lowmag : OpticalMode.Mag;
         public OpticalSubMode OpticalSubMode { get; set; }
         public double StemFocus { get; set; }
         public SizeF DiffractionShift { get; set; }

@@ -13,30 +13,13 @@ using Xunit;
 namespace Applications.SciencesAppsShared.Infrastructure.Common.Tests
 {
     /// <summary>
-    /// The application's services as the program joins them, on the offline instrument that the
-    /// instrument provider hands out.
+    /// The application's services as the program joins them, on the offline instrument.
     /// </summary>
-    public sealed class OfflineProviderFixture : IDisposable
+    public class ServicesTests : IClassFixture<OfflineInstrumentFixture>
     {
-        public OfflineProviderFixture()
-        {
-            Provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper());
-            Instrument = Provider.CreateInstrument();
-        }
+        private readonly OfflineInstrumentFixture _fixture;
 
-        public OmpInstrumentProvider Provider { get; }
-
-        public IInstrument Instrument { get; }
-
-        public void Dispose() => Provider.Dispose();
-    }
-
-    [Collection(nameof(OfflineProviderFixture))]
-    public class ServicesTests : IClassFixture<OfflineProviderFixture>
-    {
-        private readonly OfflineProviderFixture _fixture;
-
-        public ServicesTests(OfflineProviderFixture fixture)
+        public ServicesTests(OfflineInstrumentFixture fixture)
         {
             _fixture = fixture;
         }
@@ -52,7 +35,7 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common.Tests
             Assert.Equal(ColumnOperatingMode.Tem, optics.ColumnOperatingMode);
             Assert.Equal(projection.Magnification, optics.TemMagnification.NominalMagnification);
             Assert.Equal((int)_fixture.Instrument.Column.Optics.Illumination.SpotSizeIndex, optics.SpotIndex);
-            Assert.Equal(new[] { "BF", "BM-Ceta", "BM-Falcon", "HAADF" }, service.GetAvailableCameraDetectorNames(null, projection.MagnificationSeries).OrderBy(n => n));
+            Assert.Equal(new[] { "BF", "BM-Ceta", "BM-Falcon", "Flucam", "HAADF" }, service.GetAvailableCameraDetectorNames(null, projection.MagnificationSeries).OrderBy(n => n));
             Assert.Equal("Ceta 16M", service.GetDetectorCommercialName("BM-Ceta"));
             Assert.Equal("Unknown", service.GetDetectorCommercialName("Unknown"));
         }
