@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.OptimizeOptics;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using Rendario.Applications.Common.Omp.Interface;
@@ -11,33 +12,13 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.Tests
 {
     public class GainReferenceAcquisitionTests
     {
-        private sealed class ConfigRepository : IMicroscopeConfigRepository
-        {
-            public readonly Dictionary<string, string> Cameras = new Dictionary<string, string>();
-
-            public string CurrentPreset { get; set; }
-
-            public event EventHandler<SettingChangedEventArgs> SettingChanged;
-
-            public string GetCurrentPreset() => CurrentPreset;
-
-            public T GetMicroscopeSetting<T>(string presetName, string settingKey) => (T)(object)Cameras[presetName];
-
-            public void SetCamera(string preset, string camera)
-            {
-                Cameras[preset] = camera;
-                SettingChanged?.Invoke(this, new SettingChangedEventArgs(MicroscopeConfigPropertyKeys.CameraName, camera));
-            }
-
-            public bool HasSubscribers => SettingChanged != null;
-        }
-
         private sealed class Parameters : IOptimizeOpticsParameters
         {
             public string AcquisitionPresetName => "Exposure";
             public string HolePresetName => "Eucentric";
         }
 
+        // The offline instrument has no camera that takes gain references: this microscope has them.
         private sealed class MicroscopeService : IMicroscopeService
         {
             public bool CanAcquireGainReference(string cameraName) => cameraName != "Unsupported";
@@ -69,8 +50,10 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.Tests
         [Fact]
         public void CameraChangeOnCurrentAcquisitionPresetTogglesAcquisitionAndKeepsRequest()
         {
-            var repository = new ConfigRepository { CurrentPreset = "Exposure" };
-            repository.Cameras["Exposure"] = "Falcon";
+            var presets = new ModuleConfigurationService<MicroscopeSettings>(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), "Atlas", "Exposure");
+            var repository = new MicroscopeConfigRepository(presets);
+            presets.Load("Exposure");
+            repository.SetMicroscopeSetting(MicroscopeConfigPropertyKeys.CameraName, "Falcon");
             var acquisition = new GainReferenceAcquisition(repository, new Parameters(), new MicroscopeService());
             var canChanges = 0;
             acquisition.CanAcquireGainReferenceChanged += (s, e) => canChanges++;
@@ -78,21 +61,22 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.Tests
             acquisition.ShouldAcquireGainReference = true;
             Assert.True(acquisition.ShouldAcquireGainReference);
 
-            repository.SetCamera("Exposure", "Ceta");
+            repository.SetMicroscopeSetting("Exposure", MicroscopeConfigPropertyKeys.CameraName, "Ceta");
             Assert.False(acquisition.CanAcquireGainReference);
             Assert.False(acquisition.ShouldAcquireGainReference);
 
-            repository.CurrentPreset = "Atlas";
-            repository.SetCamera("Exposure", "Falcon");
+            presets.Load("Atlas");
+            repository.SetMicroscopeSetting("Exposure", MicroscopeConfigPropertyKeys.CameraName, "Falcon");
             Assert.False(acquisition.CanAcquireGainReference);
 
-            repository.CurrentPreset = "Exposure";
-            repository.SetCamera("Exposure", "Falcon");
+            presets.Load("Exposure");
+            repository.SetMicroscopeSetting("Exposure", MicroscopeConfigPropertyKeys.CameraName, "Falcon");
             Assert.True(acquisition.ShouldAcquireGainReference);
             Assert.Equal(2, canChanges);
 
             acquisition.Dispose();
-            Assert.False(repository.HasSubscribers);
+            repository.SetMicroscopeSetting("Exposure", MicroscopeConfigPropertyKeys.CameraName, "Ceta");
+            Assert.Equal(2, canChanges);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using Applications.SciencesAppsShared.InfrastructureWpf.Controller.BusyStatus;
 using Applications.SciencesAppsShared.InfrastructureWpf.ViewModels;
 using Xunit;
@@ -7,23 +6,6 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Tests
 {
     public class RelayCommandTests
     {
-        private sealed class BusyStatusController : IBusyStatusController
-        {
-            public bool IsBusy { get; private set; }
-
-            public IDisposable AcquireBusyLock(string description) => throw new NotSupportedException();
-
-            public event EventHandler<bool> IsBusyChanged;
-
-            public void SetBusy(bool busy)
-            {
-                IsBusy = busy;
-                IsBusyChanged?.Invoke(this, busy);
-            }
-
-            public bool HasSubscribers => IsBusyChanged != null;
-        }
-
         [Fact]
         public void BusyStateBlocksCommandAndReRaisesCanExecuteUntilDisposed()
         {
@@ -34,16 +16,21 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Tests
             command.CanExecuteChanged += (s, e) => raised++;
 
             Assert.True(command.CanExecute(null));
-            busy.SetBusy(true);
+            var moving = busy.AcquireBusyLock("moving stage");
+            var acquiring = busy.AcquireBusyLock("acquiring");
             Assert.Equal(1, raised);
             Assert.False(command.CanExecute(null));
-            busy.SetBusy(false);
+            moving.Dispose();
+            Assert.False(command.CanExecute(null));
+            acquiring.Dispose();
             Assert.True(command.CanExecute(null));
             command.Execute(null);
             Assert.Equal(1, executed);
+            Assert.Equal(2, raised);
 
             command.Dispose();
-            Assert.False(busy.HasSubscribers);
+            busy.AcquireBusyLock("after").Dispose();
+            Assert.Equal(2, raised);
         }
     }
 }
