@@ -1,10 +1,16 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimulation;
+using Applications.SciencesAppsShared.Infrastructure.Common.Services;
+using HelixToolkit.SharpDX.Core.Model.Scene;
 using Applications.SciencesAppsShared.Types.AtlasAlignment;
 using Moq;
 using Rendario.Applications.Common.CalibrationsAccess;
 using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Applications.Common.Services;
 using Rendario.SharedObjects;
 using Xunit;
 
@@ -73,6 +79,65 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common.Tests
                 }
 
                 controller.Reset();
+            }
+        }
+
+        [Fact]
+        public void TheColumnValvesOperatorOpensAndClosesTheValves()
+        {
+            var errors = new List<string>();
+            var status = new StatusUpdateService();
+            status.MessageReported += (s, e) => errors.Add(e.Message);
+            var states = new List<ValveState>();
+            using (var valves = new ColumnValvesOperator(new MicroscopeService(fixture.Provider), fixture.Instrument.Vacuum, status))
+            {
+                valves.ColumnValveStateChanged += (s, e) => states.Add(((ColumnValveStateEventArgs)e).ColumnValveState);
+
+                Assert.True(valves.OpenColumnValves());
+                Assert.True(valves.ColumnValvesAreOpen);
+                Assert.True(valves.CloseColumnValves());
+                Assert.False(valves.ColumnValvesAreOpen);
+            }
+
+            Assert.Equal(new[] { ValveState.Opened, ValveState.Closed }, states.ToArray());
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void TheAcquisitionSimulationBuildsTheSceneOfAGridInImagePixels()
+        {
+            // The calibration server is a host: an image pixel is 100 nm of the reference system.
+            var calibration = new Mock<IBasicCalibration>();
+            calibration.Setup(c => c.ConvertVector(It.IsAny<MicroscopeImagingContext>(), It.IsAny<PhysicalTransformation>(), It.IsAny<PointF?>(), CoordinateSystem.Pixel, CoordinateSystem.Reference, It.IsAny<SizeF>()))
+                       .Returns((MicroscopeImagingContext c, PhysicalTransformation m, PointF? p, CoordinateSystem f, CoordinateSystem t, SizeF v) => new SizeF(v.Width * 1e-7f, v.Height * 1e-7f));
+            calibration.Setup(c => c.ConvertVector(It.IsAny<MicroscopeImagingContext>(), It.IsAny<PhysicalTransformation>(), It.IsAny<PointF?>(), CoordinateSystem.Reference, CoordinateSystem.Pixel, It.IsAny<SizeF>()))
+                       .Returns((MicroscopeImagingContext c, PhysicalTransformation m, PointF? p, CoordinateSystem f, CoordinateSystem t, SizeF v) => new SizeF(v.Width * 1e7f, v.Height * 1e7f));
+            var converter = new CurrentContextShiftVectorConverter(Mock.Of<ICalibrationService>(s => s.BasicCalibration == calibration.Object), new MicroscopeService(fixture.Provider));
+            var generator = new GridSceneGenerator(converter);
+
+            GroupNode scene = generator.CreateScene(7, new System.Windows.Vector(1024, 1024), new System.Drawing.Point(1, 1), default, SharpDX.Matrix.Identity);
+
+            var positions = scene.Items.Cast<MeshNode>().SelectMany(n => n.Geometry.Positions).ToList();
+            Assert.NotEmpty(positions);
+            // The scene is measured in image widths (102.4 um): whole grid squares of 85 um cover at least two
+            // image widths on each side of the image, from -255 um to 255 um.
+            Assert.InRange(positions.Min(p => p.X), -2.5, -2);
+            Assert.InRange(positions.Max(p => p.X), 2, 2.5);
+            // The same sample seed gives the same scene.
+            var again = generator.CreateScene(7, new System.Windows.Vector(1024, 1024), new System.Drawing.Point(1, 1), default, SharpDX.Matrix.Identity);
+            Assert.Equal(positions, again.Items.Cast<MeshNode>().SelectMany(n => n.Geometry.Positions));
+        }
+
+        /// <summary>A scene of grid squares, as the program's simulated samples draw them.</summary>
+        private sealed class GridSceneGenerator : SceneGeneratorBase
+        {
+            public GridSceneGenerator(ICurrentContextShiftVectorConverter converter) : base(converter)
+            {
+            }
+
+            protected override IList<(double, Action<int, SharpDX.Matrix3x3, System.Windows.Vector, System.Windows.Vector, System.Windows.Vector>)> GetGridDrawing()
+            {
+                return new List<(double, Action<int, SharpDX.Matrix3x3, System.Windows.Vector, System.Windows.Vector, System.Windows.Vector>)> { (GridSquareSize, GetGridSquareElements) };
             }
         }
     }
