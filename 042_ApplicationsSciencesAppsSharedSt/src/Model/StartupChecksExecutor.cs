@@ -10,6 +10,7 @@ using Rendario.Applications.Common.CalibrationsAccess;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
 using JalsaFen.Core.Utilities.Extensions;
+using JalsaFen.Core.Utilities.Interfaces;
 
 namespace Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.Model
 {

@@ -1,0 +1,10 @@
+namespace Rendario.Applications.Common.CalibrationsAccess
+{
+    /// <summary>
+    /// Gives the imaging context (optics, camera) that calibrations are looked up for; the start-up
+    /// checks hand it on to the calibrations check.
+    /// </summary>
+    public interface IMicroscopeImagingContextProxy
+    {
+    }
+}
