@@ -39,6 +39,22 @@ namespace JalsaFen.Core.Utilities.Dispose
             DisposeStack.Push(new DisposableAction(doAction, undoAction));
         }
 
+        /// <summary>
+        /// Disposes the given object with this one; returns it, so it can be assigned in one step.
+        /// </summary>
+        protected T Disposable<T>(T disposable) where T : class, IDisposable
+        {
+            return DisposeStack.Push(disposable);
+        }
+
+        /// <summary>
+        /// Runs the action when this object is disposed.
+        /// </summary>
+        protected void OnDispose(Action action)
+        {
+            DisposeStack.Push(new DisposableAction(() => { }, action));
+        }
+
         ~DisposableObjectBase()
         {
             Dispose(false);

@@ -8,7 +8,7 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
     /// <summary>
     /// Command whose sole purpose is to relay its functionality to other objects by invoking delegates. The default return value for the CanExecute method is 'true'.
     /// </summary>
-    public sealed class RelayCommand : RelayCommand<object>
+    public sealed class RelayCommand : RelayCommand<object>, IRelayCommand
     {
         #region Constructors
 

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using JalsaFen.Core.Utilities.Dispose;
+
+namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
+{
+    /// <summary>
+    /// Base of the view models: properties kept by name that notify on change, work posted to the
+    /// view's synchronization context, commands created on it, and what is disposed with the view model.
+    /// </summary>
+    public abstract class ViewModelBase : DisposableObjectBase, INotifyPropertyChanged
+    {
+        private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
+
+        protected ViewModelBase(SynchronizationContext synchronizationContext)
+        {
+            SynchronizationContext = synchronizationContext;
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected SynchronizationContext SynchronizationContext { get; }
+
+        protected T GetProperty<T>([CallerMemberName] string propertyName = null)
+        {
+            return properties.TryGetValue(propertyName, out var value) ? (T)value : default(T);
+        }
+
+        /// <summary>
+        /// Stores the value and raises PropertyChanged when it differs from the stored one;
+        /// <paramref name="onValueChanging"/> gets the old and the new value before the event.
+        /// </summary>
+        protected bool SetProperty<T>(T value, Action<(T oldValue, T newValue)> onValueChanging = null, [CallerMemberName] string propertyName = null)
+        {
+            var oldValue = GetProperty<T>(propertyName);
+            if (properties.ContainsKey(propertyName) && EqualityComparer<T>.Default.Equals(oldValue, value))
+            {
+                return false;
+            }
+
+            properties[propertyName] = value;
+            onValueChanging?.Invoke((oldValue, value));
+            RaisePropertyChanged(propertyName);
+            return true;
+        }
+
+        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// Runs the action on the synchronization context, at once when already on it or when there is none.
+        /// </summary>
+        protected void Post(Action action)
+        {
+            if (SynchronizationContext == null || SynchronizationContext.Current == SynchronizationContext)
+            {
+                action();
+            }
+            else
+            {
+                SynchronizationContext.Post(_ => action(), null);
+            }
+        }
+
+        protected IRelayCommand CreateCommand(Action execute, Func<bool> canExecute = null)
+        {
+            return Disposable(new RelayCommand(SynchronizationContext, execute, canExecute));
+        }
+
+        protected IAsyncRelayCommand CreateCommand(Func<Task> execute, Func<bool> canExecute = null)
+        {
+            return Disposable(new AsyncRelayCommand(SynchronizationContext, execute, canExecute));
+        }
+    }
+}
