@@ -19,16 +19,15 @@ namespace Applications.SciencesAppsShared.Tasks.Clustering.CroppingHelpers
 
         /// <summary>
         /// Offsets are how far the box runs past each image edge, zero on sides that fit. Example:
-        /// width 100, box Right 105 gives right offset 6.
+        /// width 100, box Right 105 gives right offset 5.
         /// </summary>
         public Margins GetOffsets(Size imageSize, Rectangle nodeBoundingBox)
         {
             int offsetLeft = nodeBoundingBox.Left < 0 ? -nodeBoundingBox.Left : 0;
             int offsetTop = nodeBoundingBox.Top < 0 ? -nodeBoundingBox.Top : 0;
-            // Right is exclusive, so a box ending exactly at Width still gets an offset of 1 and
-            // the last image column is never included.
-            int offsetRight = nodeBoundingBox.Right >= imageSize.Width ? nodeBoundingBox.Right - imageSize.Width + 1 : 0;
-            int offsetBottom = nodeBoundingBox.Bottom >= imageSize.Height ? nodeBoundingBox.Bottom - imageSize.Height + 1 : 0;
+            // Right and Bottom are exclusive: a box ending exactly at Width fits.
+            int offsetRight = nodeBoundingBox.Right > imageSize.Width ? nodeBoundingBox.Right - imageSize.Width : 0;
+            int offsetBottom = nodeBoundingBox.Bottom > imageSize.Height ? nodeBoundingBox.Bottom - imageSize.Height : 0;
 
             return new Margins(offsetLeft, offsetRight, offsetTop, offsetBottom);
         }
