@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace Applications.Tomography.Datamodel
+{
+    /// <summary>
+    /// A template area of a batch position: its offset from the position, null where the area is not set.
+    /// </summary>
+    [DataContract]
+    public class TemplateAreaParameters
+    {
+        [DataMember]
+        public double? PositionX { get; set; }
+
+        [DataMember]
+        public double? PositionY { get; set; }
+    }
+}
