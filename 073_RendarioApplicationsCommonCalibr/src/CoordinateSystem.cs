@@ -48,6 +48,10 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// <summary>
         /// The reference orientation of the image: the name that the acquisition simulation uses for <see cref="Reference"/>.
         /// </summary>
-        ImageReference = Reference
+        ImageReference = Reference,
+        /// <summary>
+        /// The STEM deflectors, which shift the scanned image.
+        /// </summary>
+        StemDeflector = PhysicalPixel + 1
     }
 }

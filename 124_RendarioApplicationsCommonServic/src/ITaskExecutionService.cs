@@ -11,5 +11,10 @@ namespace Rendario.Applications.Common.Services
         /// Sets the optics on the instrument, trying at most the given number of times.
         /// </summary>
         void SetOptics(Optics optics, int attempts);
+
+        /// <summary>
+        /// Sets STEM optics on the instrument; with retry set, a failed try is made once more.
+        /// </summary>
+        void SetStemOptics(Optics optics, bool retry);
     }
 }

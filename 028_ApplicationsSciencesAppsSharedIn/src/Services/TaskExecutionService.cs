@@ -41,6 +41,15 @@ public class TaskExecutionService : ITaskExecutionService
         }
     }
 
+    /// <summary>
+    /// Sets the optics as <see cref="SetOptics"/> does, but the TEM magnification.
+    /// </summary>
+    public void SetStemOptics(Optics optics, bool retry)
+    {
+        var stemOptics = new Optics(optics) { TemMagnification = null };
+        SetOptics(stemOptics, retry ? 2 : 1);
+    }
+
     private static void Apply(IColumn column, Optics optics)
     {
         column.SetMode(optics);

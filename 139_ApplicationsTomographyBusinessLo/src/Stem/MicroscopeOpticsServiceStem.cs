@@ -89,7 +89,7 @@ namespace Applications.Tomography.BusinessLogic.Stem
 				var token = _instrumentLockService.Lock(nameof(MicroscopeOpticsServiceStem));
 				if (token != null)
 				{
-					_statusUpdateService?.ReportStatus(isBusy: true, status: "Setting optics..");
+					_statusUpdateService?.ReportStatus(true, "Setting optics..");
 					_taskExecutionServiceProxy.SetStemOptics(currentOptics, true);
 
 					// Unlock runs before the handler is removed, so listeners also see the

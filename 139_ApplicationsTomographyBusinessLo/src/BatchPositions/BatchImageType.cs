@@ -1,0 +1,12 @@
+namespace Applications.Tomography.BusinessLogic.BatchPositions
+{
+    /// <summary>
+    /// The images kept for a batch position.
+    /// </summary>
+    public enum BatchImageType
+    {
+        Search,
+        Exposure,
+        Tracking
+    }
+}

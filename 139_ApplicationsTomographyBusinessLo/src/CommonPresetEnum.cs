@@ -1,0 +1,11 @@
+namespace Applications.Tomography.BusinessLogic
+{
+    /// <summary>
+    /// The presets that the tomography steps name.
+    /// </summary>
+    public enum CommonPresetEnum
+    {
+        Eucentric,
+        Exposure
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Applications.SciencesAppsShared.Types.Helpers;
+using Applications.Tomography.BusinessLogic.BatchPositions;
+using Applications.Tomography.BusinessLogic.LowDoseBusinessLogic;
+using Applications.Tomography.BusinessLogic.Persistence;
+using Applications.Tomography.BusinessLogic.ShiftSetter;
+using Applications.Tomography.Datamodel;
+using Rendario.Applications.Common.CalibrationsAccess;
+using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Applications.Common.Omp.Offline;
+using Rendario.Applications.Common.Services;
+using Rendario.Drawing;
+using Rendario.SharedObjects;
+using Xunit;
+
+namespace Applications.Tomography.BusinessLogic.Tests
+{
+    public class BatchPositionsTests
+    {
+        // The session layer that hands the session folder to the business logic is in no part.
+        private class Session : IParameterAccessor
+        {
+            public string Folder;
+            public string GetSessionDataDirectory() => Folder;
+            public IBatchPositionsListXmlFileHandler GetBatchPositionsListFileHandler() => throw new NotSupportedException();
+        }
+
+        // The low dose server is in no part: this one records what it is asked.
+        private class LowDose : ILowDoseServer
+        {
+            public readonly List<string> Calls = new List<string>();
+            public void AddReferenceImageShift(SizeD shift) => Calls.Add($"add {shift.Width} {shift.Height}");
+            public void ApplyTotalShift() => Calls.Add("apply");
+        }
+
+        [Fact]
+        public void Stage_shifts_move_the_offline_stage_against_each_shift_and_image_shifts_go_to_the_low_dose_server()
+        {
+            OmpFactory.SetInstrument(OfflineInstrumentFactory.CreateOfflineInstrument());
+            try
+            {
+                var stage = OmpFactory.Instrument.Column.Stage;
+                stage.Move(new StagePosition(0, 0, 1e-5, 0, 0), false, StageAxisMask.AXIS_MASK_ALL);
+                var lowDose = new LowDose();
+                var factory = new ShiftSetterFactory(lowDose);
+
+                var setter = factory.Create(ShiftSetterType.StageMove);
+                Assert.Equal(CoordinateSystem.Stage, setter.ShiftWith);
+                setter.AddReferenceShift(new PointD(2e-6, -3e-6));
+                factory.Create(ShiftSetterType.StageMove).AddReferenceShift(new PointD(1e-6, 1e-6));
+                var position = stage.Position;
+                Assert.Equal((-3e-6, 2e-6, 1e-5), (Math.Round(position.X, 12), Math.Round(position.Y, 12), position.Z));
+
+                factory.Create(ShiftSetterType.ImageShift).AddReferenceShift(new PointD(1, 2));
+                factory.Create(ShiftSetterType.ScheduledImageShift).AddReferenceShift(new PointD(3, 4));
+                Assert.Equal(new[] { "add 1 2", "apply", "add 3 4" }, lowDose.Calls);
+                Assert.Throws<ArgumentOutOfRangeException>(() => factory.Create((ShiftSetterType)7));
+            }
+            finally
+            {
+                OmpFactory.DisposeInstrument();
+            }
+        }
+
+        [Fact]
+        public void Batch_images_of_each_position_lie_in_the_batch_folder_which_must_exist()
+        {
+            var session = new Session { Folder = Path.Combine(Path.GetTempPath(), "tomo-" + Guid.NewGuid().ToString("N")) };
+            var status = new StatusUpdateService();
+            var messages = new List<string>();
+            status.StatusUpdatePosted += (s, e) => messages.Add(e.Message);
+            var helper = new BatchDirectoryHelper(session, status, new DirectoryHelper());
+
+            Assert.Throws<DirectoryNotFoundException>(() => helper.GetBatchImagePath(BatchImageType.Search, "S_P1"));
+            Assert.Contains(Path.Combine(session.Folder, "Batch") + " does not exist.", messages);
+
+            Directory.CreateDirectory(Path.Combine(session.Folder, "Batch"));
+            try
+            {
+                var batch = Path.Combine(session.Folder, "Batch");
+                Assert.Equal(Path.Combine(batch, "S_P1_Search.mrc"), helper.GetBatchImagePath(BatchImageType.Search, "S_P1"));
+                Assert.Equal(Path.Combine(batch, "S_P2_Tracking.mrc"), helper.GetBatchImagePath(BatchImageType.Tracking, "S_P2"));
+                Assert.Equal(Path.Combine(batch, "S_P2_Exposure.mrc"), helper.GetBatchImagePath(BatchImageType.Exposure, "S_P2"));
+                Assert.Equal(Path.Combine(batch, "Overview.mrc"), helper.GetOverviewImagePathForCurrentPosition("Overview"));
+                Assert.Throws<ArgumentException>(() => helper.GetBatchImagePath(BatchImageType.Search, ""));
+            }
+            finally
+            {
+                Directory.Delete(session.Folder, true);
+            }
+        }
+    }
+}
