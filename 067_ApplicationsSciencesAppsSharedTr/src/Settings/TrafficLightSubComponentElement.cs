@@ -1,0 +1,6 @@
+namespace Applications.SciencesAppsShared.TrafficLight.BusinessLogic.Settings
+{
+    public sealed class TrafficLightSubComponentElement : TrafficLightNodeElement
+    {
+    }
+}
