@@ -1,0 +1,7 @@
+namespace Applications.EpuD.GeneralTem.UserInterface.Models
+{
+    public interface IRingDataModelFactory
+    {
+        IRingDataModel Create(double diameter, double distance);
+    }
+}
