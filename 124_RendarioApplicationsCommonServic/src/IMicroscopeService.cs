@@ -70,6 +70,16 @@ namespace Rendario.Applications.Common.Services
         /// </summary>
         IEnumerable<string> GetAvailableCameraDetectorNames(OpticalMode? opticalMode, MagnificationSeries series);
 
+        /// <summary>
+        /// The named camera with its default acquisition parameters.
+        /// </summary>
+        ICameraSetting GetCameraSetting(string cameraName);
+
+        /// <summary>
+        /// The cameras that hold calibrations for the optical mode and magnification series.
+        /// </summary>
+        IEnumerable<string> GetCalibratedCameraDetectorNames(OpticalMode opticalMode, MagnificationSeries series);
+
         string GetRootStoragePath();
 
         IApertureMechanism GetApertureMechanism(ApertureMechanismId id);

@@ -45,6 +45,8 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.Tests
             public IApertureMechanism GetApertureMechanism(ApertureMechanismId id) => throw new NotSupportedException();
             public IAperture GetLargestCircularAperture(ApertureMechanismId id) => throw new NotSupportedException();
             public IEnumerable<string> GetAvailableCameraDetectorNames(OpticalMode? opticalMode, MagnificationSeries series) => throw new NotSupportedException();
+            public ICameraSetting GetCameraSetting(string cameraName) => throw new NotSupportedException();
+            public IEnumerable<string> GetCalibratedCameraDetectorNames(OpticalMode opticalMode, MagnificationSeries series) => throw new NotSupportedException();
         }
 
         [Fact]

@@ -132,6 +132,23 @@ public class MicroscopeService : IMicroscopeService
         return Detectors.Select(d => d.Name).ToList();
     }
 
+    /// <summary>
+    /// An unknown camera gives a setting without a detector.
+    /// </summary>
+    public ICameraSetting GetCameraSetting(string cameraName)
+    {
+        var camera = Instrument.Detectors.Cameras.FirstOrDefault(c => c.Name == cameraName);
+        return new CameraSetting(camera, camera?.GetDefaultAcqParams());
+    }
+
+    /// <summary>
+    /// The offline instrument holds its calibrations for every camera, optical mode and series.
+    /// </summary>
+    public IEnumerable<string> GetCalibratedCameraDetectorNames(OpticalMode opticalMode, MagnificationSeries series)
+    {
+        return Instrument.Detectors.Cameras.Select(c => c.Name).ToList();
+    }
+
     public string GetRootStoragePath() => Instrument.StorageInformation?.RootStoragePath;
 
     public IApertureMechanism GetApertureMechanism(ApertureMechanismId id)

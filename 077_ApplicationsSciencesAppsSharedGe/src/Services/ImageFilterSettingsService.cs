@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Applications.SciencesAppsShared.Types;
 using Rendario.Applications.Common.Services;
+using MicroscopeConfig = Applications.SciencesAppsShared.Types.MicroscopeConfig;
 
 namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Rendario.Applications.Common.Services.ImageFiltersSettings;
+using static Rendario.Applications.Common.Services.ImageFiltersSettings;
 
 namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Utilities
 {

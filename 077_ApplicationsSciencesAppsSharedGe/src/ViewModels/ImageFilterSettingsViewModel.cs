@@ -6,7 +6,7 @@ using Applications.SciencesAppsShared.InfrastructureWpf.Annotations;
 using Applications.SciencesAppsShared.InfrastructureWpf.ViewModels;
 using Applications.SciencesAppsShared.Types;
 using Rendario.Applications.Common.Omp.Interface;
-using Rendario.Applications.Common.Services.ImageFiltersSettings;
+using static Rendario.Applications.Common.Services.ImageFiltersSettings;
 
 namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
 {

@@ -6,5 +6,10 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
     public interface IMicroscopeConfigRepository : IConfigRepository
     {
         string GetCurrentPreset();
+
+        /// <summary>
+        /// The presets by key, with their display names.
+        /// </summary>
+        System.Collections.Generic.IDictionary<string, string> GetAvailablePresets();
     }
 }

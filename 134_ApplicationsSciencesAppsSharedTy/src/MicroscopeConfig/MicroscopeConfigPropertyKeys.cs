@@ -3,7 +3,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
     /// <summary>
     /// Keys of the microscope settings kept per preset.
     /// </summary>
-    public static class MicroscopeConfigPropertyKeys
+    public static partial class MicroscopeConfigPropertyKeys
     {
         public const string CameraName = nameof(CameraName);
     }

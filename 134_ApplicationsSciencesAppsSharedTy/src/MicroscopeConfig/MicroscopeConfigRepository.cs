@@ -17,7 +17,11 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         private static readonly Dictionary<string, (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set)> Accessors =
             new Dictionary<string, (Func<MicroscopeSettings, object>, Action<MicroscopeSettings, object>)>
             {
-                [MicroscopeConfigPropertyKeys.CameraName] = (s => s.Acquisition?.Camera?.Name, (s, v) => GetCamera(s).Name = (string)v)
+                [MicroscopeConfigPropertyKeys.CameraName] = (s => s.Acquisition?.Camera?.Name, (s, v) => GetCamera(s).Name = (string)v),
+                [MicroscopeConfigPropertyKeys.CameraExposureTime] = (s => s.Acquisition?.Camera?.ExposureTime, (s, v) => GetCamera(s).ExposureTime = (double)v),
+                [MicroscopeConfigPropertyKeys.ElectronCountingEnabled] = CameraInput(MicroscopeConfigPropertyKeys.ElectronCountingEnabled),
+                [MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled] = CameraInput(MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled),
+                [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings)
             };
 
         private readonly IModuleConfigurationService<MicroscopeSettings> _configuration;
@@ -104,6 +108,20 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             }
 
             return accessor;
+        }
+
+        /// <summary>
+        /// A setting kept in the camera-specific input under its own key, as the cameras read it.
+        /// </summary>
+        private static (Func<MicroscopeSettings, object>, Action<MicroscopeSettings, object>) CameraInput(string key)
+        {
+            return (s => s.Acquisition?.Camera?.CameraSpecificInput != null && s.Acquisition.Camera.CameraSpecificInput.TryGetValue(key, out var value) ? value : null,
+                    (s, v) => GetCamera(s).CameraSpecificInput[key] = v);
+        }
+
+        public IDictionary<string, string> GetAvailablePresets()
+        {
+            return _configuration.GetAvailableItems().ToDictionary(key => key, key => _configuration.Get(key).DisplayName ?? key);
         }
 
         private static Camera GetCamera(MicroscopeSettings settings)

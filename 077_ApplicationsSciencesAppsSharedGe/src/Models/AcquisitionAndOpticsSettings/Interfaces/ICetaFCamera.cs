@@ -1,5 +1,6 @@
 namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings.Interfaces
 {
+    using Rendario.Applications.Common.Omp.Interface;
     using Rendario.Applications.Common.Omp.Interface.Interface;
 
     /// <summary>
