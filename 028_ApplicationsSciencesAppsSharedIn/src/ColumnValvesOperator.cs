@@ -8,7 +8,7 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common
     using JalsaFen.Core.Utilities.Extensions;
 
     /// <inheritdoc />
-    public class ColumnValvesOperator : DisposableObjectBase, IColumnValvesOperator
+    public class ColumnValvesOperator : DisposableObjectBase, IColumnValvesOperator, Rendario.Applications.Common.Tasks.IAutomateColumnValvesService
     {
         /// <inheritdoc />
         public event EventHandler ColumnValveStateChanged;

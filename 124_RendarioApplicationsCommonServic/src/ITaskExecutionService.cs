@@ -10,7 +10,7 @@ namespace Rendario.Applications.Common.Services
         /// <summary>
         /// Sets the optics on the instrument, trying at most the given number of times.
         /// </summary>
-        void SetOptics(Optics optics, int attempts);
+        void SetOptics(Optics optics, double attempts);
 
         /// <summary>
         /// Sets STEM optics on the instrument; with retry set, a failed try is made once more.

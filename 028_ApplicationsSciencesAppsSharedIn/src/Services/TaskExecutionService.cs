@@ -25,7 +25,7 @@ public class TaskExecutionService : ITaskExecutionService
     /// magnification where they hold one; a failed try is tried again until the attempts are
     /// used up, and the last failure is thrown.
     /// </summary>
-    public void SetOptics(Optics optics, int attempts)
+    public void SetOptics(Optics optics, double attempts)
     {
         for (int attempt = 1; ; attempt++)
         {

@@ -5,6 +5,9 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
     /// </summary>
     public static partial class MicroscopeConfigPropertyKeys
     {
+        public const string OpticsObject = nameof(OpticsObject);
+        public const string Acquisition = nameof(Acquisition);
+        public const string CameraSpecificInputObject = nameof(CameraSpecificInputObject);
         public const string CameraExposureTime = nameof(CameraExposureTime);
         public const string ElectronCountingEnabled = nameof(ElectronCountingEnabled);
         public const string AlignIntegratedImageEnabled = nameof(AlignIntegratedImageEnabled);

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Applications.SciencesAppsShared.Types.Enums;
+
+namespace Applications.SciencesAppsShared.Types.Helpers
+{
+    /// <summary>
+    /// The mode that a camera's specific input sets: counting, with super resolution when its factor is above one, or linear.
+    /// </summary>
+    public static class DirectDetectionCameraModeHelpers
+    {
+        public static DirectDetectionCameraMode ToDirectDetectionCameraMode(this IDictionary<string, object> cameraSpecificInput)
+        {
+            if (!cameraSpecificInput.IsElectronCountingEnabled())
+            {
+                return DirectDetectionCameraMode.Linear;
+            }
+
+            return cameraSpecificInput.GetSuperResolutionFactorSetting() > 1
+                ? DirectDetectionCameraMode.CountedSuperResolution
+                : DirectDetectionCameraMode.Counted;
+        }
+    }
+}
