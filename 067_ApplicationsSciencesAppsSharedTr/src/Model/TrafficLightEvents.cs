@@ -15,6 +15,12 @@ namespace Applications.SciencesAppsShared.TrafficLight.BusinessLogic
 
         public event EventHandler<StateChangedEventArgs> SubComponentStateChanged;
 
+        public event EventHandler<SubSystemsChangedEventArgs> SubSystemsChanged;
+
+        public event EventHandler<ComponentsChangedEventArgs> ComponentsChanged;
+
+        public event EventHandler<SubComponentsChangedEventArgs> SubComponentsChanged;
+
         public void RaiseSystemStateChanged(string providerId, string name, TrafficLightState state, string[] messages, TimeSpan estimatedDuration)
         {
             SystemStateChanged?.Invoke(this, new StateChangedEventArgs(providerId, string.Empty, name, state, messages, estimatedDuration));

@@ -9,6 +9,12 @@ namespace Applications.SciencesAppsShared.TrafficLight.BusinessLogic
         Ready,
         RestrictedUse,
         NotReady,
-        Recovering
+        Recovering,
+
+        // The states that the traffic light's screens name: no state yet (a blank light), a system
+        // not fetched yet, and a service that is up.
+        White,
+        Invalid,
+        Up
     }
 }

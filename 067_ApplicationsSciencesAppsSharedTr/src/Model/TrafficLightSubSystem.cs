@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Applications.SciencesAppsShared.TrafficLight.BusinessLogic.Extensions;
 
 namespace Applications.SciencesAppsShared.TrafficLight.BusinessLogic
 {
@@ -27,5 +28,16 @@ namespace Applications.SciencesAppsShared.TrafficLight.BusinessLogic
         public bool RecoveryCanTakeLongTime { get; }
 
         public bool RecoveryCanBeStopped { get; }
+
+        /// <summary>
+        /// What the components that need recovery report: their messages, or their name and state
+        /// when they give none.
+        /// </summary>
+        public IEnumerable<string> GetComponentsOfInterestMessages()
+        {
+            return Components
+                .Where(component => component.State.NeedsRecovery())
+                .SelectMany(component => component.Messages.Any() ? component.Messages : new[] { $"{component.Name}: {component.State}" });
+        }
     }
 }

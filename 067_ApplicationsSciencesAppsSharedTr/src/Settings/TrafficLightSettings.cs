@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using Applications.SciencesAppsShared.TrafficLight.BusinessLogic.Interfaces;
 
 namespace Applications.SciencesAppsShared.TrafficLight.BusinessLogic.Settings
 {
@@ -7,7 +8,7 @@ namespace Applications.SciencesAppsShared.TrafficLight.BusinessLogic.Settings
     /// The traffic light's section of the application configuration, &lt;trafficLightSettings&gt;;
     /// without one, the defaults of its elements hold.
     /// </summary>
-    public sealed class TrafficLightSettings : ConfigurationSection
+    public sealed class TrafficLightSettings : ConfigurationSection, ITrafficLightConfiguration
     {
         public const string SectionName = "trafficLightSettings";
 
@@ -15,6 +16,12 @@ namespace Applications.SciencesAppsShared.TrafficLight.BusinessLogic.Settings
             () => ConfigurationManager.GetSection(SectionName) as TrafficLightSettings ?? new TrafficLightSettings());
 
         public static TrafficLightSettings Settings => _settings.Value;
+
+        /// <summary>
+        /// Whether the user may choose not to have the traffic light's popup open by itself.
+        /// </summary>
+        [ConfigurationProperty("allowAutomaticTLPopupChoice", DefaultValue = true)]
+        public bool AllowAutomaticTLPopupChoice => (bool)this["allowAutomaticTLPopupChoice"];
 
         [ConfigurationProperty("offlineMode")]
         public OfflineModeElement OfflineMode => (OfflineModeElement)this["offlineMode"];

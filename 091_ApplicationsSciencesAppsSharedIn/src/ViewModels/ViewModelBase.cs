@@ -31,6 +31,14 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         }
 
         /// <summary>
+        /// The stored value, or the given default while none is stored.
+        /// </summary>
+        protected T GetProperty<T>(Func<T> defaultValue, [CallerMemberName] string propertyName = null)
+        {
+            return properties.TryGetValue(propertyName, out var value) ? (T)value : defaultValue();
+        }
+
+        /// <summary>
         /// Stores the value and raises PropertyChanged when it differs from the stored one;
         /// <paramref name="onValueChanging"/> gets the old and the new value before the event.
         /// </summary>
