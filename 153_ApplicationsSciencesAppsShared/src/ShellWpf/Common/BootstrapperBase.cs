@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using Applications.SciencesAppsShared.GridAtlas.ServiceGrpc;
+using Applications.SciencesAppsShared.Infrastructure.Common;
+using CommonServiceLocator;
+using JalsaFen.Core.Utilities.Dispose;
+using Microsoft.Practices.Unity;
+using Prism.Modularity;
+using Prism.Regions;
+using Rendario.Applications.Common.Logging;
+using Rendario.Applications.Common.Omp.Interface;
+
+namespace Applications.SciencesAppsShared.ShellWpf.Common;
+
+/// <summary>
+///     Starts a science app's shell: its container, module catalog, instrument provider (the offline instrument when
+///     the app runs offline), region adapters, main window and startup modules; once the shell shows, it loads the
+///     modules that wait for the startup checks. An app derives from it, adds its modules and registrations, and hands
+///     out its container proxy.
+/// </summary>
+public abstract class BootstrapperBase<TContainerProxy, TAppResources> : DisposableObjectBase, IBootstrapper
+	where TContainerProxy : class
+	where TAppResources : IAppResources, new()
+{
+	/// <summary>
+	///     The grid atlas service's process, named after its assembly.
+	/// </summary>
+	public const string AtlasServiceProcessName = "Applications.SciencesAppsShared.GridAtlas.ServiceGrpc";
+
+	/// <summary>
+	///     The name under which the container holds the atlas service's command-line arguments.
+	/// </summary>
+	public const string AtlasServiceCommandLineArgsName = "AtlasServiceCommandLineArgs";
+
+	protected static readonly ILogMessage Log = new LogMessage("ShellWpf", typeof(BootstrapperBase<TContainerProxy, TAppResources>));
+
+	protected BootstrapperBase()
+	{
+		ConfigHelper = new ConfigHelper();
+		IsOffline = OfflineApplicationHelper.IsOffline(configHelper: ConfigHelper);
+		AppResources = new TAppResources();
+	}
+
+	protected IConfigHelper ConfigHelper { get; }
+
+	protected bool IsOffline { get; }
+
+	protected TAppResources AppResources { get; }
+
+	protected string AppName => AppResources.AppTitle;
+
+	protected IUnityContainer Container { get; private set; }
+
+	protected IModuleCatalog ModuleCatalog { get; private set; }
+
+	protected TContainerProxy ContainerProxy { get; private set; }
+
+	protected Window MainWindow { get; private set; }
+
+	private OmpInstrumentProvider InstrumentProvider { get; set; }
+
+	/// <summary>
+	///     Set once the modules that wait for the startup checks have loaded.
+	/// </summary>
+	public bool IsInitializationDone { get; private set; }
+
+	public void Run()
+	{
+		Log.Developer2.Information($"Starting {AppName}{(IsOffline ? " offline" : string.Empty)}");
+		Container = new UnityContainer();
+		ModuleCatalog = new ModuleCatalog();
+		ConfigureModuleCatalog();
+		ContainerProxy = CreateContainerProxy();
+		ConfigureContainer();
+		Container.RegisterInstance(ConfigureRegionAdapterMappings());
+
+		MainWindow = CreateShell();
+		InitializeShell();
+		// Initializes the modules that load at startup; the others wait for LoadModulesAfterStartupChecks.
+		Container.Resolve<IModuleManager>().Run();
+		CreateTestAdapterWhenAvailable();
+		MainWindow.Show();
+		MainWindow.Dispatcher.InvokeAsync(OnShellShownAsync);
+	}
+
+	public void Shutdown()
+	{
+		Log.Developer2.Information($"Shutting down {AppName}");
+		DestroyTestAdapterWhenAvailable();
+		InstrumentProvider?.Dispose();
+	}
+
+	protected abstract TContainerProxy CreateContainerProxy();
+
+	protected virtual void ConfigureModuleCatalog()
+	{
+	}
+
+	/// <summary>
+	///     Registers the container, the module catalog and manager, the region manager, the configuration, the app's
+	///     resources, the instrument provider and the atlas service's command line.
+	/// </summary>
+	protected virtual void ConfigureContainer()
+	{
+		var serviceLocator = new UnityServiceLocator(Container);
+		ServiceLocator.SetLocatorProvider(() => serviceLocator);
+		Container.RegisterInstance<IUnityContainer>(Container);
+		Container.RegisterInstance<IServiceLocator>(serviceLocator);
+		Container.RegisterInstance<IModuleCatalog>(ModuleCatalog);
+		Container.RegisterInstance<IModuleManager>(new ModuleManager(new ModuleInitializer(serviceLocator), ModuleCatalog));
+		Container.RegisterInstance<IRegionManager>(new RegionManager(serviceLocator));
+		Container.RegisterInstance<IConfigHelper>(ConfigHelper);
+		Container.RegisterInstance<IAppResources>(AppResources);
+		InstrumentProvider = new OmpInstrumentProvider(IsOffline, InstrumentMode.Tem, ConfigHelper);
+		Container.RegisterInstance<IOmpInstrumentProvider>(InstrumentProvider);
+		Container.RegisterInstance(typeof(IEnumerable<string>), AtlasServiceCommandLineArgsName, GetAtlasServiceCommandLineArgs().ToArray(), new ContainerControlledLifetimeManager());
+	}
+
+	protected virtual RegionAdapterMappings ConfigureRegionAdapterMappings()
+	{
+		return new RegionAdapterMappings();
+	}
+
+	/// <summary>
+	///     The shell: a window with the app's title, whose content the modules fill through their regions.
+	/// </summary>
+	protected virtual Window CreateShell()
+	{
+		return new Window { Title = AppName, WindowState = WindowState.Maximized };
+	}
+
+	protected virtual void InitializeShell()
+	{
+		Application.Current.MainWindow = MainWindow;
+	}
+
+	protected virtual void CreateTestAdapterWhenAvailable()
+	{
+	}
+
+	protected virtual void DestroyTestAdapterWhenAvailable()
+	{
+	}
+
+	protected virtual Task LoadModulesAfterStartupChecks()
+	{
+		return Task.CompletedTask;
+	}
+
+	protected virtual Task OnIsInitializationDoneChangedExtra()
+	{
+		return Task.CompletedTask;
+	}
+
+	/// <summary>
+	///     The atlas service's command line: the app as its client, offline when the app is.
+	/// </summary>
+	protected virtual IEnumerable<string> GetAtlasServiceCommandLineArgs()
+	{
+		yield return CmdLineKeys.ClientIdKey + AppName;
+		if (IsOffline)
+		{
+			yield return CmdLineKeys.UseOffline;
+		}
+	}
+
+	protected bool IsAtlasServiceRunning()
+	{
+		return Process.GetProcessesByName(AtlasServiceProcessName).Length != 0;
+	}
+
+	private async Task OnShellShownAsync()
+	{
+		try
+		{
+			await LoadModulesAfterStartupChecks();
+			IsInitializationDone = true;
+			await OnIsInitializationDoneChangedExtra();
+		}
+		catch (Exception e)
+		{
+			Log.Developer1.Error(nameof(OnShellShownAsync), "Loading the modules failed: {0}", e.ToString());
+		}
+	}
+}
