@@ -5,6 +5,7 @@ using System.Linq;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.Infrastructure.Common.Services;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic;
+using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks.Helpers;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Interfaces;
 using Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.Model;
@@ -31,6 +32,14 @@ namespace Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.Tests
             protected override void LoadStartupChecksList()
             {
             }
+        }
+
+        /// <summary>An application's check of an optional feature that is not reachable yet.</summary>
+        private sealed class UnreachableFeatureCheck : CheckWithDependencies, IOptionalFeatureStartupCheck
+        {
+            public bool RetryNeeded => true;
+
+            public override ResultDescription Perform() => new ResultDescription("Feature", ResultDescription.VerificationResult.Warning, null, "not reachable");
         }
 
         private readonly string temp = Environment.GetEnvironmentVariable("TEMP");
@@ -71,6 +80,31 @@ namespace Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.Tests
             Assert.True(executor.ExecuteStartupChecks());
             Assert.Null(shown);
             Assert.Equal(1, passed);
+        }
+    
+        [Fact]
+        public void Runner_RunsTheServerCheckFirst_SkipsTheChecksBehindIt_AndLetsTheUserIgnoreAWarning()
+        {
+            // No microscope is connected here, so the online server check fails.
+            using (var online = new OmpInstrumentProvider(false, InstrumentMode.Tem, new ConfigHelper()))
+            {
+                var runner = new StartupChecksRunner();
+                StartupCheckEventArgs shown = null;
+                runner.CheckExecuted += (s, e) => shown = e;
+                runner.AddStartupCheck(new EnergyFilterCheck());
+                runner.AddStartupCheck(new InstrumentStateCheck());
+                runner.AddStartupCheck(new InstrumentServerCompatibilityCheck(online));
+
+                Assert.False(runner.RunStartupChecks());
+                Assert.Equal(nameof(InstrumentServerCompatibilityCheck), Assert.Single(shown.Results).Name);
+                Assert.Equal(Response.Retry | Response.Quit, shown.AllowedResponse);
+
+                var optional = new StartupChecksRunner();
+                optional.CheckExecuted += (s, e) => shown = e;
+                optional.AddStartupCheck(new UnreachableFeatureCheck());
+                Assert.False(optional.RunStartupChecks());
+                Assert.Equal(Response.Retry | Response.Ignore | Response.Quit, shown.AllowedResponse);
+            }
         }
     }
 }
