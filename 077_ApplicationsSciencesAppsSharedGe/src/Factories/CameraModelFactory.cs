@@ -1,6 +1,5 @@
 namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories
 {
-    using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.Interfaces;
     using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings;
     using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings.Interfaces;
     using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
@@ -74,7 +73,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories
                     return new CetaCameraModel(ceta, microscopeConfigRepository, microscopeService, statusUpdateService, cetaExposureTimeRevisorService);
                 // The interface name is written in full here, so this case matches only that
                 // interface even if another namespace has one with the same short name.
-                case Rendario.Applications.Common.Omp.Interface.Interface.ICetaFCameraDetector cetaF:
+                case Rendario.Applications.Common.Omp.Interface.ICetaFCameraDetector cetaF:
                     return new CetaFCameraModel(cetaF, fractionCalculator, cetaFRevisorService, microscopeConfigRepository, microscopeService, statusUpdateService, configHelper);
                 case IFalconECCameraDetector falconEC:
                     return new FalconECCameraModel(falconEC, fractionCalculator, falconEcRevisorService, microscopeConfigRepository, microscopeService, statusUpdateService);

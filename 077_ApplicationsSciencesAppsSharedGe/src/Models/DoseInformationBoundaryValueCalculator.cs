@@ -20,7 +20,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
 			_fractionationConfiguration = fractionationConfiguration.ThrowWhenNull(nameof(fractionationConfiguration));
 		}
 
-		public void UpdateDoseInformation(DoseInformationDataModel doseInformationDataModel, ICameraDetector cameraDetector, Enums.DirectDetectionCameraMode cameraMode)
+		public void UpdateDoseInformation(DoseInformationDataModel doseInformationDataModel, ICameraDetector cameraDetector, Types.Enums.DirectDetectionCameraMode cameraMode)
 		{
 			var cameraConfiguration = _fractionationConfiguration.GetCameraConfiguration(cameraDetector);
 			// Cameras without a fractionation configuration, and modes other than Counting and
@@ -30,11 +30,11 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
 				_log.Developer1.Information($"DoseInformation is not updated. Camera {cameraDetector.Name} is not recognized as a fraction supporting camera.");
 				return;
 			}
-			if (cameraMode.Equals(Enums.DirectDetectionCameraMode.Counting))
+			if (cameraMode.Equals(Types.Enums.DirectDetectionCameraMode.Counting))
 			{
 				UpdateDoseInformation(doseInformationDataModel, cameraConfiguration.CountedModeBelowOptimalRange, cameraConfiguration.CountedModeAboveOptimalRange, cameraMode);
 			}
-			else if (cameraMode.Equals(Enums.DirectDetectionCameraMode.Linear))
+			else if (cameraMode.Equals(Types.Enums.DirectDetectionCameraMode.Linear))
 			{
 				UpdateDoseInformation(doseInformationDataModel, cameraConfiguration.LinearModeBelowOptimalRange, cameraConfiguration.LinearModeAboveOptimalRange, cameraMode);
 			}
@@ -50,7 +50,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
 		/// range of 0..10 and an above range of 40..60 give minimum 0, an optimal range of 10..40,
 		/// and maximum 60.
 		/// </summary>
-		private void UpdateDoseInformation(DoseInformationDataModel doseInformationDataModel, Range belowOptimalRange, Range aboveOptimalRange, Enums.DirectDetectionCameraMode cameraMode)
+		private void UpdateDoseInformation(DoseInformationDataModel doseInformationDataModel, Range belowOptimalRange, Range aboveOptimalRange, Types.Enums.DirectDetectionCameraMode cameraMode)
 		{
 			_log.Developer1.Information($"DoseInformation is to be updated for CameraMode \"{cameraMode}\". Minimum {belowOptimalRange.Start}, Range Start {belowOptimalRange.End}, Range End {aboveOptimalRange.Start}, Maximum {aboveOptimalRange.End}.");
 			doseInformationDataModel.MinimumValue = belowOptimalRange.Start;

@@ -10,11 +10,6 @@ using Rendario.Applications.Common.Omp.Interface.Interface;
 using Rendario.Applications.Common.Services;
 using System.Collections.Generic;
 using JalsaFen.Core.Utilities.Extensions;
-using Exposure = Rendario.Applications.Common.Omp.Interface.Exposure;
-using DarkRefAction = Rendario.Applications.Common.Omp.Interface.DarkRefAction;
-using FractionationParameters = Rendario.Applications.Common.Omp.Interface.FractionationParameters;
-using GainReferenceCorrectionAction = Rendario.Applications.Common.Omp.Interface.GainReferenceCorrectionAction;
-using Rendario.Applications.Common.Omp.Interface.Ruleset;
 using JalsaFen.Core.Utilities.Tasks;
 
 namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings

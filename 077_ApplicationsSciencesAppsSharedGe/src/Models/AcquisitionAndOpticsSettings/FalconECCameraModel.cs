@@ -12,11 +12,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Applications.SciencesAppsShared.Types.Helpers;
 using JalsaFen.Core.Utilities.Extensions;
-using Exposure = Rendario.Applications.Common.Omp.Interface.Exposure;
-using DarkRefAction = Rendario.Applications.Common.Omp.Interface.DarkRefAction;
-using FractionationParameters = Rendario.Applications.Common.Omp.Interface.FractionationParameters;
-using GainReferenceCorrectionAction = Rendario.Applications.Common.Omp.Interface.GainReferenceCorrectionAction;
-using Rendario.Applications.Common.Omp.Interface.Ruleset;
 using JalsaFen.VallaRex;
 using JalsaFen.Core.Utilities.Tasks;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Applications.SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Enums;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Constants;
-using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Events;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings.Interfaces;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Utilities;
 using Applications.SciencesAppsShared.Types;
@@ -46,17 +44,17 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.Acq
         /// <summary>
         ///     Occurs when [dose calculation leader changed].
         /// </summary>
-        public event EventHandler<EventArgs<DoseCalculationLeader>> DoseCalculationLeaderChanged;
+        public event EventHandler<Rendario.EventArgs<DoseCalculationLeader>> DoseCalculationLeaderChanged;
 
         /// <summary>
         ///     Occurs when [direct detection camera mode changed].
         /// </summary>
-        public event EventHandler<EventArgs<DirectDetectionCameraMode>> DirectDetectionCameraModeChanged;
+        public event EventHandler<Rendario.EventArgs<DirectDetectionCameraMode>> DirectDetectionCameraModeChanged;
 
         /// <summary>
         ///     Occurs when [fraction type changed].
         /// </summary>
-        public event EventHandler<EventArgs<FractionsEnum>> FractionTypeChanged;
+        public event EventHandler<Rendario.EventArgs<FractionsEnum>> FractionTypeChanged;
 
         #endregion Events
 
