@@ -10,7 +10,7 @@ namespace Rendario.SharedObjects
     /// An image with the microscope's state when it was taken and data that tasks attach to it. Disposing it disposes its raw image.
     /// </summary>
     [DataContract]
-    public class MicroscopeImage : IImageStatisticsInput, ISeriesDataDescription, IDisposable
+    public class MicroscopeImage : IImageStatisticsInput, ISeriesDataDescription, ISharedResourceOwnership, IDisposable
     {
         public MicroscopeImage()
         {
@@ -22,6 +22,9 @@ namespace Rendario.SharedObjects
         }
 
         public RawImage RawImage { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
 
         [DataMember]
         public MicroscopeData MicroscopeData { get; set; } = new MicroscopeData();
@@ -63,6 +66,35 @@ namespace Rendario.SharedObjects
         public void Dispose()
         {
             RawImage?.Dispose();
+        }
+
+        // Made on first use: a data contract read back runs no field initializers.
+        private HashSet<string> _owners;
+
+        private HashSet<string> Owners => System.Threading.LazyInitializer.EnsureInitialized(ref _owners);
+
+        public void AddOwner(string id)
+        {
+            lock (Owners)
+            {
+                Owners.Add(id);
+            }
+        }
+
+        /// <summary>
+        /// The image is disposed when its last owner releases it.
+        /// </summary>
+        public void ReleaseOwner(string id)
+        {
+            lock (Owners)
+            {
+                if (!Owners.Remove(id) || Owners.Count > 0)
+                {
+                    return;
+                }
+            }
+
+            Dispose();
         }
     }
 }

@@ -1,35 +1,64 @@
 // Stand-in for ControllableCompositeTask of the outside Rendario.Applications.Common.Tasks library: Execute runs the task's
 // OnExecute; its steps call CheckExecutionStatus, which waits while the task is paused and ends the run with a
-// TaskStoppedException once it is stopped.
+// TaskStoppedException once it is stopped. Each change of state is told through ExecutionStatusChange, and the task
+// posts its notifications as a feedback source.
+using System;
 using System.Threading;
 
 namespace Rendario.Applications.Common.Tasks
 {
-    public abstract class ControllableCompositeTask : IControllableTask
+    public abstract class ControllableCompositeTask : IControllableTask, IFeedbackSource
     {
         private readonly ManualResetEventSlim _notPaused = new ManualResetEventSlim(true);
         private volatile bool _stopRequested;
 
+        public event EventHandler<EventArgs<TaskExecutionStatus>> ExecutionStatusChange;
+
+        public event EventHandler<FeedbackSourceEventArgs> ErrorPosted;
+
+        public event EventHandler<EventArgs<string>> MessagePosted;
+
+        public event EventHandler<FeedbackSourceEventArgs> NotificationPosted;
+
         public void Execute()
         {
             _stopRequested = false;
-            OnExecute();
+            OnExecutionStatusChange(TaskExecutionStatus.Running);
+            try
+            {
+                OnExecute();
+            }
+            catch (TaskStoppedException)
+            {
+                OnExecutionStatusChange(TaskExecutionStatus.Stopped);
+                throw;
+            }
+            catch (Exception)
+            {
+                OnExecutionStatusChange(TaskExecutionStatus.Faulted);
+                throw;
+            }
+
+            OnExecutionStatusChange(TaskExecutionStatus.Ready);
         }
 
         public void Stop()
         {
             _stopRequested = true;
+            OnExecutionStatusChange(TaskExecutionStatus.Stopping);
             _notPaused.Set();
         }
 
         public void Pause()
         {
             _notPaused.Reset();
+            OnExecutionStatusChange(TaskExecutionStatus.Paused);
         }
 
         public void Resume()
         {
             _notPaused.Set();
+            OnExecutionStatusChange(TaskExecutionStatus.Running);
         }
 
         protected abstract void OnExecute();
@@ -41,6 +70,19 @@ namespace Rendario.Applications.Common.Tasks
             {
                 throw new TaskStoppedException("The task was stopped.");
             }
+        }
+
+        /// <summary>
+        /// Posts a notification to the listeners; reportStatusMessage is taken in the callers' form and not kept.
+        /// </summary>
+        protected void ShowNotification(string message, string caption = null, bool reportStatusMessage = false)
+        {
+            NotificationPosted?.Invoke(this, new FeedbackSourceEventArgs(message, caption));
+        }
+
+        private void OnExecutionStatusChange(TaskExecutionStatus status)
+        {
+            ExecutionStatusChange?.Invoke(this, new EventArgs<TaskExecutionStatus>(status));
         }
     }
 }

@@ -1,8 +1,12 @@
-// Stand-in for IControllableTask of the outside Rendario.Applications.Common.Tasks library: a task that can be stopped, paused and resumed while it runs.
+// Stand-in for IControllableTask of the outside Rendario.Applications.Common.Tasks library: a task that can be stopped, paused and resumed while it runs, and tells each change of its state.
+using System;
+
 namespace Rendario.Applications.Common.Tasks
 {
     public interface IControllableTask : ITask
     {
+        event EventHandler<EventArgs<TaskExecutionStatus>> ExecutionStatusChange;
+
         void Stop();
 
         void Pause();

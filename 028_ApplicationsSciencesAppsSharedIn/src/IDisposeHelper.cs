@@ -1,0 +1,10 @@
+namespace Applications.SciencesAppsShared.Infrastructure.Common
+{
+    /// <summary>
+    /// Disposes objects that may or may not be disposable.
+    /// </summary>
+    public interface IDisposeHelper
+    {
+        void DisposeIfPossible(object instance);
+    }
+}
