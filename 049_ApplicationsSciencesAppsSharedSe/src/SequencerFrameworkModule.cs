@@ -1,6 +1,7 @@
 using System;
 using Applications.SciencesAppsShared.Activities.Activity;
 using Applications.SciencesAppsShared.Infrastructure.Common;
+using Applications.SciencesAppsShared.Sequencer.Core.New;
 using Applications.SciencesAppsShared.SequencerFramework.Activity;
 using Applications.SciencesAppsShared.SequencerFramework.Recipe;
 using Applications.SciencesAppsShared.SequencerFramework.Wrappers;
@@ -9,6 +10,7 @@ using Rendario.Applications.AutoFunctions.BusinessLogic.Tasks;
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Services;
 using Microsoft.Practices.Unity;
+using Prism.Modularity;
 using SequencerFramework;
 using ILogging = SequencerFramework.ILogging;
 
