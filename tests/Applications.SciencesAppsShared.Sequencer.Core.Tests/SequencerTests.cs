@@ -137,6 +137,32 @@ namespace Applications.SciencesAppsShared.Sequencer.Core.Tests
         }
 
         [Fact]
+        public void WhileLoopEndsOnEmptyInputOrABreakAndCancellationSkipsTheRestOfTheRecipe()
+        {
+            var container = LoadSequencerFrameworkModule();
+            var status = container.Resolve<IStatusUpdateService>();
+            var factory = container.Resolve<ICompositeActivityFactory>();
+            var queue = new Queue<string>(new[] { "a", "b" });
+            var done = new List<string>();
+            var runs = 0;
+            var cancellation = new CancellationTokenSource();
+
+            var recipe = SequenceBuilder.CreateNewSequence(factory)
+                .AddWhileSequence<string>().WithItemsToEnumerate(() => queue.ToArray())
+                    .WithSequenceToRepeat(new IActivity[] { new Step(null, status, () => done.Add(queue.Dequeue())) }).BuildRepeatSequence()
+                .AddWhileSequence<string>().WithItemsToEnumerate(() => new[] { "always" })
+                    .WithSequenceToRepeat(new IActivity[] { new Step(null, status, () => runs++), factory.CreateBreakActivity(() => runs == 2) }).BuildRepeatSequence()
+                .AddActivity(new Step(null, status, cancellation.Cancel))
+                .AddActivity(new Step(null, status, () => done.Add("after cancel")))
+                .BuildSequence();
+
+            ActivityHelpers.ExecuteSequence(new List<IActivity>(recipe), cancellation.Token);
+
+            Assert.Equal(new[] { "a", "b" }, done);
+            Assert.Equal(2, runs);
+        }
+
+        [Fact]
         public void RunningTaskIsPausedResumedAndStoppedThroughTheControllableToken()
         {
             var status = LoadSequencerFrameworkModule().Resolve<IStatusUpdateService>();
