@@ -1,20 +1,19 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
-using CameraOffloadService.CameraOffload.AcquisitionRun;
-using CameraOffloadService.CameraOffload.FileRegistration;
-using CameraOffloadService.CameraOffload.Interfaces.CameraOffloading;
+using System.Threading.Tasks;
 using CameraOffloadService.Configuration;
+using CameraOffloadService.Host;
 using CameraOffloadService.Interfaces;
 using CameraOffloadService.Interfaces.AcquisitionRun;
 using CameraOffloadService.Interfaces.CameraOffloadJob;
-using CameraOffloadService.Interfaces.Extensions;
 using CameraOffloadService.Interfaces.MetadataJob;
-using CameraOffloadService.Metadata;
 using CameraOffloadService.Proxies;
 using CameraOffloadService.ThirdPartyWrappers.DMP;
 using Core.Shared.DMPProxies;
@@ -24,22 +23,22 @@ using Core.Shared.DMPProxies.Services;
 using Core.Shared.DMPProxies.Simulation;
 using Core.Shared.DMPProxies.Simulation.Handlers;
 using Core.Shared.Interfaces.Property;
-using Core.Shared.Utilities.Dispatcher;
-using Core.Shared.Utilities.FileAndDisk;
 using Core.Shared.Utilities.Logging;
-using Core.Shared.Utilities.Interfaces.FileAndDisk;
 using Core.Shared.Utilities.Performance;
 using Core.Shared.Utilities.Services;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Tests.Shared;
 using Xunit;
+using Constants = CameraOffloadService.Interfaces.Constants;
 
 namespace CameraOffloadService.Tests
 {
     /// <summary>
-    /// The camera offload service as its host joins it: the offloading, the file registration and the
-    /// metadata setter over the DMP wrapper, which talks to DMP's own simulated server on loopback.
-    /// The camera's frames are files in a temporary folder.
+    /// The camera offload service as a program: its host runs under Mono with a configuration in a
+    /// temporary folder and is used over HTTP on loopback, as its clients use it. DMP is DMP's own
+    /// simulated server behind the test's loopback listener; the camera's frames are files in the
+    /// temporary folder.
     /// </summary>
     public sealed class CameraOffloadServiceTests
     {
@@ -51,17 +50,13 @@ namespace CameraOffloadService.Tests
             using (var service = new Service())
             {
                 var frames = new[] { service.Frame("frame_0.mrc", 3000), service.Frame("frame_1.mrc", 5000) };
-                var registered = new ConcurrentQueue<AcquisitionFileModel>();
-                service.Offloading.Events.AcquisitionFileRegistered += x => registered.Enqueue(x.AcquisitionFileModel);
-
                 var run = service.StartRun();
                 var jobs = frames.Select((x, i) => service.StartJob(run, x, $"run1/frame_{i}.mrc")).ToList();
-                Assert.True(service.Offloading.StopAcquisitionRun(run).IsSuccess);
+                service.Call(x => x.DeleteAsync(Constants.GetStopAcquisitionRunRequestURL(service.Url, run)));
                 var model = service.WaitForRun(run, AcquisitionRunStatus.Stopped);
 
                 Assert.Equal(2u, model.NrOfFinishedOffloads);
                 Assert.Equal(8000ul, model.BytesOffloaded);
-                Assert.Equal(jobs.OrderBy(x => x), registered.Select(x => x.CameraOffloadJobId).OrderBy(x => x));
                 for (var i = 0; i < 2; i++)
                 {
                     var job = service.Job(jobs[i]);
@@ -72,24 +67,15 @@ namespace CameraOffloadService.Tests
 
                 Assert.Empty(service.Dmp.Jobs);
                 Assert.Equal(2, service.Dmp.Requests.Count(x => x.StartsWith("POST /offload/files")));
+                Assert.Equal(0, service.Stop());
             }
         }
 
         [Fact]
-        public void JobMetadataIsSavedAtDMPForTheRegisteredFileWithTheImageTypeFirst()
+        public void RegisteredFileGetsItsMetadataSavedAtDMPWithTheImageTypeFirstBeforeTheJobFinishes()
         {
             using (var service = new Service(publishMetadata: true))
             {
-                service.Offloading.Events.AcquisitionFileRegistered += x => service.Metadata.SaveMetadata(
-                    x.AcquisitionRunModel.AcquisitionRunId, x.CameraOffloadJobModel.CameraOffloadJobId, new MetadataJobParameters
-                    {
-                        EntityType = x.AcquisitionFileModel.AcquisitionImageType.GetEntityType(),
-                        EntityId = x.AcquisitionFileModel.AcquisitionFileId,
-                        Metadata = x.CameraOffloadJobModel.Metadata
-                    });
-                service.Metadata.Events.MetadataSaved += x => service.Offloading.MetadataUpdates.MetadataSaved(
-                    x.AcquisitionRunModel.AcquisitionRunId, x.CameraOffloadJobModel.CameraOffloadJobId);
-
                 var run = service.StartRun();
                 var jobId = service.StartJob(run, service.Frame("frame_0.mrc", 100), "run1/frame_0.mrc", new PropertyValue[]
                 {
@@ -107,90 +93,74 @@ namespace CameraOffloadService.Tests
                 Assert.Equal(40L, (long)sent[2]["ValueInt"]);
                 Assert.Equal("Camera", (string)sent[2]["Group"]);
                 Assert.Equal(new[] { "Image type", "Dose", "Frames" }, job.Metadata.Select(x => x.Name));
-                Assert.Contains(service.Log, x => x.Contains($"Metadata for FractionsFile {job.AcquisitionFileId}: 3 properties"));
+                Assert.True(SpinWait.SpinUntil(() => service.Log().Contains($"Metadata for FractionsFile {job.AcquisitionFileId}: 3 properties"), TimeSpan.FromSeconds(20)));
             }
         }
 
         [Fact]
-        public void MetadataIsNotSentWhileTheSetterIsStoppedNorForAnEndedJob()
+        public void MetadataProxyReadsTheServiceInfoAndSavesTheMetadataOfARunsFileAtDMP()
         {
             using (var service = new Service())
             {
-                var ignored = new ConcurrentQueue<string>();
-                service.Metadata.Events.MetadataRequestIgnored += x => ignored.Enqueue(x.CameraOffloadJobId);
                 var run = service.StartRun();
-                var jobId = service.StartJob(run, service.Frame("frame_0.mrc", 100), "run1/frame_0.mrc");
-                var job = service.WaitForJob(jobId, CameraOffloadJobStatus.Finished);
-                var parameters = new MetadataJobParameters { EntityType = EntityType.FractionsFile, EntityId = job.AcquisitionFileId, Metadata = job.Metadata };
+                var job = service.WaitForJob(service.StartJob(run, service.Frame("frame_0.mrc", 100), "run1/frame_0.mrc"), CameraOffloadJobStatus.Finished);
+                var proxy = new MetadataProxy(service.Client, "127.0.0.1", service.Port);
 
-                service.Metadata.Stop();
-                var refused = service.Metadata.SaveMetadata(run, jobId, parameters);
-                Assert.True(service.Metadata.Start());
-                Assert.True(service.Metadata.SaveMetadata(run, jobId, parameters).IsSuccess);
-
-                Assert.Equal("The service is not started yet.", refused.Error);
-                Assert.True(SpinWait.SpinUntil(() => ignored.Contains(jobId), TimeSpan.FromSeconds(20)));
-                Assert.DoesNotContain(service.Dmp.Requests, x => x.Contains("properties"));
-            }
-        }
-
-        [Fact]
-        public void MetadataProxyPostsTheSaveToTheMetadataServiceAndRejectsEmptyMetadataBeforeSending()
-        {
-            var requests = new ConcurrentQueue<string>();
-            using (var server = new LoopbackServer(context =>
-            {
-                var body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                requests.Enqueue(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " " + body);
-                LoopbackServer.Reply(context, HttpStatusCode.Accepted, "{\"Data\": " + body + "}");
-            }))
-            {
-                var proxy = new MetadataProxy(new HttpClientService(new System.Net.Http.HttpClient()), "127.0.0.1", (uint)new Uri(server.BaseUrl).Port);
-
+                var info = proxy.GetInfoAsync().GetAwaiter().GetResult();
                 proxy.SaveMetadataAsync(new MetadataJobParameters
                 {
-                    EntityType = EntityType.FractionsFile, EntityId = "7", Metadata = new List<PropertyValue> { PropertyValue.Create("Dose", 1.5) }
+                    EntityType = EntityType.FractionsFile, EntityId = job.AcquisitionFileId, DMPAccessToken = Token,
+                    Metadata = new List<PropertyValue> { PropertyValue.Create("Dose", 1.5) }
                 }).GetAwaiter().GetResult();
                 Action saveEmpty = () => proxy.SaveMetadataAsync(new MetadataJobParameters { EntityId = "7", Metadata = new List<PropertyValue>() });
-                Assert.IsType<ArgumentException>(Record.Exception(saveEmpty));
 
-                var request = Assert.Single(requests);
-                Assert.StartsWith("POST /MetadataService/v1/metadata ", request);
-                var sent = JObject.Parse(request.Substring(request.IndexOf('{')));
-                Assert.Equal("FractionsFile", (string)sent["EntityType"]);
-                Assert.Equal("Dose", (string)sent["Metadata"][0]["Name"]);
+                Assert.True(info.Versions.ContainsKey(Constants.MetadataService));
+                Assert.True(info.UpTime > TimeSpan.Zero);
+                Assert.IsType<ArgumentException>(Record.Exception(saveEmpty));
+                Assert.True(SpinWait.SpinUntil(() => service.Dmp.Bodies.Any(x => x.Key.StartsWith("/api/entity/api/properties")), TimeSpan.FromSeconds(20)));
+                var sent = (JObject)JObject.Parse(service.Dmp.Bodies.Single().Value)["Properties"].Single();
+                Assert.Equal(int.Parse(job.AcquisitionFileId), (int)sent["FileId"]);
+                Assert.Equal("Dose", (string)sent["PropertyType"]["Name"]);
             }
         }
 
         [Fact]
         public void DMPWrapperHandsAFinishedDatasetToTheDMPProxies()
         {
-            using (var service = new Service())
+            LogMessage.Initialize<DummyLogFile>(new LoggingConfiguration(), null);
+            using (var server = new SimulatedServer())
+            try
             {
-                var jobId = service.DMP.StartJobAsync("run1", "12", new[] { "motion" }, Token).Result;
-                Assert.Equal(new[] { jobId.Value }, service.Dmp.Jobs);
+                var dmp = new DMP(new PerformanceMeasurements(), new DMPOffloadProxy(server.BaseUrl + "/offload", new DMPHttpClient()),
+                    new DMPProperties(new DMPHttpClient(), server.BaseUrl + "/api/entity/api/properties"), true);
+                var jobId = dmp.StartJobAsync("run1", "12", new[] { "motion" }, Token).Result;
+                Assert.Equal(new[] { jobId.Value }, server.Jobs);
                 var fileIds = new[] { "run1/frame_0.mrc", "run1/frame_1.tiff" }
-                    .Select(x => service.DMP.RegisterAcquisitionFileAsync("run1", jobId.Value, x, Token).Result).ToList();
-                var stopped = service.DMP.StopJobAsync("run1", jobId.Value, Token).Result;
+                    .Select(x => dmp.RegisterAcquisitionFileAsync("run1", jobId.Value, x, Token).Result).ToList();
+                var stopped = dmp.StopJobAsync("run1", jobId.Value, Token).Result;
 
                 Assert.True(jobId.IsSuccess);
                 Assert.All(fileIds, x => Assert.True(int.TryParse(x.Value, out _)));
                 Assert.True(stopped.IsSuccess);
-                Assert.Empty(service.Dmp.Jobs);
-                Assert.Equal(new[] { "run1/frame_0.mrc|frame_0|mrc", "run1/frame_1.tiff|frame_1|tiff" }, service.Dmp.FileHeaders);
+                Assert.Empty(server.Jobs);
+                Assert.Equal(new[] { "run1/frame_0.mrc|frame_0|mrc", "run1/frame_1.tiff|frame_1|tiff" }, server.FileHeaders);
 
-                var refused = service.DMP.StartJobAsync("run1", "twelve", null, Token).Result;
+                var refused = dmp.StartJobAsync("run1", "twelve", null, Token).Result;
                 Assert.True(refused.IsFailure);
                 Assert.False(refused.CanBeRetried);
                 var unmapped = new PropertyValue { Name = "Odd", Type = (Core.Shared.Interfaces.Property.PropertyType)99, Value = 1 };
-                Assert.True(service.DMP.SaveMetadataAsync(EntityType.FractionsFile, "abc", new IPropertyValue[] { PropertyValue.Create("Dose", 1.5) }, Token).Result.IsFailure);
-                Assert.True(service.DMP.SaveMetadataAsync(EntityType.FractionsFile, fileIds[0].Value, new IPropertyValue[] { PropertyValue.Create("Dose", 1.5), unmapped }, Token).Result.IsFailure);
-                Assert.DoesNotContain(service.Dmp.Requests, x => x.Contains("properties"));
+                Assert.True(dmp.SaveMetadataAsync(EntityType.FractionsFile, "abc", new IPropertyValue[] { PropertyValue.Create("Dose", 1.5) }, Token).Result.IsFailure);
+                Assert.True(dmp.SaveMetadataAsync(EntityType.FractionsFile, fileIds[0].Value, new IPropertyValue[] { PropertyValue.Create("Dose", 1.5), unmapped }, Token).Result.IsFailure);
+                Assert.DoesNotContain(server.Requests, x => x.Contains("properties"));
+            }
+            finally
+            {
+                LogMessage.Terminate();
             }
         }
 
         [Fact]
-        public void RunWhoseFileRegistrationIsRefusedEndsStoppedWithAFailedOffload()
+        public void RunWhoseFileIsMissingOrWhoseRegistrationIsRefusedEndsStoppedWithFailedOffloads()
         {
             using (var service = new Service())
             {
@@ -198,14 +168,17 @@ namespace CameraOffloadService.Tests
                 try
                 {
                     var run = service.StartRun();
-                    var jobId = service.StartJob(run, service.Frame("frame_0.mrc", 100), "run1/frame_0.mrc");
-                    var job = service.WaitForJob(jobId, CameraOffloadJobStatus.Failed);
-                    service.Offloading.StopAcquisitionRun(run);
+                    var missing = Path.Combine(service.Camera, "missing.mrc");
+                    var missingJob = service.WaitForJob(service.StartJob(run, missing, "run1/missing.mrc"), CameraOffloadJobStatus.Failed);
+                    var refusedJob = service.WaitForJob(service.StartJob(run, service.Frame("frame_0.mrc", 100), "run1/frame_0.mrc"), CameraOffloadJobStatus.Failed);
+                    service.Call(x => x.DeleteAsync(Constants.GetStopAcquisitionRunRequestURL(service.Url, run)));
                     var model = service.WaitForRun(run, AcquisitionRunStatus.Stopped);
 
-                    Assert.True(job.Offloaded);
-                    Assert.Equal("Registering the file at DMP failed.", job.FailureReason);
-                    Assert.Equal(1u, model.NrOfFailedOffloads);
+                    Assert.False(missingJob.Offloaded);
+                    Assert.Equal($"{missing} does not exist.", missingJob.FailureReason);
+                    Assert.True(refusedJob.Offloaded);
+                    Assert.Equal("Registering the file at DMP failed.", refusedJob.FailureReason);
+                    Assert.Equal(2u, model.NrOfFailedOffloads);
                     Assert.Equal(0u, model.NrOfFinishedOffloads);
                     Assert.Empty(service.Dmp.Jobs);
                 }
@@ -224,22 +197,20 @@ namespace CameraOffloadService.Tests
                 SimulationBehavior.GetRegisterFileRequestResponse = HttpStatusCode.ServiceUnavailable;
                 try
                 {
-                    var retried = new ManualResetEventSlim();
-                    service.FileRegistration.Events.AcquisitionFileRegistrationRetryNeeded += _ => retried.Set();
                     var run = service.StartRun();
                     var jobId = service.StartJob(run, service.Frame("frame_0.mrc", 100), "run1/frame_0.mrc");
-                    Assert.True(retried.Wait(TimeSpan.FromSeconds(20)));
+                    Assert.True(SpinWait.SpinUntil(() => service.Dmp.Requests.Count(x => x.StartsWith("POST /offload/files")) > 1, TimeSpan.FromSeconds(20)));
                     Assert.Equal(CameraOffloadJobStatus.Registering, service.Job(jobId).Status);
 
-                    service.Offloading.StopAcquisitionRun(run);
+                    service.Call(x => x.DeleteAsync(Constants.GetStopAcquisitionRunRequestURL(service.Url, run)));
                     Assert.Equal(AcquisitionRunStatus.Stopping, service.Run(run).Status);
-                    Assert.True(service.Offloading.StopCameraOffloadJob(jobId).IsSuccess);
+                    service.Call(x => x.DeleteAsync(Constants.GetStopCameraOffloadJobRequestURL(service.Url, jobId)));
                     var model = service.WaitForRun(run, AcquisitionRunStatus.Stopped);
 
                     Assert.Equal(CameraOffloadJobStatus.Failed, service.Job(jobId).Status);
                     Assert.Equal($"Camera offload job {jobId} was stopped.", service.Job(jobId).FailureReason);
                     Assert.Equal(1u, model.NrOfFailedOffloads);
-                    Assert.True(service.TryStartJob(run, service.Frame("frame_1.mrc", 10), "run1/frame_1.mrc").IsFailure);
+                    Assert.IsType<InvalidOperationException>(Record.Exception(() => service.StartJob(run, service.Frame("frame_1.mrc", 10), "run1/frame_1.mrc")));
                 }
                 finally
                 {
@@ -249,49 +220,47 @@ namespace CameraOffloadService.Tests
         }
 
         /// <summary>
-        /// The service's parts, joined as its host joins them, in a temporary folder.
+        /// The host program, started as the README starts it, with its configuration, camera folder,
+        /// storage and log in a temporary folder; it stops when its input closes.
         /// </summary>
         private sealed class Service : IDisposable
         {
-            private readonly List<IDisposable> _disposables = new List<IDisposable>();
+            private readonly Process _process;
 
             public SimulatedServer Dmp { get; } = new SimulatedServer();
             public string Root { get; } = Path.Combine(Path.GetTempPath(), "cos-" + Guid.NewGuid().ToString("N"));
             public string Camera => Path.Combine(Root, "camera");
             public string Storage => Path.Combine(Root, "storage");
-            public DMP DMP { get; }
-            public AcquisitionRunOffloading7 Offloading { get; }
-            public FileRegistration FileRegistration { get; }
-            public MetadataSetter Metadata { get; }
-            public ConcurrentQueue<string> Log { get; } = new ConcurrentQueue<string>();
+            public uint Port { get; }
+            public string Url => Core.Shared.Utilities.Constants.GetServiceURL("127.0.0.1", Port);
+            public HttpClientService Client { get; } = new HttpClientService(new System.Net.Http.HttpClient());
 
             public Service(bool publishMetadata = false)
             {
                 Directory.CreateDirectory(Camera);
                 Directory.CreateDirectory(Storage);
-                LogMessage.Initialize<LogFile>(new LoggingConfiguration { LogFolder = Path.Combine(Root, "log") }, Log.Enqueue);
-                var timing = new TimingConfiguration { DMPRetryInternal = TimeSpan.FromMilliseconds(50), DMPMaximumRetryDuration = TimeSpan.FromSeconds(30) };
-                var performance = new PerformanceMeasurements();
-                DMP = new DMP(performance,
-                    new DMPOffloadProxy(Dmp.BaseUrl + "/offload", new DMPHttpClient()),
-                    new DMPProperties(new DMPHttpClient(), Dmp.BaseUrl + "/api/entity/api/properties"),
-                    true);
-                var copy = new FileCopyConfiguration();
-                Offloading = new AcquisitionRunOffloading7(new AcquisitionRunOffloadingDependencies
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                Port = (uint)((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                var configuration = Path.Combine(Root, "host.json");
+                File.WriteAllText(configuration, JsonConvert.SerializeObject(new HostConfiguration
                 {
-                    Dispatcher = Add(new Dispatcher("Offloading", "Acquisition runs")),
-                    OffloadDispatcher = Add(new Dispatcher("Offload", "File copies")),
-                    CameraOffloadingConfiguration = new CameraOffloadingConfiguration { RootStoragePath = Storage, PublishMetadataAtDMP = publishMetadata },
-                    TimingConfiguration = timing,
-                    DMP = DMP,
-                    PerformanceMeasurements = performance,
-                    FreeSpaceProvider = new DriveFreeSpace(),
-                    FileCopyService = new StreamCopyService(new RetryService(copy), copy)
+                    PortNumber = Port,
+                    DMPOffloadServiceUrl = Dmp.BaseUrl + "/offload",
+                    DMPEntityServiceUrl = Dmp.BaseUrl + "/api/entity",
+                    LogMetadata = true,
+                    Logging = new LoggingConfiguration { LogFolder = Path.Combine(Root, "log") },
+                    CameraOffloading = new CameraOffloadingConfiguration { RootStoragePath = Storage, PublishMetadataAtDMP = publishMetadata },
+                    Timing = new TimingConfiguration { DMPRetryInternal = TimeSpan.FromMilliseconds(50), DMPMaximumRetryDuration = TimeSpan.FromSeconds(30) }
+                }));
+                var program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CameraOffloadService.Host.exe");
+                _process = Process.Start(new ProcessStartInfo("mono", $"{program} -Config={configuration}")
+                {
+                    UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
                 });
-                FileRegistration = Add(new FileRegistration(Offloading, Offloading, DMP, timing));
-                Offloading.FileRegistration = FileRegistration;
-                Metadata = new MetadataSetter((Add(new Dispatcher("Metadata", "Metadata")), Add(new Dispatcher("MetadataDMP", "Metadata at DMP")), Offloading, DMP, timing));
-                Assert.True(Metadata.Start());
+                var started = Task.Run(() => _process.StandardOutput.ReadLine());
+                Assert.True(started.Wait(TimeSpan.FromSeconds(60)) && started.Result != null, "the host did not start");
             }
 
             public string Frame(string name, int size)
@@ -301,34 +270,28 @@ namespace CameraOffloadService.Tests
                 return path;
             }
 
-            public string StartRun()
-            {
-                var started = ((IAcquisitionRunOffloading6)Offloading).StartAcquisitionRun(new StartAcquisitionRunParameters6
-                {
-                    StartJobAtDMP = true, DMPDatasetId = "12", DMPAccessToken = Token, SessionId = "session"
-                });
-                Assert.True(started.IsSuccess, started.Error);
-                return started.Value.AcquisitionRunId;
-            }
+            public T Call<T>(Func<HttpClientService, Task<T>> request) => request(Client).GetAwaiter().GetResult();
 
-            public string StartJob(string run, string source, string relativeLocation, PropertyValue[] metadata = null)
-            {
-                var started = TryStartJob(run, source, relativeLocation, metadata);
-                Assert.True(started.IsSuccess, started.Error);
-                return started.Value.CameraOffloadJobId;
-            }
+            public void Call(Func<HttpClientService, Task> request) => request(Client).GetAwaiter().GetResult();
 
-            public Core.Shared.Utilities.Interfaces.Result<StartCameraOffloadJobParameters6> TryStartJob(string run, string source, string relativeLocation, PropertyValue[] metadata = null) =>
-                ((IAcquisitionRunOffloading6)Offloading).StartCameraOffloadJob(new StartCameraOffloadJobParameters6
+            public string StartRun() => Call(x => x.PostAsync(Constants.GetStartAcquisitionRunRequestURL(Url), new StartAcquisitionRunParameters6
+            {
+                StartJobAtDMP = true, DMPDatasetId = "12", DMPAccessToken = Token, SessionId = "session"
+            })).AcquisitionRunId;
+
+            public string StartJob(string run, string source, string relativeLocation, PropertyValue[] metadata = null) =>
+                Call(x => x.PostAsync(Constants.GetStartCameraOffloadJobRequestURL(Url), new StartCameraOffloadJobParameters6
                 {
                     AcquisitionRunId = run, Source = source, RelativeLocation = relativeLocation, RegisterAtDMP = true,
                     OffloadAction = CameraOffloadJobAction.Copy, AcquisitionImageType = AcquisitionImageType.Fractions,
                     Metadata = metadata ?? new PropertyValue[0]
-                });
+                })).CameraOffloadJobId;
 
-            public AcquisitionRunModel6 Run(string run) => ((IAcquisitionRunOffloading6)Offloading).GetAcquisitionRun(run).Value;
+            public AcquisitionRunModel6 Run(string run) => Call(x => x.GetAsync<AcquisitionRunModel6>(Constants.GetAcquisitionRunRequestURL(Url, run)));
 
-            public CameraOffloadJobModel6 Job(string job) => ((IAcquisitionRunOffloading6)Offloading).GetCameraOffloadJob(job).Value;
+            public CameraOffloadJobModel6 Job(string job) => Call(x => x.GetAsync<CameraOffloadJobModel6>(Constants.GetCameraOffloadJobRequestURL(Url, job)));
+
+            public string Log() => string.Join("\n", Directory.GetFiles(Path.Combine(Root, "log")).Select(File.ReadAllText));
 
             public AcquisitionRunModel6 WaitForRun(string run, AcquisitionRunStatus status)
             {
@@ -338,39 +301,34 @@ namespace CameraOffloadService.Tests
 
             public CameraOffloadJobModel6 WaitForJob(string job, CameraOffloadJobStatus status)
             {
-                Assert.True(SpinWait.SpinUntil(() => Job(job).Status == status, TimeSpan.FromSeconds(20)), $"job is {Job(job).Status}, not {status}: " + string.Join("\n", Log));
+                Assert.True(SpinWait.SpinUntil(() => Job(job).Status == status, TimeSpan.FromSeconds(20)), $"job is {Job(job).Status}, not {status}: " + Log());
                 return Job(job);
             }
 
-            private T Add<T>(T disposable) where T : IDisposable
+            /// <summary>
+            /// Closes the host's input and gives its exit code.
+            /// </summary>
+            public int Stop()
             {
-                _disposables.Add(disposable);
-                return disposable;
+                _process.StandardInput.Close();
+                if (!_process.WaitForExit(30000))
+                {
+                    _process.Kill();
+                }
+
+                return _process.ExitCode;
             }
 
             public void Dispose()
             {
-                Metadata.Stop();
-                _disposables.Reverse();
-                _disposables.ForEach(x => x.Dispose());
-                Dmp.Dispose();
-                LogMessage.Terminate();
-                Directory.Delete(Root, true);
-            }
-        }
-
-        /// <summary>
-        /// The free space of the drive, as the service's provider (which asks Windows) gives it.
-        /// </summary>
-        private sealed class DriveFreeSpace : IFreeSpaceProvider
-        {
-            public System.Threading.Tasks.Task<Core.Shared.Utilities.Interfaces.Result<FreeSpace>> GetFreeSpaceAsync(string path)
-            {
-                var drive = new DriveInfo(Path.GetPathRoot(path));
-                return System.Threading.Tasks.Task.FromResult(Core.Shared.Utilities.Interfaces.Result.Ok(new FreeSpace
+                if (!_process.HasExited)
                 {
-                    Path = path, TotalNumberOfBytes = (ulong)drive.TotalSize, TotalNumberOfFreeBytes = (ulong)drive.AvailableFreeSpace
-                }));
+                    Stop();
+                }
+
+                _process.Dispose();
+                Dmp.Dispose();
+                Directory.Delete(Root, true);
             }
         }
 
