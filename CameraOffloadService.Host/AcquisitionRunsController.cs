@@ -12,6 +12,7 @@ namespace CameraOffloadService.Host
     /// CameraOffloadService.Interfaces.Constants builds, each version handed to its interface of the
     /// offloading.
     /// </summary>
+    [ApiController]
     public sealed class AcquisitionRunsController : BaseController
     {
         private readonly Service _service;

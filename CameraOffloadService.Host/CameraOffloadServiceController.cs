@@ -18,6 +18,7 @@ namespace CameraOffloadService.Host
     /// The service's own information: up time, storage and versions, its configuration, the check of
     /// its root storage path and its log files.
     /// </summary>
+    [ApiController]
     public sealed class CameraOffloadServiceController : BaseController
     {
         private readonly Service _service;

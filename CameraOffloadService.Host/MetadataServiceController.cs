@@ -9,6 +9,7 @@ namespace CameraOffloadService.Host
     /// The metadata service (what MetadataProxy calls): its information, and saving an entity's
     /// metadata at DMP, which is queued and answered as accepted.
     /// </summary>
+    [ApiController]
     public sealed class MetadataServiceController : BaseController
     {
         private readonly Service _service;
