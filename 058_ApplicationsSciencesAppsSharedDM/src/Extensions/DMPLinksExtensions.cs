@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using Applications.SciencesAppsShared.DMP.BusinessLogic.Models.Activities;
 using CameraOffloadService.Interfaces;
-using DmpLibraryAthenaAppConnect.DataModel.Interfaces;
 
 namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Extensions;
 

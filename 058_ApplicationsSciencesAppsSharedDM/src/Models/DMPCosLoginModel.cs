@@ -48,7 +48,7 @@ namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Models
             }));
         }
 
-        public event Action<(bool LoggedIn, string User)> LoggedInChanged;
+        public event Action<(bool LoggedIn, string UserName)> LoggedInChanged;
         public event Action<string> LoginFailed;
 
         public bool LoggedIn { get; private set; }
@@ -74,6 +74,8 @@ namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Models
 
             return accessTokenSucceed;
         }
+
+        Task IDMPLoginModel.LoginAsync(string userName, string password) => LoginAsync(userName, password);
 
         public async Task LogoutAsync()
         {

@@ -54,21 +54,21 @@ namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Models
             // The token-refresh handlers are attached in Setup and detached in TearDown, so a
             // disposed model stops reacting to proxy events.
             DisposeStack.Push(new DisposableAction(
-                Setup: () =>
+                () =>
                 {
                     dmpAuthentication.Events.GetAccessTokenSucceed += OnAccessTokenRefreshed;
                 },
-                TearDown: () =>
+                () =>
                 {
                     dmpAuthentication.Events.GetAccessTokenSucceed -= OnAccessTokenRefreshed;
                 })
             );
             DisposeStack.Push(new DisposableAction(
-                Setup: () =>
+                () =>
                 {
                     dmpAuthentication.Events.GetAccessTokenFailed += OnAccessTokenRefreshFailed;
                 },
-                TearDown: () =>
+                () =>
                 {
                     dmpAuthentication.Events.GetAccessTokenFailed -= OnAccessTokenRefreshFailed;
                 })

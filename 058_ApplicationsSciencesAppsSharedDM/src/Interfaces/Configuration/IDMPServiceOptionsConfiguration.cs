@@ -1,0 +1,8 @@
+namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.Configuration
+{
+    public interface IDMPServiceOptionsConfiguration
+    {
+        bool UseEQM { get; }
+        bool UseTQM { get; }
+    }
+}

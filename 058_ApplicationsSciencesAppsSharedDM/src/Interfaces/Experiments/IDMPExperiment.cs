@@ -1,0 +1,6 @@
+namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.Experiments
+{
+    public interface IDMPExperiment : IDMPEntity
+    {
+    }
+}

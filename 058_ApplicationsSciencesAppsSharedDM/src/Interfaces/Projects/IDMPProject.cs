@@ -1,0 +1,6 @@
+namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.Projects
+{
+    public interface IDMPProject : IDMPEntity
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.Workflows
+{
+    public interface IDMPWorkflow : IDMPEntity
+    {
+        string Type { get; }
+    }
+}

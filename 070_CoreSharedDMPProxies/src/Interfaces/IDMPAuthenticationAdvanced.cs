@@ -1,0 +1,7 @@
+namespace Core.Shared.DMPProxies.Interfaces
+{
+    public interface IDMPAuthenticationAdvanced
+    {
+        string RefreshToken { get; }
+    }
+}
