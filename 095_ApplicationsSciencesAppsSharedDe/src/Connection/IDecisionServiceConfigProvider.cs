@@ -1,0 +1,8 @@
+namespace Applications.SciencesAppsShared.DecisionService.Connection
+{
+    public interface IDecisionServiceConfigProvider
+    {
+        bool IsEnabled { get; }
+        string ServiceUri { get; }
+    }
+}
