@@ -19,7 +19,7 @@ namespace Applications.SciencesAppsShared.TrafficLight.BusinessLogic.Providers
     /// System tree is posted to the dispatcher at Render priority, so reads and writes of the tree
     /// do not interleave.
     /// </summary>
-    public sealed class OfflineProvider : TrafficLightProviderBase
+    public sealed partial class OfflineProvider : TrafficLightProviderBase
     {
         /// <summary>
         /// Used both as this provider's id and as its name, and as the provider id of the system

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using System.Windows.Interactivity;
+using Microsoft.Xaml.Behaviors;
 
 /// <summary>
 ///     Attached behavior that may be attached to a frame to forward mouse wheel event to the parent window's scroll
