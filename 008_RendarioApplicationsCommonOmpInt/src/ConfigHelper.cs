@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Configuration;
@@ -18,7 +19,11 @@ namespace Rendario.Applications.Common.Omp.Interface
 
         public void SetAppSettingsKeyValue(string key, string value)
         {
-            var configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            // The file that the settings are read from: the program's own configuration file, or
+            // the one its host gave the application domain.
+            var configuration = ConfigurationManager.OpenMappedExeConfiguration(
+                new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile },
+                ConfigurationUserLevel.None);
             var settings = configuration.AppSettings.Settings;
             if (settings[key] == null)
             {

@@ -58,8 +58,9 @@ namespace Applications.SciencesAppsShared.Tools.UserInterfaceWpf.ViewModels
             {
                 var config = OfflineOmpConfiguration.Load(file);
                 // Stores the path relative to the base folder, e.g. "C:\App\Cfg\Offline1.config"
-                // becomes "Cfg\Offline1.config", which must match the stored app setting exactly.
-                OfflineConfigurations.Add(new OfflineConfigurationViewModel(SynchronizationContext, config, file.Replace(BaseFolder ?? "", string.Empty)));
+                // becomes "Cfg\Offline1.config", which must match the stored app setting exactly
+                // (a base folder given without its closing separator leaves none in front).
+                OfflineConfigurations.Add(new OfflineConfigurationViewModel(SynchronizationContext, config, file.Replace(BaseFolder ?? "", string.Empty).TrimStart(Path.DirectorySeparatorChar)));
             }
 
             var definedConfig = ConfigHelper.GetStringFromAppSettings("OmpOfflineConfigurationFile");
