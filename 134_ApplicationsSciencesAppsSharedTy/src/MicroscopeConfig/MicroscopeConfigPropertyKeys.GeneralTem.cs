@@ -12,6 +12,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         public const string ElectronCountingEnabled = nameof(ElectronCountingEnabled);
         public const string AlignIntegratedImageEnabled = nameof(AlignIntegratedImageEnabled);
         public const string FractionationSettings = nameof(FractionationSettings);
+        public const string OptionsDdCameraOption = nameof(OptionsDdCameraOption);
         public const string OptionsOpticalModeFilter = nameof(OptionsOpticalModeFilter);
         public const string OptionsIsI0MeasurementAllowed = nameof(OptionsIsI0MeasurementAllowed);
         public const string DirectCalibrationsI0Value = nameof(DirectCalibrationsI0Value);

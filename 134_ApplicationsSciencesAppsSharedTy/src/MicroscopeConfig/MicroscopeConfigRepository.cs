@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using Rendario.Applications.Common.Services;
+using Rendario.Applications.Common.Services.Options;
 using Rendario.SharedObjects;
 
 namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
@@ -21,6 +22,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
                 [MicroscopeConfigPropertyKeys.OpticsObject] = (s => s.Optics, (s, v) => s.Optics = (Optics)v),
                 [MicroscopeConfigPropertyKeys.Acquisition] = (s => s.Acquisition, (s, v) => s.Acquisition = (Acquisition)v),
                 [MicroscopeConfigPropertyKeys.CameraSpecificInputObject] = (s => s.Acquisition?.Camera?.CameraSpecificInput, (s, v) => GetCamera(s).CameraSpecificInput = (IDictionary<string, object>)v),
+                [MicroscopeConfigPropertyKeys.OptionsDdCameraOption] = (s => s.Options?.DdCameraOption, (s, v) => s.Options.DdCameraOption = (DirectDetectionCameraOption)v),
                 [MicroscopeConfigPropertyKeys.CameraExposureTime] = (s => s.Acquisition?.Camera?.ExposureTime, (s, v) => GetCamera(s).ExposureTime = (double)v),
                 [MicroscopeConfigPropertyKeys.ElectronCountingEnabled] = CameraInput(MicroscopeConfigPropertyKeys.ElectronCountingEnabled),
                 [MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled] = CameraInput(MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled),
