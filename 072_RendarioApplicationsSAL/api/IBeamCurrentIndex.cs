@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by BeamCurrentIndex.</summary>
     public interface IBeamCurrentIndex
     {
+        Limits<int> LogicalLimits { get; }
+        bool IsAvailable { get; }
     }
 }

@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by AlarmService.</summary>
     public interface IInstrumentAlarmService
     {
+        event System.EventHandler<EventArgs<MessageEntry>> AlarmAdded;
+        event System.EventHandler<EventArgs<int>> AlarmRemoved;
+        event System.EventHandler<System.EventArgs> Cleared;
     }
 }

@@ -4,5 +4,9 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by InstrumentServiceFunctionGroup.</summary>
     public interface IInstrumentServices
     {
+        IInstrumentAlarmService AlarmService { get; }
+        InstrumentServices.IInstrumentInfo InstrumentInfo { get; }
+        InstrumentServices.ISystemStatus SystemStatus { get; }
+        IInstrumentSessionInfo InstrumentSessionInfo { get; }
     }
 }

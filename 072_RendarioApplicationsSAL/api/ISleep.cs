@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by OMObjectInstrumentSleep.</summary>
-    public interface ISleep
+    public interface ISleep : IAction
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by OMObjectInstrumentWake.</summary>
-    public interface IWake
+    public interface IWake : IAction
     {
     }
 }

@@ -549,6 +549,12 @@ namespace Rendario.XT.Instrument.gen {
         ", Culture=neutral, PublicKeyToken=null\0\0")]
     public class NoDegaussControlItemFloatClass : INoDegaussControlItemFloat, NoDegaussControlItemFloat, IControlItemFloatEvents_Event {
         
+        public virtual extern double Value { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern double TargetValue { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern double MeasuredValue { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern double Sensitivity { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern bool IsControllable { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        
         /// <summary>
         /// The default enCallType value is compiled into callers, as with the boolean item.
         /// </summary>

@@ -11,5 +11,26 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IInstrumentInfo
     {
+        string SystemType { get; }
+
+        string ChamberType { get; }
+
+        string DNumber { get; }
+
+        string StageType { get; }
+
+        string InstrumentServerVersion { get; }
+
+        string BuildNumber { get; }
+
+        string BuildDate { get; }
+
+        string MachineClassification { get; }
+
+        string ScanningDevice { get; }
+
+        string IonCondensorOptics { get; }
+
+        string ElectronFinalLens { get; }
     }
 }

@@ -11,5 +11,20 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface MessageEntry
     {
+        int ID { get; }
+
+        enMessageListEntryType Type { get; }
+
+        string Description { get; }
+
+        string Source { get; }
+
+        string InterfaceName { get; }
+
+        int hr { get; }
+
+        DateTime Time { get; }
+
+        string TimeStamp { get; }
     }
 }

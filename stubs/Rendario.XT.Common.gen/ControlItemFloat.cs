@@ -8,16 +8,6 @@ namespace Rendario.XT.Common.gen
 {
     public interface ControlItemFloat : IControlItemFloat
     {
-        double Value { get; }
-
-        double TargetValue { get; }
-
-        double MeasuredValue { get; }
-
-        double Sensitivity { get; }
-
-        bool IsControllable { get; }
-
         event System.Action<double> OnValueChanged;
 
         event System.Action<double> OnTargetValueChanged;

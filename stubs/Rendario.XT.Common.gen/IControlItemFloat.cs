@@ -11,5 +11,15 @@ namespace Rendario.XT.Common.gen
         void SetTargetValue(double value, enCallType callType);
 
         void GetLogicalLimits(out double min, out double max);
+
+        double Value { get; }
+
+        double TargetValue { get; }
+
+        double MeasuredValue { get; }
+
+        double Sensitivity { get; }
+
+        bool IsControllable { get; }
     }
 }

@@ -8,5 +8,14 @@ namespace Rendario.XT.Common.gen
 {
     public interface IControlItemInteger
     {
+        int Value { get; }
+
+        int TargetValue { get; }
+
+        bool IsControllable { get; }
+
+        void SetTargetValue(int value, enCallType callType);
+
+        void GetLogicalLimits(out int min, out int max);
     }
 }

@@ -8,5 +8,6 @@ namespace Rendario.XT.Common.gen
 {
     public interface IInterfaceList
     {
+        object this[[MarshalAs(UnmanagedType.BStr), In] string name] { get; }
     }
 }

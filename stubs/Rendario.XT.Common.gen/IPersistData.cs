@@ -8,5 +8,8 @@ namespace Rendario.XT.Common.gen
 {
     public interface IPersistData
     {
+        void Save();
+
+        void Load();
     }
 }

@@ -8,5 +8,7 @@ namespace Rendario.XT.Common.gen
 {
     public interface IRendarioObjectmodelObject
     {
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object GetObject([MarshalAs(UnmanagedType.BStr), In] string strObjectName);
     }
 }

@@ -18,5 +18,7 @@ namespace Rendario.XT.Common.gen
             [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
             get;
         }
+
+        bool TryGetObject([MarshalAs(UnmanagedType.BStr), In] string strObjectName, [MarshalAs(UnmanagedType.IUnknown)] out object objectModelObject);
     }
 }

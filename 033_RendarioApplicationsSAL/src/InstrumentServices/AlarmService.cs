@@ -10,7 +10,7 @@ namespace Rendario.Applications.SAL.InstrumentServices
     /// Raises application-level events for entries added to, retracted from, or emptied out of the
     /// instrument message list.
     /// </summary>
-    public class AlarmService : ObjectModelObject, IInstrumentAlarmService
+    public partial class AlarmService : ObjectModelObject, IInstrumentAlarmService
     {
         public event EventHandler<Rendario.EventArgs<Rendario.Applications.SAL.MessageEntry>> AlarmAdded;
 

@@ -10,7 +10,7 @@ namespace Rendario.Applications.SAL.InstrumentServices
 /// Exposes login state from the session object. Each getter reads the server value live and logs
 /// it.
 /// </summary>
-public class InstrumentSessionInfo : ObjectModelObject, IInstrumentSessionInfo
+public partial class InstrumentSessionInfo : ObjectModelObject, IInstrumentSessionInfo
 {
     private OperatingModeControlWithEvents operatingMode;
 

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL.Beams
     /// <summary>Implemented by BeamsFunctionGroup.</summary>
     public interface IBeams
     {
+        IElectronBeam ElectronBeam { get; }
     }
 }

@@ -5,5 +5,6 @@ namespace Rendario.Applications.SAL.Instrument
     /// <summary>Implemented by ControlItemFloatPair, ControlItemFloatPairMemoryTableAutoSave.</summary>
     public interface IControlItemFloatPair
     {
+        bool IsAvailable { get; }
     }
 }

@@ -10,6 +10,7 @@ namespace Rendario.Applications.SAL.InstrumentServices
     /// <summary>Implemented by InstrumentInfo.</summary>
     public interface IInstrumentInfo
     {
+        Version ServerVersion { get; }
         string ChamberType { get; }
         string DNumber { get; }
         string ElectronFinalLens { get; }

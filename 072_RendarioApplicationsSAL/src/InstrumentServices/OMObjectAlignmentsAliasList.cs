@@ -2,6 +2,20 @@ using System;
 using Rendario.XT.Common.gen;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.Instrument;
+using IControlItemBoolean = Rendario.XT.Common.gen.IControlItemBoolean;
+using IControlItemFloat = Rendario.XT.Common.gen.IControlItemFloat;
+using IControlItemFloatPair = Rendario.XT.Common.gen.IControlItemFloatPair;
+using IControlItemInteger = Rendario.XT.Common.gen.IControlItemInteger;
+using IParameterBoolean = Rendario.XT.Common.gen.IParameterBoolean;
+using IParameterFloat = Rendario.XT.Common.gen.IParameterFloat;
+using IParameterInteger = Rendario.XT.Common.gen.IParameterInteger;
+using ControlItemBoolean = Rendario.Applications.SAL.Instrument.ControlItemBoolean;
+using ControlItemFloat = Rendario.Applications.SAL.Instrument.ControlItemFloat;
+using ControlItemFloatPair = Rendario.Applications.SAL.Instrument.ControlItemFloatPair;
+using ControlItemInteger = Rendario.Applications.SAL.Instrument.ControlItemInteger;
+using ParameterBoolean = Rendario.Applications.SAL.Instrument.ParameterBoolean;
+using ParameterFloat = Rendario.Applications.SAL.Instrument.ParameterFloat;
+using ParameterInteger = Rendario.Applications.SAL.Instrument.ParameterInteger;
 
 namespace Rendario.Applications.SAL.InstrumentServices
 {

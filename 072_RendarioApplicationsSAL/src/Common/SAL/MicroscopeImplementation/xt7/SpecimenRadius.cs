@@ -11,6 +11,11 @@ namespace Common.SAL.MicroscopeImplementation.xt7
     /// </summary>
     internal class SpecimenRadius : ObjectModelControlItemFloat, ISpecimenRadius
     {
+        public SpecimenRadius(ISessionInformation sessionInfo, string objectName)
+            : base(sessionInfo, objectName)
+        {
+        }
+
         #region ISpecimenRadius members
 
         /// <summary>

@@ -1,0 +1,26 @@
+// Stands in for ISession of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    public interface ISession
+    {
+        bool LoggedIn { get; }
+
+        string UserName { get; }
+
+        string UserLevel { get; }
+
+        event System.Action<string, string> OnUserLoggedIn;
+
+        event System.Action OnUserLoggedOut;
+
+        event System.Action<string> OnUserLevelChanged;
+    }
+}

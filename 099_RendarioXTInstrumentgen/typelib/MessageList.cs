@@ -1,0 +1,22 @@
+// Stands in for MessageList of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    public interface MessageList
+    {
+        MessageEntry get_ItemByID(int id);
+
+        event System.Action<int> OnEntryAdded;
+
+        event System.Action<int> OnEntryRetracted;
+
+        event System.Action OnEmptied;
+    }
+}

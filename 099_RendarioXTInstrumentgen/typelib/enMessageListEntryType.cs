@@ -1,0 +1,25 @@
+// Stands in for enMessageListEntryType of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Imaging.gen;
+using Rendario.Imaging.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    public enum enMessageListEntryType
+    {
+        enTypeInfo,
+        enTypeWarning,
+        enTypeError,
+        enTypeDebug,
+        enTypeWarningAlert,
+        enTypeErrorAlert,
+        enTypeCriticalEvent,
+        enTypeCriticalAlert,
+        enTypeCriticalError,
+        enTypeOperatorCall
+    }
+}

@@ -1,0 +1,19 @@
+// Stands in for IMemory of the microscope server's Rendario.XT.Common.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Rendario.XT.Common.gen
+{
+    public interface IMemory
+    {
+        int Mode { get; }
+
+        void Reset();
+
+        void Load();
+
+        void Save();
+    }
+}

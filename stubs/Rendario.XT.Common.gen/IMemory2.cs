@@ -1,0 +1,13 @@
+// Stands in for IMemory2 of the microscope server's Rendario.XT.Common.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Rendario.XT.Common.gen
+{
+    public interface IMemory2
+    {
+        void AddRecord();
+    }
+}
