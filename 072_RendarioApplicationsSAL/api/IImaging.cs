@@ -13,7 +13,7 @@ using System.Reflection;
 using System.Drawing;
 using System.IO;
 
-namespace Rendario.Applications.SAL
+namespace Rendario.Applications.SAL.Imaging
 {
     /// <summary>Implemented by ImagingFunctionGroup.</summary>
     public interface IImaging

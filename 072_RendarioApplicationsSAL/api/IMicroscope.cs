@@ -6,18 +6,18 @@ namespace Rendario.Applications.SAL
     {
         Beams.IBeams Beams { get; }
 
-        IGasInjection GasInjection { get; }
+        GasInjection.IGasInjection GasInjection { get; }
 
-        IImaging Imaging { get; }
+        Imaging.IImaging Imaging { get; }
 
         Instrument.IInstrument Instrument { get; }
 
-        IInstrumentServices InstrumentServices { get; }
+        InstrumentServices.IInstrumentServices InstrumentServices { get; }
 
-        IPositioning Positioning { get; }
+        Positioning.IPositioning Positioning { get; }
 
-        IRetractableDevices RetractableDevices { get; }
+        RetractableDevices.IRetractableDevices RetractableDevices { get; }
 
-        IVacuum Vacuum { get; }
+        Vacuum.IVacuum Vacuum { get; }
     }
 }

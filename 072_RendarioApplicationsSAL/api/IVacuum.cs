@@ -3,7 +3,7 @@ using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.Vacuum.ServiceView;
 using System.Collections.Generic;
 
-namespace Rendario.Applications.SAL
+namespace Rendario.Applications.SAL.Vacuum
 {
     /// <summary>Implemented by VacuumFunctionGroup.</summary>
     public interface IVacuum
