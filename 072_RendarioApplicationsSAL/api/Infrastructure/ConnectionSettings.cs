@@ -1,5 +1,6 @@
 // Class of the microscope access layer that no part holds; its members are the ones its callers use.
 using System;
+using System.Collections.Generic;
 
 namespace Rendario.Applications.SAL.Infrastructure
 {
@@ -8,5 +9,8 @@ namespace Rendario.Applications.SAL.Infrastructure
     public class ConnectionSettings
     {
         public string ServerAddress { get; set; }
+
+        /// <summary>The users to log in as, tried in turn; with none, the default session is used.</summary>
+        public List<LoginSetting> LoginSettings { get; set; }
     }
 }

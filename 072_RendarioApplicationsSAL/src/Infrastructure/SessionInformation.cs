@@ -6,7 +6,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// Immutable holder for the connection details and COM roots shared by every object model
     /// wrapper in a session.
     /// </summary>
-    public class SessionInformation : ISessionInformation
+    public partial class SessionInformation : ISessionInformation
     {
         private string serverAddress;
 
