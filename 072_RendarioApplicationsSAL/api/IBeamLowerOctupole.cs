@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by BeamLowerOctupole.</summary>
     public interface IBeamLowerOctupole
     {
+        BeamLowerOctupole.IBeamDeflectionDCX BeamDeflectionDCX { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL.ExtendedControl
     /// <summary>Implemented by ExtendedControlGroup.</summary>
     public interface IExtendedControl
     {
+        IBeamLowerOctupole BeamLowerOctupole { get; }
     }
 }

@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by Action.</summary>
     public interface ISalAction
     {
+        bool IsStartable();
+        void Start();
+        ActionState State();
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL.BeamLowerOctupole
     /// <summary>Implemented by BeamDeflectionDCX.</summary>
     public interface IBeamDeflectionDCX
     {
+        Rendario.Common.Quantities.Length TargetValue { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace Rendario.Applications.SAL.Instrument
     /// <summary>Implemented by InstrumentFunctionGroup.</summary>
     public interface IInstrument
     {
+        IParameterFloat GetParameterFloat(string keyname);
+        IParameterInteger GetParameterInteger(string keyname);
+        IParameterBoolean GetParameterBoolean(string keyname);
+        IParameterString GetParameterString(string keyname);
+        ISalAction GetAction(string keyname);
     }
 }

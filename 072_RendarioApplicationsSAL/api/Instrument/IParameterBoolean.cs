@@ -5,5 +5,7 @@ namespace Rendario.Applications.SAL.Instrument
     /// <summary>Implemented by ParameterBoolean.</summary>
     public interface IParameterBoolean
     {
+        bool IsAvailable { get; }
+        bool ActualValue { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace Rendario.Applications.SAL.Instrument
     /// <summary>Implemented by ParameterFloat.</summary>
     public interface IParameterFloat
     {
+        bool IsAvailable { get; }
+        double ActualValue { get; set; }
+        Limits<double> LogicalLimits { get; }
     }
 }

@@ -5,5 +5,8 @@ namespace Rendario.Applications.SAL.Instrument
     /// <summary>Implemented by ParameterInteger.</summary>
     public interface IParameterInteger
     {
+        bool IsAvailable { get; }
+        int ActualValue { get; set; }
+        Limits<int> LogicalLimits { get; }
     }
 }

@@ -5,5 +5,7 @@ namespace Rendario.Applications.SAL.Instrument
     /// <summary>Implemented by ParameterString.</summary>
     public interface IParameterString
     {
+        bool IsAvailable { get; }
+        string ActualValue { get; set; }
     }
 }
