@@ -9,7 +9,7 @@ using Applications.Tomography.BusinessLogic.ShiftSetter;
 using Applications.Tomography.Datamodel;
 using Rendario.Applications.Common.CalibrationsAccess;
 using Rendario.Applications.Common.Omp.Interface;
-using Rendario.Applications.Common.Omp.Offline;
+using Applications.SciencesAppsShared.Infrastructure.Common;
 using Rendario.Applications.Common.Services;
 using Rendario.Drawing;
 using Rendario.SharedObjects;
@@ -38,10 +38,10 @@ namespace Applications.Tomography.BusinessLogic.Tests
         [Fact]
         public void Stage_shifts_move_the_offline_stage_against_each_shift_and_image_shifts_go_to_the_low_dose_server()
         {
-            OmpFactory.SetInstrument(OfflineInstrumentFactory.CreateOfflineInstrument());
-            try
+            // The program's instrument provider, offline: it hands the offline instrument to OmpFactory.
+            using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
             {
-                var stage = OmpFactory.Instrument.Column.Stage;
+                var stage = provider.CreateInstrument().Column.Stage;
                 stage.Move(new StagePosition(0, 0, 1e-5, 0, 0), false, StageAxisMask.AXIS_MASK_ALL);
                 var lowDose = new LowDose();
                 var factory = new ShiftSetterFactory(lowDose);
@@ -57,10 +57,6 @@ namespace Applications.Tomography.BusinessLogic.Tests
                 factory.Create(ShiftSetterType.ScheduledImageShift).AddReferenceShift(new PointD(3, 4));
                 Assert.Equal(new[] { "add 1 2", "apply", "add 3 4" }, lowDose.Calls);
                 Assert.Throws<ArgumentOutOfRangeException>(() => factory.Create((ShiftSetterType)7));
-            }
-            finally
-            {
-                OmpFactory.DisposeInstrument();
             }
         }
 
