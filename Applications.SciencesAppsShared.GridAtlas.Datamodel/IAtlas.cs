@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Applications.SciencesAppsShared.GridAtlas.Datamodel
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace Applications.SciencesAppsShared.GridAtlas.Datamodel
     /// </summary>
     public interface IAtlas
     {
+        /// <summary>
+        /// Whether the atlas was acquired in STEM (true) or TEM mode.
+        /// </summary>
+        bool IsStem { get; }
+
+        IEnumerable<ITile> Tiles { get; }
     }
 }

@@ -1,0 +1,20 @@
+using System.IO;
+
+namespace Rendario.Applications.Common.Types
+{
+    /// <summary>
+    /// The file operations of <see cref="IFileSystemProvider"/> on the local disk.
+    /// </summary>
+    public class FileSystemProvider : IFileSystemProvider
+    {
+        public bool FileExists(string path) => File.Exists(path);
+
+        public bool DirectoryExists(string path) => Directory.Exists(path);
+
+        public void CreateDirectory(string path) => Directory.CreateDirectory(path);
+
+        public Stream OpenRead(string path) => File.OpenRead(path);
+
+        public Stream Create(string path) => File.Create(path);
+    }
+}

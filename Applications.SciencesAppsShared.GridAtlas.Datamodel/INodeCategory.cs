@@ -1,0 +1,9 @@
+namespace Applications.SciencesAppsShared.GridAtlas.Datamodel
+{
+    /// <summary>
+    /// A category that the nodes of an atlas are sorted into.
+    /// </summary>
+    public interface INodeCategory
+    {
+    }
+}
