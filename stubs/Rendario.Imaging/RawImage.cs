@@ -53,6 +53,15 @@ namespace Rendario.Imaging
         {
         }
 
+        /// <summary>
+        /// An image laid out as a serialized one was: pixels start at the offset (0 here), strideX
+        /// bytes apart in a row (the pixel size here), rows strideY bytes apart.
+        /// </summary>
+        public RawImage(Size size, Encoding encoding, int bits, int offset, int strideX, int strideY, Access access)
+            : this(size, encoding, bits, access, strideY)
+        {
+        }
+
         private RawImage(Size size, Encoding encoding, int bits, Access access, int strideY)
         {
             if (size.Width <= 0 || size.Height <= 0)

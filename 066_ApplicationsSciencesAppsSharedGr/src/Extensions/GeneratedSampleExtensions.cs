@@ -1,3 +1,4 @@
+using Applications.SciencesAppsShared.Types.Enums;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto;
 using Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimulation;
 using System;

@@ -1,4 +1,5 @@
 using Rendario.SharedObjects;
+using Applications.SciencesAppsShared.GridAtlas.ServiceShared.TypeConversions;
 
 namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.Extensions;
 

@@ -8,6 +8,8 @@ using Applications.SciencesAppsShared.Types.Extensions;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Types;
 using Rendario.Common.StageLocationBundle.Annotations;
+using Applications.SciencesAppsShared.Types.Enums;
+using Vector = System.Windows.Vector;
 
 namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.Simulation
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Rendario.Applications.Common.Types;
+using Applications.SciencesAppsShared.Types.Sessions;
 
 namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto.AtlasImport
 {

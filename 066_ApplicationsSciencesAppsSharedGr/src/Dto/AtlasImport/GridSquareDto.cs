@@ -1,4 +1,5 @@
 using Applications.SciencesAppsShared.Types;
+using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto.MicroscopeSettings;
 using System.Collections.Generic;
 
 namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto.AtlasImport

@@ -1,0 +1,13 @@
+namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto.MicroscopeSettings
+{
+    /// <summary>
+    /// How the frames of a camera exposure are grouped into fractions; None when they are not.
+    /// </summary>
+    public enum FractionationType
+    {
+        None,
+        Equidistantfractionation,
+        Varidistantfractionation,
+        Allframesfractionation
+    }
+}
