@@ -1,4 +1,4 @@
-namespace Applications.SciencesAppsShared.GridAtlas.Datamodel
+namespace Applications.SciencesAppsShared.GridAtlas.Datamodel.Screening
 {
     /// <summary>
     /// A category that the nodes of an atlas are sorted into.

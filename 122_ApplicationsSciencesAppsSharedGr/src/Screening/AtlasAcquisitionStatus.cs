@@ -1,4 +1,4 @@
-namespace Applications.SciencesAppsShared.GridAtlas.Datamodel.Screening
+namespace Applications.SciencesAppsShared.GridAtlas.Persistence.Screening
 {
     /// <summary>
     /// Where the atlas acquisition of a slot stands.
