@@ -2,7 +2,6 @@ using System;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Interfaces;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Interfaces;
-using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Services;
 using JalsaFen.Core.Utilities.Extensions;
 
 namespace Applications.SciencesAppsShared.StartupChecks.BusinessLogic.ValidationChecks.Sessions
