@@ -15,6 +15,10 @@ namespace Applications.SciencesAppsShared.GridAtlas.Datamodel
 
         void CreateSession(string name, string storageFolder);
 
+        void EditSession(string name, string storageFolder);
+
+        bool CanChangeSessionName();
+
         void LoadSession(string filePath, bool storeConfiguration = true);
 
         /// <summary>

@@ -1,3 +1,4 @@
+using Rendario.Applications.Common.Omp.Interface;
 using Rendario.SharedObjects;
 
 namespace Rendario.Applications.Common.Services
@@ -11,5 +12,10 @@ namespace Rendario.Applications.Common.Services
         /// Sets the optics on the instrument, trying at most the given number of times.
         /// </summary>
         void SetOptics(Optics optics, int attempts);
+
+        /// <summary>
+        /// Moves the stage on the masked axes and waits the settling time (seconds) after the move.
+        /// </summary>
+        void MoveStage(StagePosition position, StageAxisMask mask, double settlingTime, StageMovementOptions options);
     }
 }

@@ -100,5 +100,6 @@ namespace Applications.SciencesAppsShared.Types.Tests
     internal class NoTasks : ITaskExecutionService
     {
         public void SetOptics(Optics optics, int attempts) { }
+        public void MoveStage(StagePosition position, StageAxisMask mask, double settlingTime, StageMovementOptions options) { }
     }
 }

@@ -41,6 +41,27 @@ public class TaskExecutionService : ITaskExecutionService
         }
     }
 
+    /// <summary>
+    /// Moves the instrument's stage (the safe path when the options ask for it), then waits the
+    /// settling time in seconds.
+    /// </summary>
+    public void MoveStage(StagePosition position, StageAxisMask mask, double settlingTime, StageMovementOptions options)
+    {
+        var stage = InstrumentProvider.CreateInstrument().Column.Stage;
+        if (options.HasFlag(StageMovementOptions.Safe))
+        {
+            stage.SafeMove(position, false, mask);
+        }
+        else
+        {
+            stage.Move(position, false, mask);
+        }
+        if (settlingTime > 0)
+        {
+            Thread.Sleep(TimeSpan.FromSeconds(settlingTime));
+        }
+    }
+
     private static void Apply(IColumn column, Optics optics)
     {
         column.SetMode(optics);
