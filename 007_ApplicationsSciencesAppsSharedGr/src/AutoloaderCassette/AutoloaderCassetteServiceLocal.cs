@@ -5,12 +5,15 @@ using Applications.SciencesAppsShared.GridAtlas.Persistence.Screening;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Interfaces;
 using Rendario.Applications.Common.Omp.Interface.SampleLoading;
+using JalsaFen.Core.Utilities.Tasks;
 
 namespace Applications.SciencesAppsShared.GridAtlas.Service.AutoloaderCassette
 {
     /// <summary>
     /// The cassette of the instrument's sample loader: its slots are numbered from 1 in the order
-    /// of the first cassette, and a change of a slot or of the stage is passed on as an event.
+    /// of the first cassette. A change of a slot is passed on as an event, and so is the cartridge
+    /// on the stage once a transfer has completed (the stage knows the slot a cartridge came from
+    /// only then).
     /// </summary>
     public sealed class AutoloaderCassetteServiceLocal : IAutoloaderCassetteService, IDisposable
     {
@@ -29,10 +32,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Service.AutoloaderCassette
             {
                 slot.StateChanged += OnCassetteSlotStateChanged;
             }
-            if (_sampleLoader.IsAvailable)
-            {
-                _sampleLoader.StageSlot.StateChanged += OnStageSlotStateChanged;
-            }
+            _sampleLoader.TransferCompleted += OnTransferCompleted;
         }
 
         public bool GetIsAvailable() => _sampleLoader.IsAvailable;
@@ -99,7 +99,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Service.AutoloaderCassette
             }
         }
 
-        private void OnStageSlotStateChanged(SampleLoaderEventArgs<ISlot, SampleLoaderSlotState> args)
+        private void OnTransferCompleted(SampleLoaderEventArgs<ISlot, Result> args)
         {
             SlotCartridgeOnStageUpdated?.Invoke(this, GetSlotCartridgeOnStage());
         }
@@ -110,10 +110,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Service.AutoloaderCassette
             {
                 slot.StateChanged -= OnCassetteSlotStateChanged;
             }
-            if (_sampleLoader.IsAvailable)
-            {
-                _sampleLoader.StageSlot.StateChanged -= OnStageSlotStateChanged;
-            }
+            _sampleLoader.TransferCompleted -= OnTransferCompleted;
         }
     }
 }

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using Applications.SciencesAppsShared.GridAtlas.ServiceShared;
+using Applications.SciencesAppsShared.GridAtlas.ServiceShared.ClientProxy;
+using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto;
+using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Interfaces;
+using Applications.SciencesAppsShared.Types.Enums;
+using Grpc.Core;
+using Rendario.Applications.Common.Omp.Interface;
+using Xunit;
+
+namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc.Tests
+{
+    /// <summary>
+    /// The grid atlas service started as its program starts it (offline, on loopback), reached
+    /// through the client proxies; its sessions go to a temporary folder.
+    /// </summary>
+    public sealed class GridAtlasServiceTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "GridAtlasServiceTests_" + Guid.NewGuid().ToString("N"));
+        private readonly GridAtlasServiceHost _host;
+        private readonly Channel _channel;
+
+        public GridAtlasServiceTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_folder, "userdata"));
+            // An absolute client folder puts the default session storage in the temporary folder.
+            _host = GridAtlasServiceHost.Start(new[] { "UseOffline", "ClientId=" + _folder, "IpAddress=127.0.0.1", "Port=0" });
+            _channel = new Channel("127.0.0.1", _host.Port, ChannelCredentials.Insecure);
+        }
+
+        [Fact]
+        public void A_screening_session_is_initialized_checked_by_its_last_session_id_and_reset()
+        {
+            var dataCheck = new ScreeningDataCheckClientProxy(new ScreeningDataCheckSvc.ScreeningDataCheckSvcClient(_channel));
+            var setup = new ScreeningSessionSetupClientProxy(new ScreeningSetupSvc.ScreeningSetupSvcClient(_channel));
+            Assert.True(dataCheck.InitializeScreeningSession().IsInitialized);
+            var session = setup.CreateDefaultScreeningSession();
+            Assert.True(setup.SaveScreeningSession(session));
+
+            var initialized = dataCheck.InitializeScreeningSession();
+
+            var lastSessionId = Path.Combine(session.StorageFolder, session.Name, "Atlas.dm");
+            Assert.True(initialized.IsInitialized);
+            Assert.Equal(lastSessionId, initialized.ErrorDescription);
+            Assert.Equal(session.Name, setup.GetCurrentScreeningSession().Name);
+            Assert.True(dataCheck.CanAccessSessionContent(lastSessionId));
+            Assert.False(dataCheck.CanAccessSessionContent(Path.Combine(_folder, "Unknown", "Atlas.dm")));
+            Assert.True(dataCheck.ResetScreeningSession());
+            Assert.Null(setup.GetCurrentScreeningSession());
+        }
+
+        [Fact]
+        public void The_cassette_lists_the_offline_slots_and_follows_a_cartridge_loaded_on_the_stage()
+        {
+            using (var cassette = new AutoloaderCassetteClientProxy(new AutoloaderCassetteSvc.AutoloaderCassetteSvcClient(_channel)))
+            {
+                var onStage = new BlockingCollection<int>();
+                cassette.SlotCartridgeOnStageUpdated += (s, slot) => onStage.Add(slot);
+                var slots = cassette.GetAutoloaderCassetteSlots();
+                Assert.True(cassette.GetIsFullyAutomatedLoader());
+                Assert.Equal(12, slots.Count);
+                Assert.Equal(AutoloaderSlotState.Empty, slots[1]);
+                Assert.Equal(AutoloaderSlotState.Occupied, slots[3]);
+                Assert.Equal(1, cassette.GetSlotCartridgeOnStage());
+
+                var loader = OmpFactory.Instrument.SampleLoader;
+                loader.StageSlot.StartTransfer();
+                loader.StageSlot.TransferTask.Wait();
+                loader.Cassettes[0].Slots[2].StartTransfer();
+                loader.Cassettes[0].Slots[2].TransferTask.Wait();
+
+                Assert.Equal(3, cassette.GetSlotCartridgeOnStage());
+                Assert.Equal(AutoloaderSlotState.Empty, cassette.GetAutoloaderCassetteSlots()[3]);
+                int slot;
+                while (onStage.TryTake(out slot, TimeSpan.FromSeconds(5)) && slot != 3)
+                {
+                }
+                Assert.Equal(3, slot);
+            }
+        }
+
+        [Fact]
+        public void The_selected_test_sample_reaches_the_service()
+        {
+            var proxy = new SampleTestImageServiceProxy(new SampleTestImageServiceSvc.SampleTestImageServiceSvcClient(_channel));
+
+            proxy.SetCurrentSample(new GeneratedSampleDto { SlotId = 3, SampleType = GeneratedSampleType.Quantifoil, SampleRotation = 0.02, SampleShiftX = 1e-6 });
+
+            var sample = _host.SampleTestImageService.CurrentSample;
+            Assert.Equal(3, sample.SlotId);
+            Assert.Equal(GeneratedSampleType.Quantifoil, sample.SampleType);
+            Assert.Equal(0.02, sample.SampleRotation);
+            Assert.Equal(1e-6, sample.SampleShiftX);
+        }
+
+        public void Dispose()
+        {
+            _channel.ShutdownAsync().Wait();
+            _host.Dispose();
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+            if (Directory.Exists(_folder))
+            {
+                Directory.Delete(_folder, true);
+            }
+        }
+    }
+}
