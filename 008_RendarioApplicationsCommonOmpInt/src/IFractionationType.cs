@@ -6,5 +6,10 @@ namespace Rendario.Applications.Common.Omp.Interface
     public interface IFractionationType
     {
         int NumberOfFractions { get; }
+
+        /// <summary>
+        /// Whether the camera fractionates its exposures with these settings.
+        /// </summary>
+        bool Enabled { get; }
     }
 }

@@ -21,19 +21,19 @@ namespace Rendario.SharedObjects
 
             if (other?.ScanningDetector != null)
             {
-                ScanningDetector = new ScanningDetector { Name = other.ScanningDetector.Name, DetectorType = other.ScanningDetector.DetectorType };
+                ScanningDetector = new ScanningDetector { Name = other.ScanningDetector.Name, DetectorType = other.ScanningDetector.DetectorType, Gain = other.ScanningDetector.Gain, Offset = other.ScanningDetector.Offset };
             }
 
             if (other?.ScanSettings != null)
             {
-                ScanSettings = new ScanSettings { Resolution = other.ScanSettings.Resolution };
+                ScanSettings = new ScanSettings { Resolution = other.ScanSettings.Resolution, ScanArea = other.ScanSettings.ScanArea, ReducedArea = other.ScanSettings.ReducedArea, DwellTime = other.ScanSettings.DwellTime, ScanRotation = other.ScanSettings.ScanRotation };
             }
         }
 
         public Camera Camera { get; set; }
 
-        public ScanningDetector ScanningDetector { get; set; }
+        public ScanningDetector ScanningDetector { get; set; } = new ScanningDetector();
 
-        public ScanSettings ScanSettings { get; set; }
+        public ScanSettings ScanSettings { get; set; } = new ScanSettings();
     }
 }

@@ -24,6 +24,9 @@ namespace Rendario.SharedObjects
             PreExposurePauseTime = other.PreExposurePauseTime;
             PreExposureSupported = other.PreExposureSupported;
             CameraSpecificInput = new Dictionary<string, object>(other.CameraSpecificInput);
+            DarkGainCorrection = other.DarkGainCorrection;
+            CameraLocation = other.CameraLocation;
+            Shutter = other.Shutter;
         }
 
         public string Name { get; set; }
@@ -40,6 +43,12 @@ namespace Rendario.SharedObjects
 
         public bool PreExposureSupported { get; set; }
 
-        public IDictionary<string, object> CameraSpecificInput { get; set; } = new Dictionary<string, object>();
+        public Dictionary<string, object> CameraSpecificInput { get; set; } = new Dictionary<string, object>();
+
+        public DarkGainCorrection DarkGainCorrection { get; set; }
+
+        public CameraLocation CameraLocation { get; set; }
+
+        public Shutter Shutter { get; set; }
     }
 }

@@ -14,6 +14,16 @@ namespace Rendario.SharedObjects
         Standard,
         Endoscopic,
         BelowEnergyFilter = EnergyFilter,
-        BelowViewingScreen = BottomMounted
+        BelowViewingScreen = BottomMounted,
+
+        // Spellings that the grid atlas service's settings conversions use.
+        Wideangle = WideAngle,
+        WideangleCamera = WideAngle,
+        Abovemainscreen = AboveMainScreen,
+        AbovemainscreenCamera = AboveMainScreen,
+        Bottommounted = BottomMounted,
+        BottommountedCamera = BottomMounted,
+        EnergyfilterCamera = EnergyFilter,
+        EnergyfilterextraportCamera = EnergyFilterExtraPort,
     }
 }

@@ -8,6 +8,11 @@ namespace Rendario.SharedObjects
         BrightField,
         DarkField,
         ACDarkField,
-        Holography
+        Holography,
+
+        // Spellings that the grid atlas service's settings conversions use.
+        Brightfield = BrightField,
+        Darkfield = DarkField,
+        Acdarkfield = ACDarkField,
     }
 }

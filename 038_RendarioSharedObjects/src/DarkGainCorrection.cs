@@ -17,6 +17,9 @@ namespace Rendario.SharedObjects
         /// <summary>
         /// Do dark and gain correction
         /// </summary>
-        DarkGain
+        DarkGain,
+
+        // Spellings that the grid atlas service's settings conversions use.
+        Darkgain = DarkGain,
     }
 }

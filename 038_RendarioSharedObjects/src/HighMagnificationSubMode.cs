@@ -12,6 +12,9 @@ namespace Rendario.SharedObjects
         // Other spellings that callers use: Mini for Mi, Nano for Mh; Micro is a sub-mode of its own.
         Mini = Mi,
         Nano = Mh,
-        Micro
+        Micro,
+
+        // Spellings that the grid atlas service's settings conversions use.
+        Sa = SA,
     }
 }

@@ -16,6 +16,10 @@ namespace Rendario.SharedObjects
 
         II = 2,
 
-        Probe = 3
+        Probe = 3,
+
+        // Spellings that the grid atlas service's settings conversions use.
+        Smallangle = SmallAngle,
+        Largeangle = LargeAngle,
     }
 }

@@ -18,5 +18,8 @@ namespace Rendario.SharedObjects
         Lm = LM,
         Mag = HM,
         Sa = HM,
+
+        // Spellings that the grid atlas service's settings conversions use.
+        Hm = HM,
     }
 }

@@ -11,5 +11,9 @@ namespace Rendario.SharedObjects
         public string Name { get; set; }
 
         public ScanningDetectorType DetectorType { get; set; }
+
+        public double? Gain { get; set; }
+
+        public double? Offset { get; set; }
     }
 }

@@ -12,6 +12,13 @@ namespace Rendario.SharedObjects
         BrightField,
         DarkField,
         Annular,
-        Integrating
+        Integrating,
+
+        // Spellings that the grid atlas service's settings conversions use.
+        Secondaryelectrons = SecondaryElectrons,
+        Haadf = HAADF,
+        Backscatter = BackScatter,
+        Brightfield = BrightField,
+        Darkfield = DarkField,
     }
 }

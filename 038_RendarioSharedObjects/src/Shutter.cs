@@ -8,6 +8,10 @@ namespace Rendario.SharedObjects
         PreSpecimen,
         PostSpecimen,
         Camera,
-        Filter
+        Filter,
+
+        // Spellings that the grid atlas service's settings conversions use.
+        Prespecimen = PreSpecimen,
+        Postspecimen = PostSpecimen,
     }
 }

@@ -12,6 +12,12 @@ namespace Rendario.SharedObjects
         {
         }
 
+        public TemMagnification(double nominalMagnification, HighMagnificationSubMode? highMagnificationSubMode)
+        {
+            NominalMagnification = nominalMagnification;
+            HighMagnificationSubMode = highMagnificationSubMode.GetValueOrDefault();
+        }
+
         public TemMagnification(TemMagnification other)
         {
             NominalMagnification = other.NominalMagnification;

@@ -3,8 +3,7 @@ using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Services;
 using Rendario.SharedObjects;
 using Applications.SciencesAppsShared.Infrastructure.Common;
-using Applications.SciencesAppsShared.Types.Infrastructure.Microscope.TemOneRefImage;
-using Applications.SciencesAppsShared.Types.Infrastructure.Util;
+using Applications.SciencesAppsShared.GridAtlas.ServiceShared.TypeConversions;
 
 namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.Extensions
 {

@@ -5,6 +5,8 @@ using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto.MicroscopeSett
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
 using Rendario.SharedObjects;
+using Rendario.Drawing;
+using IlluminationMode = Rendario.SharedObjects.IlluminationMode;
 using Rendario.Types;
 using Google.Protobuf.WellKnownTypes;
 using JalsaFen.VallaRex.Interfaces;

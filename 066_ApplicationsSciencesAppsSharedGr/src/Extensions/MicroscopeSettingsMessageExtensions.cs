@@ -3,6 +3,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.Extensions
   using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto.MicroscopeSettings;
   using Rendario.Applications.Common.Omp.Interface;
   using Rendario.SharedObjects;
+  using IlluminationMode = Rendario.SharedObjects.IlluminationMode;
   using Google.Protobuf.WellKnownTypes;
   using System;
   using System.Linq;

@@ -8,6 +8,14 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto.Microscope
         None,
         Equidistantfractionation,
         Varidistantfractionation,
-        Allframesfractionation
+        Allframesfractionation,
+
+        // Other spellings that callers use; the fractionation that keeps all frames is EER.
+        Equidistant = Equidistantfractionation,
+        Varidistant = Varidistantfractionation,
+        Eer = Allframesfractionation,
+        EquidistantFractionation = Equidistantfractionation,
+        VaridistantFractionation = Varidistantfractionation,
+        AllFramesFractionation = Allframesfractionation
     }
 }

@@ -1,0 +1,9 @@
+namespace Rendario.Applications.Common.Omp.Interface
+{
+    /// <summary>
+    /// Fractions of equal length.
+    /// </summary>
+    public interface IEquidistantFractionation : IFractionationType
+    {
+    }
+}
