@@ -17,5 +17,10 @@ namespace Rendario.Applications.Common.Services
         /// Moves the stage on the masked axes and waits the settling time (seconds) after the move.
         /// </summary>
         void MoveStage(StagePosition position, StageAxisMask mask, double settlingTime, StageMovementOptions options);
+
+        /// <summary>
+        /// Sets STEM optics on the instrument; with retry set, a failed try is made once more.
+        /// </summary>
+        void SetStemOptics(Optics optics, bool retry);
     }
 }
