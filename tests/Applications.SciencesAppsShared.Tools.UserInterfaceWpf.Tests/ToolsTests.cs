@@ -4,6 +4,11 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
+using Applications.SciencesAppsShared.TrafficLight.BusinessLogic;
+using Applications.SciencesAppsShared.TrafficLight.BusinessLogic.Providers;
+using JalsaFen.Core.Utilities.Dispatchers;
+using JalsaFen.Core.Utilities.Dispose;
 using Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimulation;
 using Applications.SciencesAppsShared.Tools.UserInterfaceWpf.ViewModels;
 using Rendario.Applications.Common.Omp.Interface;
@@ -119,6 +124,24 @@ namespace Applications.SciencesAppsShared.Tools.UserInterfaceWpf.Tests
             else
             {
                 Assert.NotEmpty(systemInfo.SelectedSystemInfoItemViewModel.ManagementObjectList);
+            }
+        }
+
+        [Fact]
+        public async Task TrafficLight_RaisesTheChosenSubsystemEvent_OnTheOfflineTrafficLight()
+        {
+            using (var disposeStack = new DisposeStack())
+            {
+                var factory = new OfflineTrafficLightClientFactory(new Dispatcher(disposeStack, "tl", "traffic light", ApartmentState.MTA));
+                var light = new ToolsTabTrafficLightViewModel(new InlineContext(), factory, new StatusUpdateService());
+                Assert.Equal(new[] { "Random", "Vacuum", "Subsystem1", "Other Subsystem 2", "User Alignments" }, light.TrafficLightSubsystemItems);
+
+                light.SelectedTrafficLightSubsystem = "Subsystem1";
+                light.SelectedTrafficLightSeverity = "Warning";
+                await light.TriggerSubSystemErrorCommand.ExecuteAsync();
+
+                var system = await factory.CreateTrafficLightClient().FetchSystemAsync();
+                Assert.Equal(TrafficLightState.RestrictedUse, system.SubSystems.Single(x => x.Name == "Subsystem1").State);
             }
         }
     }
