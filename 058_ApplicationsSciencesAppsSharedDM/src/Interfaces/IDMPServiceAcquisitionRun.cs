@@ -5,5 +5,6 @@ namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces
     /// </summary>
     public interface IDMPServiceAcquisitionRun
     {
+        IDMPServiceAcquisitionRunEvents Events { get; }
     }
 }

@@ -21,6 +21,13 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             SynchronizationContext = synchronizationContext;
         }
 
+        /// <summary>
+        /// On the synchronization context of the creating thread.
+        /// </summary>
+        protected ViewModelBase() : this(SynchronizationContext.Current)
+        {
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         protected SynchronizationContext SynchronizationContext { get; }
@@ -40,9 +47,9 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
 
         /// <summary>
         /// Stores the value and raises PropertyChanged when it differs from the stored one;
-        /// <paramref name="onValueChanging"/> gets the old and the new value before the event.
+        /// <paramref name="onValueChanging"/> gets the old and the new value before the event, <paramref name="afterAction"/> after it.
         /// </summary>
-        protected bool SetProperty<T>(T value, Action<(T oldValue, T newValue)> onValueChanging = null, [CallerMemberName] string propertyName = null)
+        protected bool SetProperty<T>(T value, Action<(T oldValue, T newValue)> onValueChanging = null, Action<(T oldValue, T newValue)> afterAction = null, [CallerMemberName] string propertyName = null)
         {
             var oldValue = GetProperty<T>(propertyName);
             if (properties.ContainsKey(propertyName) && EqualityComparer<T>.Default.Equals(oldValue, value))
@@ -53,6 +60,7 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             properties[propertyName] = value;
             onValueChanging?.Invoke((oldValue, value));
             RaisePropertyChanged(propertyName);
+            afterAction?.Invoke((oldValue, value));
             return true;
         }
 
@@ -76,6 +84,22 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             }
         }
 
+        /// <summary>
+        /// Runs the action on the synchronization context: with <paramref name="sync"/>, at once when already on it
+        /// (or when there is none) else waiting for it; without, always posted to it.
+        /// </summary>
+        protected void Post(Action action, bool sync)
+        {
+            if (sync)
+            {
+                Post(action);
+            }
+            else
+            {
+                (SynchronizationContext ?? new SynchronizationContext()).Post(_ => action(), null);
+            }
+        }
+
         protected IRelayCommand CreateCommand(Action execute, Func<bool> canExecute = null)
         {
             return Disposable(new RelayCommand(SynchronizationContext, execute, canExecute));
@@ -84,6 +108,19 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         protected IAsyncRelayCommand CreateCommand(Func<Task> execute, Func<bool> canExecute = null)
         {
             return Disposable(new AsyncRelayCommand(SynchronizationContext, execute, canExecute));
+        }
+
+        protected IAsyncRelayCommand<T> CreateCommand<T>(Func<T, Task> execute, Func<T, bool> canExecute = null)
+        {
+            return Disposable(new AsyncRelayCommand<T>(SynchronizationContext, execute, canExecute));
+        }
+
+        /// <summary>
+        /// Runs <paramref name="setup"/> on the target now and <paramref name="tearDown"/> when this view model is disposed.
+        /// </summary>
+        protected void DisposableAction<TTarget>(TTarget target, Action<TTarget> setup, Action<TTarget> tearDown)
+        {
+            DisposableAction(() => setup(target), () => tearDown(target));
         }
     }
 }

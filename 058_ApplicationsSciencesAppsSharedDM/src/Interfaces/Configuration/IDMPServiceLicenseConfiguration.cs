@@ -1,0 +1,7 @@
+namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.Configuration
+{
+    public interface IDMPServiceLicenseConfiguration
+    {
+        bool IsOffline { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces
+{
+    /// <summary>
+    /// The DMP session that an application's session keeps.
+    /// </summary>
+    public interface IDMPSessionDataModel : IDMPSession
+    {
+    }
+}

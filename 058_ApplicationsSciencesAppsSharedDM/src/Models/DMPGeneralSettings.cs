@@ -1,0 +1,37 @@
+using System;
+using Rendario.Applications.Common.Omp.Interface;
+
+namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Models
+{
+    /// <summary>
+    /// The DMP settings of the application, read from its application settings (keys "DMP.&lt;name&gt;"). DMP is off
+    /// unless a setting turns it on, and the camera offload service is looked for on this machine.
+    /// </summary>
+    public static class DMPGeneralSettings
+    {
+        private static IConfigHelper ConfigHelper { get; } = new ConfigHelper();
+
+        public static bool DMPEnabled => ConfigHelper.GetBoolFromAppSettings("DMP." + nameof(DMPEnabled)) ?? false;
+
+        /// <summary>DMP online, but over the simulated DMP.</summary>
+        public static bool OfflineDMP => ConfigHelper.GetBoolFromAppSettings("DMP." + nameof(OfflineDMP)) ?? false;
+
+        public static string AggregatorURL => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(AggregatorURL));
+        public static string ActivitiesURL => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(ActivitiesURL));
+        public static string PortalURL => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(PortalURL));
+        public static string Browser => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(Browser)) ?? "iexplore.exe";
+
+        /// <summary>From this DMP version on, the portal opens in the default browser.</summary>
+        public static Version MinimalVersionForMPCDefaultBrowser =>
+            Version.TryParse(ConfigHelper.GetStringFromAppSettings("DMP." + nameof(MinimalVersionForMPCDefaultBrowser)), out var version) ? version : new Version(2, 0);
+
+        public static string CameraOffloadServiceHostName => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(CameraOffloadServiceHostName)) ?? "localhost";
+        public static uint CameraOffloadServicePortNumber => (uint)(ConfigHelper.GetIntFromAppSettings("DMP." + nameof(CameraOffloadServicePortNumber)) ?? 5000);
+
+        /// <summary>Set by the camera offload service start-up check.</summary>
+        public static bool? COSAvailable { get; set; }
+
+        /// <summary>Set by the camera offload service start-up check.</summary>
+        public static string COSRootStoragePath { get; set; }
+    }
+}
