@@ -38,6 +38,11 @@ namespace Rendario.Applications.Common.Services
 
         bool IsAutoloaderXAvailable();
 
+        /// <summary>
+        /// Hands the offloading handler to the instrument's detectors, which report their offloads to it.
+        /// </summary>
+        void RegisterOffloadingHandler(IOffloadingHandler offloadingHandler);
+
         bool IsThermionicGun();
 
         bool HasCFEG();

@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using DmpLibraryAthenaAppConnect.Models;
+
 
 namespace DmpLibraryAthenaAppConnect
 {
@@ -20,9 +20,9 @@ namespace DmpLibraryAthenaAppConnect
         public IReadOnlyCollection<string> InstantiableElementsTypeNames { get; set; }
         public IReadOnlyCollection<string> SelectableElementTypeNames { get; set; }
         public IReadOnlyCollection<string> RecentActivitiesTypeNames { get; set; }
-        public Selection PreviousSelection { get; set; }
+        public Models.Selection PreviousSelection { get; set; }
         public string DefaultElementName { get; set; }
-        public Selection Activity { get; protected set; }
+        public Models.Selection Activity { get; protected set; }
         public Status Status { get; protected set; } = Status.FailedNoSelection;
 
         public void Dispose()

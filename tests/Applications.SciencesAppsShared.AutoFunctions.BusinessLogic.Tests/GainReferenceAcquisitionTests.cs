@@ -22,6 +22,7 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.Tests
         private sealed class MicroscopeService : IMicroscopeService
         {
             public bool CanAcquireGainReference(string cameraName) => cameraName != "Unsupported";
+            public void RegisterOffloadingHandler(Rendario.Applications.Common.Omp.Interface.IOffloadingHandler offloadingHandler) => throw new NotSupportedException();
             public Optics GetCurrentTemOptics() => throw new NotSupportedException();
             public void GetCurrentTemOptics(Optics optics) => throw new NotSupportedException();
             public string GetDetectorCommercialName(string detectorName) => throw new NotSupportedException();

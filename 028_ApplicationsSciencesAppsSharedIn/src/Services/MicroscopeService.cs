@@ -176,6 +176,11 @@ public class MicroscopeService : IMicroscopeService
         return illumination;
     }
 
+    public void RegisterOffloadingHandler(IOffloadingHandler offloadingHandler)
+    {
+        Instrument.Detectors.RegisterOffloadingHandler(offloadingHandler);
+    }
+
     private static HighMagnificationSubMode ToHighMagnificationSubMode(OpticalSubMode subMode)
     {
         switch (subMode)

@@ -1,5 +1,5 @@
 using Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces;
-using DmpLibraryAthenaAppConnect.Models;
+using Selection = DmpLibraryAthenaAppConnect.Models.Selection;
 
 namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Extensions
 {

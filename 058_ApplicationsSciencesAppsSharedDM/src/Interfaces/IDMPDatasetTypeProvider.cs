@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using DmpLibraryAthenaAppConnect.Models;
+using Selection = DmpLibraryAthenaAppConnect.Models.Selection;
 using JalsaFen.Core.Utilities.Tasks;
 
 namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces

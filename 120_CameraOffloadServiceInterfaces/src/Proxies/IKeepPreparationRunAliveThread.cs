@@ -1,0 +1,6 @@
+namespace CameraOffloadService.Interfaces.Proxies
+{
+    public interface IKeepPreparationRunAliveThread : IKeepAliveThread
+    {
+    }
+}
