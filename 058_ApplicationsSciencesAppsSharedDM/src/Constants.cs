@@ -6,5 +6,10 @@ namespace Applications.SciencesAppsShared.DMP.BusinessLogic
         ///     The originator of this library's log messages.
         /// </summary>
         public static string OriginatorId { get; } = "DMP";
+
+        /// <summary>
+        ///     The process name of the camera offload service.
+        /// </summary>
+        public static string COSProcessName { get; } = "CameraOffloadService";
     }
 }

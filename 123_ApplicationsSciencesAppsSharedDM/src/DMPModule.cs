@@ -94,7 +94,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf
                 Container.RegisterType<IDMPLoginModel, DMPAppConnectLoginModel>(new ContainerControlledLifetimeManager());
                 Container.RegisterType<IDMPAppConnectLoginModel, DMPAppConnectLoginModel>(new ContainerControlledLifetimeManager());
                 Container.RegisterType<IDMPDialogViewModelFactory, DMPAppConnectDialogViewModelFactory>(new ContainerControlledLifetimeManager());
-                Container.RegisterType<IDMPEntities, DMPEntities>(new ContainerControlledLifetimeManager());
+                Container.RegisterType<IDMPEntities, DMPEntitiesV2>(new ContainerControlledLifetimeManager());
 
                 Container.RegisterType<IDMPServiceLicenseConfiguration, DMPServiceLicenseConfigurationOnline>(new ContainerControlledLifetimeManager());
 
@@ -109,7 +109,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf
                 RegisterDMPProxies(simulated: true);
 
                 Container.RegisterType<IDMPLoginModel, DMPOfflineLoginModel>(new ContainerControlledLifetimeManager());
-                Container.RegisterType<IDMPEntities, DMPEntities>(new ContainerControlledLifetimeManager());
+                Container.RegisterType<IDMPEntities, DMPEntitiesV2>(new ContainerControlledLifetimeManager());
 
                 Container.RegisterType<IDMPServiceLicenseConfiguration, DMPServiceLicenseConfigurationOffline>(new ContainerControlledLifetimeManager());
                 Container.RegisterType<IDMPService, DMPService>(new ContainerControlledLifetimeManager());
@@ -126,7 +126,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf
                 RegisterDMPProxies(simulated: true);
 
                 Container.RegisterType<IDMPLoginModel, DMPOfflineLoginModel>(new ContainerControlledLifetimeManager());
-                Container.RegisterType<IDMPEntities, DMPEntities>(new ContainerControlledLifetimeManager());
+                Container.RegisterType<IDMPEntities, DMPEntitiesV2>(new ContainerControlledLifetimeManager());
 
                 Container.RegisterType<IDMPServiceLicenseConfiguration, DMPServiceLicenseConfigurationOffline>(new ContainerControlledLifetimeManager());
                 Container.RegisterType<IDMPService, DMPOfflineService>(new ContainerControlledLifetimeManager());

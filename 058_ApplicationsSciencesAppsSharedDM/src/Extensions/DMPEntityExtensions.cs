@@ -19,5 +19,13 @@ namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Extensions
             entity.ThumbnailId = raw.ThumbnailId;
             return entity;
         }
+
+        /// <summary>
+        /// The entity as the kind its caller knows it to be.
+        /// </summary>
+        public static T Cast<T>(this Interfaces.IDMPEntity entity) where T : Interfaces.IDMPEntity
+        {
+            return (T)entity;
+        }
     }
 }

@@ -9,15 +9,17 @@ namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Models
     /// </summary>
     public static class DMPGeneralSettings
     {
-        private static IConfigHelper ConfigHelper { get; } = new ConfigHelper();
+        private static readonly IConfigHelper ConfigHelper = new ConfigHelper();
 
-        public static bool DMPEnabled => ConfigHelper.GetBoolFromAppSettings("DMP." + nameof(DMPEnabled)) ?? false;
+        /// <summary>Turned off by the DMP start-up check when the DMP cannot be used.</summary>
+        public static bool DMPEnabled { get; set; } = ConfigHelper.GetBoolFromAppSettings("DMP." + nameof(DMPEnabled)) ?? false;
 
         /// <summary>DMP online, but over the simulated DMP.</summary>
         public static bool OfflineDMP => ConfigHelper.GetBoolFromAppSettings("DMP." + nameof(OfflineDMP)) ?? false;
 
-        public static string AggregatorURL => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(AggregatorURL));
-        public static string ActivitiesURL => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(ActivitiesURL));
+        /// <summary>Set from the camera offload service's DMP addresses by its start-up check.</summary>
+        public static string AggregatorURL { get; set; } = ConfigHelper.GetStringFromAppSettings("DMP." + nameof(AggregatorURL));
+        public static string ActivitiesURL { get; set; } = ConfigHelper.GetStringFromAppSettings("DMP." + nameof(ActivitiesURL));
         public static string PortalURL => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(PortalURL));
         public static string Browser => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(Browser)) ?? "iexplore.exe";
 

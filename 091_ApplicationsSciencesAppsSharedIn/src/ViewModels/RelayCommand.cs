@@ -18,6 +18,11 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         /// <param name="synchronizationContext">Synchronization context to use when executing the command.</param>
         /// <param name="execute">The execution logic.</param>
         /// <param name="canExecute">The execution status logic.</param>
+        /// <summary>On the synchronization context of the creating thread.</summary>
+        public RelayCommand(Action execute, Func<bool> canExecute = null) : this(SynchronizationContext.Current, execute, canExecute)
+        {
+        }
+
         public RelayCommand(SynchronizationContext synchronizationContext, Action execute, Func<bool> canExecute = null)
             : base(synchronizationContext, _ => execute(), _ => canExecute?.Invoke() ?? true)
         {

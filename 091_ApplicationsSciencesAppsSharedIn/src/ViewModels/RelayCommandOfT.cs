@@ -17,6 +17,11 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         private readonly List<Func<bool>> conditions = new List<Func<bool>>();
         private readonly List<IDisposable> disposables = new List<IDisposable>();
 
+        /// <summary>On the synchronization context of the creating thread.</summary>
+        public RelayCommand(Action<T> execute, Func<T, bool> canExecute = null) : this(SynchronizationContext.Current, execute, canExecute)
+        {
+        }
+
         public RelayCommand(SynchronizationContext synchronizationContext, Action<T> execute, Func<T, bool> canExecute = null)
         {
             this.synchronizationContext = synchronizationContext;

@@ -85,12 +85,12 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         }
 
         /// <summary>
-        /// Runs the action on the synchronization context: with <paramref name="sync"/>, at once when already on it
+        /// Runs the action on the synchronization context: with <paramref name="synchronously"/>, at once when already on it
         /// (or when there is none) else waiting for it; without, always posted to it.
         /// </summary>
-        protected void Post(Action action, bool sync)
+        protected void Post(Action action, bool synchronously)
         {
-            if (sync)
+            if (synchronously)
             {
                 Post(action);
             }
@@ -98,6 +98,27 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             {
                 (SynchronizationContext ?? new SynchronizationContext()).Post(_ => action(), null);
             }
+        }
+
+        /// <summary>
+        /// Runs the action on the synchronization context and completes when it has run.
+        /// </summary>
+        protected Task PostAsync(Action action)
+        {
+            var done = new TaskCompletionSource<bool>();
+            Post(() =>
+            {
+                try
+                {
+                    action();
+                    done.SetResult(true);
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            return done.Task;
         }
 
         protected IRelayCommand CreateCommand(Action execute, Func<bool> canExecute = null)
@@ -113,14 +134,6 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         protected IAsyncRelayCommand<T> CreateCommand<T>(Func<T, Task> execute, Func<T, bool> canExecute = null)
         {
             return Disposable(new AsyncRelayCommand<T>(SynchronizationContext, execute, canExecute));
-        }
-
-        /// <summary>
-        /// Runs <paramref name="setup"/> on the target now and <paramref name="tearDown"/> when this view model is disposed.
-        /// </summary>
-        protected void DisposableAction<TTarget>(TTarget target, Action<TTarget> setup, Action<TTarget> tearDown)
-        {
-            DisposableAction(() => setup(target), () => tearDown(target));
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Controls
 			DMPLoginModel = dmpLoginModel;
 		}
 
-		public UserControl CreateLoginControl()
+		public UserControl CreateLoginControl(object dataContext = null)
 		{
 			// Each call builds a new view model, so separate login controls never share login
 			// state.

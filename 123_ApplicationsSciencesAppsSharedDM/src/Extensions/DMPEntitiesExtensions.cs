@@ -12,7 +12,13 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Extensions
         /// Reloads the entity by Id from the repository that matches its runtime model type. Any
         /// other type returns null. Case order matters only if a model matches more than one type.
         /// </summary>
-        public static async Task<IDMPEntity> RefreshDMPEntityAsync(this IDMPEntities dmpEntities, DMPOfflineEntityViewModel viewModel)
+        public static Task<IDMPEntity> RefreshDMPEntityAsync(this IDMPEntities dmpEntities, DMPOfflineEntityViewModel viewModel)
+            => RefreshDMPEntityAsync(dmpEntities, (viewModel.Model, viewModel.Loading));
+
+        public static Task<IDMPEntity> RefreshDMPEntityAsync(this IDMPEntities dmpEntities, ViewModels.DMPEntityViewModel viewModel)
+            => RefreshDMPEntityAsync(dmpEntities, (viewModel.Model, viewModel.Loading));
+
+        private static async Task<IDMPEntity> RefreshDMPEntityAsync(IDMPEntities dmpEntities, (IDMPEntity Model, ViewModels.LoadingViewModel Loading) viewModel)
         {
             // The loader is added here and removed when the block exits, including on exception.
             using (new DisposableAction(viewModel.Loading.AddLoader, viewModel.Loading.RemoveLoader))

@@ -7,6 +7,6 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Interfaces
         /// <summary>
         /// Lets the offline login view model supply the control used for logging in.
         /// </summary>
-        UserControl CreateLoginControl(object dataContext);
+        UserControl CreateLoginControl(object dataContext = null);
     }
 }

@@ -4,7 +4,6 @@ using UnifiedUI.Controls;
 using Applications.SciencesAppsShared.InfrastructureWpf.Controls;
 using Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Interfaces;
 using Rendario.Applications.Common.Logging;
-using Applications.SciencesAppsShared.Infrastructure.Common.Interfaces;
 using System.Windows.Automation;
 
 namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Offline

@@ -21,7 +21,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Offline
 
         public void HandleLogout()
         {
-            _dmpLoginModel.Logout();
+            _dmpLoginModel.LogoutAsync().Wait();
         }
     }
 }

@@ -167,8 +167,8 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.StartupChecks
 
             // The URLs are stored before the storage-path check, so they stay set even if that
             // check fails.
-            DMPGeneralSettings.AggregatorURL = dmpUrlsAvailable.Value.aggregator;
-            DMPGeneralSettings.ActivitiesURL = dmpUrlsAvailable.Value.activities;
+            DMPGeneralSettings.AggregatorURL = dmpUrlsAvailable.Value.aggregatorDmpUrl;
+            DMPGeneralSettings.ActivitiesURL = dmpUrlsAvailable.Value.activitiesDmpUrl;
 
             var sb = new StringBuilder();
             sb.AppendLine("DMP Urls:");

@@ -11,6 +11,7 @@ using Core.Shared.Interfaces.Checks;
 using Applications.SciencesAppsShared.DMP.BusinessLogic.Models;
 using Rendario.Applications.Common.Logging;
 using JalsaFen.Core.Utilities.Compatibility;
+using CameraOffloadInfo = CameraOffloadService.Interfaces.CameraOffloadInfo;
 using JalsaFen.Core.Utilities.Dispose;
 using JalsaFen.Core.Utilities.Extensions;
 using JalsaFen.Core.Utilities.Tasks;
@@ -233,7 +234,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.StartupChecks
 			try
 			{
 				CameraOffloadInfo.CameraOffloadInfoModel? cameraOffloadInfo =
-					await cameraOffload.GetCameraOffloadInfoAsync(includeZENVETO, includeGatan);
+					await cameraOffload.GetCameraOffloadInfoAsync();
 
 				return cameraOffloadInfo != null ? Result.Ok(cameraOffloadInfo) : (Result<CameraOffloadInfo.CameraOffloadInfoModel>)Result.Failed("Got null response");
 			}

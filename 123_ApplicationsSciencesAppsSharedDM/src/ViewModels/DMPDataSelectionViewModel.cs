@@ -420,7 +420,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.ViewModels
             catch (Exception ex)
             {
                 // Failures are shown to the user for a while and never propagate to the command.
-                Log.Developer1.Warning("Can not create a new dataset." + Environment.NewLine + ex, null);
+                Log.Developer1.Warning("Can not create a new dataset." + Environment.NewLine + ex);
                 Message = Strings.string_CanNotAddDataset;
                 ShowMessage = true;
                 HideMessage.Defer();
@@ -444,7 +444,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.ViewModels
             }
             catch (Exception ex)
             {
-                Log.Developer1.Warning("Can not retrieve the new dataset." + Environment.NewLine + ex, null);
+                Log.Developer1.Warning("Can not retrieve the new dataset." + Environment.NewLine + ex);
                 Message = Strings.string_CanNotRetrieveNewDataset;
                 ShowMessage = true;
                 HideMessage.Defer();
@@ -480,7 +480,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.ViewModels
             }
             catch (Exception ex)
             {
-                Log.Developer1.Warning($"Can not launch Athena Portal in {DMPGeneralSettings.Browser}.{Environment.NewLine}{ex}", null);
+                Log.Developer1.Warning($"Can not launch Athena Portal in {DMPGeneralSettings.Browser}.{Environment.NewLine}{ex}");
                 Message = Strings.string_CanNotLaunchPortal.FormatInvariant(DMPGeneralSettings.Browser);
                 ShowMessage = true;
                 HideMessage.Defer();

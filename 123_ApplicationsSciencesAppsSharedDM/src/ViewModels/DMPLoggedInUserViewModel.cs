@@ -33,7 +33,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.ViewModels
             {
                 // Commands are re-queried on every change so Login is enabled only while signed
                 // out and Logout only while signed in.
-                SetProperty(value, postAction: _ => InvalidateCommands(), propertyName: nameof(LoggedIn));
+                SetProperty(value, afterAction: _ => InvalidateCommands(), propertyName: nameof(LoggedIn));
             }
         }
 
@@ -112,7 +112,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.ViewModels
         {
             // The event may arrive on any thread. The update is posted without waiting, so bound
             // properties change on the synchronization context.
-            Post(() => HandleLoggedInChanged(args.signedIn, args.userName), sync: false);
+            Post(() => HandleLoggedInChanged(args.signedIn, args.userName), synchronously: false);
         }
 
         private void HandleLoggedInChanged(bool loggedIn, string userName)

@@ -278,14 +278,14 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.ViewModels
 
                 if (dmpDataset == null)
                 {
-                    StatusUpdateService.ReportError(Strings.string_DMPDatasetUnavailable.FormatInvariant(BusinessLogicStrings.string_DMPCommercialName), sendEmail: true);
+                    StatusUpdateService.ReportError(Strings.string_DMPDatasetUnavailable.FormatInvariant(BusinessLogicStrings.string_DMPCommercialName));
                 }
                 else
                 {
                     var datasetAllowedResult = DMPDatasetTypeProvider.IsDatasetAllowed(dmpDataset);
                     if (!datasetAllowedResult.Succeeded)
                     {
-                        StatusUpdateService.ReportError(datasetAllowedResult.Message, sendEmail: true);
+                        StatusUpdateService.ReportError(datasetAllowedResult.Message);
                         dmpDataset = null;
                     }
                 }

@@ -1,0 +1,11 @@
+using Prism.Interactivity.InteractionRequest;
+
+namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Interfaces
+{
+    /// <summary>
+    /// The view model of a DMP login dialog, raised through an interaction request.
+    /// </summary>
+    public interface IDMPLoginViewModel : INotification
+    {
+    }
+}
