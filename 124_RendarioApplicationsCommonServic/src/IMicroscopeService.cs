@@ -38,6 +38,11 @@ namespace Rendario.Applications.Common.Services
 
         bool IsAutoloaderXAvailable();
 
+        /// <summary>
+        /// Hands the offloading handler to the instrument's detectors, which report their offloads to it.
+        /// </summary>
+        void RegisterOffloadingHandler(IOffloadingHandler offloadingHandler);
+
         bool IsThermionicGun();
 
         bool HasCFEG();
@@ -69,6 +74,16 @@ namespace Rendario.Applications.Common.Services
         /// (any mode when null) and magnification series.
         /// </summary>
         IEnumerable<string> GetAvailableCameraDetectorNames(OpticalMode? opticalMode, MagnificationSeries series);
+
+        /// <summary>
+        /// The named camera with its default acquisition parameters.
+        /// </summary>
+        ICameraSetting GetCameraSetting(string cameraName);
+
+        /// <summary>
+        /// The cameras that hold calibrations for the optical mode and magnification series.
+        /// </summary>
+        IEnumerable<string> GetCalibratedCameraDetectorNames(OpticalMode opticalMode, MagnificationSeries series);
 
         string GetRootStoragePath();
 

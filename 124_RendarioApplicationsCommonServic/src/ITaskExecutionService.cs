@@ -11,7 +11,7 @@ namespace Rendario.Applications.Common.Services
         /// <summary>
         /// Sets the optics on the instrument, trying at most the given number of times.
         /// </summary>
-        void SetOptics(Optics optics, int attempts);
+        void SetOptics(Optics optics, double attempts);
 
         /// <summary>
         /// Moves the stage on the masked axes and waits the settling time (seconds) after the move.

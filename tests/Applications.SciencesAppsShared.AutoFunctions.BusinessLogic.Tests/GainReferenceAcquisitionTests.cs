@@ -22,6 +22,7 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.Tests
         private sealed class MicroscopeService : IMicroscopeService
         {
             public bool CanAcquireGainReference(string cameraName) => cameraName != "Unsupported";
+            public void RegisterOffloadingHandler(Rendario.Applications.Common.Omp.Interface.IOffloadingHandler offloadingHandler) => throw new NotSupportedException();
             public Optics GetCurrentTemOptics() => throw new NotSupportedException();
             public void GetCurrentTemOptics(Optics optics) => throw new NotSupportedException();
             public string GetDetectorCommercialName(string detectorName) => throw new NotSupportedException();
@@ -45,6 +46,8 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.Tests
             public IApertureMechanism GetApertureMechanism(ApertureMechanismId id) => throw new NotSupportedException();
             public IAperture GetLargestCircularAperture(ApertureMechanismId id) => throw new NotSupportedException();
             public IEnumerable<string> GetAvailableCameraDetectorNames(OpticalMode? opticalMode, MagnificationSeries series) => throw new NotSupportedException();
+            public ICameraSetting GetCameraSetting(string cameraName) => throw new NotSupportedException();
+            public IEnumerable<string> GetCalibratedCameraDetectorNames(OpticalMode opticalMode, MagnificationSeries series) => throw new NotSupportedException();
         }
 
         [Fact]
