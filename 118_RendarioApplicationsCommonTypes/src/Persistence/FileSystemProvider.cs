@@ -16,5 +16,8 @@ namespace Rendario.Applications.Common.Types
         public Stream OpenRead(string path) => File.OpenRead(path);
 
         public Stream Create(string path) => File.Create(path);
+
+        public string[] GetFiles(string path, string searchPattern, SearchOption searchOption)
+            => Directory.GetFiles(path, searchPattern, searchOption);
     }
 }

@@ -3,7 +3,8 @@ using System.IO;
 namespace Rendario.Applications.Common.Types
 {
     /// <summary>
-    /// The file operations that session files are read and written through.
+    /// The file system as the application layers see it: the file operations that session files are
+    /// read and written through, and which files a folder holds.
     /// </summary>
     public interface IFileSystemProvider
     {
@@ -16,5 +17,7 @@ namespace Rendario.Applications.Common.Types
         Stream OpenRead(string path);
 
         Stream Create(string path);
+
+        string[] GetFiles(string path, string searchPattern, SearchOption searchOption);
     }
 }
