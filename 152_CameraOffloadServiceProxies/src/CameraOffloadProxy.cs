@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using CameraOffloadService.Interfaces;
 using CameraOffloadService.Interfaces.AcquisitionRun;
@@ -32,8 +34,21 @@ namespace CameraOffloadService.Proxies
         public Task<CameraOffloadInfoModel> GetCameraOffloadInfoAsync(TimeSpan timeout = default)
             => Get<CameraOffloadInfoModel>(Constants.GetCameraOffloadInfoRequestURL(ServiceUrl), timeout);
 
-        public Task<string> GetLogFilesAsync(string targetPath)
-            => Get<string>($"{Constants.GetLogFilesURL(ServiceUrl)}?targetPath={Uri.EscapeDataString(targetPath)}", default);
+        /// <summary>
+        /// Saves the service's log files, as the zip file it answers, in the target folder; answers the file's path.
+        /// </summary>
+        public async Task<string> GetLogFilesAsync(string targetPath)
+        {
+            var path = Path.Combine(targetPath, Constants.CameraOffloadService + ".zip");
+            using (var client = new HttpClient())
+            using (var stream = await client.GetStreamAsync(Constants.GetLogFilesURL(ServiceUrl)))
+            using (var file = File.Create(path))
+            {
+                await stream.CopyToAsync(file);
+            }
+
+            return path;
+        }
 
         public Task<ConfigurationModel> GetConfigurationAsync(TimeSpan timeout = default)
             => Get<ConfigurationModel>(Constants.GetConfigurationURL(ServiceUrl), timeout);

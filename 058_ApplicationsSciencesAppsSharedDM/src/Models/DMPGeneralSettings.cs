@@ -5,7 +5,8 @@ namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Models
 {
     /// <summary>
     /// The DMP settings of the application, read from its application settings (keys "DMP.&lt;name&gt;"). DMP is off
-    /// unless a setting turns it on, and the camera offload service is looked for on this machine.
+    /// unless a setting turns it on, and the camera offload service is looked for on this machine, at the port of the
+    /// instrument configuration's default (5000).
     /// </summary>
     public static class DMPGeneralSettings
     {
@@ -21,11 +22,11 @@ namespace Applications.SciencesAppsShared.DMP.BusinessLogic.Models
         public static string AggregatorURL { get; set; } = ConfigHelper.GetStringFromAppSettings("DMP." + nameof(AggregatorURL));
         public static string ActivitiesURL { get; set; } = ConfigHelper.GetStringFromAppSettings("DMP." + nameof(ActivitiesURL));
         public static string PortalURL => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(PortalURL));
-        public static string Browser => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(Browser)) ?? "iexplore.exe";
+        public static string Browser => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(Browser));
 
-        /// <summary>From this DMP version on, the portal opens in the default browser.</summary>
+        /// <summary>From this DMP version on, the portal opens in the default browser; null (any version) when not set.</summary>
         public static Version MinimalVersionForMPCDefaultBrowser =>
-            Version.TryParse(ConfigHelper.GetStringFromAppSettings("DMP." + nameof(MinimalVersionForMPCDefaultBrowser)), out var version) ? version : new Version(2, 0);
+            Version.TryParse(ConfigHelper.GetStringFromAppSettings("DMP." + nameof(MinimalVersionForMPCDefaultBrowser)), out var version) ? version : null;
 
         public static string CameraOffloadServiceHostName => ConfigHelper.GetStringFromAppSettings("DMP." + nameof(CameraOffloadServiceHostName)) ?? "localhost";
         public static uint CameraOffloadServicePortNumber => (uint)(ConfigHelper.GetIntFromAppSettings("DMP." + nameof(CameraOffloadServicePortNumber)) ?? 5000);
