@@ -1,9 +1,9 @@
-// Stand-in for TriggerAction<T> of the Blend SDK's System.Windows.Interactivity (not served here): an action that a
-// trigger on an element of type T runs with the trigger's parameter.
+// Stand-in for System.Windows.Interactivity.TriggerAction<T> (Blend SDK): a trigger action typed to the kind of
+// element it attaches to.
 namespace System.Windows.Interactivity
 {
-    public abstract class TriggerAction<T> : DependencyObject where T : DependencyObject
+    public abstract class TriggerAction<T> : TriggerAction where T : DependencyObject
     {
-        protected abstract void Invoke(object parameter);
+        protected new T AssociatedObject => (T)base.AssociatedObject;
     }
 }

@@ -1,5 +1,6 @@
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Services;
+using Rendario.Applications.Common.Types;
 
 using System;
 using System.Collections.Generic;
@@ -13,6 +14,20 @@ namespace Applications.SciencesAppsShared.Types.Helpers
     /// </summary>
     public class DirectoryHelper : IDirectoryHelper
     {
+        private readonly IFileSystemProvider _fileSystemProvider;
+
+        public DirectoryHelper() : this(new FileSystemProvider())
+        {
+        }
+
+        /// <summary>
+        /// Files and folders are looked up through the provider that the callers read and write through.
+        /// </summary>
+        public DirectoryHelper(IFileSystemProvider fileSystemProvider)
+        {
+            _fileSystemProvider = fileSystemProvider;
+        }
+
         public void CopyMetaDataToStorageDirectory(IStatusUpdateService statusUpdateService, ILogMessage log, string loadedSessionFileName, string path, string currentSessionName, string applicationDmFileName, string metadata, string applicationDefaultSessionDirectory)
         {
             // The session's metadata folder is copied beside the session file in the storage directory.
@@ -66,9 +81,9 @@ namespace Applications.SciencesAppsShared.Types.Helpers
 
         public string GetExtension(string path) => Path.GetExtension(path);
 
-        public bool FileExists(string path) => File.Exists(path);
+        public bool FileExists(string path) => _fileSystemProvider.FileExists(path);
 
-        public bool DirectoryExists(string directoryPath) => Directory.Exists(directoryPath);
+        public bool DirectoryExists(string directoryPath) => _fileSystemProvider.DirectoryExists(directoryPath);
 
         public bool DirectoryExists(string directoryPath, bool ignoreAccessRights)
         {
