@@ -18,5 +18,12 @@ namespace Rendario.XT.ViewServer.gen
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x12)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Rendario.XT.Instrument.gen.IPatternShape Clone();
+        Rendario.XT.Common.gen.ParameterFloat OverlapX { get; }
+        Rendario.XT.Common.gen.ParameterFloat OverlapY { get; }
+        Rendario.XT.Common.gen.ParameterFloat PitchX { get; }
+        Rendario.XT.Common.gen.ParameterFloat PitchY { get; }
+        Rendario.XT.Instrument.gen.ParameterScanDirection ScanDirection { get; }
+        Rendario.XT.Instrument.gen.ParameterPolygonScanType ScanType { get; }
+        Rendario.XT.Instrument.gen.PatternPoints Points { get; }
     }
 }

@@ -16,5 +16,6 @@ namespace Rendario.XT.ViewServer.gen
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(18)][return: MarshalAs(UnmanagedType.Interface)]
 		new Rendario.XT.Instrument.gen.IPatternShape Clone();
+		Rendario.XT.Common.gen.ParameterString FileName { get; }
 	}
 }

@@ -12,5 +12,6 @@ namespace Rendario.XT.ViewServer.gen
 	{
 		[DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
 		void UpdatePatterningBeamCurrent([In] int listNr);
+		enUsedBeamCurrentType UsedIonBeamCurrentType { get; set; }
 	}
 }

@@ -552,6 +552,8 @@ namespace Rendario.XT.ViewServer.gen
         [global::System.Runtime.InteropServices.DispId(5)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         string GetGasNeedlePosition([global::System.Runtime.InteropServices.In][global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string ApplicationFileName);
+        int Count { get; }
+        PatternApplication this[int index] { get; }
     }
 
     [global::System.Runtime.InteropServices.ComImport]
@@ -592,6 +594,8 @@ namespace Rendario.XT.ViewServer.gen
         [global::System.Runtime.InteropServices.DispId(18)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         new global::Rendario.XT.Instrument.gen.IPatternShape Clone();
+        Rendario.XT.Common.gen.ParameterString FileName { get; }
+        Rendario.XT.Common.gen.ParameterBoolean FixedAspect { get; }
     }
 
     /// <summary>
@@ -644,6 +648,20 @@ namespace Rendario.XT.ViewServer.gen
         [global::System.Runtime.InteropServices.DispId(18)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         new global::Rendario.XT.Instrument.gen.IPatternShape Clone();
+        Rendario.XT.Instrument.gen.ParameterFillStyle FillStyle { get; }
+        Rendario.XT.Common.gen.ParameterFloat InnerDiameter { get; }
+        Rendario.XT.Common.gen.ParameterFloat OuterDiameter { get; }
+        Rendario.XT.Common.gen.ParameterFloat OverlapRadial { get; }
+        Rendario.XT.Common.gen.ParameterFloat OverlapTangential { get; }
+        Rendario.XT.Common.gen.ParameterFloat OverlapX { get; }
+        Rendario.XT.Common.gen.ParameterFloat OverlapY { get; }
+        Rendario.XT.Common.gen.ParameterFloat PitchRadial { get; }
+        Rendario.XT.Common.gen.ParameterFloat PitchTangential { get; }
+        Rendario.XT.Common.gen.ParameterFloat PitchX { get; }
+        Rendario.XT.Common.gen.ParameterFloat PitchY { get; }
+        Rendario.XT.Instrument.gen.ParameterCircularScanDirection ScanDirection { get; }
+        Rendario.XT.Instrument.gen.ParameterCircularScanType ScanType { get; }
+        Rendario.XT.Common.gen.ParameterFloat Area { get; }
     }
 
     /// <summary>

@@ -775,5 +775,6 @@ namespace Rendario.XT.ViewServer.gen
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void Save([MarshalAs(UnmanagedType.BStr)] out string xmlString);
+		public virtual extern Rendario.XT.Instrument.gen.ParameterFillStyle FillStyle { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 	}
 }

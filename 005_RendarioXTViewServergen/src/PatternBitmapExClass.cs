@@ -224,5 +224,7 @@ namespace Rendario.XT.ViewServer.gen
         extern Rendario.XT.Common.gen.ParameterFloat IPatternRectangleBaseEx.PitchX { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         extern Rendario.XT.Common.gen.ParameterFloat IPatternRectangleBaseEx.PitchY { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         extern Rendario.XT.Common.gen.ParameterFloat IPatternRectangleBaseEx.Width { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterString FileName { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterBoolean FixedAspect { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

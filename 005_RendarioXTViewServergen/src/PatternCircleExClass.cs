@@ -574,5 +574,19 @@ namespace Rendario.XT.ViewServer.gen
       /// </summary>
       [MethodImpl(MethodImplOptions.InternalCall)]
       public virtual extern void Save([MarshalAs(UnmanagedType.BStr)] out string xmlString);
+        public virtual extern Rendario.XT.Instrument.gen.ParameterFillStyle FillStyle { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat InnerDiameter { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat OuterDiameter { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat OverlapRadial { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat OverlapTangential { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat OverlapX { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat OverlapY { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat PitchRadial { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat PitchTangential { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat PitchX { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat PitchY { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Instrument.gen.ParameterCircularScanDirection ScanDirection { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Instrument.gen.ParameterCircularScanType ScanType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat Area { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

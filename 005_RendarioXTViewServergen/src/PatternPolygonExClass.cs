@@ -302,5 +302,12 @@ namespace Rendario.XT.ViewServer.gen {
         public virtual extern void Load([In()] [MarshalAs(UnmanagedType.BStr)] string xmlString);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void Save([MarshalAs(UnmanagedType.BStr)] out string xmlString);
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat OverlapX { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat OverlapY { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat PitchX { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ParameterFloat PitchY { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Instrument.gen.ParameterScanDirection ScanDirection { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Instrument.gen.ParameterPolygonScanType ScanType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Instrument.gen.PatternPoints Points { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

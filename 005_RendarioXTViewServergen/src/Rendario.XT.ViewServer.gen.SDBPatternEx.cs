@@ -64,6 +64,7 @@ namespace Rendario.XT.ViewServer.gen
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispIdAttribute(18)]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
     Rendario.XT.Instrument.gen.IPatternShape Clone();
+      Rendario.XT.Instrument.gen.ParameterFillStyle FillStyle { get; }
   }
   
   /// <summary>
@@ -117,6 +118,9 @@ namespace Rendario.XT.ViewServer.gen
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispIdAttribute(18)]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
     Rendario.XT.Instrument.gen.IPatternShape Clone();
+      Rendario.XT.Common.gen.ParameterInteger MultiScanPassCount { get; }
+      Rendario.XT.Instrument.gen.ParameterRCSScanMethod ScanMethod { get; }
+      Rendario.XT.Common.gen.ParameterFloat ScanRatio { get; }
   }
   
   /// <summary>

@@ -285,6 +285,13 @@ namespace Rendario.XT.ViewServer.gen
     public extern virtual void SetBeamTypeAccess([In] Rendario.XT.Common.gen.enAccessType AccessType);
 
     public extern virtual bool IsExcluded();
+      public virtual extern Rendario.XT.Common.gen.ParameterFloat StartX { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+      public virtual extern Rendario.XT.Common.gen.ParameterFloat StartY { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+      public virtual extern Rendario.XT.Common.gen.ParameterFloat EndX { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+      public virtual extern Rendario.XT.Common.gen.ParameterFloat EndY { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+      public virtual extern Rendario.XT.Common.gen.ParameterFloat Length { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+      public virtual extern Rendario.XT.Common.gen.ParameterFloat Overlap { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+      public virtual extern Rendario.XT.Common.gen.ParameterFloat Pitch { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
   }
 
 
@@ -383,5 +390,6 @@ namespace Rendario.XT.ViewServer.gen
     /// Maps a position in the list to the ID of the pattern stored there.
     /// </summary>
     public extern virtual void GetPatternID([In] int Index, out int PatternID);
+      public virtual extern Rendario.XT.Instrument.gen.ParameterMillMode Mode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
   }
 }

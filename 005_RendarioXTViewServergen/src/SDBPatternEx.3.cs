@@ -332,6 +332,7 @@ namespace Rendario.XT.ViewServer.gen {
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Save([MarshalAs(UnmanagedType.BStr)] out string xmlString);
+        public virtual extern Rendario.XT.Common.gen.ParameterString FileName { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
     
     [Guid("AF980827-7252-45DE-841F-E26229E04462")]
@@ -347,6 +348,7 @@ namespace Rendario.XT.ViewServer.gen {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(3)]
         public virtual extern void UpdatePatterningBeamCurrent([In()] int listNr);
+        public virtual extern enUsedBeamCurrentType UsedIonBeamCurrentType { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
     }
     
     /// <summary>
@@ -399,5 +401,9 @@ namespace Rendario.XT.ViewServer.gen {
         enUsedBeamCurrentTypeTarget = 0,
         
         enUsedBeamCurrentTypeMeasured = 1,
+
+        enUsedBeamCurrentType_REQUESTED = 0,
+
+        enUsedBeamCurrentType_REAL = 1,
     }
 }

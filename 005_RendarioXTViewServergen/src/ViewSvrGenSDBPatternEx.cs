@@ -233,6 +233,13 @@ namespace Rendario.XT.ViewServer.gen
 		[DispId(18)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		new IPatternShape Clone();
+		Rendario.XT.Common.gen.ParameterFloat StartX { get; }
+		Rendario.XT.Common.gen.ParameterFloat StartY { get; }
+		Rendario.XT.Common.gen.ParameterFloat EndX { get; }
+		Rendario.XT.Common.gen.ParameterFloat EndY { get; }
+		Rendario.XT.Common.gen.ParameterFloat Length { get; }
+		Rendario.XT.Common.gen.ParameterFloat Overlap { get; }
+		Rendario.XT.Common.gen.ParameterFloat Pitch { get; }
 	}
 
 	/// <summary>
@@ -292,6 +299,7 @@ namespace Rendario.XT.ViewServer.gen
 		[DispId(3)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Remove([In] int Item);
+		Rendario.XT.Instrument.gen.ParameterMillMode Mode { get; }
 	}
 
 	/// <summary>

@@ -9,7 +9,7 @@ using Rendario.XT.Imaging.gen;
 
 namespace Rendario.XT.ViewServer.gen
 {
-    public interface IPatternRectangleBaseEx
+    public interface IPatternRectangleBaseEx : IPatternShapeEx
     {
         int ID { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 

@@ -11,5 +11,6 @@ namespace Rendario.XT.ViewServer.gen
 {
     public interface PatternApplication
     {
+        string Name { get; }
     }
 }

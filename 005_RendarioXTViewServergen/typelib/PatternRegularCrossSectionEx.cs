@@ -9,7 +9,7 @@ using Rendario.XT.Imaging.gen;
 
 namespace Rendario.XT.ViewServer.gen
 {
-    public interface PatternRegularCrossSectionEx
+    public interface PatternRegularCrossSectionEx : IPatternRegularCrossSectionEx, IPatternRegularCrossSectionExEvents_Event, IPatternShapeEx, IPatternShapeInternal, IPatternRectangleBaseEx, Rendario.XT.Common.gen.IXMLPersist
     {
     }
 }

@@ -27,5 +27,6 @@ namespace Rendario.XT.ViewServer.gen
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		public virtual extern IEnumerator GetEnumerator();
+		public virtual extern IDataSource this[[In] [MarshalAs(UnmanagedType.BStr)] string Name] { [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 	}
 }

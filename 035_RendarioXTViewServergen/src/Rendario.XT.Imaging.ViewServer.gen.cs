@@ -27,6 +27,7 @@ namespace Rendario.XT.ViewServer.gen
     [MethodImplAttribute(MethodImplOptions.InternalCall), DispId(2)]
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern IDataSource CreateDatasource([In, MarshalAs(UnmanagedType.BStr)] string Name, [In] enDataSourceType DataSourceType);
+      public virtual extern Datasources Datasources { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
   }
 
   [
@@ -88,6 +89,8 @@ namespace Rendario.XT.ViewServer.gen
     [MethodImpl(MethodImplOptions.InternalCall), DispId(6)]
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern ViewServer3 GetViewServer3();
+      public virtual extern Views Views { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+      public virtual extern View ActiveView { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
   }
 
   /// <summary>
@@ -155,6 +158,7 @@ namespace Rendario.XT.ViewServer.gen
     [DispId(-4), MethodImpl(MethodImplOptions.InternalCall)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     public virtual extern IEnumerator GetEnumerator();
+      public virtual extern View this[[In] [MarshalAs(UnmanagedType.BStr)] string Name] { [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
   }
 
   /// <summary>

@@ -83,6 +83,8 @@ namespace Rendario.XT.ViewServer.gen
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(0)]
+        IDataSource this[[In] [MarshalAs(UnmanagedType.BStr)] string Name] { [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 
     [ComImport()]
@@ -332,6 +334,7 @@ namespace Rendario.XT.ViewServer.gen
         [return: MarshalAs(UnmanagedType.Interface)]
         IDataSource CreateDatasource(
             [In] [MarshalAs(UnmanagedType.BStr)] string Name, [In] enDataSourceType DataSourceType);
+        Datasources Datasources { get; }
     }
 
     [ComImport()]
@@ -401,6 +404,8 @@ namespace Rendario.XT.ViewServer.gen
         [DispId(6)]
         [return: MarshalAs(UnmanagedType.Interface)]
         ViewServer3 GetViewServer3();
+        Views Views { get; }
+        View ActiveView { get; }
     }
 
     [ComImport()]
@@ -551,5 +556,7 @@ namespace Rendario.XT.ViewServer.gen
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(0)]
+        View this[[In] [MarshalAs(UnmanagedType.BStr)] string Name] { [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

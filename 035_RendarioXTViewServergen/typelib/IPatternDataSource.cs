@@ -8,5 +8,9 @@ namespace Rendario.XT.ViewServer.gen
 {
     public interface IPatternDataSource
     {
+        IPatternApplications PatternApplications { get; }
+        Rendario.XT.Instrument.gen.PatternEngine PatternEngine { get; }
+        IPatternFactoryEx PatternFactory { get; }
+        IPatternListEx PatternList { get; }
     }
 }

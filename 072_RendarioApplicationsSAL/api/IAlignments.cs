@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL.Alignments
     /// <summary>Implemented by AlignmentsFunctionGroup.</summary>
     public interface IAlignments
     {
+        ICutEdgeCalibration CutEdgeCalibration { get; }
     }
 }

@@ -10,5 +10,6 @@ namespace Rendario.Applications.SAL
     {
         IDictionary<string, Percent> GetValue();
         bool IsAvailable { get; }
+        void SetValue(IDictionary<string, Percent> value);
     }
 }

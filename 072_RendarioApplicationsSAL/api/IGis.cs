@@ -1,8 +1,12 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+using Rendario.Common.Quantities;
+using System.Collections.Generic;
+
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by GisManager.</summary>
     public interface IGis
     {
+        IList<IGisPort> Ports { get; }
     }
 }

@@ -32,5 +32,6 @@ namespace Rendario.Applications.SAL
         void StartAcquiring();
         event EventHandler<EventArgs<ImageDataSourceState>> StateChanged;
         void StopAcquiring();
+        object GetImageSource();
     }
 }

@@ -3,5 +3,10 @@ namespace Rendario.Applications.SAL
 {
     public interface IMeasureDriftParameters
     {
+        double TimeOffset { get; }
+        double x { get; }
+        double y { get; }
+        int subpatternIndex { get; }
+        int repeatCycle { get; }
     }
 }

@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by PatterningPartialRun.</summary>
     public interface IPatterningPartialRun
     {
+        void StartMultiplePasses(int patternId, int passes);
+        void RunLinesAndPause(int lines);
+        void ResetDcmSettings();
     }
 }

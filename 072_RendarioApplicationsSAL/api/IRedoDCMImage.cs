@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by RedoDCMImage.</summary>
     public interface IRedoDCMImage
     {
+        bool IsAvailable { get; }
+        bool DoRescan { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-// Exception of the microscope access layer that no part holds; its callers throw it with a message, or a message and the exception that caused it.
+// Exception of the microscope access layer that no part holds; its callers throw it with no message, a message, or a message and the exception that caused it.
 using System;
 
 namespace Rendario.Applications.SAL
@@ -6,6 +6,11 @@ namespace Rendario.Applications.SAL
     [Serializable]
     public class SALPatterningException : SALException
     {
+        public SALPatterningException()
+            : base("A patterning call failed")
+        {
+        }
+
         public SALPatterningException(string message)
             : base(message)
         {

@@ -65,5 +65,7 @@ namespace Rendario.XT.Instrument.gen {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [DispId(9)]
         void AlterPoints([In()] [MarshalAs(UnmanagedType.Struct)] object SafeArrayOfPositionX, [In()] [MarshalAs(UnmanagedType.Struct)] object SafeArrayOfPositionY);
+        int Count { get; }
+        double get_PositionX([In()] int ID);
     }
 }

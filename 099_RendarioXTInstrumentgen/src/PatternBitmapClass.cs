@@ -34,5 +34,6 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void Save([Out, MarshalAs(UnmanagedType.BStr)] out string xmlString);
+        public virtual extern int ID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

@@ -26,5 +26,6 @@ namespace Rendario.XT.Instrument.gen
         public virtual extern void Load([In, MarshalAs(UnmanagedType.BStr)] string xmlString);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void Save([MarshalAs(UnmanagedType.BStr), Out] out string xmlString);
+        public virtual extern int ID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

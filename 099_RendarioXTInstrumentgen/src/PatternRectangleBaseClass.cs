@@ -24,5 +24,6 @@ namespace Rendario.XT.Instrument.gen
         [DispIdAttribute(18)]
         [return: MarshalAsAttribute(UnmanagedType.Interface)]
         public virtual extern IPatternShape Clone();
+        public virtual extern int ID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

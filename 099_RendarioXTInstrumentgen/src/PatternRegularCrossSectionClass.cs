@@ -49,5 +49,6 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void Save([MarshalAsAttribute(UnmanagedType.BStr)] out string xmlString);
+        public virtual extern int ID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

@@ -539,6 +539,7 @@ namespace Rendario.XT.Instrument.gen {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(100)]
         public virtual extern void SetTargetValueNoDegauss([System.Runtime.InteropServices.InAttribute()] bool Value, [System.Runtime.InteropServices.InAttribute()] Rendario.XT.Common.gen.enCallType enCallType = Rendario.XT.Common.gen.enCallType.enCallType_Normal);
+        public virtual extern bool Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
     }
 
     [System.Runtime.InteropServices.ComImportAttribute()]

@@ -48,6 +48,7 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Save([MarshalAs(UnmanagedType.BStr)] out string xmlString);
+        public virtual extern int ID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 
     /// <summary>
@@ -134,6 +135,8 @@ namespace Rendario.XT.Instrument.gen
         public virtual extern void GetDataSources(
           [MarshalAs(UnmanagedType.Interface)] out ImageDataSource ElectronDataSource,
           [MarshalAs(UnmanagedType.Interface)] out ImageDataSource IonDataSource);
+        public virtual extern event IPatternEngineEvents_OnStateChangedEventHandler OnStateChanged;
+        public virtual extern event IPatternEngineEvents_OnProgressChangedEventHandler OnProgressChanged;
     }
 
     /// <summary>
@@ -191,6 +194,9 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(24)]
         public virtual extern void SyncBeamTravel([In] int IsStartable);
+        public virtual extern enPatterningState State { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern event IPatternEngineEvents_OnStateChangedEventHandler OnStateChanged;
+        public virtual extern event IPatternEngineEvents_OnProgressChangedEventHandler OnProgressChanged;
     }
 
     [ClassInterface(ClassInterfaceType.None)]
@@ -305,6 +311,7 @@ namespace Rendario.XT.Instrument.gen
         public virtual extern void Load([In] [MarshalAs(UnmanagedType.BStr)] string xmlString);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Save([MarshalAs(UnmanagedType.BStr)] out string xmlString);
+        public virtual extern int ID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 
     /// <summary>
@@ -327,6 +334,7 @@ namespace Rendario.XT.Instrument.gen
         public virtual extern void Load([In] [MarshalAs(UnmanagedType.BStr)] string xmlString);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Save([MarshalAs(UnmanagedType.BStr)] out string xmlString);
+        public virtual extern int ID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 
     /// <summary>
@@ -439,6 +447,9 @@ namespace Rendario.XT.Instrument.gen
         public virtual extern void AlterPoints(
           [In] [MarshalAs(UnmanagedType.Struct)] object SafeArrayOfPositionX,
           [In] [MarshalAs(UnmanagedType.Struct)] object SafeArrayOfPositionY);
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        public virtual extern double get_PositionX([In()] int ID);
     }
 
     /// <summary>
@@ -464,5 +475,6 @@ namespace Rendario.XT.Instrument.gen
         public virtual extern void Load([In] [MarshalAs(UnmanagedType.BStr)] string xmlString);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Save([MarshalAs(UnmanagedType.BStr)] out string xmlString);
+        public virtual extern int ID { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

@@ -197,6 +197,7 @@ namespace Rendario.XT.Instrument.gen {
         [TypeLibFunc((short)0x40)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern Rendario.XT.Imaging.gen.IImagePipeline GetFilter([In] Rendario.XT.Imaging.gen.ImagePipelineComponent_Type FilterType);
+        public virtual extern object Image { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 
     [ClassInterface((short)0)]

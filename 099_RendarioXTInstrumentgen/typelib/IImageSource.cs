@@ -21,5 +21,6 @@ namespace Rendario.XT.Instrument.gen
         [TypeLibFunc((short)0x40)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Rendario.XT.Imaging.gen.IImagePipeline GetFilter([In] Rendario.XT.Imaging.gen.ImagePipelineComponent_Type FilterType);
+        object Image { get; }
     }
 }

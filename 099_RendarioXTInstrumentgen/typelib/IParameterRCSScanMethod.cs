@@ -19,5 +19,6 @@ namespace Rendario.XT.Instrument.gen
 
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         enParameterType GetType();
+        enParameterRCSScanMethod Value { get; set; }
     }
 }

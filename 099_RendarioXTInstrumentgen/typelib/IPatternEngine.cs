@@ -70,5 +70,6 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(24)]
         void SyncBeamTravel([In] int IsStartable);
+        enPatterningState State { get; }
     }
 }

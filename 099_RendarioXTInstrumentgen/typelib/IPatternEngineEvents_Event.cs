@@ -12,5 +12,7 @@ namespace Rendario.XT.Instrument.gen
     [ComVisible(false)]
     public interface IPatternEngineEvents_Event
     {
+        event IPatternEngineEvents_OnStateChangedEventHandler OnStateChanged;
+        event IPatternEngineEvents_OnProgressChangedEventHandler OnProgressChanged;
     }
 }

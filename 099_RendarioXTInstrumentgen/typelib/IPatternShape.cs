@@ -14,5 +14,6 @@ namespace Rendario.XT.Instrument.gen
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAsAttribute(UnmanagedType.Interface)]
         IPatternShape Clone();
+        int ID { get; }
     }
 }

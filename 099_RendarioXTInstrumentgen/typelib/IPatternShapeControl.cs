@@ -12,5 +12,6 @@ namespace Rendario.XT.Instrument.gen
     public interface IPatternShapeControl
     {
         PatternPositionData PatternData { get; set; }
+        Rendario.XT.Imaging.gen.PatternImagePositionData get_ImageData(int width, int height);
     }
 }

@@ -48,5 +48,16 @@ namespace Rendario.Common.Quantities
         {
             return !left.Equals(right);
         }
+
+        /// <summary>The point in SI units (a quantity gives its value in its base unit).</summary>
+        public static explicit operator System.Windows.Point(Point<T> point)
+        {
+            return new System.Windows.Point(ToDouble(point.X), ToDouble(point.Y));
+        }
+
+        private static double ToDouble(T value)
+        {
+            return value is Quantity quantity ? quantity.Value : Convert.ToDouble(value);
+        }
     }
 }

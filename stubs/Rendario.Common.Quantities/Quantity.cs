@@ -29,6 +29,11 @@ namespace Rendario.Common.Quantities
             Value = value;
         }
 
+        public double GetValue()
+        {
+            return Value;
+        }
+
         public double GetValue(SIPrefix prefix)
         {
             return Value / prefix.Factor();

@@ -23,5 +23,11 @@ namespace Rendario.Common.Quantities
         }
 
         public override DimensionDescriptor Unit => Dimension;
+
+        /// <summary>The volume per charge, in m^3/C.</summary>
+        public double Invert()
+        {
+            return 1 / Value;
+        }
     }
 }

@@ -28,6 +28,15 @@ namespace Rendario.Imaging
 
         private double[] pixels;
 
+        /// <summary>
+        /// The managed image of a raw image of the imaging type library. That image lives in the imaging server, which
+        /// is not here, so its pixels can't be reached and the call fails.
+        /// </summary>
+        public static RawImage FromIRawImage2(Rendario.Imaging.gen.IRawImage2 image)
+        {
+            throw new NotSupportedException("The imaging server's raw image can't be read here");
+        }
+
         public RawImage(DescriptorData descriptor, Access access)
             : this(new Size(descriptor.Width, descriptor.Height), descriptor.Encoding, descriptor.Bits, access)
         {
@@ -98,6 +107,14 @@ namespace Rendario.Imaging
         public WriteAccessor<T> GetWriteAccess<T>() where T : struct
         {
             return new WriteAccessor<T>(this);
+        }
+
+        /// <summary>A copy of the image with its own pixels, open for the given access.</summary>
+        public RawImage Clone(Access access)
+        {
+            var copy = new RawImage(Size, Descriptor.Encoding, Descriptor.Bits, access);
+            Array.Copy(Pixels, copy.pixels, Pixels.Length);
+            return copy;
         }
 
         internal double this[int x, int y]

@@ -9,5 +9,6 @@ namespace Rendario.XT.Imaging.gen
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         object GetImage(enGetImageValidation validation, int index, double timeout);
+        void GetDescriptor(out Rendario.Imaging.gen.RawImageDescriptor descriptor);
     }
 }

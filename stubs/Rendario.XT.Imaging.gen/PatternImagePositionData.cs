@@ -8,5 +8,8 @@ namespace Rendario.XT.Imaging.gen
 {
     public interface PatternImagePositionData
     {
+        PatternImagePositionDataAccess GetAccess();
+
+        int GetSize();
     }
 }

@@ -1,8 +1,13 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
 // It stands in the namespace of the classes that implement it, as the files there name the object model's interface of the same name in full.
+using Rendario.Common.Quantities;
+using System.Collections.Generic;
+
 namespace Rendario.Applications.SAL.Alignments
 {
     public interface ICutEdgeCalibration
     {
+        bool IsAvailable { get; }
+        Point<Length> GetCutEdgeCalibrationOffset(Voltage highVoltage, int apertureIndex, Angle spotAngle);
     }
 }

@@ -12,5 +12,6 @@ namespace Rendario.Applications.SAL.Beams
     public interface IApertures
     {
         int Count { get; }
+        int GetApertureIndexByBeamCurrent(Current beamCurrent);
     }
 }

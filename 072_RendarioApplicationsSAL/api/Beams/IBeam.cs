@@ -14,5 +14,9 @@ namespace Rendario.Applications.SAL.Beams
         IHorizontalFieldWidth HorizontalFieldWidth { get; }
         IBeamScanning Scanning { get; }
         IBeamSource Source { get; }
+        IApertures Apertures { get; }
+        IScanRotation ScanRotation { get; }
+        IBeamCurrent BeamCurrent { get; }
+        IHighVoltage HighVoltage { get; }
     }
 }

@@ -5,5 +5,7 @@ namespace Rendario.Applications.SAL.Beams
     public interface IBeams
     {
         IElectronBeam ElectronBeam { get; }
+        IIonBeam IonBeam { get; }
+        IInfraredBeam InfraredBeam { get; }
     }
 }

@@ -25,5 +25,6 @@ namespace Rendario.Applications.SAL.Patterning
         bool? IsExclusionZone { get; set; }
         IPatterningApplication PatterningApplication { get; set; }
         Time RefreshTime { get; set; }
+        void AddOffset(Length x, Length y);
     }
 }

@@ -11,5 +11,6 @@ namespace Rendario.Applications.SAL.Patterning
     {
         void Add(IPattern pattern);
         Int32 Count { get; }
+        System.Collections.IEnumerator GetEnumerator();
     }
 }

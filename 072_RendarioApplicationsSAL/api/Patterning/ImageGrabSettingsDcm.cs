@@ -15,6 +15,9 @@ namespace Rendario.Applications.SAL.Patterning
 
         public Time RescanInterval { get; set; }
 
+        /// <summary>The rescan area in image pixels (the grab settings' own region is relative to the image).</summary>
+        public new System.Drawing.Rectangle ReducedAreaRegion { get; set; }
+
         public object Clone()
         {
             return this.MemberwiseClone();

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
+using Rendario.Applications.SAL.Alignments;
 using Rendario.XT.ViewServer.gen;
 using Enumerable = System.Linq.Enumerable;
 
