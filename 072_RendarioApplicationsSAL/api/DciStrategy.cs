@@ -7,6 +7,7 @@ namespace Rendario.Applications.SAL
         None,
         Default,
         Dcfi,
-        Integration
+        Integration,
+        OffScanChamber
     }
 }

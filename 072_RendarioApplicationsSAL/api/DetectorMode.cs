@@ -48,6 +48,10 @@ namespace Rendario.Applications.SAL
         Us_Offscr,
         Us_Pc,
         Us_Stem1_2_3,
-        Us_Ts
+        Us_Ts,
+        SE,
+        SI,
+        Custom,
+        BSE
     }
 }

@@ -73,6 +73,8 @@ namespace Rendario.Applications.SAL
         VFSED,
         WDS,
         xCDA,
-        xT
+        xT,
+        Everhart_Thornley,
+        LVSED
     }
 }

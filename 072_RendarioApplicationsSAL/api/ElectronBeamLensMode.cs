@@ -14,6 +14,8 @@ namespace Rendario.Applications.SAL
         ShortWorkingDistance,
         SpectroscopyMode,
         StandardHighResolution,
-        UltraHighResolution
+        UltraHighResolution,
+        mode1,
+        mode2
     }
 }

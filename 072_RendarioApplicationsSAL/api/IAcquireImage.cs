@@ -3,5 +3,8 @@ namespace Rendario.Applications.SAL
 {
     public interface IAcquireImage
     {
+        void AcquireImageToFile(int resolutionX, int resolutionY, int bitDepth, double dwellTime, int frameCount, int lineIntegration, int scanInterlacing, string fileNameFormat, int previewResolutionX, int previewResolutionY, Rendario.XT.Common.gen.enCallType callType);
+
+        void AcquirePartialImageToFile(int resolutionX, int resolutionY, int bitDepth, double dwellTime, int frameCount, int lineIntegration, int scanInterlacing, string fileNameFormat, int x0, int y0, int width, int height, int previewResolutionX, int previewResolutionY, Rendario.XT.Common.gen.enCallType callType);
     }
 }

@@ -16,6 +16,10 @@ namespace Rendario.Applications.SAL
         TVMode,
         UniDirectional,
         UniDirectionalReduced,
-        UserDefinedRealTime
+        UserDefinedRealTime,
+        LineScan,
+        PartialArea,
+        RealTime,
+        Spot
     }
 }

@@ -17,6 +17,17 @@ namespace Rendario.XT.Gui.gen
 		enDatabarFormatAdaptiveTime,
 		enDatabarFormatSignificantDigits,
 		enDatabarFormatLandingEnergy,
-		enDatabarFormatHFW
+		enDatabarFormatHFW,
+		DAT_FORMAT_NONE = enDatabarFormatPlain,
+		enDatabarFormatTypeDateWithoutTimeEu = enDatabarFormatHFW + 1,
+		enDatabarFormatTypeDateWithoutTimeUs,
+		enDatabarFormatTypeLongMessage,
+		enDatabarFormatTypeMagnification = enDatabarFormatMagnification,
+		enDatabarFormatTypePixelSizeWithUnit = enDatabarFormatHFW + 4,
+		enDatabarFormatTypePressureMax5SignificantDigits,
+		enDatabarFormatTypeSpotSize,
+		enDatabarFormatTypeTiltDirectionAudit,
+		enDatabarFormatTypeTiltDirectionRoutineDisplay,
+		enDatabarFormatTypeUnknown
 	}
 }

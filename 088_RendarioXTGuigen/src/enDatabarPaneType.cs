@@ -9,6 +9,9 @@ namespace Rendario.XT.Gui.gen
 		enDatabarPaneIcon,
 		enDatabarPaneMicronBar,
 		enDatabarPaneLabel,
-		enDatabarPaneBitmap
+		enDatabarPaneBitmap,
+		DAT_PANE_INFO = enDatabarPaneItem,
+		DAT_PANE_ICON = enDatabarPaneIcon,
+		DAT_PANE_BITMAP = enDatabarPaneBitmap
 	}
 }

@@ -11,5 +11,20 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface MixParameters
     {
+        bool UpdateData { get; set; }
+
+        int CoupleRatios { get; set; }
+
+        int Sources { get; set; }
+
+        enMixType Type { get; set; }
+
+        int[] SourceColorBlack { get; }
+
+        int[] SourceColorWhite { get; }
+
+        int[] SourceInverted { get; }
+
+        double[] SourceRatio { get; }
     }
 }

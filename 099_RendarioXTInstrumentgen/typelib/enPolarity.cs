@@ -17,5 +17,7 @@ namespace Rendario.XT.Instrument.gen
         pol_Negative,
         POSITIVE,
         NEGATIVE,
+        enPolarityPositive,
+        enPolarityNegative,
     }
 }

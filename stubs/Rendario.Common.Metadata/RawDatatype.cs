@@ -7,6 +7,9 @@ namespace Rendario.Common.Metadata
         Integer,
         Double,
         Bool,
-        DateTime
+        DateTime,
+        Boolean,
+        Float,
+        Int32
     }
 }

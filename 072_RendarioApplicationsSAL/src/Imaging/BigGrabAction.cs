@@ -1121,7 +1121,7 @@ namespace Rendario.Applications.SAL.Imaging
                     frameIndex);
             };
 
-            Action integrationAction = () =>
+            ThreadStart integrationAction = () =>
             {
                 var integrationStopwatch = new Stopwatch();
                 integrationStopwatch.Start();
