@@ -15,5 +15,8 @@ namespace Rendario.XT.ViewServer.gen
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(10)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern Beam3 GetBeam3();
+		public virtual extern DetectorList ActiveDetectorList { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern IDetectorLists DetectorLists { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern Rendario.XT.Instrument.gen.ImageDataSource Image { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 	}
 }

@@ -14,5 +14,8 @@ namespace Rendario.XT.ViewServer.gen
 		// Methods
 		[DispId(4), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void GetPathForDetector([In, MarshalAs(UnmanagedType.Interface)] Rendario.XT.Instrument.gen.IDetector Detector, [MarshalAs(UnmanagedType.BStr)] out string Path);
+		public virtual extern Rendario.XT.Instrument.gen.IDetector ActiveDetector { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern Rendario.XT.Instrument.gen.enDetectorMode DetectorMode { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern IDetectors2 Detectors { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 	}
 }

@@ -15,6 +15,9 @@ namespace Rendario.XT.ViewServer.gen
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(10)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		Beam3 GetBeam3();
+		DetectorList ActiveDetectorList { get; }
+		IDetectorLists DetectorLists { get; }
+		Rendario.XT.Instrument.gen.ImageDataSource Image { get; }
 	}
 
 

@@ -140,6 +140,9 @@ namespace Rendario.XT.ViewServer.gen
         void GetPathForDetector(
             [In] [MarshalAs(UnmanagedType.Interface)] Instrument.gen.IDetector Detector,
             [MarshalAs(UnmanagedType.BStr)] [Out] out string Path);
+        Rendario.XT.Instrument.gen.IDetector ActiveDetector { get; }
+        Rendario.XT.Instrument.gen.enDetectorMode DetectorMode { get; }
+        IDetectors2 Detectors { get; }
     }
 
     [ComImport()]

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Rendario.XT.ViewServer.gen
 {
-    public interface DetectorType
+    public interface DetectorType : IDetectorType
     {
     }
 }

@@ -8,5 +8,9 @@ namespace Rendario.XT.ViewServer.gen
 {
     public interface IBeams
     {
+        IBeam ElectronBeam { get; }
+        IBeam IonBeam { get; }
+        IBeam OpticalBeam { get; }
+        IBeam InfraredBeam { get; }
     }
 }

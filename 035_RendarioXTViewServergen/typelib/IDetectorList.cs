@@ -8,5 +8,8 @@ namespace Rendario.XT.ViewServer.gen
 {
     public interface IDetectorList
     {
+        string State { get; }
+        DetectorType ActiveDetectorType { get; set; }
+        System.Collections.IEnumerable DetectorTypes { get; }
     }
 }

@@ -8,5 +8,8 @@ namespace Rendario.XT.ViewServer.gen
 {
     public interface IDetectorType
     {
+        DetectorMode ActiveDetectorMode { get; set; }
+        IDetectorModes DetectorModes { get; }
+        Rendario.XT.Instrument.gen.enDetectorType DetectorType { get; }
     }
 }

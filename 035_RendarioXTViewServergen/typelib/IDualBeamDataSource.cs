@@ -8,5 +8,7 @@ namespace Rendario.XT.ViewServer.gen
 {
     public interface IDualBeamDataSource
     {
+        Beam ActiveBeam { get; set; }
+        IBeams Beams { get; }
     }
 }

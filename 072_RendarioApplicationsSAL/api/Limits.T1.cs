@@ -15,6 +15,12 @@ namespace Rendario.Applications.SAL
 
         public T Max { get; }
 
+        /// <summary>The same limits as the quantities library's type, which callers that use that library name.</summary>
+        public static implicit operator Rendario.Common.Quantities.Limits<T>(Limits<T> limits)
+        {
+            return limits == null ? null : new Rendario.Common.Quantities.Limits<T>(limits.Min, limits.Max);
+        }
+
         public override bool Equals(object obj)
         {
             return obj is Limits<T> other && EqualityComparer<T>.Default.Equals(Min, other.Min) && EqualityComparer<T>.Default.Equals(Max, other.Max);

@@ -41,5 +41,9 @@ namespace Rendario.XT.Instrument.gen {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(25)]
         public virtual extern void DefaultElectronicGain(out double DefaultElectronicGain);
+        public virtual extern Rendario.XT.Common.gen.ControlItemFloat Gain { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ControlItemFloat Offset { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern bool IsSelectable { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+        public virtual extern enDetectorType Type { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
     }
 }

@@ -200,6 +200,11 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [DispId(0x1a)]
         void SetChannelsSettings([In()] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex=0, SizeConst=6)] int[] ChannelCombination);
+        bool IsSelectable { get; }
+        Segment B { get; }
+        Segment A { get; }
+        Segment C { get; }
+        Segment D { get; }
     }
     
     [ComImport()]
@@ -250,6 +255,10 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [DispId(0x17)]
         public virtual extern void CalculateBackgroundCorrection();
+        public virtual extern Rendario.XT.Common.gen.ControlItemFloat Gain { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ControlItemFloat Offset { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+        public virtual extern bool IsSelectable { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+        public virtual extern enDetectorType Type { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
     }
     
     [ComImport()]

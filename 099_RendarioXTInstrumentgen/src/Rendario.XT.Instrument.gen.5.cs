@@ -550,7 +550,7 @@ namespace Rendario.XT.Instrument.gen {
         ", Culture=neutral, PublicKeyToken=null\0\0")]
     public class NoDegaussControlItemFloatClass : INoDegaussControlItemFloat, NoDegaussControlItemFloat, IControlItemFloatEvents_Event {
         
-        public virtual extern double Value { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern double Value { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
         public virtual extern double TargetValue { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
         public virtual extern double MeasuredValue { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
         public virtual extern double Sensitivity { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }

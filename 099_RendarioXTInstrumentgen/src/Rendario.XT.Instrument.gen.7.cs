@@ -346,5 +346,9 @@ namespace Rendario.XT.Instrument.gen
         extern void ITLD.DefaultSuctionTubeVoltage(out double DefaultSuctionTube);
         extern void ITLD.MirrorVoltage([Out, MarshalAs(UnmanagedType.Interface)] out Rendario.XT.Common.gen.ControlItemFloat Mirror);
         extern void ITLD.DefaultMirrorVoltage(out double DefaultMirror);
+        public virtual extern Rendario.XT.Common.gen.ControlItemFloat Gain { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ControlItemFloat Offset { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+        public virtual extern bool IsSelectable { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+        public virtual extern enDetectorType Type { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
     }
 }

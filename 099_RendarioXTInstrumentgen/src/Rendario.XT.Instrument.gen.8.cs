@@ -40,6 +40,10 @@ namespace Rendario.XT.Instrument.gen
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(24)]
 		public virtual extern void DefaultMirrorVoltage(out double DefaultMirror);
+		public virtual extern Rendario.XT.Common.gen.ControlItemFloat Gain { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern Rendario.XT.Common.gen.ControlItemFloat Offset { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern bool IsSelectable { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern enDetectorType Type { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 	}
 
 	/// <summary>

@@ -38,6 +38,7 @@ namespace Rendario.XT.Instrument.gen
         [DispId(24)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void DefaultMirrorVoltage(out double DefaultMirror);
+        bool IsSelectable { get; }
     }
     
     [Guid("70052B18-203A-4ED9-9E2B-25D723F8BF04")]

@@ -34,5 +34,6 @@ namespace Rendario.XT.Instrument.gen
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(25)]
         void DefaultElectronicGain(out double DefaultElectronicGain);
+        bool IsSelectable { get; }
     }
 }

@@ -11,5 +11,9 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IDetector
     {
+        Rendario.XT.Common.gen.ControlItemFloat Gain { get; }
+        Rendario.XT.Common.gen.ControlItemFloat Offset { get; }
+        bool IsSelectable { get; }
+        enDetectorType Type { get; }
     }
 }

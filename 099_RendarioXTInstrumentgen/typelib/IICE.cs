@@ -11,5 +11,9 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IICE
     {
+        bool IsSelectable { get; }
+        void ConverterVoltage(out Rendario.XT.Common.gen.ControlItemFloat converterVoltage);
+        void ScintillatorVoltage(out Rendario.XT.Common.gen.ControlItemFloat scintillatorVoltage);
+        void GridVoltage(out Rendario.XT.Common.gen.ControlItemFloat gridVoltage);
     }
 }

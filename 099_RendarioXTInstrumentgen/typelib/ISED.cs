@@ -11,5 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ISED
     {
+        bool IsSelectable { get; }
+        void GridVoltage(out Rendario.XT.Common.gen.ControlItemFloat gridVoltage);
     }
 }

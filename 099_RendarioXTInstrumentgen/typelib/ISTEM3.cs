@@ -11,5 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ISTEM3
     {
+        bool IsSelectable { get; }
+        Segments Segments { get; }
     }
 }

@@ -11,5 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface Segment
     {
+        bool Enabled { get; set; }
+        enPolarity Polarity { get; set; }
     }
 }

@@ -8,11 +8,11 @@ namespace Rendario.XT.Common.gen
 {
     public interface IControlItemFloat
     {
-        void SetTargetValue(double value, enCallType callType);
+        void SetTargetValue(double value, enCallType callType = enCallType.enCallType_Normal);
 
         void GetLogicalLimits(out double min, out double max);
 
-        double Value { get; }
+        double Value { get; set; }
 
         double TargetValue { get; }
 

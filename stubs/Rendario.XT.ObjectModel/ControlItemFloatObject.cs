@@ -16,7 +16,7 @@ namespace Rendario.XT.ObjectModel
 
         public ControlItemFloatObject(double value, double min, double max)
         {
-            Value = TargetValue = MeasuredValue = value;
+            TargetValue = MeasuredValue = value;
             this.min = min;
             this.max = max;
         }
@@ -37,7 +37,12 @@ namespace Rendario.XT.ObjectModel
 
         public event System.Action OnFinished;
 
-        public double Value { get; private set; }
+        /// <summary>The value the item holds; setting it sets its target.</summary>
+        public double Value
+        {
+            get { return TargetValue; }
+            set { SetTargetValue(value, enCallType.enCallTypeUnknown); }
+        }
 
         public double TargetValue { get; private set; }
 
@@ -67,7 +72,7 @@ namespace Rendario.XT.ObjectModel
                 throw new ArgumentException($"The target {value} lies beyond [{min}, {max}]");
             }
 
-            TargetValue = Value = MeasuredValue = value;
+            TargetValue = MeasuredValue = value;
             OnTargetValueChanged?.Invoke(value);
             OnValueChanged?.Invoke(value);
             OnMeasuredValueChanged?.Invoke(value);

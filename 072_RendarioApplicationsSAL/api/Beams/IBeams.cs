@@ -1,4 +1,6 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+using System.Collections.Generic;
+
 namespace Rendario.Applications.SAL.Beams
 {
     /// <summary>Implemented by BeamsFunctionGroup.</summary>
@@ -7,5 +9,6 @@ namespace Rendario.Applications.SAL.Beams
         IElectronBeam ElectronBeam { get; }
         IIonBeam IonBeam { get; }
         IInfraredBeam InfraredBeam { get; }
+        ICollection<Rendario.Common.Metadata.BeamType> AvailableBeams { get; }
     }
 }

@@ -14,5 +14,6 @@ namespace Rendario.Applications.SAL.Beams
     public interface IElectronBeam : IBeam
     {
         IMagnificationCorrectionIsOn MagnificationCorrectionIsOn { get; }
+        IElectronBeamLensModeControl LensModeControl { get; }
     }
 }

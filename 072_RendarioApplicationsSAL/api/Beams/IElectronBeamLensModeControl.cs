@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL.Beams
 {
     public interface IElectronBeamLensModeControl
     {
+        ElectronBeamLensMode LensMode { get; set; }
     }
 }
