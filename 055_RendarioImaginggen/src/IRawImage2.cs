@@ -43,4 +43,5 @@ public interface IRawImage2
     /// </summary>
     [MethodImpl(MethodImplOptions.InternalCall)]
     void Dispose();
+    RawImageDescriptor Descriptor { get; }
 }

@@ -89,4 +89,5 @@ public class RawImageClass : IRawImage2, RawImage, IRawImage
 
   [MethodImpl(MethodImplOptions.InternalCall)]
   extern void IRawImage.Unsubscribe([In][MarshalAs(UnmanagedType.Interface)] IRawImageEvents pIHandler);
+    public virtual extern RawImageDescriptor Descriptor { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 }

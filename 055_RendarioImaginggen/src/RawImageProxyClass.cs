@@ -81,4 +81,5 @@ public class RawImageProxyClass : IRawImage2, RawImageProxy, IRawImage
 
   [MethodImpl(MethodImplOptions.InternalCall)]
   extern void IRawImage.Unsubscribe([In][MarshalAs(UnmanagedType.Interface)] IRawImageEvents pIHandler);
+    public virtual extern RawImageDescriptor Descriptor { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 }

@@ -80,4 +80,5 @@ public class RawImageRDClass : IRawImage2, RawImageRD, IRawImage
 
   [MethodImpl(MethodImplOptions.InternalCall)]
   extern void IRawImage.Unsubscribe([In][MarshalAs(UnmanagedType.Interface)] IRawImageEvents pIHandler);
+    public virtual extern RawImageDescriptor Descriptor { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 }

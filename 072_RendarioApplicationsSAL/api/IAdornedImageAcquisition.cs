@@ -12,5 +12,6 @@ namespace Rendario.Applications.SAL
         void AcquireDiskImage(ImageGrabSettingsFile grabSettings);
         AdornedImage GetImage(ImageGetSettings getImageSettings);
         RawImage GetRawImage(ImageGetSettings getImageSettings);
+        System.Collections.Generic.IList<IValidationError> ValidateGrabSettings(ImageGrabSettings grabSettings);
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ImageAcquisitionBitmap.</summary>
     public interface IBitmapAcquisition
     {
+        System.Collections.Generic.IList<IValidationError> ValidateGrabSettings(ImageGrabSettings grabSettings);
     }
 }

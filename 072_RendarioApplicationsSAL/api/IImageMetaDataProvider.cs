@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ImageAcquisitionAdornedBitmapSource, ImageAcquisitionAdornedImage, ImageAcquisitionAdornedImageStreamSource, ImageAcquisitionBitmap.</summary>
     public interface IImageMetaDataProvider
     {
+        Rendario.Imaging.Memento GetCurrentImageContext();
+        string GetCurrentImageContextAsIni();
     }
 }

@@ -11,7 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IFilter
     {
-        enFilterType Type { get; }
+        enFilterType Type { get; set; }
 
         int get_FilterSetting(enFilterType FilterType);
 

@@ -38,5 +38,19 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(63)]
         void AttachDetectorConfiguration([In] [MarshalAs(UnmanagedType.BStr)] string DetectorApplication, [In] [MarshalAs(UnmanagedType.Interface)] IDetectorConfiguration DetectorConfiguration);
+        IDetector AttachedDetector { get; }
+        enDBBeamType BeamType { get; }
+        IFilter Filter { get; }
+        IFilter FilterFullFrame { get; }
+        IFilter FilterRealTimeMonitor { get; }
+        IFilter FilterReducedArea { get; }
+        Rendario.XT.Common.gen.ControlItemFloat Gain { get; }
+        Rendario.XT.Common.gen.ControlItemFloat Offset { get; }
+        GrabFrameAction GrabFrame { get; }
+        ImageSource ImageSource { get; }
+        ILUT LUT { get; }
+        MixParameters MixParameters { get; }
+        int ObjectID { get; }
+        enDataSourceState State { get; }
     }
 }

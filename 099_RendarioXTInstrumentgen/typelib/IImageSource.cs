@@ -21,6 +21,7 @@ namespace Rendario.XT.Instrument.gen
         [TypeLibFunc((short)0x40)]
         [return: MarshalAs(UnmanagedType.Interface)]
         Rendario.XT.Imaging.gen.IImagePipeline GetFilter([In] Rendario.XT.Imaging.gen.ImagePipelineComponent_Type FilterType);
-        object Image { get; }
+        Rendario.XT.Imaging.gen.CompositeImage Image { get; }
+        Memento Memento { get; }
     }
 }

@@ -10,5 +10,6 @@ namespace Rendario.Imaging.gen
     [CoClass(typeof(WriteAccessorClass))]
     public interface WriteAccessor : IWriteAccessor
     {
+        System.IntPtr Ptr(int offset);
     }
 }

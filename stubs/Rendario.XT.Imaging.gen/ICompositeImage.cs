@@ -10,5 +10,9 @@ namespace Rendario.XT.Imaging.gen
         [return: MarshalAs(UnmanagedType.Interface)]
         object GetImage(enGetImageValidation validation, int index, double timeout);
         void GetDescriptor(out Rendario.Imaging.gen.RawImageDescriptor descriptor);
+        void RegisterClient(object client, int mode);
+        void UnregisterClient(object client);
+        object GetRawImage(int index);
+        object GetPartialImage(ref Rendario.Imaging.gen.tagRECT rect, enGetImageValidation validation, int frameCount, double timeout);
     }
 }

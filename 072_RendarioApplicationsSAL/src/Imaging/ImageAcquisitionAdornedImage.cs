@@ -4,24 +4,14 @@ namespace Rendario.Applications.SAL.Imaging
     using System.Collections.Generic;
     using System.Drawing;
 
-    using Rendario.Applications.SAL.Imaging.Extensions;
-    using Rendario.Applications.SAL.Impl;
     using Rendario.Applications.SAL.Infrastructure;
     using Rendario.Applications.SAL.Instrument;
-    using Rendario.Applications.SAL.Metadata;
-
-    using RendarioVector2 = Rendario.Imaging.Vector2;
-    using IOMImageDataSourceObjectModelObject =
-        Rendario.XT.Imaging.SEM.Link.Runtime.IImageDataSource;
-    using OMDataSourceConstant =
-        Rendario.XT.Imaging.SEM.Link.Common.Constants.DataSourceConstant;
 
     using IMetadataQuantified =
         Rendario.Common.Metadata.Interfaces.Quantified.IMetadataQuantified;
 
     using AdornedImage = Rendario.Imaging.AdornedImage;
-	using IImageMetaDataProvider = Rendario.Common.Imaging.Interfaces.IImageMetaDataProvider;
-	using MetadataQuantified = Rendario.Common.Metadata.Quantified.MetadataQuantified;
+	using MetadataQuantified = Rendario.Common.Metadata.MetadataQuantified;
 
     /// <summary>
     /// The public entry points wrap every failure that is not a SALException as a

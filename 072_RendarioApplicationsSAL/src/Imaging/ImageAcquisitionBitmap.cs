@@ -31,7 +31,7 @@ namespace Rendario.Applications.SAL.Imaging
         /// is Medipix (<see cref="BeamType.Medipix" />).
         /// </param>
         /// <param name="configuration">The configuration.</param>
-        public ImageAcquisitionBitmap(ISessionInformation sessionInfo, ImageDataSourceBase internalDataSource, IBeam beam, OMObjectIImageDataSource objectModelImageDataSource,
+        public ImageAcquisitionBitmap(ISessionInformation sessionInfo, ImageDataSourceBase internalDataSource, Beams.IBeam beam, OMObjectIImageDataSource objectModelImageDataSource,
                                 string imageSourceObjectModelObjectName, ISALConfiguration configuration)
             : base(sessionInfo, internalDataSource, beam, objectModelImageDataSource, imageSourceObjectModelObjectName, configuration)
         {
