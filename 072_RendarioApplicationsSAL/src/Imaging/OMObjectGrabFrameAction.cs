@@ -30,6 +30,19 @@ namespace Rendario.Applications.SAL.Imaging
                 grabFrameAction.StartEx(resolution.Width, resolution.Height, colorDepth, dwellTime, numberOfFrames, enCallType.enCallType_Synchronous);
         }
 
+        public void Execute(ScanRasterDefinition rasterDefinition, int colorDepth, double dwellTime,
+            int numberOfFrames, int lineIntegration, int scanInterlacing, bool driftCorrected, bool continuousScan)
+        {
+            IGrabFrameAction grabFrameAction = (IGrabFrameAction)OMObject;
+            Rendario.Applications.SAL.ScanResolution resolution = rasterDefinition.Resolution;
+            string logArguments = string.Format("scan={0}(w) {1}(x) {2}(y), res={3}(w) {4}(h) {5}(d), dwelltime={6}, #frames={7}, lineIntegration={8}, scanInterlacing={9}, driftCorrected={10}, continuousScan={11}",
+                rasterDefinition.ScanWidth, rasterDefinition.ScanOffsetX, rasterDefinition.ScanOffsetY, resolution.Width, resolution.Height, colorDepth, dwellTime, numberOfFrames, lineIntegration, scanInterlacing, driftCorrected, continuousScan);
+            LogObjectModelMethodCall("Execute", logArguments);
+
+            grabFrameAction.StartAdvanced3(rasterDefinition.ScanWidth, rasterDefinition.ScanOffsetX, rasterDefinition.ScanOffsetY, resolution.Width, resolution.Height, colorDepth,
+                dwellTime, numberOfFrames, lineIntegration, scanInterlacing, driftCorrected, continuousScan, enCallType.enCallType_Synchronous);
+        }
+
         public void Abort()
         {
             ((IGrabFrameAction)OMObject).Abort();
