@@ -5,5 +5,7 @@ namespace Rendario.Applications.SAL.Alignments
     public interface IAlignments
     {
         ICutEdgeCalibration CutEdgeCalibration { get; }
+        IElectronOpticsAlignment ElectronOpticsAlignment { get; }
+        IIonOpticsAlignments IonOpticsAlignments { get; }
     }
 }

@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by BeamScanStrategy.</summary>
     public interface IBeamScanStrategy
     {
+        ILineIntegration LineIntegration { get; }
+        IScanInterlacing ScanInterlacing { get; }
     }
 }

@@ -7,5 +7,6 @@ namespace Rendario.Applications.SAL
     public interface IDetectorManager
     {
         Detector GetAttachedDetector(BeamType beam);
+        void SetDetector(BeamType beam, Detector detector);
     }
 }

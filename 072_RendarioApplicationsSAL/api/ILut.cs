@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by Lut.</summary>
     public interface ILut
     {
+        double DigitalGamma { get; set; }
+        double DigitalGain { get; set; }
+        double DigitalOffset { get; set; }
     }
 }

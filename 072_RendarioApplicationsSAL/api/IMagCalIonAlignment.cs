@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by MagCalIonAlignment.</summary>
     public interface IMagCalIonAlignment
     {
+        IMlfCorrIon MlfCorr { get; }
+        IOrthoAngleCorrIon OrthoAngleCorr { get; }
+        IAlignAngleCorrIon AlignAngleCorr { get; }
     }
 }

@@ -4,5 +4,9 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by MagCalSinglePointCorrections.</summary>
     public interface IMagCalSinglePointCorrections
     {
+        IMagnificationSinglePointCorrection Magnification { get; }
+        ISinglePointMagnificationIsOn IsOn { get; }
+        IOrthogonalitySinglePointCorrection Orthogonality { get; }
+        IScanRotationSinglePointCorrection ScanRotation { get; }
     }
 }

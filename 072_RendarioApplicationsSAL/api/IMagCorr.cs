@@ -3,5 +3,7 @@ namespace Rendario.Applications.SAL
 {
     public interface IMagCorr
     {
+        bool IsAvailable { get; }
+        double ActualValue { get; set; }
     }
 }

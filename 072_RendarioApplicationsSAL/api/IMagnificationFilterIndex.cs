@@ -3,5 +3,7 @@ namespace Rendario.Applications.SAL
 {
     public interface IMagnificationFilterIndex
     {
+        bool IsAvailable { get; }
+        int ActualValue { get; }
     }
 }

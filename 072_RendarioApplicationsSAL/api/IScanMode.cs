@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by BeamScanModeBase.</summary>
     public interface IScanMode
     {
+        bool IsAvailable { get; }
+        ScanMode Mode { get; set; }
     }
 }

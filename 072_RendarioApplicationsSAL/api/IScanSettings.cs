@@ -6,5 +6,6 @@ namespace Rendario.Applications.SAL
     {
         int ColorDepth { get; set; }
         IDwellTime DwellTime { get; }
+        ScanResolution Resolution { get; set; }
     }
 }

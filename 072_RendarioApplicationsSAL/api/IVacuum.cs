@@ -9,5 +9,6 @@ namespace Rendario.Applications.SAL.Vacuum
     public interface IVacuum
     {
         IChamber Chamber { get; }
+        IVacuumPressure VacuumPressure { get; }
     }
 }

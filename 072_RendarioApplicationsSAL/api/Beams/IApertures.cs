@@ -13,5 +13,7 @@ namespace Rendario.Applications.SAL.Beams
     {
         int Count { get; }
         int GetApertureIndexByBeamCurrent(Current beamCurrent);
+        int SelectedIndex { get; set; }
+        bool GetApertureAvailabilityByIndex(int apertureIndex);
     }
 }
