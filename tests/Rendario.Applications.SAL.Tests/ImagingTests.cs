@@ -1,4 +1,4 @@
-// Jobs of the microscope access layer's imaging and patterning: an image written as TIFF through the layer's writer
+// Jobs of the microscope access layer's imaging: an image written as TIFF through the layer's writer
 // and read back.
 using System.IO;
 using BitMiracle.LibTiff.Classic;
