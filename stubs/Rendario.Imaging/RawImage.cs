@@ -38,6 +38,15 @@ namespace Rendario.Imaging
         private byte[] buffer;
         private GCHandle handle;
 
+        /// <summary>
+        /// The managed image of a raw image of the imaging type library. That image lives in the imaging server, which
+        /// is not here, so its pixels can't be reached and the call fails.
+        /// </summary>
+        public static RawImage FromIRawImage2(Rendario.Imaging.gen.IRawImage2 image)
+        {
+            throw new NotSupportedException("The imaging server's raw image can't be read here");
+        }
+
         public RawImage(DescriptorData descriptor, Access access)
             : this(new Size(descriptor.Width, descriptor.Height), descriptor.Encoding, descriptor.Bits, access, descriptor.StrideY)
         {
@@ -136,6 +145,14 @@ namespace Rendario.Imaging
         /// The address of the first byte of the pixel buffer.
         /// </summary>
         internal IntPtr Address => buffer != null ? handle.AddrOfPinnedObject() : throw new ObjectDisposedException(nameof(RawImage));
+
+        /// <summary>A copy of the image with its own pixels, open for the given access.</summary>
+        public RawImage Clone(Access access)
+        {
+            var copy = new RawImage(Size, Descriptor.Encoding, Descriptor.Bits, Descriptor.Offset, Descriptor.StrideX, Descriptor.StrideY, access);
+            Array.Copy(buffer, copy.buffer, buffer.Length);
+            return copy;
+        }
 
         internal double this[int x, int y]
         {
