@@ -12,6 +12,11 @@ namespace Rendario.Applications.SAL
             Height = height;
         }
 
+        public ScanResolution(int width, int height, int depth) : this(width, height)
+        {
+            Depth = depth;
+        }
+
         public int Width { get; }
 
         public int Height { get; }

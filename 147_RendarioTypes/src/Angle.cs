@@ -8,6 +8,11 @@ namespace Rendario.Types
   [Serializable]
   public class Angle
   {
+    /// <summary>
+    /// The shared angle of no turn, which conversions of a zero angle hand out.
+    /// </summary>
+    public static readonly Angle Empty = new Angle(0.0, AngleUnit.Degrees);
+
     public Angle(double value, AngleUnit angleUnit)
     {
       RawValue = value * angleUnit.Factor;

@@ -13,6 +13,11 @@ namespace Rendario.Types
   {
     public static readonly Length Zero = new Length(0.0, LinearUnit.Meters);
 
+    /// <summary>
+    /// The shared length of no extent, which conversions of a zero length hand out.
+    /// </summary>
+    public static readonly Length Empty = new Length(0.0, LinearUnit.Meters);
+
     public Length(double value, LinearUnit linearUnit)
     {
       RawValue = value * linearUnit.Factor;
