@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ElectronBeamSource.</summary>
-    public interface IElectronBeamSource
+    public interface IElectronBeamSource : IBeamSource
     {
     }
 }

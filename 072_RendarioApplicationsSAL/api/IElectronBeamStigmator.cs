@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ElectronBeamStigmator.</summary>
-    public interface IElectronBeamStigmator
+    public interface IElectronBeamStigmator : IStigmator
     {
     }
 }

@@ -7,7 +7,7 @@ using Rendario.Common.Metadata;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by IonBeamSource.</summary>
-    public interface IIonBeamSource
+    public interface IIonBeamSource : IBeamSource
     {
         ILensC1Voltage LensC1Voltage { get; }
         ILensC2Voltage LensC2Voltage { get; }

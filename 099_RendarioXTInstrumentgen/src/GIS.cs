@@ -18,6 +18,8 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern IGISPort this[int index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 
     [ComImport]
@@ -29,6 +31,14 @@ namespace Rendario.XT.Instrument.gen
         [DispId(6)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         public virtual extern void New([In][MarshalAs(UnmanagedType.BStr)] ref string Gas);
+        public virtual extern string GasType { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern string Location { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern enGISHeaterState HeatState { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern Rendario.XT.Common.gen.ControlItemBoolean Valve { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern enGISValveState ValveState { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern int LifeTime { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern int ExpectedLifeTimeLeft { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern object Temperature { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 
     /// <summary>

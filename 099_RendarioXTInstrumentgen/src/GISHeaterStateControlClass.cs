@@ -68,5 +68,6 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         public virtual extern void SetStateAllowed([In] enGISHeaterState State, [In] bool Allowed);
+        public virtual extern enGISHeaterState Value { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

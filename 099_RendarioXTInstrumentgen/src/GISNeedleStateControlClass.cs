@@ -60,5 +60,7 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         public virtual extern void SetStateAllowed([In] enGISNeedleState State, [In] bool Allowed);
+        public virtual extern enGISNeedleState Value { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        extern bool IGISNeedleStateControl.IsControllable { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -18,5 +18,7 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         void SetTargetValue([In] enGISNeedleState State, [In, Optional, DefaultParameterValue(enCallType.enCallTypeSynchronous)] enCallType CallType);
+        enGISNeedleState Value { get; }
+        bool IsControllable { get; }
     }
 }

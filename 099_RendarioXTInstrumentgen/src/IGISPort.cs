@@ -17,5 +17,13 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
         void New([In, MarshalAs(UnmanagedType.BStr)] ref string Gas);
+        string GasType { get; }
+        string Location { get; }
+        enGISHeaterState HeatState { get; }
+        Rendario.XT.Common.gen.ControlItemBoolean Valve { get; }
+        enGISValveState ValveState { get; }
+        int LifeTime { get; }
+        int ExpectedLifeTimeLeft { get; }
+        object Temperature { get; }
     }
 }

@@ -349,6 +349,8 @@ namespace Rendario.XT.Instrument.gen
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
+        int Count { get; }
+        IGISPort this[int index] { get; }
     }
 
     [ComImport, TypeLibType((short)0x1000), InterfaceType((short)2), Guid("35EB1F44-F5DA-40DE-9461-B26F880FEF8F")]
@@ -368,6 +370,7 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         void SetTargetValue([In] enGISHeaterState State, [In] enCallType CallType = default(enCallType));
+        enGISHeaterState Value { get; }
     }
 
     [ComImport, Guid("44681ED1-8CED-4820-BF5F-EB70F38FFFFC"), TypeLibType((short)0x1000), InterfaceType((short)2)]

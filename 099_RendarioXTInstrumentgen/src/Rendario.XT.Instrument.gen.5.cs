@@ -65,6 +65,7 @@ namespace Rendario.XT.Instrument.gen {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetMotionOverride();
+        public virtual extern MultiGisNozzleState NozzleState { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
     
     /// <summary>
@@ -82,6 +83,11 @@ namespace Rendario.XT.Instrument.gen {
         MultiGisNozzleCoordinateStage = 8,
         
         MultiGisNozzleCoordinateAll = 15,
+        Raw = MultiGisNozzleCoordinateRaw,
+
+        EbeamBased = MultiGisNozzleCoordinateEBeam,
+
+        IbeamBased = MultiGisNozzleCoordinateIBeam,
     }
     
     /// <summary>
@@ -141,6 +147,21 @@ namespace Rendario.XT.Instrument.gen {
         /// 16, while Offline 1 &amp; -2 = 0.
         /// </summary>
         MultiGisNozzleStateMaskOnline = -2,
+        InPositionNamed = 64,
+
+        InPositionDefinedByUser = 128,
+
+        ToPositionNamed = 256,
+
+        NamedPositionDefined = 512,
+
+        ToPositionDefinedByUser = 1024,
+
+        InMaintenancePosition = 2048,
+
+        ToMaintenancePosition = 4096,
+
+        HomingShutter = 8192,
     }
     
     /// <summary>
@@ -186,6 +207,9 @@ namespace Rendario.XT.Instrument.gen {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(7)]
         public virtual extern void VentEnclosure();
+        public virtual extern IMultiGisGases Gases { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        public virtual extern int Port { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
     
     /// <summary>
@@ -640,5 +664,6 @@ namespace Rendario.XT.Instrument.gen {
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
         public virtual extern string get_Description();
+        extern string Rendario.XT.Common.gen.IRendarioObjectmodelObject.Name { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

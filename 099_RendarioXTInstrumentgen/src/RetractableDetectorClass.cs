@@ -29,5 +29,8 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern enDetectorType GetConnected();
+        public virtual extern bool InsertAllowed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern bool RetractAllowed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern RetractableDeviceState State { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -20,5 +20,8 @@ namespace Rendario.XT.Instrument.gen
 
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void Retract();
+        public virtual extern bool InsertAllowed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern bool RetractAllowed { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern RetractableDeviceState State { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

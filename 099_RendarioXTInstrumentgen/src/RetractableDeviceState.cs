@@ -23,5 +23,16 @@ namespace Rendario.XT.Instrument.gen
         enRetractableDeviceState_Retracting = 4,
         
         enRetractableDeviceState_Error = 5,
+        NotAvailable = enRetractableDeviceState_Unavailable,
+
+        NotInserted = enRetractableDeviceState_Retracted,
+
+        Inserted = enRetractableDeviceState_Inserted,
+
+        Moving = 6,
+
+        Initialising = 7,
+
+        Undefined = 8,
     }
 }

@@ -43,5 +43,6 @@ namespace Rendario.XT.Instrument.gen
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void SetMotionOverride();
+        MultiGisNozzleState NozzleState { get; }
     }
 }

@@ -18,5 +18,8 @@ namespace Rendario.XT.Instrument.gen
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(7)]
         void VentEnclosure();
+        IMultiGisGases Gases { get; }
+
+        int Port { get; }
     }
 }

@@ -11,7 +11,7 @@ using Rendario.Applications.SAL.Infrastructure;
 namespace Rendario.Applications.SAL.Beams
 {
     /// <summary>Implemented by ElectronBeam.</summary>
-    public interface IElectronBeam
+    public interface IElectronBeam : IBeam
     {
         IMagnificationCorrectionIsOn MagnificationCorrectionIsOn { get; }
     }

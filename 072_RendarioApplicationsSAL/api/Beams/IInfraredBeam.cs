@@ -3,7 +3,7 @@
 namespace Rendario.Applications.SAL.Beams
 {
     /// <summary>Implemented by InfraredBeam.</summary>
-    public interface IInfraredBeam
+    public interface IInfraredBeam : IBeam
     {
     }
 }

@@ -3,7 +3,7 @@
 namespace Rendario.Applications.SAL.Beams
 {
     /// <summary>Implemented by IonBeam.</summary>
-    public interface IIonBeam
+    public interface IIonBeam : IBeam
     {
     }
 }

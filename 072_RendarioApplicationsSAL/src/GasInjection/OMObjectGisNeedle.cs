@@ -10,6 +10,11 @@ namespace Rendario.Applications.SAL.GasInjection
 {
     internal class OMObjectGisNeedle : ObjectModelObject
     {
+        public OMObjectGisNeedle(SessionInformation sessionInfo, string objectName)
+            : base(sessionInfo, objectName)
+        {
+        }
+
         /// <summary>
         /// Raised with the converted state. A server state that ConvertNeedleState does not map
         /// makes the raise throw.

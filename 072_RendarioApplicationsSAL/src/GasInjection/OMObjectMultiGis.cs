@@ -37,7 +37,7 @@ namespace Rendario.Applications.SAL.GasInjection
 
                     foreach (var gasName in gases.GasNames)
                     {
-                        var gasObj = gases.ItemByName[gasName];
+                        var gasObj = gases.get_ItemByName(gasName);
                         multiGisGasObjects.Add((RendarioObjectmodelObject)(object)gasObj);
                     }
                 }

@@ -94,5 +94,22 @@ namespace Rendario.Applications.SAL.Infrastructure
                 hintChanged(this, new Rendario.EventArgs<string>(message));
             }
         }
+        /// <summary>
+        /// The kinds of hint that a device gives when an action is not allowed.
+        /// </summary>
+        public enum HintType
+        {
+            Insert,
+            Retract
+        }
+
+        /// <summary>
+        /// A hint of a device that names no object model hint object: it is not available, so its
+        /// users fall back to their own text.
+        /// </summary>
+        public Hint(HintType insertHint, HintType retractHint)
+            : base((object)null, string.Empty)
+        {
+        }
     }
 }

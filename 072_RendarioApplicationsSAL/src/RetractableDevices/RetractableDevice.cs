@@ -72,6 +72,17 @@ namespace Rendario.Applications.SAL.RetractableDevices
         }
         #endregion Private Members
 
+        /// <summary>
+        /// Wraps the platform retractable part at the given object model path.
+        /// </summary>
+        public RetractableDevice(ISessionInformation sessionInfo, string objectModelName)
+            : base(sessionInfo, objectModelName)
+        {
+            canRetract = new ActualValueImpl<bool>();
+            canInsert = new ActualValueImpl<bool>();
+            deviceState = new ActualValueImpl<RetractableDeviceState>();
+        }
+
         #region private helpers
         /// <summary>
         /// Maps the platform state one to one; any value not listed is logged and rejected with
