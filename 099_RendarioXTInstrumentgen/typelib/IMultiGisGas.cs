@@ -11,6 +11,8 @@ namespace Rendario.XT.Instrument.gen
     {
         string Name { get; }
 
+        int Index { get; }
+
         double Uptime { get; }
 
         MultiGisGasState State { get; }

@@ -54,6 +54,20 @@ namespace Rendario.Common.Quantities
             return Value.CompareTo(other.Value);
         }
 
+        /// <summary>
+        /// Compares with the other quantity after rounding both values to the given number of
+        /// decimals, so values that differ only beyond them count as equal.
+        /// </summary>
+        public int CompareTo(int decimals, Quantity other)
+        {
+            if (other is null)
+            {
+                return 1;
+            }
+
+            return Math.Round(Value, decimals).CompareTo(Math.Round(other.Value, decimals));
+        }
+
         public int CompareTo(object obj)
         {
             if (obj is null)

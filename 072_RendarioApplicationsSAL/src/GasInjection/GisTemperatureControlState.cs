@@ -13,6 +13,7 @@ namespace Rendario.Applications.SAL.GasInjection
         Inactive = 0,
         ActiveAtSetPoint = 1,
         ActiveRegulating = 2, 
-        Unavailable = 3
+        Unavailable = 3,
+        Off = Inactive
     };
 }

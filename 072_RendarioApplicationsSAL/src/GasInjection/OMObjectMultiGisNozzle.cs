@@ -24,6 +24,11 @@ namespace Rendario.Applications.SAL.GasInjection
     {
         private const int SERVER_E_TIMEOUT = -2147219391; //"Request has timed out." exception
 
+        public OMObjectMultiGisNozzle(ISessionInformation sessionInfo, string objectModelName)
+            : base(sessionInfo, objectModelName)
+        {
+        }
+
         /// <summary>
         /// Event that is fired on changes of the GIS needle state
         /// </summary>

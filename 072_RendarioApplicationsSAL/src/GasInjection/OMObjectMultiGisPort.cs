@@ -23,6 +23,12 @@ namespace Rendario.Applications.SAL.GasInjection
 
         private event EventHandler<MultiGisGasesStateChangedEventArgs> multiGisGasesStateChanged;
 
+        public event EventHandler<MultiGisGasesStateChangedEventArgs> MultiGisGasesStateChanged
+        {
+            add { multiGisGasesStateChanged += value; }
+            remove { multiGisGasesStateChanged -= value; }
+        }
+
         public string Application
         {
             get => omObject.Gases.GasApplication;
