@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL.GasInjection
     /// <summary>Implemented by GasInjectionFunctionGroup.</summary>
     public interface IGasInjection
     {
+        IGis Gis { get; }
     }
 }

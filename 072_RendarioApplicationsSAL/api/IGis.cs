@@ -4,5 +4,9 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by GisManager.</summary>
     public interface IGis
     {
+        System.Collections.Generic.IList<IGisPort> Ports { get; }
+        IGisPort GetPortByGasType(string gasType);
+        IGisPort GetPortByName(string portName);
+        void RetractAllNeedles();
     }
 }

@@ -10,5 +10,6 @@ namespace Rendario.Applications.SAL
     {
         void Retract();
         NeedleState State { get; }
+        void Insert();
     }
 }

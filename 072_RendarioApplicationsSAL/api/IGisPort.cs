@@ -12,5 +12,8 @@ namespace Rendario.Applications.SAL
         string GasType { get; }
         string Name { get; }
         IGisPurge Purge { get; }
+        GisValveState State { get; }
+        void Open();
+        void Close();
     }
 }
