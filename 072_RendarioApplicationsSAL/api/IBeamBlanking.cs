@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by BeamBlanking.</summary>
     public interface IBeamBlanking
     {
+        event System.EventHandler<Rendario.EventArgs<bool>> ActualValueChanged;
     }
 }

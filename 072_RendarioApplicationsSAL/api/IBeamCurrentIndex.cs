@@ -6,5 +6,7 @@ namespace Rendario.Applications.SAL
     {
         Limits<int> LogicalLimits { get; }
         bool IsAvailable { get; }
+        int ActualValue { get; }
+        int TargetValue { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by BeamDecelerationEnabled.</summary>
     public interface IBeamDecelerationEnabled
     {
+        bool TargetValue { get; set; }
     }
 }

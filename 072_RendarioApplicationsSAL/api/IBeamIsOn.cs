@@ -10,5 +10,6 @@ namespace Rendario.Applications.SAL
     public interface IBeamIsOn
     {
         bool TargetValue { get; set; }
+        bool ActualValue { get; }
     }
 }

@@ -12,7 +12,7 @@ namespace Rendario.Applications.SAL
     public interface IBeamScanning : IScanSettings
     {
         IBeamScanStrategy BeamScanStrategy { get; }
-        Beams.IFullFrameSettings FullFrameSettings { get; }
+        IFullFrameSettings FullFrameSettings { get; }
         bool IsAvailable { get; }
         ScanRasterDefinition RasterDefinition { get; }
         IReducedAreaScanSettings ReducedAreaScanSettings { get; }

@@ -9,5 +9,7 @@ namespace Rendario.Applications.SAL
     public interface IHighVoltage
     {
         Voltage TargetValue { get; set; }
+        Voltage ActualValue { get; }
+        Limits<Voltage> LogicalLimits { get; }
     }
 }

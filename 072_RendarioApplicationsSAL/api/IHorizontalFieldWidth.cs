@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by HorizontalFieldWidth.</summary>
     public interface IHorizontalFieldWidth
     {
+        Rendario.Common.Quantities.Length TargetValue { get; set; }
     }
 }

@@ -11,5 +11,7 @@ namespace Rendario.Applications.SAL
     {
         ILensC1Voltage LensC1Voltage { get; }
         ILensC2Voltage LensC2Voltage { get; }
+        IIonBeamSourceAutoStartup AutoStartup { get; }
+        IonSourceState IonSourceState { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by IonBeamSourceAutoStartup.</summary>
     public interface IIonBeamSourceAutoStartup
     {
+        ActionState State { get; }
     }
 }

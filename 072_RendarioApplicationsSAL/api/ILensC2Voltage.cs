@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by LensC2Voltage.</summary>
     public interface ILensC2Voltage
     {
+        Rendario.Common.Quantities.Voltage ActualValue { get; }
+        Rendario.Common.Quantities.Voltage TargetValue { get; set; }
+        bool IsAvailable { get; }
     }
 }

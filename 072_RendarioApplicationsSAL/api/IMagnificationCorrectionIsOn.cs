@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by MagnificationCorrectionIsOn.</summary>
     public interface IMagnificationCorrectionIsOn
     {
+        bool TargetValue { get; set; }
+        bool IsAvailable { get; }
     }
 }

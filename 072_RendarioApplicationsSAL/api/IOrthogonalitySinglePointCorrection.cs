@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by OrthogonalitySinglePointCorrection.</summary>
     public interface IOrthogonalitySinglePointCorrection
     {
+        double ActualValue { get; set; }
+        bool IsAvailable { get; }
     }
 }

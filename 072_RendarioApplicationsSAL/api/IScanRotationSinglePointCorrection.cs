@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ScanRotationSinglePointCorrection.</summary>
     public interface IScanRotationSinglePointCorrection
     {
+        double ActualValue { get; set; }
+        bool IsAvailable { get; }
     }
 }

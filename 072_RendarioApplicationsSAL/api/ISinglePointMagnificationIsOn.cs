@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SinglePointMagnificationIsOn.</summary>
     public interface ISinglePointMagnificationIsOn
     {
+        bool TargetValue { get; set; }
+        bool IsAvailable { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by WorkingDistance.</summary>
     public interface IWorkingDistance
     {
+        Rendario.Common.Quantities.Length TargetValue { get; set; }
     }
 }

@@ -16,6 +16,13 @@ namespace Rendario.Applications.SAL
         TVMode,
         UniDirectional,
         UniDirectionalReduced,
-        UserDefinedRealTime
+        UserDefinedRealTime,
+        ScmDiscreteNoFlyback,
+        ScmDiscreteWithFlyback,
+        ScmSlow,
+        ScmFast,
+        ScmBeamleader,
+        ScmNotFlyback,
+        ScmHighQuality
     }
 }

@@ -29,6 +29,13 @@ namespace Rendario.Applications.SAL.Beams
         }
 
         event EventHandler<EventArgs<PointDouble>> correctedPositionChanged;
+
+        public event EventHandler<EventArgs<PointDouble>> CorrectedPositionChanged
+        {
+            add { correctedPositionChanged += value; }
+            remove { correctedPositionChanged -= value; }
+        }
+
         /// <summary>
         /// OnPositionChanged proxy
         /// </summary>

@@ -142,5 +142,17 @@ namespace Rendario.Applications.SAL.Beams
             controllableChanged?.Invoke(this, new EventArgs<bool>(controllable));
         }
         #endregion
+        /// <summary>
+        /// The scan mode the instrument scans in; a target is set and waited for.
+        /// </summary>
+        public ScanMode ActualValue
+        {
+            get { return ConvertToScanMode(((Rendario.XT.Instrument.gen.IControlItemScanMode)OMObject).Value); }
+        }
+
+        public ScanMode TargetValue
+        {
+            set { ((Rendario.XT.Instrument.gen.IControlItemScanMode)OMObject).SetTargetValue(ConvertToInstrumentScanMode(value), Rendario.XT.Common.gen.enCallType.enCallSync); }
+        }
     }
 }

@@ -77,6 +77,13 @@ namespace Rendario.Applications.SAL.Beams
         /// Scan resolution has changed.
         /// </summary>
         event EventHandler<ScanResolutionChangedEventArgs> scanResolutionChanged;
+
+        public event EventHandler<ScanResolutionChangedEventArgs> ScanResolutionChanged
+        {
+            add { scanResolutionChanged += value; }
+            remove { scanResolutionChanged -= value; }
+        }
+
         #endregion
 
         #region Functions

@@ -36,5 +36,7 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743813)]
         public virtual extern void ResetAllLifeTimes();
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern IAperture this[int Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

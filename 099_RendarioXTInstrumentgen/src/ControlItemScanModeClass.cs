@@ -64,6 +64,7 @@ namespace Rendario.XT.Instrument.gen
 		
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern   void Abort();
+		    public virtual extern global::Rendario.XT.Instrument.gen.enScanMode Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 		}
 
 }

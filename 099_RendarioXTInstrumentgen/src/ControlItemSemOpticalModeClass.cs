@@ -16,5 +16,10 @@ namespace Rendario.XT.Instrument.gen
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		public virtual extern   void SetTargetValue([In] global::Rendario.XT.Instrument.gen.enSemOpticalMode enState, [In] global::Rendario.XT.Common.gen.enCallType CallType = (global::Rendario.XT.Common.gen.enCallType)(0));
+		    public virtual extern enSemOpticalMode Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		    public virtual extern bool IsControllable { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		    public virtual extern enSemOpticalMode[] AvailableStates { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		    public virtual extern bool get_IsStateAllowed(enSemOpticalMode State);
 		}
 }

@@ -50,5 +50,9 @@ namespace Rendario.XT.Instrument.gen
         [DispId(0x0000002c)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void UHRModeWDLimits([In()] double wd, out double MaxHV, out double MinWD);
+        [DispId(0x00000017)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [SpecialName()]
+        double get_ExpectedBeamCurrent([In()] double HV, [In()] double Spot, [In()] double ApertureDiameter);
     }
 }

@@ -22,5 +22,8 @@ namespace Rendario.XT.Instrument.gen
         [DispId(0x00000001)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void SetTargetValue([In()] enEBeamMode State, [In()] enCallType CallType = default(enCallType));
+        enEBeamMode Value { get; set; }
+
+        bool IsControllable { get; }
     }
 }

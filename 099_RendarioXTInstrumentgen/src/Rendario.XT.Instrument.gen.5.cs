@@ -563,6 +563,7 @@ namespace Rendario.XT.Instrument.gen {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(100)]
         public virtual extern void SetTargetValueNoDegauss([System.Runtime.InteropServices.InAttribute()] bool Value, [System.Runtime.InteropServices.InAttribute()] Rendario.XT.Common.gen.enCallType enCallType = Rendario.XT.Common.gen.enCallType.enCallType_Normal);
+        public virtual extern bool TargetValue { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     [System.Runtime.InteropServices.ComImportAttribute()]

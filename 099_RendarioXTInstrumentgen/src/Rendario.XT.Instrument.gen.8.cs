@@ -248,6 +248,7 @@ namespace Rendario.XT.Instrument.gen
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(24)]
 		public virtual extern double get_ExpectedBeamDiameter([In] double HV, [In] double Spot, [In] double ApertureDiameter);
+	    public virtual extern double get_ExpectedBeamCurrent([In] double HV, [In] double Spot, [In] double ApertureDiameter);
 	}
 
 	[ComImport]

@@ -269,6 +269,10 @@ namespace Rendario.XT.Instrument.gen {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
         public virtual extern double get_MeasuredBeamCurrentForBCIndex([In] double HV, [In] int BeamCurrentIndex, [In] int ApertureIndex);
+        public virtual extern Rendario.XT.Common.gen.ControlItemFloat HV { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        public virtual extern double get_ExpectedBeamCurrent([System.Runtime.InteropServices.In] double HV, [System.Runtime.InteropServices.In] double Spot, [System.Runtime.InteropServices.In] double ApertureDiameter);
     }
 
     /// <summary>
@@ -408,6 +412,7 @@ namespace Rendario.XT.Instrument.gen {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         public virtual extern void SetResolution([In] int Width, [In] int Height, [In] int Depth);
+        public virtual extern double Position { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>

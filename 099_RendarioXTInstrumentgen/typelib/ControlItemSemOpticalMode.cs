@@ -12,5 +12,12 @@ namespace Rendario.XT.Instrument.gen
     [CoClass(typeof(ControlItemSemOpticalModeClass))]
     public interface ControlItemSemOpticalMode : global::Rendario.XT.Instrument.gen.IControlItemSemOpticalMode, global::Rendario.XT.Instrument.gen.IControlItemSemOpticalModeEvents_Event
     {
+        enSemOpticalMode Value { get; }
+
+        bool IsControllable { get; }
+
+        enSemOpticalMode[] AvailableStates { get; }
+
+        bool get_IsStateAllowed(enSemOpticalMode State);
     }
 }

@@ -11,5 +11,10 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IAperture
     {
+        double InitialDiameter { get; }
+
+        int LifeTime { get; }
+
+        bool Available { get; set; }
     }
 }

@@ -24,5 +24,8 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743813)]
         void ResetAllLifeTimes();
+        int Count { get; }
+
+        IAperture this[int Index] { get; }
     }
 }

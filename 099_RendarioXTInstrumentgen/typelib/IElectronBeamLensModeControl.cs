@@ -11,5 +11,14 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IElectronBeamLensModeControl
     {
+        enELensMode Value { get; }
+
+        bool IsControllable { get; }
+
+        enELensMode[] AvailableStates { get; }
+
+        bool get_IsStateAllowed(enELensMode State);
+
+        void SetTargetValue(enELensMode State, enCallType CallType);
     }
 }

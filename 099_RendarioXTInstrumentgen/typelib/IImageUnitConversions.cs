@@ -11,5 +11,6 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IImageUnitConversions
     {
+        double ConvertImageUnit(enImageUnit InputUnit, enImageUnit OutputUnit, enImageAxis ImageAxis, double InputValue);
     }
 }

@@ -32,5 +32,6 @@ namespace Rendario.XT.Instrument.gen
         string IonCondensorOptics { get; }
 
         string ElectronFinalLens { get; }
+        string IonFinalLens { get; }
     }
 }

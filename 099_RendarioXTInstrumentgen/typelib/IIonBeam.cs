@@ -40,5 +40,11 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
         double get_MeasuredBeamCurrentForBCIndex([In] double HV, [In] int BeamCurrentIndex, [In] int ApertureIndex);
+        ControlItemFloat HV { get; }
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(23)]
+        [SpecialName]
+        double get_ExpectedBeamCurrent([In] double HV, [In] double Spot, [In] double ApertureDiameter);
     }
 }

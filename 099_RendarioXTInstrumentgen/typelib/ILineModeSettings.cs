@@ -18,5 +18,6 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         void SetResolution([In] int Width, [In] int Height, [In] int Depth);
+        double Position { get; set; }
     }
 }

@@ -14,5 +14,8 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(24)]
         double get_ExpectedBeamDiameter([In] double HV, [In] double Spot, [In] double ApertureDiameter);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(23)]
+        double get_ExpectedBeamCurrent([In] double HV, [In] double Spot, [In] double ApertureDiameter);
     }
 }

@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface ScanResolution
     {
+        int Width { get; }
+
+        int Height { get; }
     }
 }

@@ -39,6 +39,7 @@ namespace Rendario.Common.Metadata
         INFRARED = Infrared,
         BeamTypeInfrared = Infrared,
         BeamType_Infrared = Infrared,
+        eitbInfrared = Infrared,
 
         Gas = 5,
         External = 6,

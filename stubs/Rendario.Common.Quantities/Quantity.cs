@@ -54,6 +54,12 @@ namespace Rendario.Common.Quantities
             return Value.CompareTo(other.Value);
         }
 
+        /// <summary>The value in SI units.</summary>
+        public double GetValue()
+        {
+            return Value;
+        }
+
         /// <summary>
         /// Compares with the other quantity after rounding both values to the given number of
         /// decimals, so values that differ only beyond them count as equal.

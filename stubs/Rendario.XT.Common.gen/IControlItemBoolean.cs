@@ -9,5 +9,6 @@ namespace Rendario.XT.Common.gen
     public interface IControlItemBoolean
     {
         void SetTargetValue(bool value, enCallType callType);
+        bool TargetValue { get; }
     }
 }

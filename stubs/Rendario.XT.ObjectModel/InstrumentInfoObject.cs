@@ -27,5 +27,6 @@ namespace Rendario.XT.ObjectModel
         public string IonCondensorOptics { get; set; } = string.Empty;
 
         public string ElectronFinalLens { get; set; } = string.Empty;
+        public string IonFinalLens { get; set; } = string.Empty;
     }
 }

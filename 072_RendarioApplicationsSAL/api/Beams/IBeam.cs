@@ -14,5 +14,14 @@ namespace Rendario.Applications.SAL.Beams
         IHorizontalFieldWidth HorizontalFieldWidth { get; }
         IBeamScanning Scanning { get; }
         IBeamSource Source { get; }
+        IApertures Apertures { get; }
+        IScanRotation ScanRotation { get; }
+        IBeamCurrent BeamCurrent { get; }
+        IBeamCurrentIndex BeamCurrentIndex { get; }
+        IBeamBlanking BeamBlanker { get; }
+        IBeamIsOn BeamIsOn { get; }
+        IHighVoltage HighVoltage { get; }
+        IWorkingDistance WorkingDistance { get; }
+        IBeamSpot BeamSpot { get; }
     }
 }

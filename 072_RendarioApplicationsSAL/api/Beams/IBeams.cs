@@ -5,5 +5,9 @@ namespace Rendario.Applications.SAL.Beams
     public interface IBeams
     {
         IElectronBeam ElectronBeam { get; }
+        IIonBeam IonBeam { get; }
+        IInfraredBeam InfraredBeam { get; }
+        System.Collections.Generic.ICollection<Rendario.Common.Metadata.BeamType> AvailableBeams { get; }
+        IBeam this[Rendario.Common.Metadata.BeamType beamType] { get; }
     }
 }

@@ -1,6 +1,6 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
-// It stands in the namespace of the classes that implement it, as the files there name the object model's interface of the same name in full.
-namespace Rendario.Applications.SAL.Beams
+// It stands in the access layer's namespace, so that the object model's interface of the same name wins where a file of the beams imports the type library inside its namespace.
+namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by FullFrameSettings.</summary>
     public interface IFullFrameSettings : IScanSettings

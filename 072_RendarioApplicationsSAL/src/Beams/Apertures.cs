@@ -3,6 +3,7 @@ using Rendario.Common.Types;
 using Rendario.XT.Instrument.gen;
 using System;
 using System.Collections.Generic;
+using Common.SAL.MicroscopeImplementation.xt7;
 using Rendario.Common.Quantities;
 
 namespace Rendario.Applications.SAL.Beams

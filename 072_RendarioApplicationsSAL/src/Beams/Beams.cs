@@ -492,15 +492,15 @@ namespace Rendario.Applications.SAL.Beams
 
             if (objectModelObject1 != null)
             {
-                current = objectModelObject1.get_ExpectedBeamCurrent(highVoltage, spot, apertureDiameter);
+                current = objectModelObject1.ExpectedBeamCurrent[highVoltage, spot, apertureDiameter];
             }
             else if (objectModelObject2 != null)
             {
-                current = objectModelObject2.get_ExpectedBeamCurrent(highVoltage, spot, apertureDiameter);
+                current = objectModelObject2.ExpectedBeamCurrent[highVoltage, spot, apertureDiameter];
             }
             else if (objectModelObject3 != null)
             {
-                current = objectModelObject3.get_ExpectedBeamCurrent(highVoltage, spot, apertureDiameter);
+                current = objectModelObject3.ExpectedBeamCurrent[highVoltage, spot, apertureDiameter];
             }
             else
             {
@@ -531,15 +531,15 @@ namespace Rendario.Applications.SAL.Beams
             if (objectModelObject1 != null)
             {
                 // Voltage and Length are cast to double before they reach the object model.
-                beamDiameter = objectModelObject1.get_ExpectedBeamDiameter((double)voltage, spot, (double)apertureDiameter);
+                beamDiameter = objectModelObject1.ExpectedBeamDiameter[(double)voltage, spot, (double)apertureDiameter];
             }
             else if (objectModelObject2 != null)
             {
-                beamDiameter = objectModelObject2.get_ExpectedBeamDiameter((double)voltage, spot, (double)apertureDiameter);
+                beamDiameter = objectModelObject2.ExpectedBeamDiameter[(double)voltage, spot, (double)apertureDiameter];
             }
             else if (objectModelObject3 != null)
             {
-                beamDiameter = objectModelObject3.get_ExpectedBeamDiameter((double)voltage, spot, (double)apertureDiameter);
+                beamDiameter = objectModelObject3.ExpectedBeamDiameter[(double)voltage, spot, (double)apertureDiameter];
             }
             else
             {

@@ -19,7 +19,7 @@ namespace Rendario.Applications.SAL.Beams
         {
             get
             {
-                var action = OMObject as IAction;
+                var action = OMObject as Rendario.XT.Common.gen.IAction;
                 // Returns Unsupported when the object is missing or does not implement IAction,
                 // instead of throwing.
                 return action?.State.ToSAL() ?? ActionState.Unsupported;

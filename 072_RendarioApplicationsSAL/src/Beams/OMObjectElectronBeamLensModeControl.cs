@@ -80,6 +80,13 @@ namespace Rendario.Applications.SAL.Beams
 
         private event System.EventHandler<Rendario.EventArgs<System.Collections.Generic.IList<Rendario.Applications.SAL.ElectronBeamLensMode>>> allowedModesChanged;
 
+        public event System.EventHandler<Rendario.EventArgs<System.Collections.Generic.IList<Rendario.Applications.SAL.ElectronBeamLensMode>>> AllowedModesChanged
+        {
+            add { allowedModesChanged += value; }
+            remove { allowedModesChanged -= value; }
+        }
+
+
         /// <summary>
         /// The changed state is ignored; the full allowed list is queried again and sent as a new
         /// copy.
@@ -94,6 +101,13 @@ namespace Rendario.Applications.SAL.Beams
         }
 
         private event System.EventHandler<Rendario.EventArgs<Rendario.Applications.SAL.ElectronBeamLensMode>> lensModeChanged;
+
+        public event System.EventHandler<Rendario.EventArgs<Rendario.Applications.SAL.ElectronBeamLensMode>> LensModeChanged
+        {
+            add { lensModeChanged += value; }
+            remove { lensModeChanged -= value; }
+        }
+
 
         /// <summary>
         /// Reports the new target value, which can differ from the value the lens currently has.
@@ -167,12 +181,19 @@ namespace Rendario.Applications.SAL.Beams
                 {
                     // Wraps COM failures so callers see a SAL exception with the type name, and
                     // the COM error kept as the inner exception.
-                    throw new Infrastructure.SALException(string.Format("Cannot check if: {0}  is controllable.", this.GetType().Name), ex);
+                    throw new SALException(string.Format("Cannot check if: {0}  is controllable.", this.GetType().Name), ex);
                 }
             }
         }
 
         private event System.EventHandler<Rendario.EventArgs<bool>> controllableChanged;
+
+        public event System.EventHandler<Rendario.EventArgs<bool>> ControllableChanged
+        {
+            add { controllableChanged += value; }
+            remove { controllableChanged -= value; }
+        }
+
 
         private void ObjectModelControlItemFloat_OnControllableChanged(bool controllable)
         {

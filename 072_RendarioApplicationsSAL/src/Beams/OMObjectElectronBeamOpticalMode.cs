@@ -88,6 +88,13 @@ namespace Rendario.Applications.SAL.Beams
 
         private event System.EventHandler<Rendario.EventArgs<System.Collections.Generic.IList<Rendario.Applications.SAL.ElectronBeamOpticalMode>>> allowedModesChanged;
 
+        public event System.EventHandler<Rendario.EventArgs<System.Collections.Generic.IList<Rendario.Applications.SAL.ElectronBeamOpticalMode>>> AllowedModesChanged
+        {
+            add { allowedModesChanged += value; }
+            remove { allowedModesChanged -= value; }
+        }
+
+
         /// <summary>
         /// The state argument is not used; the whole allowed list is queried again so subscribers
         /// get a full snapshot.
@@ -102,6 +109,13 @@ namespace Rendario.Applications.SAL.Beams
         }
 
         private event System.EventHandler<Rendario.EventArgs<Rendario.Applications.SAL.ElectronBeamOpticalMode>> opticalModeChanged;
+
+        public event System.EventHandler<Rendario.EventArgs<Rendario.Applications.SAL.ElectronBeamOpticalMode>> OpticalModeChanged
+        {
+            add { opticalModeChanged += value; }
+            remove { opticalModeChanged -= value; }
+        }
+
 
         /// <summary>
         /// Reports the target value rather than the value the instrument currently reads back.
@@ -127,12 +141,19 @@ namespace Rendario.Applications.SAL.Beams
                 {
                     // Turns a COM failure into a SAL exception naming this type, with the COM
                     // error kept as the inner exception.
-                    throw new Infrastructure.SALException(string.Format("Cannot check if: {0}  is controllable.", this.GetType().Name), ex);
+                    throw new SALException(string.Format("Cannot check if: {0}  is controllable.", this.GetType().Name), ex);
                 }
             }
         }
 
         private event System.EventHandler<Rendario.EventArgs<bool>> controllableChanged;
+
+        public event System.EventHandler<Rendario.EventArgs<bool>> ControllableChanged
+        {
+            add { controllableChanged += value; }
+            remove { controllableChanged -= value; }
+        }
+
 
         private void ObjectModelControlItemFloat_OnControllableChanged(bool controllable)
         {

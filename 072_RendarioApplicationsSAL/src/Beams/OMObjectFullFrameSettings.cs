@@ -2,6 +2,7 @@ namespace Rendario.Applications.SAL.Beams
 {
 	using Rendario.Applications.SAL.Infrastructure;
 	using Rendario.XT.Instrument.gen;
+	using ScanResolution = Rendario.Applications.SAL.ScanResolution;
 
 	/// <summary>
 	/// This is the proxy object class for the corresponding object model object.
@@ -73,6 +74,13 @@ namespace Rendario.Applications.SAL.Beams
         #region Events
 
         private event System.EventHandler<ScanResolutionChangedEventArgs> scanResolutionChanged;
+
+        public event System.EventHandler<ScanResolutionChangedEventArgs> ScanResolutionChanged
+        {
+            add { scanResolutionChanged += value; }
+            remove { scanResolutionChanged -= value; }
+        }
+
 
         /// <summary>Called when the resolution changes.</summary>
         /// <param name="Width">The width.</param>

@@ -2,6 +2,7 @@ namespace Rendario.Applications.SAL.Beams
 {
     using Rendario.Applications.SAL.Infrastructure;
     using Rendario.XT.Instrument.gen;
+    using ScanResolution = Rendario.Applications.SAL.ScanResolution;
     using System.Windows;
     using System;
 
@@ -108,7 +109,21 @@ namespace Rendario.Applications.SAL.Beams
         #region Events
 
         private event EventHandler<ScanAreaPositionChangedEventArgs> scanAreaPositionChanged;
+
+        public event EventHandler<ScanAreaPositionChangedEventArgs> ScanAreaPositionChanged
+        {
+            add { scanAreaPositionChanged += value; }
+            remove { scanAreaPositionChanged -= value; }
+        }
+
         private event EventHandler<ScanResolutionChangedEventArgs> scanResolutionChanged;
+
+        public event EventHandler<ScanResolutionChangedEventArgs> ScanResolutionChanged
+        {
+            add { scanResolutionChanged += value; }
+            remove { scanResolutionChanged -= value; }
+        }
+
 
         private void OMObjectBeamScanning_OnResolutionChanged(int Width, int Height, int Depth)
         {

@@ -7,6 +7,7 @@ namespace Rendario.Applications.SAL.Beams
     using System.Collections.Generic;
     using Rendario.Common.Quantities;
     using Rendario.XT.Instrument.gen;
+    using ScanResolution = Rendario.Applications.SAL.ScanResolution;
     using Rendario.Common.Types;
 
     /// <summary>The reduced area scan settings base.</summary>

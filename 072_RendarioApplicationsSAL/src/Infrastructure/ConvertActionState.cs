@@ -53,7 +53,7 @@ namespace Rendario.Applications.SAL.Infrastructure
         /// Adds 1 to the underlying object-model value before matching. For example, as_Unknown is
         /// -1 and becomes 0, and an underlying value of 1 becomes case 2.
         /// </summary>
-        public static Rendario.Applications.SAL.ActionState ToSAL(Rendario.XT.Common.gen.enActionState enActionState)
+        public static Rendario.Applications.SAL.ActionState ToSAL(this Rendario.XT.Common.gen.enActionState enActionState)
         {
             switch ((int)enActionState -(-1))
             {

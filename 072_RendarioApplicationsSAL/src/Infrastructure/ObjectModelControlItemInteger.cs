@@ -24,6 +24,17 @@ namespace Rendario.Applications.SAL.Infrastructure
 
 		public new int TargetValue
 		{
+			get
+			{
+				try
+				{
+					return ((ControlItemInteger)OMObject).TargetValue;
+				}
+				catch (COMException e)
+				{
+					throw new SALException($"Cannot get the target value of: {GetType().Name}.", e);
+				}
+			}
 			set
 			{
 				try

@@ -2,7 +2,7 @@ using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
-using xTInstrument;
+using Rendario.XT.Instrument.gen;
 
 namespace Rendario.Applications.SAL.Beams
 {
@@ -34,22 +34,22 @@ namespace Rendario.Applications.SAL.Beams
 		internal Current GetExpectedBeamCurrent(double highVoltage, double spot, double apertureDiameter)
 		{
 			double result;
-			var ebOMObject = OMObject as IElectronBeam;
+			var ebOMObject = OMObject as Rendario.XT.Instrument.gen.IElectronBeam;
 			var ebOMObject40 = OMObject as IFEGElectronBeam;
 			var ebOMObjectTungsten = OMObject as ITungstenElectronBeam;
 			// The first interface the object implements wins; all three expose the same indexed
 			// property with the order high voltage, spot, aperture diameter.
 			if (ebOMObject != null)
 			{
-				result = ebOMObject.ExpectedBeamCurrent[highVoltage, spot, apertureDiameter];
+				result = ebOMObject.get_ExpectedBeamCurrent(highVoltage, spot, apertureDiameter);
 			}
 			else if (ebOMObject40 != null)
 			{
-				result = ebOMObject40.ExpectedBeamCurrent[highVoltage, spot, apertureDiameter];
+				result = ebOMObject40.get_ExpectedBeamCurrent(highVoltage, spot, apertureDiameter);
 			}
 			else if (ebOMObjectTungsten != null)
 			{
-				result = ebOMObjectTungsten.ExpectedBeamCurrent[highVoltage, spot, apertureDiameter];
+				result = ebOMObjectTungsten.get_ExpectedBeamCurrent(highVoltage, spot, apertureDiameter);
 			}
 			else
 			{
@@ -67,22 +67,22 @@ namespace Rendario.Applications.SAL.Beams
 		internal Length GetExpectedBeamDiameter(Voltage voltage, double spot, Length apertureDiameter)
 		{
 			double result;
-			var ebOMObject = OMObject as IElectronBeam;
+			var ebOMObject = OMObject as Rendario.XT.Instrument.gen.IElectronBeam;
 			var ebOMObject40 = OMObject as IFEGElectronBeam;
 			var ebOMObjectTungsten = OMObject as ITungstenElectronBeam;
 			if (ebOMObject != null)
 			{
 				// Voltage and Length are cast to raw doubles, so the object model receives values
 				// in its own base units.
-				result = ebOMObject.ExpectedBeamDiameter[(double)voltage, spot, (double)apertureDiameter];
+				result = ebOMObject.get_ExpectedBeamDiameter((double)voltage, spot, (double)apertureDiameter);
 			}
 			else if (ebOMObject40 != null)
 			{
-				result = ebOMObject40.ExpectedBeamDiameter[(double)voltage, spot, (double)apertureDiameter];
+				result = ebOMObject40.get_ExpectedBeamDiameter((double)voltage, spot, (double)apertureDiameter);
 			}
 			else if (ebOMObjectTungsten != null)
 			{
-				result = ebOMObjectTungsten.ExpectedBeamDiameter[(double)voltage, spot, (double)apertureDiameter];
+				result = ebOMObjectTungsten.get_ExpectedBeamDiameter((double)voltage, spot, (double)apertureDiameter);
 			}
 			else
 			{

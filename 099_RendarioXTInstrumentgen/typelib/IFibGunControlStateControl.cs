@@ -1,0 +1,14 @@
+// Stands in for IFibGunControlStateControl of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Rendario.XT.Common.gen;
+
+namespace Rendario.XT.Instrument.gen
+{
+    public interface IFibGunControlStateControl
+    {
+        enFibGunControlState Value { get; }
+    }
+}
