@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by BeamSpot.</summary>
     public interface IBeamSpot
     {
+        double TargetValue { get; set; }
     }
 }

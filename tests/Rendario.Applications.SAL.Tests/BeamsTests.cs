@@ -1,9 +1,12 @@
 // Jobs of the microscope access layer's beams, alignments, auto functions and gas injection over the in-memory
 // object model of the instrument server, through the function groups as the microscope implementation makes them.
+using System;
 using Rendario.Applications.SAL;
+using Rendario.Applications.SAL.Beams;
 using Rendario.Applications.SAL.GasInjection;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Metadata;
+using Rendario.Common.Quantities;
 using Rendario.XT.ObjectModel;
 using Xunit;
 
@@ -17,6 +20,39 @@ namespace Rendario.Applications.SAL.Tests
         private TInterface Create<TGroup, TInterface>()
         {
             return SalLogger.Create<TGroup, TInterface>(SALConfiguration.CreateDefault(), session);
+        }
+
+        [Fact]
+        public void BeamsSwitchTheBeamAndSetHighVoltageSpotAndCurrentWithinTheirLimits()
+        {
+            objectModel.Add("Instrument.Beams.ElectronBeam", new ElectronBeamObject("ElectronBeam"));
+            var omBeamIsOn = objectModel.Add("Instrument.Beams.ElectronBeam.BeamIsOn", new ControlItemBooleanObject(false));
+            var omHighVoltage = objectModel.Add("Instrument.Beams.ElectronBeam.HV", new ControlItemFloatObject(2000, 200, 30000));
+            var omSpot = objectModel.Add("Instrument.Beams.ElectronBeam.Spot", new ControlItemFloatObject(1, 1, 8));
+            var beams = Create<BeamsFunctionGroup, IBeams>();
+            var electronBeam = beams.ElectronBeam;
+
+            electronBeam.BeamIsOn.TargetValue = true;
+            Assert.True(omBeamIsOn.Value);
+            Assert.True(electronBeam.BeamIsOn.ActualValue);
+            electronBeam.BeamIsOn.TargetValue = false;
+            Assert.False(electronBeam.BeamIsOn.ActualValue);
+
+            electronBeam.HighVoltage.TargetValue = new Voltage(5000);
+            Assert.Equal(5000, omHighVoltage.TargetValue);
+            Assert.Equal(5000, (double)electronBeam.HighVoltage.ActualValue);
+            Assert.Equal(30000, (double)electronBeam.HighVoltage.LogicalLimits.Max);
+            Assert.Throws<ArgumentException>(() => electronBeam.HighVoltage.TargetValue = new Voltage(40000));
+            Assert.Equal(5000, omHighVoltage.TargetValue);
+
+            electronBeam.BeamSpot.TargetValue = 3;
+            Assert.Equal(3, omSpot.TargetValue);
+
+            // 16 pA is the current of spot 5 in the server's probe model, so the beam takes that spot.
+            electronBeam.BeamCurrent.TargetValue = new Current(15e-12);
+            Assert.Equal(5, omSpot.TargetValue);
+            Assert.Throws<ArgumentOutOfRangeException>(() => electronBeam.BeamCurrent.TargetValue = new Current(0));
+            Assert.Equal(new[] { BeamType.Electron }, beams.AvailableBeams);
         }
 
         [Fact]
