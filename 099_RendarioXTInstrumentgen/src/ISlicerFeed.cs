@@ -48,5 +48,8 @@ namespace Rendario.XT.Instrument.gen
     [System.Runtime.InteropServices.DispIdAttribute(1610678279)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Move([System.Runtime.InteropServices.InAttribute()] double Position);
+      double Position { get; }
+
+      SlicerAxisState State { get; }
   }
 }

@@ -42,5 +42,12 @@ namespace Rendario.XT.Instrument.gen
     [System.Runtime.InteropServices.DispIdAttribute(1610678279)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void Move([System.Runtime.InteropServices.InAttribute()] double Position, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] ISlicerKnifeMoveStrategy strategy);
+      double Position { get; }
+
+      SlicerAxisState State { get; }
+
+      ISlicerKnifeMoveStrategy DefaultStrategy { get; }
+
+      SlicerKnifeMoveVelocity[] AvailableMoveVelocities { get; }
   }
 }

@@ -27,6 +27,13 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [DispId(0x60010007)]
         public virtual extern void Move([In] double Position, [In, MarshalAs(UnmanagedType.Interface)] ISlicerKnifeMoveStrategy strategy);
+        public virtual extern double Position { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        public virtual extern SlicerAxisState State { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        public virtual extern ISlicerKnifeMoveStrategy DefaultStrategy { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        public virtual extern SlicerKnifeMoveVelocity[] AvailableMoveVelocities { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     /// <summary>
@@ -43,7 +50,9 @@ namespace Rendario.XT.Instrument.gen
     public enum SlicerKnifeMoveVelocityType
     {
         SlicerKnifeMoveVelocityType_Default,
-        SlicerKnifeMoveVelocityType_Custom
+        SlicerKnifeMoveVelocityType_Custom,
+        SlicerKnifeMoveVelocityTypeDefault = SlicerKnifeMoveVelocityType_Default,
+        SlicerKnifeMoveVelocityTypeCustom = SlicerKnifeMoveVelocityType_Custom
     }
 
     [ComImport, ClassInterface((short) 0), ComSourceInterfaces("Rendario.XT.Instrument.gen.ISlicerStateControlEvents\0\0"), Guid("BDE40AD4-61D9-4380-9ACC-958538418EBE")]

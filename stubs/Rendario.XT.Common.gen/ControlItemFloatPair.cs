@@ -9,5 +9,6 @@ namespace Rendario.XT.Common.gen
     public interface ControlItemFloatPair : IControlItemFloatPair
     {
         void SetTargetValue(double firstValue, double secondValue, enCallType callType);
+        void GetTargetValue(out double firstValue, out double secondValue);
     }
 }

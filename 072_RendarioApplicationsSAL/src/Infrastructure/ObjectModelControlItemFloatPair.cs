@@ -23,6 +23,19 @@ namespace Rendario.Applications.SAL.Infrastructure
 		/// </summary>
 		public new Point TargetValue
 		{
+			get
+			{
+				double firstValue, secondValue;
+				try
+				{
+					((ControlItemFloatPair)OMObject).GetTargetValue(out firstValue, out secondValue);
+				}
+				catch (COMException e)
+				{
+					throw new SALException($"Cannot get the target value of: {GetType().Name}.", e);
+				}
+				return new Point(firstValue, secondValue);
+			}
 			set
 			{
 				try
