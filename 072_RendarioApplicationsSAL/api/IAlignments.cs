@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL.Alignments
     /// <summary>Implemented by AlignmentsFunctionGroup.</summary>
     public interface IAlignments
     {
+        IElectronOpticsAlignment ElectronOpticsAlignment { get; }
+        IMagCalCorrectionsTable MagCalCorrectionsTable { get; }
     }
 }

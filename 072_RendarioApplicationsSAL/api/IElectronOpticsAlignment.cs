@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ElectronOpticsAlignments.</summary>
     public interface IElectronOpticsAlignment
     {
+        IElectronBeamMagnificationIndex MagnificationIndex { get; }
+        IMagCorrAlignment MagCorr { get; }
     }
 }

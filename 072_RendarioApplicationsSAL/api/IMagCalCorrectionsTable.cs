@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by MagCalCorrectionsTable.</summary>
     public interface IMagCalCorrectionsTable
     {
+        bool IsMagCalCorrectionDataAvailable();
+        Alignments.MagCalCorrectionValues GetMagCalCorrectionValues(Alignments.MagCalConditions conditions);
     }
 }

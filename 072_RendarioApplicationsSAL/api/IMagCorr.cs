@@ -3,5 +3,6 @@ namespace Rendario.Applications.SAL
 {
     public interface IMagCorr
     {
+        bool IsAvailable { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ScanRotation.</summary>
     public interface IScanRotation
     {
+        Rendario.Common.Quantities.Angle ActualValue { get; }
     }
 }

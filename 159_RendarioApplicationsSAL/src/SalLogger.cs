@@ -55,6 +55,14 @@ namespace Rendario.Applications.SAL
             return logger.Wrap<TInterface>(instance);
         }
 
+        /// <summary>
+        /// Wraps the instance for the interface it is held by.
+        /// </summary>
+        public static TInterface Wrap<TInterface>(TInterface instance)
+        {
+            return logger.Wrap<TInterface>(instance);
+        }
+
         public static object GetTarget(object instance)
         {
             return logger.GetTarget(instance);

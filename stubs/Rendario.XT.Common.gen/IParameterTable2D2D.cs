@@ -8,5 +8,8 @@ namespace Rendario.XT.Common.gen
 {
     public interface IParameterTable2D2D
     {
+        void GetIndexI(ref double inputValueI, out int indexI);
+
+        void SetOutputValue(int indexI, int indexJ, double outputValueX, double outputValueY);
     }
 }

@@ -12,5 +12,7 @@ namespace Rendario.Applications.SAL.Beams
     public interface IApertures
     {
         int Count { get; }
+        int SelectedIndex { get; set; }
+        bool GetApertureAvailabilityByIndex(int apertureIndex);
     }
 }
