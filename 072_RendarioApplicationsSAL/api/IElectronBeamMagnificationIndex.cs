@@ -3,5 +3,7 @@ namespace Rendario.Applications.SAL
 {
     public interface IElectronBeamMagnificationIndex
     {
+        bool IsAvailable { get; }
+        int TargetValue { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     public interface IMagCorr
     {
         bool IsAvailable { get; }
+        double ActualValue { get; set; }
     }
 }

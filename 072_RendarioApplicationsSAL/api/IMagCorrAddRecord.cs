@@ -3,5 +3,6 @@ namespace Rendario.Applications.SAL
 {
     public interface IMagCorrAddRecord
     {
+        void Start();
     }
 }

@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by MagnificationSinglePointCorrection.</summary>
     public interface IMagnificationSinglePointCorrection
     {
+        bool IsAvailable { get; }
+        System.Windows.Point ActualValue { get; set; }
     }
 }

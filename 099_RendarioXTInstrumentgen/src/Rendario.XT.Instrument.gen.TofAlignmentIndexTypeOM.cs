@@ -7,6 +7,9 @@ namespace Rendario.XT.Instrument.gen
     {
         enTofAlignmentBeam,
         enTofAlignmentScanType,
-        enTofAlignmentOpticsIndex
+        enTofAlignmentOpticsIndex,
+        TofAlignmentIndexTypeOM_Mass,
+        TofAlignmentIndexTypeOM_Width,
+        TofAlignmentIndexTypeOM_Echo
     }
 }

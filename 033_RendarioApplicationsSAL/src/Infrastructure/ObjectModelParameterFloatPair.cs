@@ -48,6 +48,23 @@ namespace Rendario.Applications.SAL.Infrastructure
         /// <summary>
         /// On logical limits changed
         /// </summary>
+        /// <summary>
+        /// The pair of values the object model parameter holds.
+        /// </summary>
+        public Point ActualValue
+        {
+            get
+            {
+                double firstValue, secondValue;
+                ((ParameterFloatPair)OMObject).GetValue(out firstValue, out secondValue);
+                return new Point(firstValue, secondValue);
+            }
+            set
+            {
+                ((ParameterFloatPair)OMObject).SetValue(value.X, value.Y);
+            }
+        }
+
         private event EventHandler<EventArgs<Limits<Point>>> logicalLimitsChanged;
 
         /// <summary>
