@@ -3,5 +3,7 @@ namespace Rendario.Applications.SAL
 {
     public interface IAlignmentScanRotation
     {
+        double TargetValue { get; set; }
+        double ActualValue { get; }
     }
 }

@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ElectronBeamAutoRotationIsOn.</summary>
     public interface IElectronBeamAutoRotationIsOn
     {
+        bool TargetValue { get; set; }
+        bool ActualValue { get; }
     }
 }

@@ -6,5 +6,7 @@ namespace Rendario.Applications.SAL
     {
         IElectronBeamMagnificationIndex MagnificationIndex { get; }
         IMagCorrAlignment MagCorr { get; }
+        IAlignmentScanRotation ScanRotation { get; }
+        IElectronBeamAutoRotationIsOn AutoRotationIsOn { get; }
     }
 }

@@ -2,6 +2,7 @@
 // object model of the instrument server, through the function groups as the microscope implementation makes them.
 using System;
 using Rendario.Applications.SAL;
+using Rendario.Applications.SAL.Alignments;
 using Rendario.Applications.SAL.Beams;
 using Rendario.Applications.SAL.GasInjection;
 using Rendario.Applications.SAL.Infrastructure;
@@ -53,6 +54,27 @@ namespace Rendario.Applications.SAL.Tests
             Assert.Equal(5, omSpot.TargetValue);
             Assert.Throws<ArgumentOutOfRangeException>(() => electronBeam.BeamCurrent.TargetValue = new Current(0));
             Assert.Equal(new[] { BeamType.Electron }, beams.AvailableBeams);
+        }
+
+        [Fact]
+        public void ElectronOpticsAlignmentAppliesAndReportsItsValues()
+        {
+            var omScanRotation = objectModel.Add("Instrument.Alignments.Optics.ScanRotation", new ControlItemFloatObject(0, -Math.PI, Math.PI));
+            var omAutoRotation = objectModel.Add("Instrument.Alignments.Optics.AutoRotationIsOn", new ControlItemBooleanObject(false));
+            // Made as the alignments function group makes it (that group waits for the navigation devices).
+            var opticsType = typeof(IElectronOpticsAlignment).Assembly.GetType("Rendario.Applications.SAL.Alignments.ElectronOpticsAlignments");
+            var optics = SalLogger.Wrap<IElectronOpticsAlignment>(Activator.CreateInstance(opticsType, session, "Instrument.Alignments.Optics"));
+
+            optics.ScanRotation.TargetValue = 0.25;
+            optics.AutoRotationIsOn.TargetValue = true;
+            Assert.Throws<ArgumentException>(() => optics.ScanRotation.TargetValue = 4);
+            omScanRotation.IsControllable = false;
+            Assert.Throws<SALException>(() => optics.ScanRotation.TargetValue = 0.5);
+
+            Assert.Equal(0.25, omScanRotation.TargetValue);
+            Assert.Equal(0.25, optics.ScanRotation.ActualValue);
+            Assert.True(omAutoRotation.Value);
+            Assert.True(optics.AutoRotationIsOn.ActualValue);
         }
 
         [Fact]
