@@ -7,5 +7,6 @@ namespace Rendario.Applications.SAL.Alignments
         ICutEdgeCalibration CutEdgeCalibration { get; }
         IElectronOpticsAlignment ElectronOpticsAlignment { get; }
         IIonOpticsAlignments IonOpticsAlignments { get; }
+        IMagCalCorrectionsTable MagCalCorrectionsTable { get; }
     }
 }

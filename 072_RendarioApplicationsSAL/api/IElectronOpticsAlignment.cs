@@ -4,5 +4,9 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ElectronOpticsAlignments.</summary>
     public interface IElectronOpticsAlignment
     {
+        IElectronBeamMagnificationIndex MagnificationIndex { get; }
+        IMagCorrAlignment MagCorr { get; }
+        IAlignmentScanRotation ScanRotation { get; }
+        IElectronBeamAutoRotationIsOn AutoRotationIsOn { get; }
     }
 }

@@ -7,6 +7,9 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by GisManager.</summary>
     public interface IGis
     {
-        IList<IGisPort> Ports { get; }
+        System.Collections.Generic.IList<IGisPort> Ports { get; }
+        IGisPort GetPortByGasType(string gasType);
+        IGisPort GetPortByName(string portName);
+        void RetractAllNeedles();
     }
 }

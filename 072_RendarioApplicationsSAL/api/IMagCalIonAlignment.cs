@@ -1,4 +1,6 @@
 // Interface of the microscope access layer that no part holds; its members are the ones its callers use.
+using Rendario.Applications.SAL.Alignments;
+
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by MagCalIonAlignment.</summary>

@@ -8,5 +8,6 @@ namespace Rendario.Applications.SAL
     public interface IScanRotation
     {
         Angle TargetValue { get; set; }
+        Rendario.Common.Quantities.Angle ActualValue { get; }
     }
 }

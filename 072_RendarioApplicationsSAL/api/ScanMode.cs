@@ -20,6 +20,13 @@ namespace Rendario.Applications.SAL
         LineScan,
         PartialArea,
         RealTime,
-        Spot
+        Spot,
+        ScmDiscreteNoFlyback,
+        ScmDiscreteWithFlyback,
+        ScmSlow,
+        ScmFast,
+        ScmBeamleader,
+        ScmNotFlyback,
+        ScmHighQuality
     }
 }

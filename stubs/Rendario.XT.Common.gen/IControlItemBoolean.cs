@@ -10,5 +10,6 @@ namespace Rendario.XT.Common.gen
     {
         void SetTargetValue(bool value, enCallType callType);
         bool Value { get; }
+        bool TargetValue { get; }
     }
 }

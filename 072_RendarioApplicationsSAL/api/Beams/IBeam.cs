@@ -17,6 +17,11 @@ namespace Rendario.Applications.SAL.Beams
         IApertures Apertures { get; }
         IScanRotation ScanRotation { get; }
         IBeamCurrent BeamCurrent { get; }
+        IBeamCurrentIndex BeamCurrentIndex { get; }
+        IBeamBlanking BeamBlanker { get; }
+        IBeamIsOn BeamIsOn { get; }
         IHighVoltage HighVoltage { get; }
+        IWorkingDistance WorkingDistance { get; }
+        IBeamSpot BeamSpot { get; }
     }
 }

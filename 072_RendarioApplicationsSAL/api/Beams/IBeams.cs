@@ -9,6 +9,7 @@ namespace Rendario.Applications.SAL.Beams
         IElectronBeam ElectronBeam { get; }
         IIonBeam IonBeam { get; }
         IInfraredBeam InfraredBeam { get; }
-        ICollection<Rendario.Common.Metadata.BeamType> AvailableBeams { get; }
+        System.Collections.Generic.ICollection<Rendario.Common.Metadata.BeamType> AvailableBeams { get; }
+        IBeam this[Rendario.Common.Metadata.BeamType beamType] { get; }
     }
 }
