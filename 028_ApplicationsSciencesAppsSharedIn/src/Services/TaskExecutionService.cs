@@ -42,12 +42,33 @@ public class TaskExecutionService : ITaskExecutionService
     }
 
     /// <summary>
+<<<<<<< HEAD
     /// Sets the optics as <see cref="SetOptics"/> does, but the TEM magnification.
     /// </summary>
     public void SetStemOptics(Optics optics, bool retry)
     {
         var stemOptics = new Optics(optics) { TemMagnification = null };
         SetOptics(stemOptics, retry ? 2 : 1);
+=======
+    /// Moves the instrument's stage (the safe path when the options ask for it), then waits the
+    /// settling time in seconds.
+    /// </summary>
+    public void MoveStage(StagePosition position, StageAxisMask mask, double settlingTime, StageMovementOptions options)
+    {
+        var stage = InstrumentProvider.CreateInstrument().Column.Stage;
+        if (options.HasFlag(StageMovementOptions.Safe))
+        {
+            stage.SafeMove(position, false, mask);
+        }
+        else
+        {
+            stage.Move(position, false, mask);
+        }
+        if (settlingTime > 0)
+        {
+            Thread.Sleep(TimeSpan.FromSeconds(settlingTime));
+        }
+>>>>>>> gridsvc
     }
 
     private static void Apply(IColumn column, Optics optics)

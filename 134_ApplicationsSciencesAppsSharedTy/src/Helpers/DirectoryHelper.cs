@@ -1,5 +1,9 @@
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Services;
+<<<<<<< HEAD
+=======
+using Rendario.Applications.Common.Types;
+>>>>>>> gridsvc
 
 using System;
 using System.Collections.Generic;
@@ -13,6 +17,23 @@ namespace Applications.SciencesAppsShared.Types.Helpers
     /// </summary>
     public class DirectoryHelper : IDirectoryHelper
     {
+<<<<<<< HEAD
+=======
+        private readonly IFileSystemProvider _fileSystemProvider;
+
+        public DirectoryHelper() : this(new FileSystemProvider())
+        {
+        }
+
+        /// <summary>
+        /// Files and folders are looked up through the provider that the callers read and write through.
+        /// </summary>
+        public DirectoryHelper(IFileSystemProvider fileSystemProvider)
+        {
+            _fileSystemProvider = fileSystemProvider;
+        }
+
+>>>>>>> gridsvc
         public void CopyMetaDataToStorageDirectory(IStatusUpdateService statusUpdateService, ILogMessage log, string loadedSessionFileName, string path, string currentSessionName, string applicationDmFileName, string metadata, string applicationDefaultSessionDirectory)
         {
             // The session's metadata folder is copied beside the session file in the storage directory.
@@ -66,9 +87,15 @@ namespace Applications.SciencesAppsShared.Types.Helpers
 
         public string GetExtension(string path) => Path.GetExtension(path);
 
+<<<<<<< HEAD
         public bool FileExists(string path) => File.Exists(path);
 
         public bool DirectoryExists(string directoryPath) => Directory.Exists(directoryPath);
+=======
+        public bool FileExists(string path) => _fileSystemProvider.FileExists(path);
+
+        public bool DirectoryExists(string directoryPath) => _fileSystemProvider.DirectoryExists(directoryPath);
+>>>>>>> gridsvc
 
         public bool DirectoryExists(string directoryPath, bool ignoreAccessRights)
         {
