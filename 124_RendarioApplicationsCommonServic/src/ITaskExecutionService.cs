@@ -14,14 +14,13 @@ namespace Rendario.Applications.Common.Services
         void SetOptics(Optics optics, int attempts);
 
         /// <summary>
-<<<<<<< HEAD
         /// Sets STEM optics on the instrument; with retry set, a failed try is made once more.
         /// </summary>
         void SetStemOptics(Optics optics, bool retry);
-=======
+
+        /// <summary>
         /// Moves the stage on the masked axes and waits the settling time (seconds) after the move.
         /// </summary>
         void MoveStage(StagePosition position, StageAxisMask mask, double settlingTime, StageMovementOptions options);
->>>>>>> gridsvc
     }
 }

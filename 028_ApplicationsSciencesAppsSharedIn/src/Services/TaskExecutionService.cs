@@ -42,14 +42,15 @@ public class TaskExecutionService : ITaskExecutionService
     }
 
     /// <summary>
-<<<<<<< HEAD
     /// Sets the optics as <see cref="SetOptics"/> does, but the TEM magnification.
     /// </summary>
     public void SetStemOptics(Optics optics, bool retry)
     {
         var stemOptics = new Optics(optics) { TemMagnification = null };
         SetOptics(stemOptics, retry ? 2 : 1);
-=======
+    }
+
+    /// <summary>
     /// Moves the instrument's stage (the safe path when the options ask for it), then waits the
     /// settling time in seconds.
     /// </summary>
@@ -68,7 +69,6 @@ public class TaskExecutionService : ITaskExecutionService
         {
             Thread.Sleep(TimeSpan.FromSeconds(settlingTime));
         }
->>>>>>> gridsvc
     }
 
     private static void Apply(IColumn column, Optics optics)

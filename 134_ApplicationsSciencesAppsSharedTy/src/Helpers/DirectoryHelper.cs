@@ -1,9 +1,6 @@
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Services;
-<<<<<<< HEAD
-=======
 using Rendario.Applications.Common.Types;
->>>>>>> gridsvc
 
 using System;
 using System.Collections.Generic;
@@ -17,8 +14,6 @@ namespace Applications.SciencesAppsShared.Types.Helpers
     /// </summary>
     public class DirectoryHelper : IDirectoryHelper
     {
-<<<<<<< HEAD
-=======
         private readonly IFileSystemProvider _fileSystemProvider;
 
         public DirectoryHelper() : this(new FileSystemProvider())
@@ -33,7 +28,6 @@ namespace Applications.SciencesAppsShared.Types.Helpers
             _fileSystemProvider = fileSystemProvider;
         }
 
->>>>>>> gridsvc
         public void CopyMetaDataToStorageDirectory(IStatusUpdateService statusUpdateService, ILogMessage log, string loadedSessionFileName, string path, string currentSessionName, string applicationDmFileName, string metadata, string applicationDefaultSessionDirectory)
         {
             // The session's metadata folder is copied beside the session file in the storage directory.
@@ -87,15 +81,9 @@ namespace Applications.SciencesAppsShared.Types.Helpers
 
         public string GetExtension(string path) => Path.GetExtension(path);
 
-<<<<<<< HEAD
-        public bool FileExists(string path) => File.Exists(path);
-
-        public bool DirectoryExists(string directoryPath) => Directory.Exists(directoryPath);
-=======
         public bool FileExists(string path) => _fileSystemProvider.FileExists(path);
 
         public bool DirectoryExists(string directoryPath) => _fileSystemProvider.DirectoryExists(directoryPath);
->>>>>>> gridsvc
 
         public bool DirectoryExists(string directoryPath, bool ignoreAccessRights)
         {
