@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Rendario.SharedObjects;
 
 namespace Applications.SciencesAppsShared.GridAtlas.Datamodel
 {
@@ -7,6 +8,13 @@ namespace Applications.SciencesAppsShared.GridAtlas.Datamodel
     /// </summary>
     public interface ITile
     {
+        int Id { get; }
+        StagePosition StagePosition { get; }
         IEnumerable<INode> Nodes { get; }
+
+        /// <summary>
+        /// Loads the tile's image; the caller disposes it. Null when the tile has none.
+        /// </summary>
+        MicroscopeImage GetImage();
     }
 }

@@ -35,6 +35,19 @@ namespace Rendario.SharedObjects
         public IDictionary<string, object> CustomData { get; set; } = new Dictionary<string, object>();
 
         /// <summary>
+        /// Keeps the defocus applied during the acquisition in the custom data ("AppliedDefocus").
+        /// </summary>
+        public void SetAppliedDefocus(double defocus)
+        {
+            (CustomData ?? (CustomData = new Dictionary<string, object>()))["AppliedDefocus"] = defocus;
+        }
+
+        /// <summary>
+        /// The statistics of the image's pixels.
+        /// </summary>
+        public ImageStatistics Statistics => new ImageStatistics(RawImage);
+
+        /// <summary>
         /// The size of the raw image; empty while there is none.
         /// </summary>
         public Size Size => RawImage?.Size ?? Size.Empty;

@@ -25,6 +25,7 @@ namespace Rendario.SharedObjects
             Intensity = other.Intensity;
             BeamDiameter = other.BeamDiameter;
             Cameralength = other.Cameralength;
+            ImageShift = other.ImageShift;
             TemMagnification = other.TemMagnification == null ? null : new TemMagnification(other.TemMagnification);
         }
 
@@ -49,6 +50,11 @@ namespace Rendario.SharedObjects
         public double? BeamDiameter { get; set; }
 
         public double Cameralength { get; set; }
+
+        /// <summary>
+        /// The objective image shift.
+        /// </summary>
+        public System.Drawing.PointF ImageShift { get; set; }
 
         public TemMagnification TemMagnification { get; set; } = new TemMagnification();
     }

@@ -281,6 +281,12 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// <param name="to">Target coordinate system type</param>
         /// <param name="vector">Vector to convert</param>
         /// <returns>vector converted into the target coordinate system</returns>
+        public SizeF ConvertReferenceFromDifferentPosition(MicroscopeImagingContext context, PhysicalTransformation refMat, SizeF vector, PointF fromStagePosition, PointF toStagePosition)
+        {
+            var stageVector = ConvertVector(context, refMat, fromStagePosition, CoordinateSystem.Reference, CoordinateSystem.Stage, vector);
+            return ConvertVector(context, refMat, toStagePosition, CoordinateSystem.Stage, CoordinateSystem.Reference, stageVector);
+        }
+
         public SizeF ConvertVector(PointF? stagePosition, CoordinateSystem from, CoordinateSystem to, SizeF vector)
         {
             return ConvertVector(MicroscopeImagingContext.GetCurrentContext(false), stagePosition, from, to, vector);

@@ -52,6 +52,14 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// <summary>
         /// The STEM deflectors, which shift the scanned image.
         /// </summary>
-        StemDeflector = PhysicalPixel + 1
+        StemDeflector = PhysicalPixel + 1,
+        // Names the atlas tasks use for the same systems: pixels of the acquired (moving) image, the stage, the objective image shift.
+        Image = Pixel,
+        MovingImage = Pixel,
+        AcquisitionImage = Pixel,
+        CoordinatePixel = Pixel,
+        CoordinateCommonStage = Stage,
+        LinearizedStage = Stage,
+        ObjectiveImageShift = ImageShift
     }
 }

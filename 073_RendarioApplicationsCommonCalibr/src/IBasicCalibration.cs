@@ -12,6 +12,11 @@ namespace Rendario.Applications.Common.CalibrationsAccess
     {
         PhysicalTransformation GetReferenceMatrix(MicroscopeImagingContext context);
 
+        /// <summary>
+        /// A reference-system vector measured at one stage position, expressed at another.
+        /// </summary>
+        SizeF ConvertReferenceFromDifferentPosition(MicroscopeImagingContext context, PhysicalTransformation refMat, SizeF vector, PointF fromStagePosition, PointF toStagePosition);
+
         StagePosition GetStagePosition(MicroscopeImage image, Point pixPos);
 
         StagePosition GetStagePosition(MicroscopeImage image, PointF pixPos);

@@ -6,5 +6,9 @@ namespace Rendario.Applications.Common.CalibrationsAccess
     /// </summary>
     public interface IMicroscopeImagingContextProxy
     {
+        /// <summary>
+        /// The imaging context of the current instrument for the given optics and acquisition (camera).
+        /// </summary>
+        MicroscopeImagingContext GetContext(Rendario.SharedObjects.Optics optics, Rendario.SharedObjects.Acquisition acquisition);
     }
 }

@@ -5,5 +5,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Datamodel.Screening
     /// </summary>
     public interface INodeCategory
     {
+        int CategoryId { get; }
+        int NrOfNodes { get; }
     }
 }

@@ -23,7 +23,12 @@ namespace Rendario.Imaging
             Signed = SignedInt,
             // Grey-level names that callers use for unsigned integer pixels.
             Gray = UnsignedInt,
-            Monochrome = UnsignedInt
+            Monochrome = UnsignedInt,
+            // A complex pixel: a real and an imaginary float, 64 bits.
+            COMPLEX_PAIR,
+            // The library's own upper-case names.
+            INTENSITY = UnsignedInt,
+            FLOAT = Float
         }
 
         public enum Access
@@ -31,7 +36,9 @@ namespace Rendario.Imaging
             Read,
             Write,
             ReadWrite,
-            All
+            All,
+            WRITEABLE = Write,
+            RWABLE = ReadWrite
         }
 
         // The pixels, row after row StrideY bytes apart, pinned so that accessors can hand out their address.
@@ -69,13 +76,13 @@ namespace Rendario.Imaging
                 throw new ArgumentOutOfRangeException(nameof(size), "An image has a positive width and height.");
             }
 
-            bool colour = encoding > Encoding.Float;
+            bool colour = encoding > Encoding.Float && encoding != Encoding.COMPLEX_PAIR;
             if (bits <= 0 || bits > 64 || (encoding == Encoding.Float && bits != 32 && bits != 64) || (colour && bits % 8 != 0))
             {
                 throw new ArgumentOutOfRangeException(nameof(bits), $"{bits} bits do not hold a {encoding} pixel.");
             }
 
-            int bytesPerPixel = colour ? bits / 8 : bits <= 8 ? 1 : bits <= 16 ? 2 : bits <= 32 ? 4 : 8;
+            int bytesPerPixel = colour || encoding == Encoding.COMPLEX_PAIR ? bits / 8 : bits <= 8 ? 1 : bits <= 16 ? 2 : bits <= 32 ? 4 : 8;
             Descriptor = new RawImageDescriptor(size, encoding, bits, bytesPerPixel, Math.Max(strideY, size.Width * bytesPerPixel));
             buffer = new byte[Descriptor.StrideY * size.Height];
             handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
@@ -122,9 +129,32 @@ namespace Rendario.Imaging
 
         public Size Size => Descriptor.Size;
 
-        public ReadAccessor<T> GetReadAccess<T>() where T : struct
+        public RawImage.ReadAccessor<T> GetReadAccess<T>() where T : struct
         {
-            return new ReadAccessor<T>(this);
+            return new RawImage.ReadAccessor<T>(this);
+        }
+
+        /// <summary>
+        /// The read accessor under the name the library gives it inside RawImage.
+        /// </summary>
+        public class ReadAccessor<T> : Rendario.Imaging.ReadAccessor<T> where T : struct
+        {
+            internal ReadAccessor(RawImage image) : base(image)
+            {
+            }
+        }
+
+        /// <summary>
+        /// The address of the pixel at (x, y), for pixels of several values (complex pairs).
+        /// </summary>
+        internal IntPtr PixelAddress(int x, int y)
+        {
+            if (x < 0 || y < 0 || x >= Size.Width || y >= Size.Height)
+            {
+                throw new IndexOutOfRangeException($"({x}, {y}) lies outside the {Size.Width} x {Size.Height} image.");
+            }
+
+            return Address + Descriptor.Offset + y * Descriptor.StrideY + x * Descriptor.BytesPerPixel;
         }
 
         public WriteAccessor<T> GetWriteAccess<T>() where T : struct

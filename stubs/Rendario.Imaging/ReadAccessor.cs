@@ -14,7 +14,7 @@ namespace Rendario.Imaging
 
         public T this[int y, int x]
         {
-            get { return (T)Convert.ChangeType(Image[x, y], typeof(T)); }
+            get { return typeof(T).IsPrimitive ? (T)Convert.ChangeType(Image[x, y], typeof(T)) : System.Runtime.InteropServices.Marshal.PtrToStructure<T>(Image.PixelAddress(x, y)); }
         }
 
         /// <summary>

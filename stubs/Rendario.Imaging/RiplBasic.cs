@@ -13,6 +13,33 @@ namespace Rendario.Imaging
             return Map(image, v => v < lowLimit ? lowValue : v > highLimit ? highValue : v);
         }
 
+        public RawImage Threshold(RawImage image, double lowLimit, double lowValue, double highLimit, double highValue)
+        {
+            return Map(image, v => v < lowLimit ? lowValue : v > highLimit ? highValue : v);
+        }
+
+        /// <summary>
+        /// The pixel-wise difference of two images of one size, in the first image's encoding.
+        /// </summary>
+        public RawImage Subtract(RawImage image, RawImage other)
+        {
+            var result = new RawImage(image.Size, image.Descriptor.Encoding, image.Descriptor.Bits, RawImage.Access.ReadWrite);
+            for (int y = 0; y < image.Size.Height; y++)
+            {
+                for (int x = 0; x < image.Size.Width; x++)
+                {
+                    result[x, y] = image[x, y] - other[x, y];
+                }
+            }
+
+            return result;
+        }
+
+        public RawImage Abs(RawImage image)
+        {
+            return Map(image, Math.Abs);
+        }
+
         public RawImage Add(RawImage image, double value)
         {
             return Map(image, v => v + value);

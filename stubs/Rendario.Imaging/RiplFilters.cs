@@ -9,6 +9,13 @@ namespace Rendario.Imaging
         /// Blurs the image with a Gaussian of the given standard deviation in pixels into target,
         /// which may be the image itself; the border pixels repeat outwards.
         /// </summary>
+        public RawImage Gauss(RawImage image, double sigma)
+        {
+            var result = new RawImage(image.Size, image.Descriptor.Encoding, image.Descriptor.Bits, RawImage.Access.ReadWrite);
+            Gauss(image, sigma, result);
+            return result;
+        }
+
         public void Gauss(RawImage image, double sigma, RawImage target)
         {
             int radius = Math.Max(1, (int)Math.Ceiling(3 * sigma));

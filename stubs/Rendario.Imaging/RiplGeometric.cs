@@ -9,6 +9,24 @@ namespace Rendario.Imaging
         /// <summary>
         /// Each pixel of the result is the mean of a binSize x binSize block; a partial block at the edge is dropped.
         /// </summary>
+        public RawImage Rebin(RawImage image, int binSize, RIPL.RebinMode mode)
+        {
+            var result = Rebin(image, binSize);
+            if (mode == RIPL.RebinMode.Sum)
+            {
+                new RiplBasic().SetTo(result, 0);
+                for (int y = 0; y < result.Size.Height * binSize; y++)
+                {
+                    for (int x = 0; x < result.Size.Width * binSize; x++)
+                    {
+                        result[x / binSize, y / binSize] += image[x, y];
+                    }
+                }
+            }
+
+            return result;
+        }
+
         public RawImage Rebin(RawImage image, int binSize)
         {
             if (binSize < 1 || binSize > image.Size.Width || binSize > image.Size.Height)

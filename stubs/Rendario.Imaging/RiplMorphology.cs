@@ -30,5 +30,47 @@ namespace Rendario.Imaging
 
             return result;
         }
+
+        /// <summary>
+        /// Numbers the regions of non-zero pixels 1, 2, … in a 32-bit image; the background stays 0.
+        /// </summary>
+        public RawImage LabelRegions(RawImage image, RIPL.Connectedness connectedness)
+        {
+            var labels = new RawImage(image.Size, RawImage.Encoding.UnsignedInt, 32, RawImage.Access.ReadWrite);
+            int width = image.Size.Width, height = image.Size.Height, next = 0;
+            var stack = new System.Collections.Generic.Stack<(int X, int Y)>();
+            for (int y = 0; y < height; y++)
+            {
+                for (int x = 0; x < width; x++)
+                {
+                    if (image[x, y] == 0 || labels[x, y] != 0)
+                    {
+                        continue;
+                    }
+
+                    labels[x, y] = ++next;
+                    stack.Push((x, y));
+                    while (stack.Count > 0)
+                    {
+                        var (px, py) = stack.Pop();
+                        for (int j = -1; j <= 1; j++)
+                        {
+                            for (int i = -1; i <= 1; i++)
+                            {
+                                int nx = px + i, ny = py + j;
+                                bool neighbour = connectedness == RIPL.Connectedness.EightConnected ? (i != 0 || j != 0) : Math.Abs(i) + Math.Abs(j) == 1;
+                                if (neighbour && nx >= 0 && ny >= 0 && nx < width && ny < height && image[nx, ny] != 0 && labels[nx, ny] == 0)
+                                {
+                                    labels[nx, ny] = next;
+                                    stack.Push((nx, ny));
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            return labels;
+        }
     }
 }

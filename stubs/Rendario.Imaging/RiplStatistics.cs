@@ -15,6 +15,63 @@ namespace Rendario.Imaging
             return Fold(image, Math.Max, double.MinValue);
         }
 
+        public double Mean(RawImage image)
+        {
+            return Fold(image, (sum, v) => sum + v, 0) / (image.Size.Width * image.Size.Height);
+        }
+
+        /// <summary>
+        /// The number of pixels of each integer value, from 0 to the largest value in the image.
+        /// </summary>
+        public int[] Histogram(RawImage image)
+        {
+            var histogram = new int[(int)Math.Max(0, Maximum(image)) + 1];
+            Fold(image, (unused, v) => v >= 0 ? ++histogram[(int)v] : 0, 0);
+            return histogram;
+        }
+
+        /// <summary>
+        /// The number of pixels that hold the value.
+        /// </summary>
+        public int Count(RawImage image, double value)
+        {
+            return (int)Fold(image, (count, v) => v == value ? count + 1 : count, 0);
+        }
+
+        /// <summary>
+        /// The pixels that are larger than every other pixel within the radius (a square neighbourhood).
+        /// </summary>
+        public RIPL.Peak[] FindLocalMaxima(RawImage image, int radius)
+        {
+            var peaks = new System.Collections.Generic.List<RIPL.Peak>();
+            for (int y = 0; y < image.Size.Height; y++)
+            {
+                for (int x = 0; x < image.Size.Width; x++)
+                {
+                    double value = image[x, y];
+                    bool isMaximum = true;
+                    for (int j = Math.Max(0, y - radius); j <= Math.Min(image.Size.Height - 1, y + radius) && isMaximum; j++)
+                    {
+                        for (int i = Math.Max(0, x - radius); i <= Math.Min(image.Size.Width - 1, x + radius); i++)
+                        {
+                            if ((i != x || j != y) && (image[i, j] > value || (image[i, j] == value && (j < y || (j == y && i < x)))))
+                            {
+                                isMaximum = false;
+                                break;
+                            }
+                        }
+                    }
+
+                    if (isMaximum)
+                    {
+                        peaks.Add(new RIPL.Peak(new System.Drawing.PointF(x, y), value));
+                    }
+                }
+            }
+
+            return peaks.ToArray();
+        }
+
         private static double Fold(RawImage image, Func<double, double, double> function, double seed)
         {
             double result = seed;

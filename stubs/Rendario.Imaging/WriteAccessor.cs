@@ -14,8 +14,18 @@ namespace Rendario.Imaging
 
         public T this[int y, int x]
         {
-            get { return (T)Convert.ChangeType(image[x, y], typeof(T)); }
-            set { image[x, y] = Convert.ToDouble(value); }
+            get { return typeof(T).IsPrimitive ? (T)Convert.ChangeType(image[x, y], typeof(T)) : System.Runtime.InteropServices.Marshal.PtrToStructure<T>(image.PixelAddress(x, y)); }
+            set
+            {
+                if (typeof(T).IsPrimitive)
+                {
+                    image[x, y] = Convert.ToDouble(value);
+                }
+                else
+                {
+                    System.Runtime.InteropServices.Marshal.StructureToPtr(value, image.PixelAddress(x, y), false);
+                }
+            }
         }
 
         /// <summary>

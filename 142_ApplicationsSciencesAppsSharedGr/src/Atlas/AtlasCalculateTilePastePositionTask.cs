@@ -1,6 +1,6 @@
-using Common.Quantities;
 using Rendario.Applications.Common.CalibrationsAccess;
 using Applications.SciencesAppsShared.Types.Helpers;
+using Applications.SciencesAppsShared.Types.Extensions;
 using Rendario.SharedObjects;
 using System;
 using System.Drawing;

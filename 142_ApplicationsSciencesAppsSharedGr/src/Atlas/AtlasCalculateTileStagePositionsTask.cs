@@ -7,7 +7,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using Rendario.Applications.Common.Types;
 using Applications.SciencesAppsShared.Types.Helpers;
+using Applications.SciencesAppsShared.Types.Extensions;
 using Rendario.Types;
+using Rendario.Drawing;
 
 namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Atlas
 {

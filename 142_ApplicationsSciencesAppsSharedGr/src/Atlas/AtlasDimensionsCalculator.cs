@@ -4,6 +4,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Atlas
     using System.Drawing;
 
     using Applications.SciencesAppsShared.Types.Helpers;
+    using Applications.SciencesAppsShared.Types.Extensions;
 
     using Rendario.Applications.Common.CalibrationsAccess;
     using Rendario.Applications.Common.Logging;
