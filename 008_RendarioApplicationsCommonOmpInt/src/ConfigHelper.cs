@@ -14,8 +14,6 @@ namespace Rendario.Applications.Common.Omp.Interface
 
         public bool? GetBoolFromAppSettings(string key) => ToBool(GetStringFromAppSettings(key));
 
-        public bool ShouldSaveDiagnosticData() => GetBoolFromAppSettings("SaveDiagnosticData") == true;
-
         public int? GetIntFromAppSettings(string key) => ToInt(GetStringFromAppSettings(key));
 
         public void SetAppSettingsKeyValue(string key, string value)

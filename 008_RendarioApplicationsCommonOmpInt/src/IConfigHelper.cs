@@ -10,11 +10,6 @@ namespace Rendario.Applications.Common.Omp.Interface
 
         bool? GetBoolFromAppSettings(string key);
 
-        /// <summary>
-        /// Whether intermediate images are kept for diagnosis (app setting SaveDiagnosticData).
-        /// </summary>
-        bool ShouldSaveDiagnosticData();
-
         int? GetIntFromAppSettings(string key);
 
         void SetAppSettingsKeyValue(string key, string value);

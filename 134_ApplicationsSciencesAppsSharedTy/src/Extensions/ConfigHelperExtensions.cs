@@ -15,5 +15,13 @@ namespace Applications.SciencesAppsShared.Types.Extensions
         {
             return configHelper.GetStringFromAppSettings("SimulatedSampleType");
         }
+
+        /// <summary>
+        /// Whether intermediate images are kept for diagnosis (app setting SaveDiagnosticData).
+        /// </summary>
+        public static bool ShouldSaveDiagnosticData(this IConfigHelper configHelper)
+        {
+            return configHelper.GetBoolFromAppSettings("SaveDiagnosticData") == true;
+        }
     }
 }
