@@ -40,6 +40,14 @@ namespace JalsaFen.Core.Utilities.Dispose
         }
 
         /// <summary>
+        /// Runs the do action on the target now and the undo action on it when this object is disposed.
+        /// </summary>
+        protected void DisposableAction<T>(T target, Action<T> doAction, Action<T> undoAction)
+        {
+            DisposableAction(() => doAction(target), () => undoAction(target));
+        }
+
+        /// <summary>
         /// Disposes the given object with this one; returns it, so it can be assigned in one step.
         /// </summary>
         protected T Disposable<T>(T disposable) where T : class, IDisposable

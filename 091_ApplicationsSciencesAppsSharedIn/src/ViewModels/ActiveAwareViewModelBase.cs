@@ -1,15 +1,28 @@
 using System;
-using Prism.Mvvm;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading;
 
 namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
 {
     /// <summary>
-    /// A bindable view model that knows whether its view is the active one, and tells its subclasses
-    /// and listeners when that changes.
+    /// A view model that knows whether its view is the active one, and tells its subclasses and
+    /// listeners when that changes. Subclasses keep their values in the view model base's store, or
+    /// in fields of their own set through <see cref="SetProperty{T}(ref T, T, string)"/>.
     /// </summary>
-    public abstract class ActiveAwareViewModelBase : BindableBase
+    public abstract class ActiveAwareViewModelBase : ViewModelBase
     {
         private bool isActive;
+
+        protected ActiveAwareViewModelBase()
+            : this(null)
+        {
+        }
+
+        protected ActiveAwareViewModelBase(SynchronizationContext synchronizationContext)
+            : base(synchronizationContext)
+        {
+        }
 
         public event EventHandler IsActiveChanged;
 
@@ -23,6 +36,21 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
                     OnIsActiveChanged();
                 }
             }
+        }
+
+        /// <summary>
+        /// Sets the field and tells listeners, when the value differs.
+        /// </summary>
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value))
+            {
+                return false;
+            }
+
+            storage = value;
+            RaisePropertyChanged(propertyName);
+            return true;
         }
 
         protected virtual void OnIsActiveChanged()

@@ -5,7 +5,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf.Model {
         using System.Threading.Tasks;
         using Rendario.Applications.Common.Services;
         using Grpc.Core.Utils;
-        using GridAtlas.ServiceShared.SystemEventsRelaySvc;
+        using static GridAtlas.ServiceShared.SystemEventsRelaySvc;
 
         /// <summary>
         /// Relays status, notification and instrument lock messages from the background service's

@@ -29,7 +29,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf.ViewModels.
         public bool IsSelected
         {
             get => GetProperty<bool>();
-            set => SetProperty(value, onAfterSet: OnIsSelectedChanged);
+            set => SetProperty(value, post: OnIsSelectedChanged);
         }
 
         public int NrOfNodes

@@ -75,7 +75,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf.ViewModels.
             get => GetProperty<ScreeningSessionViewModel>();
             // Moves the change handler from the old session (Item1) to the new one (Item2), so
             // edits to a replaced session no longer refresh ApplyCommand; either side may be null.
-            set => SetProperty(value, onAfterSet: d =>
+            set => SetProperty(value, onValueChanging: d =>
                 {
                     if (d.Item1 != null)
                     {
