@@ -1,7 +1,7 @@
 using Applications.EpuD.GridAtlas.UserInterface.ViewModels;
 using Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf;
 using Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf.ViewModels;
-using Applications.SciencesAppsShared.InfrastructureWpf.UnityExtensions;
+using Applications.SciencesAppsShared.Infrastructure.Common;
 using Rendario.Applications.Common.Services;
 using Prism.Regions;
 
