@@ -39,9 +39,10 @@ namespace Rendario.Imaging
         }
 
         /// <summary>
-        /// The pixels that are larger than every other pixel within the radius (a square neighbourhood).
+        /// The given number of highest local maxima: pixels larger than their 8 neighbours (the first
+        /// of equal neighbours counts), highest first.
         /// </summary>
-        public RIPL.Peak[] FindLocalMaxima(RawImage image, int radius)
+        public RIPL.Peak[] FindLocalMaxima(RawImage image, int numberOfMaxima)
         {
             var peaks = new System.Collections.Generic.List<RIPL.Peak>();
             for (int y = 0; y < image.Size.Height; y++)
@@ -50,9 +51,9 @@ namespace Rendario.Imaging
                 {
                     double value = image[x, y];
                     bool isMaximum = true;
-                    for (int j = Math.Max(0, y - radius); j <= Math.Min(image.Size.Height - 1, y + radius) && isMaximum; j++)
+                    for (int j = Math.Max(0, y - 1); j <= Math.Min(image.Size.Height - 1, y + 1) && isMaximum; j++)
                     {
-                        for (int i = Math.Max(0, x - radius); i <= Math.Min(image.Size.Width - 1, x + radius); i++)
+                        for (int i = Math.Max(0, x - 1); i <= Math.Min(image.Size.Width - 1, x + 1); i++)
                         {
                             if ((i != x || j != y) && (image[i, j] > value || (image[i, j] == value && (j < y || (j == y && i < x)))))
                             {
@@ -69,7 +70,7 @@ namespace Rendario.Imaging
                 }
             }
 
-            return peaks.ToArray();
+            return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Take(System.Linq.Enumerable.OrderByDescending(peaks, p => p.Value), numberOfMaxima));
         }
 
         private static double Fold(RawImage image, Func<double, double, double> function, double seed)

@@ -23,7 +23,7 @@ namespace Rendario.Imaging
                 }
             }
 
-            Fourier.Forward2D(samples, height, width, FourierOptions.AsymmetricScaling);
+            Transform2D(samples, width, height, Fourier.Forward);
             var result = new RawImage(new System.Drawing.Size(width / 2 + 1, height), RawImage.Encoding.COMPLEX_PAIR, 64, RawImage.Access.ReadWrite);
             using (var writer = result.GetWriteAccess<ComplexPair>())
             {
@@ -59,7 +59,7 @@ namespace Rendario.Imaging
                 }
             }
 
-            Fourier.Inverse2D(samples, height, width, FourierOptions.AsymmetricScaling);
+            Transform2D(samples, width, height, Fourier.Inverse);
             var result = new RawImage(image.Size, RawImage.Encoding.COMPLEX_PAIR, 64, RawImage.Access.ReadWrite);
             using (var writer = result.GetWriteAccess<ComplexPair>())
             {
@@ -74,6 +74,36 @@ namespace Rendario.Imaging
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Transforms the rows, then the columns, of samples kept row after row; the forward
+        /// transform is unscaled, the inverse scaled by 1 / (width * height).
+        /// </summary>
+        private static void Transform2D(Complex[] samples, int width, int height, System.Action<Complex[], FourierOptions> transform)
+        {
+            var row = new Complex[width];
+            for (int y = 0; y < height; y++)
+            {
+                System.Array.Copy(samples, y * width, row, 0, width);
+                transform(row, FourierOptions.AsymmetricScaling);
+                System.Array.Copy(row, 0, samples, y * width, width);
+            }
+
+            var column = new Complex[height];
+            for (int x = 0; x < width; x++)
+            {
+                for (int y = 0; y < height; y++)
+                {
+                    column[y] = samples[y * width + x];
+                }
+
+                transform(column, FourierOptions.AsymmetricScaling);
+                for (int y = 0; y < height; y++)
+                {
+                    samples[y * width + x] = column[y];
+                }
+            }
         }
 
         /// <summary>
