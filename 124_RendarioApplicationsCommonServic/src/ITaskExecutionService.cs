@@ -22,5 +22,19 @@ namespace Rendario.Applications.Common.Services
         /// Moves the stage on the masked axes and waits the settling time (seconds) after the move.
         /// </summary>
         void MoveStage(StagePosition position, StageAxisMask mask, double settlingTime, StageMovementOptions options);
+
+        /// <summary>
+        /// Acquires a camera image with the acquisition settings (camera, binning, readout area,
+        /// exposure), having set the optics first when setOptics is given.
+        /// </summary>
+        MicroscopeImage AcquireCcdImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+            bool setOptics, AcquireCcdImageOptions options, IStatusUpdateService statusUpdateService, IImageStorageParameters imageStorageParameters = null,
+            bool isPreview = false, IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false);
+
+        /// <summary>
+        /// Sets the STEM optics and acquires a scanned image with the acquisition's scanning detector.
+        /// </summary>
+        MicroscopeImage AcquireStemImage(Acquisition acquisition, Optics optics, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+            IStatusUpdateService statusUpdateService);
     }
 }

@@ -63,6 +63,24 @@ namespace Rendario.Applications.Common.Tasks
 
         protected abstract void OnExecute();
 
+        /// <summary>
+        /// Runs one step of the task, once the task is not paused; a stopped task ends here.
+        /// </summary>
+        protected void ExecuteSubTask(Action step)
+        {
+            CheckExecutionStatus();
+            step();
+        }
+
+        /// <summary>
+        /// Runs a sub-task as one step of the task, once the task is not paused; a stopped task ends here.
+        /// </summary>
+        protected void ExecuteSubTask(ITask subTask)
+        {
+            CheckExecutionStatus();
+            subTask.Execute();
+        }
+
         protected void CheckExecutionStatus()
         {
             _notPaused.Wait();

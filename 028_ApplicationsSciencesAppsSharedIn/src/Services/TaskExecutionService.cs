@@ -71,6 +71,62 @@ public class TaskExecutionService : ITaskExecutionService
         }
     }
 
+    /// <summary>
+    /// Acquires with the camera that the acquisition names, its parameters taken from the
+    /// acquisition (binning, readout area, exposure); the optics are set first when setOptics is
+    /// given. The image carries the stage position it was taken at. The acquisition-task factory,
+    /// options, storage and column-valve arguments change nothing here: the camera is read at once.
+    /// </summary>
+    public MicroscopeImage AcquireCcdImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+        bool setOptics, AcquireCcdImageOptions options, IStatusUpdateService statusUpdateService, IImageStorageParameters imageStorageParameters = null,
+        bool isPreview = false, IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false)
+    {
+        if (setOptics)
+        {
+            SetOptics(optics, 1);
+        }
+
+        var instrument = InstrumentProvider.CreateInstrument();
+        var camera = instrument.Acquisition.AvailableCameras.First(c => c.Name == acquisition.Camera.Name);
+        var parameters = camera.GetDefaultAcqParams();
+        parameters.FromSharedAcquisition(acquisition);
+        statusUpdateService?.ReportStatus($"Acquiring {description} image..");
+        return WithStagePosition(new MicroscopeImage(camera.AcquireImage(parameters).RawImage), instrument);
+    }
+
+    /// <summary>
+    /// Sets the STEM optics and scans one full-size frame with the scanning detector that the
+    /// acquisition names (the first one when it names none).
+    /// </summary>
+    public MicroscopeImage AcquireStemImage(Acquisition acquisition, Optics optics, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+        IStatusUpdateService statusUpdateService)
+    {
+        SetStemOptics(optics, false);
+        var instrument = InstrumentProvider.CreateInstrument();
+        var detector = instrument.Detectors.ScanningDetectors.FirstOrDefault(d => d.Name == acquisition.ScanningDetector?.Name)
+                       ?? instrument.Detectors.ScanningDetectors.First();
+        statusUpdateService?.ReportStatus($"Acquiring {description} image..");
+        return WithStagePosition(new MicroscopeImage(instrument.Acquisition.AcquireImage(detector, new FullFrameScan())), instrument);
+    }
+
+    private static MicroscopeImage WithStagePosition(MicroscopeImage image, IInstrument instrument)
+    {
+        image.MicroscopeData.Stage.Position = instrument.Column.Stage.Position;
+        return image;
+    }
+
+    /// <summary>
+    /// One full-size, unbinned frame with no segments chosen.
+    /// </summary>
+    private sealed class FullFrameScan : IRasterScanParams
+    {
+        public RasterScanImageSize Size => RasterScanImageSize.Full;
+
+        public int Binning => 1;
+
+        public IDictionary<string, IList<string>> EnabledSegmentNames { get; } = new Dictionary<string, IList<string>>();
+    }
+
     private static void Apply(IColumn column, Optics optics)
     {
         column.SetMode(optics);

@@ -25,5 +25,12 @@ namespace Applications.SciencesAppsShared.Types.Extensions
             double sin = Math.Sin(radians);
             return new Vector(vector.X * cos - vector.Y * sin, vector.X * sin + vector.Y * cos);
         }
+
+        public static System.Drawing.SizeF Rotate(this System.Drawing.SizeF vector, double radians)
+        {
+            double cos = Math.Cos(radians);
+            double sin = Math.Sin(radians);
+            return new System.Drawing.SizeF((float)(vector.Width * cos - vector.Height * sin), (float)(vector.Width * sin + vector.Height * cos));
+        }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Applications.SciencesAppsShared.GridAtlas.Datamodel;
-using Applications.SciencesAppsShared.GridAtlas.Datamodel.Helpers;
 using Applications.SciencesAppsShared.Tasks;
 using Applications.SciencesAppsShared.Types.AtlasAlignment;
 using Rendario.Applications.Common.Logging;

@@ -1,3 +1,4 @@
+using Applications.SciencesAppsShared.GridAtlas.Datamodel;
 using Applications.SciencesAppsShared.Types.AtlasAlignment;
 using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.SciencesAppsShared.Types.Services;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Applications.SciencesAppsShared.GridAtlas.Datamodel;
-using Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment.Tracking;
 using Applications.SciencesAppsShared.Types;
 using Applications.SciencesAppsShared.Types.AtlasAlignment;
 using Applications.SciencesAppsShared.Types.Extensions;
