@@ -8,7 +8,8 @@ namespace Applications.SciencesAppsShared.Types.Helpers
     /// <summary>
     /// Retracts and inserts the objective aperture of the microscope. An aperture is named by its
     /// diameter in micrometres; inserting with no name puts back the aperture that was selected.
-    /// A disabled mechanism is left alone (false) unless the disabled check is ignored.
+    /// A disabled mechanism is left alone (false) unless the disabled check is ignored; one already
+    /// in the asked state is left as it is.
     /// </summary>
     public class ObjectiveApertureOperator : IObjectiveApertureOperator
     {
@@ -50,7 +51,11 @@ namespace Applications.SciencesAppsShared.Types.Helpers
                 mechanism.SelectAperture(aperture);
             }
 
-            mechanism.Insert();
+            if (mechanism.State != ApertureMechanismState.Inserted)
+            {
+                mechanism.Insert();
+            }
+
             return mechanism.State == ApertureMechanismState.Inserted;
         }
 
@@ -62,7 +67,11 @@ namespace Applications.SciencesAppsShared.Types.Helpers
                 return false;
             }
 
-            mechanism.Retract();
+            if (mechanism.State != ApertureMechanismState.Retracted)
+            {
+                mechanism.Retract();
+            }
+
             return mechanism.State == ApertureMechanismState.Retracted;
         }
 
