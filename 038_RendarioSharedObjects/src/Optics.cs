@@ -26,7 +26,6 @@ namespace Rendario.SharedObjects
             Intensity = other.Intensity;
             BeamDiameter = other.BeamDiameter;
             Cameralength = other.Cameralength;
-            ImageShift = other.ImageShift;
             TemMagnification = other.TemMagnification == null ? null : new TemMagnification(other.TemMagnification);
             Focus = other.Focus;
             Defocus = other.Defocus;
@@ -70,11 +69,6 @@ namespace Rendario.SharedObjects
         public double? BeamDiameter { get; set; }
 
         public double Cameralength { get; set; }
-
-        /// <summary>
-        /// The objective image shift.
-        /// </summary>
-        public System.Drawing.PointF ImageShift { get; set; }
 
         public TemMagnification TemMagnification { get; set; } = new TemMagnification();
 
