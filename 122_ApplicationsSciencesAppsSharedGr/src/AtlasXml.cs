@@ -32,8 +32,11 @@ namespace Applications.SciencesAppsShared.GridAtlas.Persistence
 
         public string OutputFolder { get; set; }
 
+        // The settings objects carry interfaces and read-only members that XML serialization cannot write; they are kept with the atlas in memory.
+        [XmlIgnore]
         public Optics OpticsSettings { get; set; }
 
+        [XmlIgnore]
         public Acquisition AcquisitionSettings { get; set; }
 
         [XmlIgnore]
