@@ -75,12 +75,12 @@ namespace Rendario.Imaging
         }
 
         /// <summary>
-        /// Rotates counter-clockwise by the angle in degrees about the image centre, keeping the size; uncovered pixels are 0.
+        /// Rotates counter-clockwise by the angle in radians (as its callers give it) about the image centre, keeping the size; uncovered pixels are 0.
         /// </summary>
         public RawImage Rotate(RawImage image, double angle)
         {
             var result = new RawImage(image.Size, image.Descriptor.Encoding, image.Descriptor.Bits, RawImage.Access.ReadWrite);
-            double radians = angle * Math.PI / 180.0;
+            double radians = angle;
             double cos = Math.Cos(radians), sin = Math.Sin(radians);
             double centreX = (image.Size.Width - 1) / 2.0, centreY = (image.Size.Height - 1) / 2.0;
             for (int y = 0; y < image.Size.Height; y++)
