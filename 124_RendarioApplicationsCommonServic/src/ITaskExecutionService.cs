@@ -11,7 +11,7 @@ namespace Rendario.Applications.Common.Services
         /// <summary>
         /// Sets the optics on the instrument, trying at most the given number of times.
         /// </summary>
-        void SetOptics(Optics optics, int attempts);
+        void SetOptics(Optics optics, double attempts);
 
         /// <summary>
         /// Sets STEM optics on the instrument; with retry set, a failed try is made once more.
@@ -29,7 +29,7 @@ namespace Rendario.Applications.Common.Services
         /// </summary>
         MicroscopeImage AcquireCcdImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
             bool setOptics, AcquireCcdImageOptions options, IStatusUpdateService statusUpdateService, IImageStorageParameters imageStorageParameters = null,
-            bool isPreview = false, IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false);
+            bool isPreview = false, Rendario.Applications.Common.Tasks.IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false);
 
         /// <summary>
         /// Sets the STEM optics and acquires a scanned image with the acquisition's scanning detector.

@@ -42,7 +42,7 @@ namespace JalsaFen.Core.Utilities.Dispose
         /// <summary>
         /// Runs the do action on the target now and the undo action on it when this object is disposed.
         /// </summary>
-        protected void DisposableAction<T>(T target, Action<T> doAction, Action<T> undoAction)
+        protected void DisposableAction<TTarget>(TTarget target, Action<TTarget> doAction, Action<TTarget> undoAction)
         {
             DisposableAction(() => doAction(target), () => undoAction(target));
         }

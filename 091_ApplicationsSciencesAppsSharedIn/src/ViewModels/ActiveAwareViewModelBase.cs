@@ -6,16 +6,15 @@ using System.Threading;
 namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
 {
     /// <summary>
-    /// A view model that knows whether its view is the active one, and tells its subclasses and
-    /// listeners when that changes. Subclasses keep their values in the view model base's store, or
-    /// in fields of their own set through <see cref="SetProperty{T}(ref T, T, string)"/>.
+    /// A view model that knows whether its view is the active one, and tells its subclasses
+    /// and listeners when that changes.
     /// </summary>
     public abstract class ActiveAwareViewModelBase : ViewModelBase
     {
         private bool isActive;
 
         protected ActiveAwareViewModelBase()
-            : this(null)
+            : base(null)
         {
         }
 
@@ -38,8 +37,13 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             }
         }
 
+        protected virtual void OnIsActiveChanged()
+        {
+            IsActiveChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         /// <summary>
-        /// Sets the field and tells listeners, when the value differs.
+        /// Stores the value in its field and raises PropertyChanged when it differs.
         /// </summary>
         protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
         {
@@ -51,11 +55,6 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             storage = value;
             RaisePropertyChanged(propertyName);
             return true;
-        }
-
-        protected virtual void OnIsActiveChanged()
-        {
-            IsActiveChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }
