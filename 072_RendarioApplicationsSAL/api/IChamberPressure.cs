@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ChamberPressureControlItem.</summary>
-    public interface IChamberPressure
+    public interface IChamberPressure : IPressure
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by EColumPressure2ControlItem.</summary>
-    public interface IEColumPressure2
+    public interface IEColumPressure2 : IPressure
     {
     }
 }

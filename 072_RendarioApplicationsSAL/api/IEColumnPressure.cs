@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by EColumnPressureParameter.</summary>
-    public interface IEColumnPressure
+    public interface IEColumnPressure : IPressure
     {
     }
 }

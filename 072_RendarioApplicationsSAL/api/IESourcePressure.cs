@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ESourcePressureControlItem.</summary>
-    public interface IESourcePressure
+    public interface IESourcePressure : IPressure
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by IColumnPressureParameter.</summary>
-    public interface IIColumnPressure
+    public interface IIColumnPressure : IPressure
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by IGPLowerPressureControlItem.</summary>
-    public interface IIGPLowerPressure
+    public interface IIGPLowerPressure : IPressure
     {
     }
 }

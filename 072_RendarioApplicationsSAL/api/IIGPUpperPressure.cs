@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by IGPUpperPressureControlItem.</summary>
-    public interface IIGPUpperPressure
+    public interface IIGPUpperPressure : IPressure
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by LoadlockPressureControlItem.</summary>
-    public interface ILoadlockPressure
+    public interface ILoadlockPressure : IPressure
     {
     }
 }

@@ -15,5 +15,14 @@ namespace Rendario.Applications.SAL
             : base(message, innerException)
         {
         }
+
+        public SALVacuumException()
+        {
+        }
+
+        protected SALVacuumException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
     }
 }

@@ -18,5 +18,6 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         void SetTargetValue([In] enPlasmaCleaningMode enState, [In] enCallType CallType = enCallType.ctAsync);
+        enPlasmaCleaningMode Value { get; }
     }
 }

@@ -437,6 +437,11 @@ namespace Rendario.XT.Instrument.gen
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime), DispId(1)]
 		void SetTargetValue([In] enVacuumGasType State, [In] Rendario.XT.Common.gen.enCallType CallType = Rendario.XT.Common.gen.enCallType.ctSynchronous);
+		enVacuumGasType TargetValue { get; }
+		enVacuumGasType Value { get; }
+		bool IsControllable { get; }
+		IVacuumGasTypes AvailableStates { get; }
+		bool get_IsStateAllowed([In] enVacuumGasType State);
 	}
 	
 	/// <summary>

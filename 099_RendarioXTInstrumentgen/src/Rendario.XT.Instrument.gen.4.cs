@@ -103,6 +103,11 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         void SetTargetValue([In] enVacuumMode State, [In] enCallType CallType = 0);
+        enVacuumMode TargetValue { get; }
+        enVacuumMode Value { get; }
+        bool IsControllable { get; }
+        IVacuumModes AvailableStates { get; }
+        bool get_IsStateAllowed([In] enVacuumMode State);
     }
 
     [ComImport, Guid("FB9B7A06-DD31-4A0C-857C-001E4F7D79B1"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]

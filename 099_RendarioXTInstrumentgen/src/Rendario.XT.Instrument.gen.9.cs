@@ -111,6 +111,12 @@ namespace Rendario.XT.Instrument.gen
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void SetTargetValue([In] enVacuumMode State, [In]Rendario.XT.Common.gen.enCallType CallType = default(Rendario.XT.Common.gen.enCallType));
+		public virtual extern enVacuumMode TargetValue { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		public virtual extern enVacuumMode Value { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		public virtual extern bool IsControllable { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		public virtual extern IVacuumModes AvailableStates { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		public virtual extern bool get_IsStateAllowed([In] enVacuumMode State);
 	}
 
 	[GuidAttribute("24FDA43F-13B5-4CBA-AA8E-EE87249C4B92"),ComSourceInterfaces(typeof(IVacuumNeedleValveEvents))]

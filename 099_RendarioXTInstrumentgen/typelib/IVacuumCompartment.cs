@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IVacuumCompartment
     {
+        string Name { get; }
+        int Type { get; }
+        enVacuumCompartmentState State { get; }
     }
 }

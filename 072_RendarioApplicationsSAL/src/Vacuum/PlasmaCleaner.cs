@@ -129,7 +129,7 @@ namespace Rendario.Applications.SAL.Vacuum
         /// Throws unless the action is Idle. msg is put into the sentence, for example "pumped",
         /// giving "Chamber can't be pumped at this time. State:…".
         /// </summary>
-        static public void CheckState(IAction ac, string msg)
+        static public void CheckState(Rendario.XT.Common.gen.IAction ac, string msg)
         {
             if (ac.State != enActionState.Idle)
             {

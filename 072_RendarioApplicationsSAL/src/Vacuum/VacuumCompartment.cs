@@ -46,18 +46,18 @@ namespace Rendario.Applications.SAL.Vacuum
         /// </summary>
         public IVacuumCompartmentState State { get { return this; } }
 
-        public VacuumCompartmentType Type { get { return ((Rendario.XT.Instrument.gen.IVacuumCompartment)OMObject).Type; } }
+        public VacuumCompartmentType Type { get { return (VacuumCompartmentType)((Rendario.XT.Instrument.gen.IVacuumCompartment)OMObject).Type; } }
 
         /// <summary>
         /// Current state is read from the object model on every access, not cached.
         /// </summary>
-        public VacuumCompartmentState ActualValue { get { return ((Rendario.XT.Instrument.gen.IVacuumCompartment)OMObject).State; } }
+        public VacuumCompartmentState ActualValue { get { return (VacuumCompartmentState)((Rendario.XT.Instrument.gen.IVacuumCompartment)OMObject).State; } }
 
         public IVacuumCompartmentPressure Pressure { get { return compartmentPressure; } }
 
         private void VacuumCompartment_OnStateChanged(enVacuumCompartmentState state)
         {
-            if (actualValueChanged != null) actualValueChanged(this, new EventArgs<VacuumCompartmentState>(state));
+            if (actualValueChanged != null) actualValueChanged(this, new EventArgs<VacuumCompartmentState>((VacuumCompartmentState)state));
         }
 
         #region IActualValue Members

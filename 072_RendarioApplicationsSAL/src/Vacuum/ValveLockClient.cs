@@ -31,7 +31,7 @@ namespace Rendario.Applications.SAL.Vacuum
                 // Each read passes a fresh instance for the platform to fill, so callers never
                 // share one result.
                 LoadlockAccessClient client = new LoadlockAccessClient();
-                this.omLoadLockAccess.GetClient(ref client);
+                this.omLoadLockAccess.GetClient(out client);
                 return client;
             }
             set
