@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by RetractableDeviceManager.</summary>
     public interface IRetractableDeviceManager
     {
+        System.Collections.Generic.IList<RetractableDevices.IRetractableDevice> DeviceList { get; }
+        bool Contains(RetractableDeviceType type);
+        RetractableDevices.IRetractableDevice this[RetractableDeviceType type] { get; }
     }
 }

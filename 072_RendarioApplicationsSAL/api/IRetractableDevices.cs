@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL.RetractableDevices
     /// <summary>Implemented by RetractableDevicesFunctionGroup.</summary>
     public interface IRetractableDevices
     {
+        IRetractableDeviceManager RetractableDeviceManager { get; }
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by RetractableMdShutter.</summary>
-    public interface IRetractableMdShutter
+    public interface IRetractableMdShutter : RetractableDevices.IRetractableDetector
     {
     }
 }

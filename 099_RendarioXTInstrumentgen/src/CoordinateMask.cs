@@ -18,5 +18,22 @@ namespace Rendario.XT.Instrument.gen
 		axis_ry = 16,
 		
 		axis_rz = 32,
+		None = 0,
+		X = axis_x,
+		Y = axis_y,
+		Z = axis_z,
+		RX = axis_rx,
+		RY = axis_ry,
+		R = axis_rz,
+		T = axis_rx,
+		B = axis_ry,
+		Rx = axis_rx,
+		Ry = axis_ry,
+		Rz = axis_rz,
+		Coordinate1 = axis_x,
+		Coordinate2 = axis_y,
+		Coordinate3 = axis_z,
+		Coordinate4 = axis_rx,
+		Coordinate5 = axis_ry,
 	}
 }

@@ -79,5 +79,6 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern IRendarioObjectmodelObject2 get_Item([In] int nIndex);
+        extern global::System.Collections.IEnumerable global::Rendario.XT.Common.gen.IRendarioObjectmodelObject.Objects { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -459,6 +459,9 @@ namespace Rendario.XT.Instrument.gen
         void Insert();
         
         void Retract();
+        bool InsertAllowed { get; }
+        bool RetractAllowed { get; }
+        RetractableDeviceState State { get; }
     }
 
 }

@@ -640,5 +640,6 @@ namespace Rendario.XT.Instrument.gen {
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
         public virtual extern string get_Description();
+        extern global::System.Collections.IEnumerable global::Rendario.XT.Common.gen.IRendarioObjectmodelObject.Objects { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

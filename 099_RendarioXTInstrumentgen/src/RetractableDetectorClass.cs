@@ -29,5 +29,9 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern enDetectorType GetConnected();
+        public virtual extern bool InsertAllowed { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern bool RetractAllowed { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern RetractableDeviceState State { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern global::System.Collections.Generic.IEnumerable<enDetectorType> ConnectedDetectors { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -20,5 +20,8 @@ namespace Rendario.XT.Instrument.gen
 
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void Retract();
+        public virtual extern bool InsertAllowed { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern bool RetractAllowed { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern RetractableDeviceState State { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -23,5 +23,12 @@ namespace Rendario.XT.Instrument.gen
         enRetractableDeviceState_Retracting = 4,
         
         enRetractableDeviceState_Error = 5,
+        NotAvailable = enRetractableDeviceState_Unavailable,
+        NotInserted = enRetractableDeviceState_Retracted,
+        Moving = enRetractableDeviceState_Inserting,
+        Inserted = enRetractableDeviceState_Inserted,
+        Undefined = enRetractableDeviceState_Error,
+        Initialising = 6,
+        RetractableDeviceRetracted = enRetractableDeviceState_Retracted,
     }
 }

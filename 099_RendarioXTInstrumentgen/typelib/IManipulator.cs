@@ -24,5 +24,6 @@ namespace Rendario.XT.Instrument.gen
         void SavePosition(enManipulatorAlignPosition alignPosition);
 
         void InitializeManipulator();
+        int FunctionalityState { get; }
     }
 }

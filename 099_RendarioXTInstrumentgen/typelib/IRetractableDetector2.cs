@@ -11,5 +11,6 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IRetractableDetector2
     {
+        System.Collections.Generic.IEnumerable<enDetectorType> ConnectedDetectors { get; }
     }
 }

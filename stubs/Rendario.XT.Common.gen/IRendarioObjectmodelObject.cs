@@ -10,5 +10,6 @@ namespace Rendario.XT.Common.gen
     {
         [return: MarshalAs(UnmanagedType.IUnknown)]
         object GetObject([MarshalAs(UnmanagedType.BStr), In] string strObjectName);
+        IEnumerable Objects { get; }
     }
 }

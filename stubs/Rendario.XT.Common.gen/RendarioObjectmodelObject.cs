@@ -9,5 +9,6 @@ namespace Rendario.XT.Common.gen
     public interface RendarioObjectmodelObject : IRendarioObjectmodelObject
     {
         IEnumerable Objects { get; }
+        string Name { get; }
     }
 }

@@ -10,5 +10,7 @@ namespace Rendario.Applications.SAL.Instrument
         IParameterBoolean GetParameterBoolean(string keyname);
         IParameterString GetParameterString(string keyname);
         ISalAction GetAction(string keyname);
+        object GetUserData(string itemName);
+        void SetUserData(string itemName, object value);
     }
 }

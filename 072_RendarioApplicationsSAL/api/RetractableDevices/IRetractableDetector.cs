@@ -2,7 +2,7 @@
 // It stands in the namespace of the class that implements it, as the files there name the object model's interface of the same name in full.
 namespace Rendario.Applications.SAL.RetractableDevices
 {
-    public interface IRetractableDetector
+    public interface IRetractableDetector : IRetractableDevice
     {
     }
 }

@@ -13,5 +13,9 @@ namespace Rendario.Applications.SAL.RetractableDevices
     {
         RetractableDeviceType DeviceType { get; }
         IActualValue<RetractableDeviceState> State { get; }
+        IActualValue<bool> CanInsert { get; }
+        IActualValue<bool> CanRetract { get; }
+        void Insert();
+        void Retract();
     }
 }

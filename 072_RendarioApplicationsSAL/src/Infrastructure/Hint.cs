@@ -7,7 +7,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// <summary>
     /// Represents one hint shown to the user.
     /// </summary>
-    public class Hint : ObjectModelObject, IHint
+    public partial class Hint : ObjectModelObject, IHint
     {
         /// <summary>
         /// Initializes instance of Hint class.

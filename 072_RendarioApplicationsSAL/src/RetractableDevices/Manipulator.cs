@@ -148,7 +148,7 @@ namespace Rendario.Applications.SAL.RetractableDevices
             // most 50 times in the loop, about 5 s in total.
             for (int i = 0; i < timeoutTimeMs; i = i + sleepTimeMs)
             {
-                if (OMRetractableDevice.State == RetractableDeviceState.RetractableDeviceRetracted)
+                if (OMRetractableDevice.State == Rendario.XT.Instrument.gen.RetractableDeviceState.RetractableDeviceRetracted)
                 {
                     break;
                 }
@@ -156,7 +156,7 @@ namespace Rendario.Applications.SAL.RetractableDevices
             }
             // The state is read once more after the loop, so a device that finishes on the last
             // sleep is not reported.
-            if (OMRetractableDevice.State != RetractableDeviceState.RetractableDeviceRetracted)
+            if (OMRetractableDevice.State != Rendario.XT.Instrument.gen.RetractableDeviceState.RetractableDeviceRetracted)
             {
                 SalLogger.LogWarning("Easylift state is not set to retracted after retract");
             }
@@ -722,7 +722,7 @@ namespace Rendario.Applications.SAL.RetractableDevices
         /// </summary>
         public ManipulatorFunctionalityState GetState()
         {
-            return ((Rendario.XT.Instrument.gen.IManipulator)OMObject).FunctionalityState;
+            return (ManipulatorFunctionalityState)((Rendario.XT.Instrument.gen.IManipulator)OMObject).FunctionalityState;
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Rendario.Applications.SAL.RetractableDevices
     /// detector or a plain retractable device, so every member checks the detector interface first
     /// and falls back to the device interface.
     /// </summary>
-    public class RetractableDevice : ObjectModelObject, IRetractableDevice
+    public partial class RetractableDevice : ObjectModelObject, IRetractableDevice
     {
         #region Private Members
 
