@@ -4,7 +4,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ActionDefault, ObjectModelAction.</summary>
-    public interface IAction
+    public interface IAction : IIsAvailable
     {
         bool IsStartable { get; }
         void Start();

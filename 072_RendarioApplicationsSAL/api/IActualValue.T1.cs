@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by ActualValueDefault, ActualValueImpl, ActualValueWritableDefault, OMObjectIsWaferClampClosed, SpecimenShape, SpecimenSize.</summary>
     public interface IActualValue<T>
     {
+        T ActualValue { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by CurrentHolderID, HolderID.</summary>
     public interface IHolderID
     {
+        int ActualValue { get; }
     }
 }

@@ -4,8 +4,7 @@ using System;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by HolderOnArm.</summary>
-    public interface IHolderOnArm
+    public interface IHolderOnArm : IActualValue<TransferObjectPresence>, IWritableTargetValue<TransferObjectPresence>
     {
-        TransferObjectPresence ActualValue { get; set; }
     }
 }

@@ -4,8 +4,7 @@ using System;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by HolderOnStage.</summary>
-    public interface IHolderOnStage
+    public interface IHolderOnStage : IActualValue<TransferObjectPresence>
     {
-        TransferObjectPresence ActualValue { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by HolderSample, SampleEnumerator.</summary>
     public interface IHolderSample
     {
+        string Name { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by HolderUserName.</summary>
     public interface IHolderUserName
     {
+        string ActualValue { get; }
     }
 }

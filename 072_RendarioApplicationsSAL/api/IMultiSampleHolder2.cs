@@ -2,7 +2,12 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by MultiSampleHolder.</summary>
-    public interface IMultiSampleHolder2 : IWaferHolder, IIsAvailable
+    public interface IMultiSampleHolder2 : SpecimenExchange.IHolder, IIsAvailable
     {
+        int ID { get; }
+        string Name { get; }
+        bool CanFlipSamples { get; }
+        bool CanHoldWafer { get; }
+        IHolderSampleList HolderSamples { get; }
     }
 }

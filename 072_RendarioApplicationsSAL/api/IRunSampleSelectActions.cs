@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by RunSampleSelectActions.</summary>
     public interface IRunSampleSelectActions
     {
+        void Start();
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SampleTracking.</summary>
     public interface ISampleTracking
     {
+        string ActualValue { get; set; }
     }
 }

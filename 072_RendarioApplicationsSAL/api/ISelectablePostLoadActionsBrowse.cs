@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SelectablePostLoadActionsBrowse.</summary>
     public interface ISelectablePostLoadActionsBrowse
     {
+        PostLoadAction EnumValue { get; }
     }
 }

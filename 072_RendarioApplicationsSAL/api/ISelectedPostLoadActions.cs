@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SelectedPostLoadActions.</summary>
     public interface ISelectedPostLoadActions
     {
+        PostLoadAction EnumValue { get; set; }
     }
 }

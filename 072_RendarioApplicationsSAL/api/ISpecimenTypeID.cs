@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SpecimenTypeID.</summary>
     public interface ISpecimenTypeID
     {
+        string ActualValue { get; set; }
+        event System.EventHandler<Rendario.EventArgs<string>> ActualValueChanged;
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SpecimenTypeIdPropertyBrowse.</summary>
     public interface ISpecimenTypeIdPropertyBrowse
     {
+        string ActualValue { get; set; }
     }
 }

@@ -12,5 +12,11 @@ namespace Rendario.Applications.SAL
         {
             return Enum.GetValues(typeof(PostLoadAction)).Cast<PostLoadAction>();
         }
+        
+        /// <summary>Keeps only the requested actions that are also selectable.</summary>
+        public static PostLoadAction CorrectActionFlags(this PostLoadAction postLoadAction, PostLoadAction selectable)
+        {
+            return postLoadAction & selectable;
+        }
     }
 }

@@ -16,5 +16,8 @@ namespace Rendario.XT.Instrument.gen
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		public virtual extern   void SetTargetValue([In] global::Rendario.XT.Instrument.gen.enTransferObjectPresence State, [In] global::Rendario.XT.Common.gen.enCallType CallType = (global::Rendario.XT.Common.gen.enCallType)(0));
+			public virtual extern enTransferObjectPresence Value { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+			public virtual extern enTransferObjectPresence TargetValue { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+			public virtual extern bool IsControllable { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 		}
 }

@@ -16,5 +16,8 @@ namespace Rendario.XT.Instrument.gen
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
 		void SetTargetValue([In()] enTransferObjectPresence State, [In()] enCallType CallType = default(enCallType));
+		enTransferObjectPresence Value { get; }
+		enTransferObjectPresence TargetValue { get; }
+		bool IsControllable { get; }
 	}
 }

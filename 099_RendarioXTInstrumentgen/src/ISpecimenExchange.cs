@@ -13,5 +13,6 @@ namespace Rendario.XT.Instrument.gen
     [System.Runtime.InteropServices.DispIdAttribute(3)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void ExecutePostLoadActions();
+      SpecimenExchangeState State { get; }
   }
 }

@@ -105,6 +105,7 @@ namespace Rendario.XT.Instrument.gen
     {
         [DispId(3)]
         public virtual extern void ExecutePostLoadActions();
+        public virtual extern SpecimenExchangeState State { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     public enum SpecimenExchangeDeviceType

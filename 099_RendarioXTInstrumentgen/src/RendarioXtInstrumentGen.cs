@@ -453,6 +453,8 @@ namespace Rendario.XT.Instrument.gen {
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern ExchangeDeviceState GetState();
+        public virtual extern global::Rendario.XT.Common.gen.Action Load { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern global::Rendario.XT.Common.gen.Action Unload { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     public enum LoadlockExchangeDeviceEventIds {

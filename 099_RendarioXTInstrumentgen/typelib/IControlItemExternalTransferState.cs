@@ -14,5 +14,6 @@ namespace Rendario.XT.Instrument.gen
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         void SetTargetValue([In] global::Rendario.XT.Instrument.gen.enLoadlockExternalExchange State, [In] global::Rendario.XT.Common.gen.enCallType CallType = (global::Rendario.XT.Common.gen.enCallType)(0));
+        enLoadlockExternalExchange Value { get; }
     }
 }

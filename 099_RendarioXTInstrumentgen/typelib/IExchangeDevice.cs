@@ -11,5 +11,7 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IExchangeDevice
     {
+        string GetName();
+        ExchangeDeviceState GetState();
     }
 }

@@ -11,5 +11,9 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IHolderConfig
     {
+        bool get_CanFlipSamples(int holderId);
+        bool get_CanHoldWafer(int holderId);
+        bool get_IsHolderIDValid(int holderId);
+        bool IsHolderIDValid(int holderId);
     }
 }

@@ -17,5 +17,7 @@ namespace Rendario.XT.Instrument.gen
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         ExchangeDeviceState GetState();
+        Rendario.XT.Common.gen.Action Load { get; }
+        Rendario.XT.Common.gen.Action Unload { get; }
     }
 }

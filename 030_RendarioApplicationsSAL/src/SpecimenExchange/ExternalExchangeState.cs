@@ -19,7 +19,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             {
                 var controlItem = GetOMObject<IControlItemExternalTransferState>();
 
-                return controlItem.Value;
+                return (LoadlockExternalExchangeDeviceState)controlItem.Value;
             }
         }
         public event System.EventHandler<EventArgs<LoadlockExternalExchangeDeviceState>> actualValueChanged;
@@ -30,7 +30,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         void ExternalExchangeState_OnValueChanged(enLoadlockExternalExchange state)
         {
             if (null != actualValueChanged)
-                actualValueChanged(this, new EventArgs<LoadlockExternalExchangeDeviceState>(state));
+                actualValueChanged(this, new EventArgs<LoadlockExternalExchangeDeviceState>((LoadlockExternalExchangeDeviceState)state));
         }
     }
 }

@@ -24,14 +24,14 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             {
                 var controlItem = GetOMObject<IControlItemHolderPresenceState>();
 
-                return controlItem.Value;
+                return (TransferObjectPresence)controlItem.Value;
             }
         }
         public event System.EventHandler<EventArgs<TransferObjectPresence>> actualValueChanged;
         void HolderOnArm_OnValueChanged(enTransferObjectPresence state)
         {
             if (null != actualValueChanged)
-                actualValueChanged(this, new EventArgs<TransferObjectPresence>(state));
+                actualValueChanged(this, new EventArgs<TransferObjectPresence>((TransferObjectPresence)state));
         }
 
         TransferObjectPresence ITargetValue<TransferObjectPresence>.TargetValue
@@ -40,7 +40,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             {
                 var controlItem = GetOMObject<IControlItemHolderPresenceState>();
 
-                return controlItem.TargetValue;
+                return (TransferObjectPresence)controlItem.TargetValue;
             }
         }
         TransferObjectPresence IWritableTargetValue<TransferObjectPresence>.TargetValue
@@ -49,21 +49,21 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             {
                 var controlItem = GetOMObject<IControlItemHolderPresenceState>();
 
-                return controlItem.TargetValue;
+                return (TransferObjectPresence)controlItem.TargetValue;
             }
 
             // The write is a synchronous call on the object model object.
             set
             {
-                ((IControlItemHolderPresenceState)OMObject).SetTargetValue(value, Rendario.XT.Common.gen.enCallType.call_type_sync);
+                ((IControlItemHolderPresenceState)OMObject).SetTargetValue((enTransferObjectPresence)value, Rendario.XT.Common.gen.enCallType.call_type_sync);
             }
         }
 
-        public event EventHandler<EventArgs<TransferObjectPresence>> targetValueChanged;
+        public event EventHandler<EventArgs<TransferObjectPresence>> TargetValueChanged;
         void HolderOnArm_OnTargetValueChanged(enTransferObjectPresence state)
         {
-            if (null != targetValueChanged)
-                targetValueChanged(this, new EventArgs<TransferObjectPresence>(state));
+            if (null != TargetValueChanged)
+                TargetValueChanged(this, new EventArgs<TransferObjectPresence>((TransferObjectPresence)state));
         }
 
         /// <summary>

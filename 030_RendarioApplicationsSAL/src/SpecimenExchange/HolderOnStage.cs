@@ -19,7 +19,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             {
                 var controlItem = GetOMObject<IControlItemHolderPresenceState>();
 
-                return controlItem.Value;
+                return (TransferObjectPresence)controlItem.Value;
             }
         }
 
@@ -31,7 +31,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         void HolderOnStage_OnValueChanged(enTransferObjectPresence state)
         {
             if (null != actualValueChanged)
-                actualValueChanged(this, new EventArgs<TransferObjectPresence>(state));
+                actualValueChanged(this, new EventArgs<TransferObjectPresence>((TransferObjectPresence)state));
         }
     }
 }

@@ -81,7 +81,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         {
             // Built from the target value of the specimen radius node, not the actual value, and
             // regardless of holderId.
-            get { return new Length(SalLogger.Create<global::SpecimenRadius, ISpecimenRadius>(savedSessionInfo, specimenRadiusObjectModelName).TargetValue); }
+            get { return new Length(SalLogger.Create<global::Common.SAL.MicroscopeImplementation.xt7.SpecimenRadius, ISpecimenRadius>(savedSessionInfo, specimenRadiusObjectModelName).TargetValue); }
         }
 
         /// <summary>

@@ -16,12 +16,12 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         public string Name
         {
             // Each get fetches the object model object anew, so repeated reads can differ.
-            get { return GetOMObject<IExchangeDevice>().GetName(); }
+            get { return GetOMObject<Rendario.XT.Instrument.gen.IExchangeDevice>().GetName(); }
         }
 
         public ExchangeDeviceState State
         {
-            get { return GetOMObject<IExchangeDevice>().GetState();}
+            get { return (ExchangeDeviceState)GetOMObject<Rendario.XT.Instrument.gen.IExchangeDevice>().GetState();}
         }
     }
 }

@@ -6,7 +6,7 @@ using ObjectFactory = Rendario.Applications.SAL.Infrastructure.ObjectFactory;
 
 namespace Rendario.Applications.SAL.SpecimenExchange
 {
-	internal class OMObjectLoadLock :
+	internal partial class OMObjectLoadLock :
 		ObjectModelObject
 	{
 		#region Delegates
@@ -293,7 +293,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 		/// <summary>
 		/// Read live on each access. It is not cached.
 		/// </summary>
-		internal SdbLoadLockState StateAsEnum => GetOMObject<ILoadLock>().State;
+		internal SdbLoadLockState StateAsEnum => (SdbLoadLockState)GetOMObject<ILoadLock>().State;
     #endregion
 
 		public ISdbLoadLockLidState LidState { get; private set; }

@@ -21,13 +21,13 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         /// </summary>
         public void ExecutePostLoadActions()
         {
-            GetOMObject<ISpecimenExchange>().ExecutePostLoadActions();
+            GetOMObject<Rendario.XT.Instrument.gen.ISpecimenExchange>().ExecutePostLoadActions();
         }
 
         public SpecimenExchangeState ActualValue
         {
             // Read live from the object model each time; no value is cached here.
-            get { return GetOMObject<ISpecimenExchange>().State; }
+            get { return GetOMObject<Rendario.XT.Instrument.gen.ISpecimenExchange>().State; }
         }
         
         private event EventHandler<Rendario.EventArgs<SpecimenExchangeState>> actualValueChanged;

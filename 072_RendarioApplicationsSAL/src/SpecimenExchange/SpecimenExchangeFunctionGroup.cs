@@ -52,7 +52,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             this.holder = SalLogger.Create<Holder, IHolder>(sessionInfo, HolderObjectModelName);
             this.holderList = SalLogger.Create<HolderList, IHolderList>(sessionInfo,HolderObjectModelName);
             this.specimenExchange = new SpecimenExchange(sessionInfo, "Instrument.SpecimenExchange");
-            this.specimenRadius = new global::SpecimenRadius(sessionInfo, SpecimenRadiusObjectModelName);
+            this.specimenRadius = new global::Common.SAL.MicroscopeImplementation.xt7.SpecimenRadius(sessionInfo, SpecimenRadiusObjectModelName);
 
             this.IsSampleExchanging = SalLogger.Create<Rendario.Applications.SAL.Instrument.ParameterBoolean, IActualValue<bool>>(sessionInfo, IsSampleExchangingObjectModelName);
             this.ToolSamples = SalLogger.Create<ToolSamples, IToolSamples>(sessionInfo, SdbSampleObjectModelName);
