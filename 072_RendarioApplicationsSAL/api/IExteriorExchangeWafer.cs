@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by LoadLockExteriorExchange.</summary>
-    public interface IExteriorExchangeWafer
+    public interface IExteriorExchangeWafer : IExteriorExchange
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by LoadLockInteriorExchange.</summary>
-    public interface IInteriorExchangeWafer
+    public interface IInteriorExchangeWafer : IInteriorExchange
     {
     }
 }

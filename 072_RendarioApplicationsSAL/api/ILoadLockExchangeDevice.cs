@@ -7,7 +7,7 @@ using Rendario.XT.Instrument.gen;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by LoadLockExchangeDevice.</summary>
-    public interface ILoadLockExchangeDevice
+    public interface ILoadLockExchangeDevice : IIsAvailable
     {
         event System.EventHandler<Rendario.EventArgs<SdbLoadLockState>> LoadLockStateChanged;
     }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by SenseWafer.</summary>
-    public interface ISenseWafer
+    public interface ISenseWafer : ISense
     {
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SpecimenCarrierOnArmPresent.</summary>
     public interface ISpecimenCarrierOnArmPresent
     {
+        bool ActualValue { get; }
     }
 }

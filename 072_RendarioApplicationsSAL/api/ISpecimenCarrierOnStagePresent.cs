@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by SpecimenCarrierOnStagePresent.</summary>
     public interface ISpecimenCarrierOnStagePresent
     {
+        bool ActualValue { get; }
     }
 }

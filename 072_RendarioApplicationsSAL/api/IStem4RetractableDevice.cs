@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by Stem4RetractableDevice.</summary>
-    public interface IStem4RetractableDevice
+    public interface IStem4RetractableDevice : IIsAvailable
     {
     }
 }

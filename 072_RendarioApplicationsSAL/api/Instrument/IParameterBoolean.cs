@@ -3,9 +3,9 @@
 namespace Rendario.Applications.SAL.Instrument
 {
     /// <summary>Implemented by ParameterBoolean.</summary>
-    public interface IParameterBoolean
+    public interface IParameterBoolean : IActualValue<bool>
     {
         bool IsAvailable { get; }
-        bool ActualValue { get; set; }
+        new bool ActualValue { get; set; }
     }
 }

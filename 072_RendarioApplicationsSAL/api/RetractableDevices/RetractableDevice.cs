@@ -1,5 +1,6 @@
 // The constructor of RetractableDevice, which no part holds: every subclass passes it the session and the object-model
-// name of the device. The insert and retract flags and the state start unset; each read refreshes them from the device.
+// name of the device. The device type is fixed from the device's name under the retractable devices; the insert and
+// retract flags and the state start unset, and each read refreshes them from the device.
 namespace Rendario.Applications.SAL.RetractableDevices
 {
     using Rendario.Applications.SAL.Infrastructure;
@@ -12,6 +13,20 @@ namespace Rendario.Applications.SAL.RetractableDevices
             canRetract = new ActualValueImpl<bool>();
             canInsert = new ActualValueImpl<bool>();
             deviceState = new ActualValueImpl<RetractableDeviceState>();
+            deviceType = DeviceTypeOf(objectName.Substring(objectName.LastIndexOf('.') + 1));
+        }
+
+        private static RetractableDeviceType DeviceTypeOf(string deviceName)
+        {
+            switch (deviceName)
+            {
+                case "Shutter":
+                    return RetractableDeviceType.BeamShutter;
+                case "CompustagePort":
+                    return RetractableDeviceType.Compustage;
+                default:
+                    return RetractableDeviceType.Unknown;
+            }
         }
     }
 }

@@ -4,5 +4,9 @@ namespace Rendario.Applications.SAL.SpecimenExchange
     /// <summary>Implemented by SpecimenExchangeFunctionGroup.</summary>
     public interface ISpecimenExchange
     {
+        void Load();
+        void Unload();
+        ISpecimenCarrierOnArmPresent SpecimenCarrierOnArmPresent { get; }
+        ISpecimenCarrierOnStagePresent SpecimenCarrierOnStagePresent { get; }
     }
 }
