@@ -10,5 +10,6 @@ namespace Rendario.Applications.SAL
     {
         IPump Pump { get; }
         IVent Vent { get; }
+        VacuumState ChamberState { get; }
     }
 }

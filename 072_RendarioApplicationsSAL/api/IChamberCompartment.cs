@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ChamberCompartment.</summary>
-    public interface IChamberCompartment
+    public interface IChamberCompartment : Vacuum.IVacuumCompartment, IIsAvailable
     {
     }
 }

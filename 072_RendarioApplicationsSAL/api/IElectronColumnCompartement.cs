@@ -4,7 +4,7 @@ using Rendario.Applications.SAL.Infrastructure;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ElectronColumnVacuumCompartment.</summary>
-    public interface IElectronColumnCompartement
+    public interface IElectronColumnCompartement : Vacuum.IVacuumCompartment, IIsAvailable
     {
         IElectronColumnMiddleCompartement Middle { get; }
         IElectronColumnSourceCompartement Source { get; }

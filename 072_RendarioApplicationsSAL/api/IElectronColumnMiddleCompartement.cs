@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ElectronColumnMiddle.</summary>
-    public interface IElectronColumnMiddleCompartement
+    public interface IElectronColumnMiddleCompartement : Vacuum.IVacuumCompartment, IIsAvailable
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by ElectronColumnSource.</summary>
-    public interface IElectronColumnSourceCompartement
+    public interface IElectronColumnSourceCompartement : Vacuum.IVacuumCompartment, IIsAvailable
     {
     }
 }

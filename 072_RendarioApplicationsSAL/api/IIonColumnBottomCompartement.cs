@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by IonColumnBottom.</summary>
-    public interface IIonColumnBottomCompartement
+    public interface IIonColumnBottomCompartement : Vacuum.IVacuumCompartment, IIsAvailable
     {
     }
 }

@@ -4,7 +4,7 @@ using Rendario.Applications.SAL.Infrastructure;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by IonColumnVacuumCompartment.</summary>
-    public interface IIonColumnCompartement
+    public interface IIonColumnCompartement : Vacuum.IVacuumCompartment, IIsAvailable
     {
         IIonColumnBottomCompartement Bottom { get; }
         IIonColumnSourceCompartement Source { get; }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by IonColumnSource.</summary>
-    public interface IIonColumnSourceCompartement
+    public interface IIonColumnSourceCompartement : Vacuum.IVacuumCompartment, IIsAvailable
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by LoadLockCompartement.</summary>
-    public interface ILoadLockCompartement
+    public interface ILoadLockCompartement : Vacuum.IVacuumCompartment, IIsAvailable
     {
     }
 }

@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by Pump.</summary>
-    public interface IPump
+    public interface IPump : IAction
     {
     }
 }

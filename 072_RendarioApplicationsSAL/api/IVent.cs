@@ -2,7 +2,7 @@
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by Vent.</summary>
-    public interface IVent
+    public interface IVent : IAction
     {
     }
 }

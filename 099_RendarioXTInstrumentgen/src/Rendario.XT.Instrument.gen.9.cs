@@ -29,6 +29,8 @@ namespace Rendario.XT.Instrument.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern VacuumDeviceColor GetDeviceColor();
+		public virtual extern event IVacuumGaugeEvents_OnStateChangedEventHandler StateChanged;
+		public virtual extern event IVacuumGaugeEvents_OnPressureChangedEventHandler PressureChanged;
 	}
 
 	public enum VacuumGaugeEvents
@@ -52,7 +54,15 @@ namespace Rendario.XT.Instrument.gen
 		VacuumGauge_STATE_CONNECTED_ENABLING = 2,
 		VacuumGauge_STATE_CONNECTED_ENABLED_UNDERFLOW = 3,
 		VacuumGauge_STATE_CONNECTED_ENABLED_VALID = 4,
-		VacuumGauge_STATE_CONNECTED_ENABLED_OVERFLOW = 5
+		VacuumGauge_STATE_CONNECTED_ENABLED_OVERFLOW = 5,
+		enVacuumGaugeState_Fault = VacuumGauge_STATE_ERROR,
+		enVacuumGaugeState_Unknown = VacuumGauge_STATE_UNKNOWN,
+		enVacuumGaugeState_NotSupported = VacuumGauge_STATE_DISCONNECTED,
+		enVacuumGaugeState_Off = VacuumGauge_STATE_CONNECTED_DISABLED,
+		enVacuumGaugeState_Busy = VacuumGauge_STATE_CONNECTED_ENABLING,
+		enVacuumGaugeState_Ready = VacuumGauge_STATE_CONNECTED_ENABLED_VALID,
+		enVacuumGaugeState_VentLimited = VacuumGauge_STATE_CONNECTED_ENABLED_OVERFLOW,
+		enVacuumGaugeState_On = 6,
 	}
 
 	[GuidAttribute("4E7E13CF-BCAB-4999-BF40-4BE724A94C74"),ComSourceInterfaces(typeof(IVacuumIgpEvents))]
@@ -74,6 +84,8 @@ namespace Rendario.XT.Instrument.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern VacuumDeviceColor GetDeviceColor();
+		public virtual extern event IVacuumIgpEvents_OnStateChangedEventHandler StateChanged;
+		public virtual extern event IVacuumIgpEvents_OnPressureChangedEventHandler PressureChanged;
 	}
 
 	public enum VacuumIgpEvents
@@ -96,7 +108,8 @@ namespace Rendario.XT.Instrument.gen
 		VacuumIgp_STATE_ENABLED_UNDERFLOW = 2,
 		VacuumIgp_STATE_ENABLED_NOTRELIABLE = 3,
 		VacuumIgp_STATE_ENABLED_VALID = 4,
-		VacuumIgp_STATE_ENABLED_OVERFLOW = 5
+		VacuumIgp_STATE_ENABLED_OVERFLOW = 5,
+		VacuumIgpStateRunning = VacuumIgp_STATE_ENABLED_VALID,
 	}
 
 	[GuidAttribute("A4469389-6B82-4AF3-8FF0-01B8B2F97E12"),ComSourceInterfaces(typeof(IVacuumModeEvents))]
@@ -161,6 +174,7 @@ namespace Rendario.XT.Instrument.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern VacuumDeviceColor GetDeviceColor();
+		public virtual extern event IVacuumOnOffDeviceEvents_OnStateChangedEventHandler StateChanged;
 	}
 
 	public enum VacuumOnOffDeviceEvents
@@ -173,7 +187,11 @@ namespace Rendario.XT.Instrument.gen
 		VacuumOnOffDevice_STATE_ERROR = -2,
 		VacuumOnOffDevice_STATE_UNKNOWN = -1,
 		VacuumOnOffDevice_STATE_OFF = 0,
-		VacuumOnOffDevice_STATE_ON = 1
+		VacuumOnOffDevice_STATE_ON = 1,
+		VacuumOnOffDeviceStateUnknown = VacuumOnOffDevice_STATE_UNKNOWN,
+		VacuumOnOffDeviceStateHighVacuum = VacuumOnOffDevice_STATE_ON,
+		VacuumOnOffDeviceStateStandby = VacuumOnOffDevice_STATE_OFF,
+		VacuumOnOffDeviceStateTimeout = VacuumOnOffDevice_STATE_ERROR,
 	}
 
 	[GuidAttribute("9CD06685-7838-4BB9-B2FE-3AB4A59D33BB"),ComSourceInterfaces(typeof(IVacuumPLAFamilyEvents))]
@@ -299,6 +317,7 @@ namespace Rendario.XT.Instrument.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern VacuumDeviceColor GetDeviceColor();
+		public virtual extern event IVacuumRotaryPumpEvents_OnStateChangedEventHandler StateChanged;
 	}
 
 	public enum VacuumRotaryPumpEvents
@@ -325,7 +344,8 @@ namespace Rendario.XT.Instrument.gen
 		VacuumRotaryPump_STATE_UNKNOWN = 1,
 		VacuumRotaryPump_STATE_STOPPED = 2,
 		VacuumRotaryPump_STATE_RUNNING = 3,
-		VacuumRotaryPump_STATE_STARTING = 4
+		VacuumRotaryPump_STATE_STARTING = 4,
+		VacuumRotaryPumpStateOn = VacuumRotaryPump_STATE_RUNNING,
 	}
 
 	public enum VacuumRotaryPumpType : int
@@ -403,6 +423,11 @@ namespace Rendario.XT.Instrument.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern VacuumDeviceColor GetDeviceColor();
+		public virtual extern event IVacuumTurboPumpEvents_OnStateChangedEventHandler StateChanged;
+		public virtual extern event IVacuumTurboPumpEvents_OnSpeedPercentageChangedEventHandler SpeedChanged;
+		public virtual extern event IVacuumTurboPumpEvents_OnStandbyModeChangedEventHandler StandByModeChanged;
+		public virtual extern event IVacuumTurboPumpEvents_OnFanStateModeChangedEventHandler FanStateChanged;
+		public virtual extern event IVacuumTurboPumpEvents_OnSpeedReadySignalChangedEventHandler SpeedReadyStateChanged;
 	}
 
 	public enum VacuumTurboPumpEvents
@@ -423,7 +448,11 @@ namespace Rendario.XT.Instrument.gen
 		VacuumTurboPump_STATE_ERROR = -1,
 		VacuumTurboPump_STATE_OFF = 0,
 		VacuumTurboPump_STATE_ON = 1,
-		VacuumTurboPump_STATE_UNKNOWN = 2
+		VacuumTurboPump_STATE_UNKNOWN = 2,
+		VacuumTurboPumpStateUnknown = VacuumTurboPump_STATE_UNKNOWN,
+		VacuumTurboPumpStateOff = VacuumTurboPump_STATE_OFF,
+		VacuumTurboPumpStateStarting = 3,
+		VacuumTurboPumpStateRunning = VacuumTurboPump_STATE_ON,
 	}
 
 	[GuidAttribute("70AD3707-8DBB-46AD-8698-FB11599F1E07"),ComSourceInterfaces(typeof(IVacuumValveEvents))]
@@ -439,6 +468,7 @@ namespace Rendario.XT.Instrument.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern VacuumDeviceColor GetDeviceColor();
+		public virtual extern event IVacuumValveEvents_OnStateChangedEventHandler StateChanged;
 	}
 
 	public enum VacuumValveEvents
@@ -459,7 +489,13 @@ namespace Rendario.XT.Instrument.gen
 		VacuumValve_STATE_CLOSED = 2,
 		VacuumValve_STATE_OPENED = 3,
 		VacuumValve_STATE_OPENING = 4,
-		VacuumValve_STATE_CLOSING = 5
+		VacuumValve_STATE_CLOSING = 5,
+		VacuumValveStateFailure = VacuumValve_STATE_ERROR,
+		VacuumValveStateUnknown = VacuumValve_STATE_UNKNOWN,
+		VacuumValveStateClose = VacuumValve_STATE_CLOSED,
+		VacuumValveStateOpen = VacuumValve_STATE_OPENED,
+		VacuumValveStateMoving = VacuumValve_STATE_OPENING,
+		VacuumValveStateMovingBlockedByInterLock = 6,
 	}
 
 	/// <summary>

@@ -12,5 +12,7 @@ namespace Rendario.XT.Instrument.gen
     [ComVisible(false)]
     public interface IVacuumGaugeEvents_Event
     {
+        event IVacuumGaugeEvents_OnStateChangedEventHandler StateChanged;
+        event IVacuumGaugeEvents_OnPressureChangedEventHandler PressureChanged;
     }
 }

@@ -12,5 +12,7 @@ namespace Rendario.XT.Instrument.gen
     [ComVisible(false)]
     public interface IVacuumIgpEvents_Event
     {
+        event IVacuumIgpEvents_OnStateChangedEventHandler StateChanged;
+        event IVacuumIgpEvents_OnPressureChangedEventHandler PressureChanged;
     }
 }

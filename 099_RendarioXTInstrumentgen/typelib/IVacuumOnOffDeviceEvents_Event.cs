@@ -12,5 +12,6 @@ namespace Rendario.XT.Instrument.gen
     [ComVisible(false)]
     public interface IVacuumOnOffDeviceEvents_Event
     {
+        event IVacuumOnOffDeviceEvents_OnStateChangedEventHandler StateChanged;
     }
 }

@@ -12,5 +12,6 @@ namespace Rendario.XT.Instrument.gen
     [ComVisible(false)]
     public interface IVacuumRotaryPumpEvents_Event
     {
+        event IVacuumRotaryPumpEvents_OnStateChangedEventHandler StateChanged;
     }
 }

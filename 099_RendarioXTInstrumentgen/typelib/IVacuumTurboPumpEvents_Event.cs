@@ -12,5 +12,10 @@ namespace Rendario.XT.Instrument.gen
     [ComVisible(false)]
     public interface IVacuumTurboPumpEvents_Event
     {
+        event IVacuumTurboPumpEvents_OnStateChangedEventHandler StateChanged;
+        event IVacuumTurboPumpEvents_OnSpeedPercentageChangedEventHandler SpeedChanged;
+        event IVacuumTurboPumpEvents_OnStandbyModeChangedEventHandler StandByModeChanged;
+        event IVacuumTurboPumpEvents_OnFanStateModeChangedEventHandler FanStateChanged;
+        event IVacuumTurboPumpEvents_OnSpeedReadySignalChangedEventHandler SpeedReadyStateChanged;
     }
 }

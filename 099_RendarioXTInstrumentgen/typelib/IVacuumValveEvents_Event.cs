@@ -12,5 +12,6 @@ namespace Rendario.XT.Instrument.gen
     [ComVisible(false)]
     public interface IVacuumValveEvents_Event
     {
+        event IVacuumValveEvents_OnStateChangedEventHandler StateChanged;
     }
 }

@@ -3,6 +3,7 @@
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.RetractableDevices;
 using Rendario.Applications.SAL.SpecimenExchange;
+using Rendario.Applications.SAL.Vacuum;
 using enDetectorType = Rendario.XT.Instrument.gen.enDetectorType;
 using Rendario.XT.ObjectModel;
 using Xunit;
@@ -50,6 +51,22 @@ namespace Rendario.Applications.SAL.Tests
             Assert.False(onArmAfterLoad);
             Assert.False(exchange.SpecimenCarrierOnStagePresent.ActualValue);
             Assert.True(exchange.SpecimenCarrierOnArmPresent.ActualValue);
+        }
+
+        [Fact]
+        public void VacuumChamberPumpsAndVents()
+        {
+            objectModel.Add("Instrument.Vacuum.Compartments.Chamber", new VacuumChamberObject());
+            var vacuum = SalLogger.Create<VacuumFunctionGroup, IVacuum>(SALConfiguration.CreateDefault(), session);
+
+            var vented = vacuum.Chamber.ChamberState;
+            vacuum.Chamber.Pump.Start();
+            var pumped = vacuum.Chamber.ChamberState;
+            vacuum.Chamber.Vent.Start();
+
+            Assert.Equal(VacuumState.Open, vented);
+            Assert.Equal(VacuumState.HighVacuum, pumped);
+            Assert.Equal(VacuumState.Open, vacuum.Chamber.ChamberState);
         }
     }
 }

@@ -19,17 +19,17 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
             _igp = GetOMObject<XT.Instrument.gen.VacuumIgp>();
             // Only VacuumIgpStateRunning counts as on; any other state reports false.
             _isOnStateReport = new ActualValueReport<bool, XT.Instrument.gen.VacuumIgpState>(
-                () => {XT.Instrument.gen.VacuumIgpState ccState = default(XT.Instrument.gen.VacuumIgpState); _igp.GetState(ref ccState); return ccState; }, 
+                () => {XT.Instrument.gen.VacuumIgpState ccState = default(XT.Instrument.gen.VacuumIgpState); _igp.GetState(out ccState); return ccState; }, 
                 state => XT.Instrument.gen.VacuumIgpState.VacuumIgpStateRunning == state,
-                handler => _igp.StateChanged += handler,
-                handler => _igp.StateChanged -= handler);
+                handler => _igp.StateChanged += new XT.Instrument.gen.IVacuumIgpEvents_OnStateChangedEventHandler(handler),
+                handler => _igp.StateChanged -= new XT.Instrument.gen.IVacuumIgpEvents_OnStateChangedEventHandler(handler));
             // The raw double is wrapped in a Pressure with no unit conversion here, so its unit is
             // whatever Pressure assumes for its constructor argument.
             _pressure = new ActualValueReport<Pressure, double>(
                 () => { double p; _igp.GetPressure(out p); return p; },
                 p => new Pressure(p),
-                handler => _igp.PressureChanged += handler,
-                handler => _igp.PressureChanged -= handler);
+                handler => _igp.PressureChanged += new XT.Instrument.gen.IVacuumIgpEvents_OnPressureChangedEventHandler(handler),
+                handler => _igp.PressureChanged -= new XT.Instrument.gen.IVacuumIgpEvents_OnPressureChangedEventHandler(handler));
         }
 
         public string Name { get { return ObjectName; } }

@@ -21,12 +21,12 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
                 () =>
                 {
                     XT.Instrument.gen.VacuumRotaryPumpState ccState = default(XT.Instrument.gen.VacuumRotaryPumpState);
-                    _rotaryPump.GetState(ref ccState);
+                    _rotaryPump.GetState(out ccState);
                     return ccState;
                 },
                 state => XT.Instrument.gen.VacuumRotaryPumpState.VacuumRotaryPumpStateOn == state,
-                handler => _rotaryPump.StateChanged += handler,
-                handler => _rotaryPump.StateChanged -= handler);
+                handler => _rotaryPump.StateChanged += new XT.Instrument.gen.IVacuumRotaryPumpEvents_OnStateChangedEventHandler(handler),
+                handler => _rotaryPump.StateChanged -= new XT.Instrument.gen.IVacuumRotaryPumpEvents_OnStateChangedEventHandler(handler));
         }
 
         public string Name { get { return ObjectName; } }

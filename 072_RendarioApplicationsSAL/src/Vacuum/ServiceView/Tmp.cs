@@ -37,12 +37,12 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
             // IsOn and State share StateChanged and GetState; only Running counts as on, so
             // Starting reports false.
             _isOnStateReport = new ActualValueReport<bool, XT.Instrument.gen.VacuumTurboPumpState>(
-                () => { XT.Instrument.gen.VacuumTurboPumpState ccState = default(XT.Instrument.gen.VacuumTurboPumpState); _tmp.GetState(ref ccState); return ccState; },
+                () => { XT.Instrument.gen.VacuumTurboPumpState ccState = default(XT.Instrument.gen.VacuumTurboPumpState); _tmp.GetState(out ccState); return ccState; },
                 state => XT.Instrument.gen.VacuumTurboPumpState.VacuumTurboPumpStateRunning == state,
-                handler => _tmp.StateChanged += handler,
-                handler => _tmp.StateChanged -= handler);
+                handler => _tmp.StateChanged += new XT.Instrument.gen.IVacuumTurboPumpEvents_OnStateChangedEventHandler(handler),
+                handler => _tmp.StateChanged -= new XT.Instrument.gen.IVacuumTurboPumpEvents_OnStateChangedEventHandler(handler));
             _stateReport = new ActualValueReport<Vacuum.VacuumTurboPumpState, XT.Instrument.gen.VacuumTurboPumpState>(
-                () => { XT.Instrument.gen.VacuumTurboPumpState ccState = default(XT.Instrument.gen.VacuumTurboPumpState); _tmp.GetState(ref ccState); return ccState; },
+                () => { XT.Instrument.gen.VacuumTurboPumpState ccState = default(XT.Instrument.gen.VacuumTurboPumpState); _tmp.GetState(out ccState); return ccState; },
             state =>
                 {
                     // Unmapped pump states give Undefined only if Undefined is the enum default,
@@ -51,32 +51,32 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
                     turboPumpStateDictionary.TryGetValue(state, out st);
                     return st;
                 },
-                handler => _tmp.StateChanged += handler,
-                handler => _tmp.StateChanged -= handler);
+                handler => _tmp.StateChanged += new XT.Instrument.gen.IVacuumTurboPumpEvents_OnStateChangedEventHandler(handler),
+                handler => _tmp.StateChanged -= new XT.Instrument.gen.IVacuumTurboPumpEvents_OnStateChangedEventHandler(handler));
             // The speed value is passed through unchanged; no range check or clamping happens
             // here.
             _speedPercentage = new ActualValueReport<int, int>(
                 () => { int spercentage; _tmp.GetSpeedPercentage(out spercentage); return spercentage; },
                 sPercentage => sPercentage,
-                handler => _tmp.SpeedChanged += handler,
-                handler => _tmp.SpeedChanged -= handler);
+                handler => _tmp.SpeedChanged += new XT.Instrument.gen.IVacuumTurboPumpEvents_OnSpeedPercentageChangedEventHandler(handler),
+                handler => _tmp.SpeedChanged -= new XT.Instrument.gen.IVacuumTurboPumpEvents_OnSpeedPercentageChangedEventHandler(handler));
             // Standby, fan and speed-ready are plain bool pass-throughs, each tied to its own
             // change event.
             _standByMode = new ActualValueReport<bool, bool>(
                 () => { bool sByMode; _tmp.GetStandByMode(out sByMode); return sByMode; },
                 sByMode => sByMode,
-                handler => _tmp.StandByModeChanged += handler,
-                handler => _tmp.StandByModeChanged -= handler);
+                handler => _tmp.StandByModeChanged += new XT.Instrument.gen.IVacuumTurboPumpEvents_OnStandbyModeChangedEventHandler(handler),
+                handler => _tmp.StandByModeChanged -= new XT.Instrument.gen.IVacuumTurboPumpEvents_OnStandbyModeChangedEventHandler(handler));
             _fanIsOn = new ActualValueReport<bool, bool>(
                 () => { bool fIsOn; _tmp.GetFanIsOn(out fIsOn); return fIsOn; },
                 fIsOn => fIsOn,
-                handler => _tmp.FanStateChanged += handler,
-                handler => _tmp.FanStateChanged -= handler);
+                handler => _tmp.FanStateChanged += new XT.Instrument.gen.IVacuumTurboPumpEvents_OnFanStateModeChangedEventHandler(handler),
+                handler => _tmp.FanStateChanged -= new XT.Instrument.gen.IVacuumTurboPumpEvents_OnFanStateModeChangedEventHandler(handler));
             _speedReady = new ActualValueReport<bool, bool>(
                 () => { bool sReady; _tmp.GetSpeedReady(out sReady); return sReady; },
                 sReady => sReady,
-                handler => _tmp.SpeedReadyStateChanged += handler,
-                handler => _tmp.SpeedReadyStateChanged -= handler);
+                handler => _tmp.SpeedReadyStateChanged += new XT.Instrument.gen.IVacuumTurboPumpEvents_OnSpeedReadySignalChangedEventHandler(handler),
+                handler => _tmp.SpeedReadyStateChanged -= new XT.Instrument.gen.IVacuumTurboPumpEvents_OnSpeedReadySignalChangedEventHandler(handler));
         }
 
         public string Name { get { return ObjectName; } }

@@ -32,7 +32,7 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
                 () =>
                 {
                     XT.Instrument.gen.VacuumOnOffDeviceState ccState = default(XT.Instrument.gen.VacuumOnOffDeviceState);
-                    _vacuumOnOffDevice.GetState(ref ccState);
+                    _vacuumOnOffDevice.GetState(out ccState);
                     return ccState;
                 }, 
                 internalState =>
@@ -44,8 +44,8 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
                     StateDictionary.TryGetValue(internalState, out state);
                     return state;
                 },
-                handler => _vacuumOnOffDevice.StateChanged += handler,
-                handler => _vacuumOnOffDevice.StateChanged -= handler);
+                handler => _vacuumOnOffDevice.StateChanged += new XT.Instrument.gen.IVacuumOnOffDeviceEvents_OnStateChangedEventHandler(handler),
+                handler => _vacuumOnOffDevice.StateChanged -= new XT.Instrument.gen.IVacuumOnOffDeviceEvents_OnStateChangedEventHandler(handler));
         }
         
         public IActualValue<Vacuum.VacuumOnOffDeviceState> State { get { return _stateReport; } }

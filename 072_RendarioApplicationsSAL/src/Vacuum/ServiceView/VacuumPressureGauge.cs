@@ -26,11 +26,11 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
             this.pressure = new ActualValueReport<Pressure, double>(
                 () => { double val; ((IInstrumentVacuumGauge)gauge).GetPressure(out val); return val; },
                 p => new Pressure(p),
-                handler => base.OnPropertyChanged += handler,
-                handler => base.OnPropertyChanged -= handler);
+                handler => gauge.PressureChanged += new Rendario.XT.Instrument.gen.IVacuumGaugeEvents_OnPressureChangedEventHandler(handler),
+                handler => gauge.PressureChanged -= new Rendario.XT.Instrument.gen.IVacuumGaugeEvents_OnPressureChangedEventHandler(handler));
 
             this.state = new ActualValueReport<VacuumGaugeState, InstrumentGaugeState>(
-                () => { InstrumentGaugeState state = new InstrumentGaugeState(); ((IInstrumentVacuumGauge)gauge).GetState(ref state); return state; },
+                () => { InstrumentGaugeState state = new InstrumentGaugeState(); ((IInstrumentVacuumGauge)gauge).GetState(out state); return state; },
                 (internalState) => {
                     VacuumGaugeState result = VacuumGaugeState.NotSupported;
                     // An instrument state missing from the table maps to NotSupported, because
@@ -39,8 +39,8 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
                     stateDictionary.TryGetValue(internalState, out result);
                     return result;
                 },
-                handler => base.OnPropertyChanged += handler,
-                handler => base.OnPropertyChanged -= handler);
+                handler => gauge.StateChanged += new Rendario.XT.Instrument.gen.IVacuumGaugeEvents_OnStateChangedEventHandler(handler),
+                handler => gauge.StateChanged -= new Rendario.XT.Instrument.gen.IVacuumGaugeEvents_OnStateChangedEventHandler(handler));
         }
 
         public IActualValue<Pressure> Pressure { get { return pressure; } }

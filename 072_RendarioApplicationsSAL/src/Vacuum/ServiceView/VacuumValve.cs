@@ -34,7 +34,7 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
                 () =>
                 {
                     XT.Instrument.gen.VacuumValveState ccState = default(XT.Instrument.gen.VacuumValveState);
-                    _valve.GetState(ref ccState);
+                    _valve.GetState(out ccState);
                     return ccState;
                 }, 
                 internalState =>
@@ -46,8 +46,8 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
                     StateDictionary.TryGetValue(internalState, out state);
                     return state;
                 },
-                handler => _valve.StateChanged += handler,
-                handler => _valve.StateChanged -= handler);
+                handler => _valve.StateChanged += new XT.Instrument.gen.IVacuumValveEvents_OnStateChangedEventHandler(handler),
+                handler => _valve.StateChanged -= new XT.Instrument.gen.IVacuumValveEvents_OnStateChangedEventHandler(handler));
         }
         
         public IActualValue<Vacuum.VacuumValveState> State { get { return _stateReport; } }
