@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by CapProbeMovesEnabled.</summary>
     public interface ICapProbeMovesEnabled
     {
+        bool IsAvailable { get; }
+        bool ActualValue { get; set; }
     }
 }

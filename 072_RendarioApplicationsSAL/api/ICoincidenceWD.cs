@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by CoincidenceWD.</summary>
     public interface ICoincidenceWD
     {
+        Rendario.Common.Quantities.Length ActualValue { get; }
+        Rendario.Common.Quantities.Length TargetValue { get; set; }
     }
 }

@@ -3,5 +3,7 @@ namespace Rendario.Applications.SAL
 {
     public interface IControlItemStringState
     {
+        string State { get; set; }
+        string[] AvailableStates { get; }
     }
 }

@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by TiltMapEnabled.</summary>
     public interface ITiltMapEnabled
     {
+        bool IsAvailable { get; }
+        void RefreshTiltMap();
     }
 }

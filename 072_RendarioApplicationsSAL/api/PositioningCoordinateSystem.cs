@@ -26,6 +26,8 @@ namespace Rendario.Applications.SAL
         StageOrientationRotationAngle,
         User,
         XtDetector,
-        ZoomInto
+        ZoomInto,
+        GridHorizontal,
+        VacuumTilted
     }
 }

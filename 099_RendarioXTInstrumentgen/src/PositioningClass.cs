@@ -150,5 +150,7 @@ namespace Rendario.XT.Instrument.gen
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(31)]
         public virtual extern void GetActiveRotationMapFileName([Out()] [MarshalAsAttribute(UnmanagedType.BStr)] out string ActiveRotationMapFileName);
+        public virtual extern enPositioningState State { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern StageDescriptionType StageDetails { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -253,6 +253,7 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         public virtual extern PositionLimits GetCurrentLimits([In, MarshalAs(UnmanagedType.BStr)] string restrictionName);
         public virtual extern PositionLimits GetLimitsForPosition([In, MarshalAs(UnmanagedType.BStr)] string restrictionName, [In] Position forPosition);
+        public virtual extern string[] AvailableRestrictions { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     public enum StageRestrictionLimitsEvents

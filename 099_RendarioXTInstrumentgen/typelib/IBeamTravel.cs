@@ -12,5 +12,7 @@ namespace Rendario.XT.Instrument.gen
     public interface IBeamTravel
     {
         enDBBeamType SightBeam { get; }
+        void Move(enDBBeamType From, enDBBeamType To);
+        void WaitForState(enBeamTravelState State, int TimeoutInMilliseconds);
     }
 }

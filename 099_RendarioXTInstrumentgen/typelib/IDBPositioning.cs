@@ -106,5 +106,8 @@ namespace Rendario.XT.Instrument.gen
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(31)]
         void GetActiveRotationMapFileName([Out()] [MarshalAsAttribute(UnmanagedType.BStr)] out string ActiveRotationMapFileName);
+        enPositioningState State { get; }
+        
+        StageDescriptionType StageDetails { get; }
     }
 }

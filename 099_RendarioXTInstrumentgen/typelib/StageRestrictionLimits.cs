@@ -14,5 +14,6 @@ namespace Rendario.XT.Instrument.gen
     [CoClass(typeof(StageRestrictionLimitsClass))]
     public interface StageRestrictionLimits : IStageRestrictionLimits, IStageRestrictionLimitsEvents_Event
     {
+        string[] AvailableRestrictions { get; }
     }
 }

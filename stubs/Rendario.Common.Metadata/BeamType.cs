@@ -49,6 +49,7 @@ namespace Rendario.Common.Metadata
         UserNavigationCamera = 11,
         RotationAxis = 12,
         SpecimenCenter = 13,
-        All = 14
+        All = 14,
+        Imaging = 15
     }
 }

@@ -10,7 +10,7 @@ using Rendario.Applications.SAL;
 
 namespace Rendario.Applications.SAL.Positioning
 {
-    internal class OMObjectDBPositioning : ObjectModelObject
+    internal partial class OMObjectDBPositioning : ObjectModelObject
     {
         #region members
 

@@ -5,5 +5,6 @@ namespace Rendario.Applications.SAL.Beams
     public interface IBeams
     {
         IElectronBeam ElectronBeam { get; }
+        System.Collections.Generic.ICollection<Rendario.Common.Metadata.BeamType> AvailableBeams { get; }
     }
 }

@@ -560,7 +560,7 @@ namespace Rendario.Applications.SAL.Positioning
                     return infraredbeamPositioning.GetPosition(cs);
             }
 
-            throw new Infrastructure.SALException("Not supported operation");
+            throw new SALException("Not supported operation");
         }
 
         public bool IsCoordinateSystemSupported(PositioningCoordinateSystem cs)

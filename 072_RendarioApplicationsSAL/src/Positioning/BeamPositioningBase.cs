@@ -92,7 +92,7 @@ namespace Rendario.Applications.SAL.Positioning
             }
 
             // xt server will move also the stage to the capprobe position
-            OMObject.Move(
+            ((IDBBeamPositioning)OMObject).Move(
                   ref serverPosition
                 , moveFlags
                 , out movedToPosition
@@ -132,7 +132,7 @@ namespace Rendario.Applications.SAL.Positioning
             enCoordinateSystemType serverCoordinateSystem = CoordinateSystemHelper.GetServerCoordinateSystem(coordinateSystem);
 
             Rendario.XT.Instrument.gen.Position position;
-            OMObject.GetPosition(enPositionType.enPositionTypeActual, serverCoordinateSystem, out position);
+            ((IDBBeamPositioning)OMObject).GetPosition(enPositionType.enPositionTypeActual, serverCoordinateSystem, out position);
 
             return PositionHelper.GetPosition(position, writableAxes.ActualValue);
         }
@@ -148,7 +148,7 @@ namespace Rendario.Applications.SAL.Positioning
                 enCoordinateSystemType serverCoordinateSystem = CoordinateSystemHelper.GetServerCoordinateSystem(cs);
 
                 Rendario.XT.Instrument.gen.Position position;
-                OMObject.GetPosition(enPositionType.enPositionTypeActual, serverCoordinateSystem, out position);
+                ((IDBBeamPositioning)OMObject).GetPosition(enPositionType.enPositionTypeActual, serverCoordinateSystem, out position);
 
                 return position.enSystem == serverCoordinateSystem;
             }

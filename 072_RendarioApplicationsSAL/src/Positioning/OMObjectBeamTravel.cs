@@ -7,7 +7,7 @@ namespace Rendario.Applications.SAL.Positioning
     /// <summary>
     /// Object model wrapper of Beam Travel object representing it to the SAL.
     /// </summary>
-    internal class OMObjectBeamTravel : OMObjectBeamTravelBase
+    internal partial class OMObjectBeamTravel : OMObjectBeamTravelBase
     {
         /// <summary>
         /// Beam Travel Object Model name.

@@ -1,4 +1,5 @@
 using Rendario.Applications.SAL.Infrastructure;
+using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
 
 namespace Rendario.Applications.SAL.Positioning

@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL.Positioning
   /// Wafer Type be set prior to using the Specimen Stage (i.e. loading the specimen), otherwise
   /// it should be updated in order for Stage Movement Limits, etc to be effective.
   /// </summary>
-  internal class OMWaferType : ObjectModelObject, IWaferType
+  internal partial class OMWaferType : ObjectModelObject, IWaferType
   {
     #region Constants
     /// <summary>

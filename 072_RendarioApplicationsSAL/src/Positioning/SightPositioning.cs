@@ -9,7 +9,7 @@ namespace Rendario.Applications.SAL.Positioning
   /// <summary>
   /// Moves the stage between sight positions through the object model's beam travel object.
   /// </summary>
-  internal class SightPositioning : ObjectModelObject, ISightPositioning
+  internal partial class SightPositioning : ObjectModelObject, ISightPositioning
   {
     #region Constants
     protected const string FullBeamTravelObjectModelName = "Instrument.Positioning.BeamTravel";
@@ -17,13 +17,13 @@ namespace Rendario.Applications.SAL.Positioning
 
     #region Properties
 
-    protected IBeamTravel Beamtravel
+    protected Rendario.XT.Instrument.gen.IBeamTravel Beamtravel
     {
       get
       {
         // The cast assumes OMObject is an IBeamTravel. Any other object throws
         // InvalidCastException.
-        return (IBeamTravel)OMObject;
+        return (Rendario.XT.Instrument.gen.IBeamTravel)OMObject;
       }
     }
     #endregion
@@ -100,7 +100,7 @@ namespace Rendario.Applications.SAL.Positioning
     public static SightPosition ToSightPosition(this enDBBeamType beamType)
     {
       var mic = Microscope.GetMicroscopeInterface();
-      DetectorType detectorType = mic.Imaging.DetectorManager.GetAttachedDetector(beamType.GetSALBeamType()).DetType;
+      DetectorType detectorType = mic.Imaging.DetectorManager.GetAttachedDetector(BeamTypeHelper.GetSALBeamType(beamType)).DetType;
 
       if (detectorType == DetectorType.ETD_I || detectorType == DetectorType.ETD_N)
       {

@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL.Positioning
     /// Wraps the platform stage restriction object and reports whether an oversize wafer is
     /// present, using either a dedicated parameter or the holder ID state.
     /// </summary>
-    public class StageRestrictionLimits : ObjectModelObject, IStageRestrictionLimits, IIsAvailable
+    public partial class StageRestrictionLimits : ObjectModelObject, IStageRestrictionLimits, IIsAvailable
     {
         private const string keyName = "Instrument.Positioning.Options.StageRestrictionLimits";
         private const string isOversizeWaferPresentKeyName = "Instrument.Positioning.Options.OversizeWaferPresent";

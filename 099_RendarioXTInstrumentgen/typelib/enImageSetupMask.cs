@@ -1,0 +1,9 @@
+// Stands in for enImageSetupMask of the Rendario.XT.Instrument.gen type library, which no part holds: declaration only, written from its callers in the parts.
+namespace Rendario.XT.Instrument.gen
+{
+    public enum enImageSetupMask
+    {
+        enImageSetupMask_Binning = 1,
+        enImageSetupMask_Subsectioning = 2
+    }
+}
