@@ -41,5 +41,6 @@ namespace Rendario.XT.Instrument.gen {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(5)]
         public virtual extern void Clear();
+        public virtual extern int Count { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -26,5 +26,6 @@ namespace Rendario.XT.Instrument.gen
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(5)]
         void Clear();
+        int Count { get; }
     }
 }

@@ -87,7 +87,7 @@ namespace Rendario.Applications.SAL.CadNavigation
             };
         }
 
-        public event EventHandler<EventArgs<Dictionary<CadCoordinateSystem, IList<Position>>>> cadPositionsChanged;
+        public event EventHandler<EventArgs<Dictionary<CadCoordinateSystem, IList<Position>>>> CadPositionsChanged;
 
         /// <summary>
         /// Builds both coordinate lists from the first count points and raises the event only when
@@ -96,7 +96,7 @@ namespace Rendario.Applications.SAL.CadNavigation
         void cadPositionEvents_OnCollectionChanged(int count)
         {
             SalLogger.Log(@"xTCadPositions has fired a OnCollectionChanged event.");
-            if (cadPositionsChanged != null)
+            if (CadPositionsChanged != null)
             {
                 var cadPositions = (ICADPositions)OMObject;
                 var xtPos = new List<Position>();
@@ -127,7 +127,7 @@ namespace Rendario.Applications.SAL.CadNavigation
                 dict[CadCoordinateSystem.Xt] = xtPos;
                 dict[CadCoordinateSystem.Xm] = xtsemPos;
                 var args = new EventArgs<Dictionary<CadCoordinateSystem, IList<Position>>>(dict);
-                cadPositionsChanged(this, args);
+                CadPositionsChanged(this, args);
             }
         }
     }
