@@ -15,5 +15,11 @@ namespace Rendario.XT.Instrument.gen
 		CoordinateSystemType_Holder_Unlinked = 32,
 		CoordinateSystemType_Specimen_Unlinked = 64,
 		CoordinateSystemType_Integrated_Unlinked = 128,
+		Raw = CoordinateSystemType_Raw,
+		Stage = CoordinateSystemType_Holder,
+		Specimen = CoordinateSystemType_Specimen,
+		Image = 256,
+		RAlign = 512,
+		coordinateSystemType_ExPiloteZ = 1024,
 	}
 }

@@ -427,6 +427,8 @@ namespace Rendario.XT.Instrument.gen {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern Coordinates GetCurrentPositionFromHardware([System.Runtime.InteropServices.InAttribute()] NavigationViewType forBeam, [System.Runtime.InteropServices.InAttribute()] CoordinateSystemType coordinateSystem);
+        public virtual extern CoordinateMask SupportedAxes { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern CoordinateSystemType[] SupportedCoordinateSystems { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
     
     /// <summary>
@@ -511,6 +513,11 @@ namespace Rendario.XT.Instrument.gen {
         NavigationViewType_Navigation3dCamera = 32,
         
         NavigationViewType_Navigation3d = 64,
+        SEM = NavigationViewType_ElectronBeam,
+        FIB = NavigationViewType_IonBeam,
+        RAD = 64,
+        RB = 128,
+        MILL = 256,
     }
 
     /// <summary>

@@ -390,6 +390,8 @@ namespace Rendario.XT.Instrument.gen {
     public enum LimitsEvaluationStrategy {
         LimitsEvaluationStrategy_MoveOnlyWithinLimits,
         LimitsEvaluationStrategy_MoveToLimits,
+        LimitsStandard = LimitsEvaluationStrategy_MoveOnlyWithinLimits,
+        SimpleRectangular = 2,
     }
 
     [Guid("BDA3CF8A-B227-48A0-8C61-08C1B2C53436")]
@@ -417,6 +419,7 @@ namespace Rendario.XT.Instrument.gen {
         LinkingZtoWorkingDistanceState_Unlinked = 0,
         LinkingZtoWorkingDistanceState_Linked = 1,
         LinkingZtoWorkingDistanceState_RecommendedToLink = 2,
+        linkingState_linked = LinkingZtoWorkingDistanceState_Linked,
     }
 
     /// <summary>

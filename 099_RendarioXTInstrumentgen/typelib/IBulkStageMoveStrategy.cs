@@ -9,7 +9,15 @@ using Rendario.Imaging.gen;
 
 namespace Rendario.XT.Instrument.gen
 {
-    public interface IBulkStageMoveStrategy
+    public interface IBulkStageMoveStrategy : IMoveStrategy
     {
+        bool CompucentricRotationWithAxisR { get; set; }
+        bool CompucentricRotationWithAxisT { get; set; }
+        string ToSample { get; set; }
+        bool LimitMoveLengthForInsertableDevices { get; set; }
+        bool AdjustWorkingDistanceWithZMoves { get; set; }
+        bool CompensatePrecisionUsingBacklashMoves { get; set; }
+        bool UseZYLink { get; set; }
+        bool CompensateSampleTiltDuringZMoves { get; set; }
     }
 }

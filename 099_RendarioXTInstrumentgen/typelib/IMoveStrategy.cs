@@ -11,5 +11,12 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IMoveStrategy
     {
+        bool BlankEBeamDuringMove { get; set; }
+        bool BlankIBeamDuringMove { get; set; }
+        bool CompensatePrecisionUsingBeamShift { get; set; }
+        LimitsEvaluationStrategy LimitsEvaluationStrategy { get; set; }
+        bool ResetBeamShiftToZero { get; set; }
+        bool RestartEBeamImagingFilters { get; set; }
+        bool RestartIBeamImagingFilters { get; set; }
     }
 }

@@ -11,5 +11,9 @@ namespace Rendario.XT.Instrument.gen
 {
     public struct MoveParameters
     {
+        public Coordinates toPosition;
+        public CoordinateSystemType Coordinates;
+        public CoordinateMask mask;
+        public NavigationViewType forView;
     }
 }

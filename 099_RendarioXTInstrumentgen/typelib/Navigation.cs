@@ -14,5 +14,7 @@ namespace Rendario.XT.Instrument.gen
     [CoClass(typeof(NavigationClass))]
     public interface Navigation : INavigation, INavigationEvents_Event
     {
+        CoordinateMask SupportedAxes { get; }
+        CoordinateSystemType[] SupportedCoordinateSystems { get; }
     }
 }

@@ -19,5 +19,7 @@ namespace Rendario.Applications.SAL.NavigationDevices
         public bool UseZYLink { get; set; }
 
         public bool CompensateSampleTiltDuringZMoves { get; set; }
+        
+        public bool PretiltedHolderCorrection { get; set; }
     }
 }

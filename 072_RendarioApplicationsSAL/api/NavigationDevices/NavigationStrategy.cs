@@ -1,5 +1,5 @@
 // Navigation strategy of the microscope access layer that no part holds: what the stage and beams do around a navigation move.
-namespace Rendario.Applications.SAL.NavigationDevices
+namespace Rendario.Applications.SAL
 {
     public class NavigationStrategy
     {
@@ -9,7 +9,7 @@ namespace Rendario.Applications.SAL.NavigationDevices
 
         public bool CompensatePrecisionUsingBeamShift { get; set; }
 
-        public LimitsEvaluationStrategy LimitsEvaluationStrategy { get; set; }
+        public NavigationDevices.LimitsEvaluationStrategy LimitsEvaluationStrategy { get; set; }
 
         public bool ResetBeamShiftToZero { get; set; }
 

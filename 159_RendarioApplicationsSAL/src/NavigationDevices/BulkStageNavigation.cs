@@ -20,12 +20,12 @@ namespace Rendario.Applications.SAL.NavigationDevices
         /// <summary>
         /// Bulk stage navigation object model.
         /// </summary>
-        private XT.IBulkStageNavigation OMBulkStageNavigation;
+        private XT.Instrument.gen.IBulkStageNavigation OMBulkStageNavigation;
 
         /// <summary>
         /// Bulk stage device object model.
         /// </summary>
-        private XT.IBulkStageDevice OMBulkStageDevice;
+        private XT.Instrument.gen.IBulkStageDevice OMBulkStageDevice;
 
         /// <summary>
         /// Access to the tool samples.
@@ -120,7 +120,7 @@ namespace Rendario.Applications.SAL.NavigationDevices
         /// <summary>
         /// Returns true if Z is linked to the working distance.
         /// </summary>
-        public bool IsLinked { get { return OMBulkStageNavigation.GetLinkingState() == XT.LinkingZtoWorkingDistanceState.linkingState_linked; } }
+        public bool IsLinked { get { return OMBulkStageNavigation.GetLinkingState() == XT.Instrument.gen.LinkingZtoWorkingDistanceState.linkingState_linked; } }
         
         #endregion
         
@@ -128,8 +128,8 @@ namespace Rendario.Applications.SAL.NavigationDevices
         public BulkStageNavigation(ISessionInformation sessionInfo, string navigationOMName, ToolSamples toolSamples)
             : base(sessionInfo, navigationOMName)
         {
-            OMBulkStageNavigation = GetOMObject<XT.IBulkStageNavigation>();
-            OMBulkStageDevice = GetOMObject<XT.IBulkStageDevice>();
+            OMBulkStageNavigation = GetOMObject<XT.Instrument.gen.IBulkStageNavigation>();
+            OMBulkStageDevice = GetOMObject<XT.Instrument.gen.IBulkStageDevice>();
 
             ToolSamples = toolSamples;
 
@@ -146,18 +146,18 @@ namespace Rendario.Applications.SAL.NavigationDevices
         
         /// <summary>
         /// Defines the desired locked axes.
-        /// In the new API version this property replaces the XT.IBulkStage.Fix method.
+        /// In the new API version this property replaces the XT.Instrument.gen.IBulkStage.Fix method.
         /// </summary>
         /// <param name="mask">Mask that defines what axes are to be locked.</param>
         public void SetLockAxes(StageAxisMask mask)
         {
-            XT.CoordinateMask targetMask = NavigationTypeConversionsHelper.SALAxesMaskToXTCoordinateMask(mask);
+            XT.Instrument.gen.CoordinateMask targetMask = NavigationTypeConversionsHelper.SALAxesMaskToXTCoordinateMask(mask);
             OMBulkStageDevice.SetLockedAxes(targetMask);
         }
 
         /// <summary>
         /// Gets the desired locked axes.
-        /// In the new API version this property replaces the XT.IBulkStage.IsFixed method.
+        /// In the new API version this property replaces the XT.Instrument.gen.IBulkStage.IsFixed method.
         /// </summary>
         /// <returns></returns>
         public StageAxisMask GetLockAxes()
@@ -185,12 +185,12 @@ namespace Rendario.Applications.SAL.NavigationDevices
 
         /// <summary>
         /// Executes a homing procedure for the requested axes.
-        /// In the new API version this method replaces the XT.IBulkStage.ReferenceAxes method.
+        /// In the new API version this method replaces the XT.Instrument.gen.IBulkStage.ReferenceAxes method.
         /// </summary>
         /// <param name="mask">Mask that defines which axes to rehome.</param>
         public void HomeAxes(StageAxisMask mask)
         {
-            XT.CoordinateMask searchMask = NavigationTypeConversionsHelper.SALAxesMaskToXTCoordinateMask(mask);
+            XT.Instrument.gen.CoordinateMask searchMask = NavigationTypeConversionsHelper.SALAxesMaskToXTCoordinateMask(mask);
             OMBulkStageDevice.HomeAxes(searchMask);
         }
 
@@ -201,12 +201,12 @@ namespace Rendario.Applications.SAL.NavigationDevices
         /// <param name="viewType"></param>
         public void GoToCoincidenceFromEucentric(StageNavigationViewType viewType)
         {
-            XT.NavigationViewType xtViewType = NavigationTypeConversionsHelper.SALViewTypeToXTViewType(viewType);
-            XT.CoordinateSystemType xtCoordinateSys = XT.CoordinateSystemType.coordinateSystemType_ExPiloteZ;
+            XT.Instrument.gen.NavigationViewType xtViewType = NavigationTypeConversionsHelper.SALViewTypeToXTViewType(viewType);
+            XT.Instrument.gen.CoordinateSystemType xtCoordinateSys = XT.Instrument.gen.CoordinateSystemType.coordinateSystemType_ExPiloteZ;
 
             // The eucentric distance is measured from the current position in the fixed coordinate
             // system, then passed to the coincidence move for the same view type.
-            XT.Coordinates current = OMNavigation.GetCurrentPosition(xtViewType, xtCoordinateSys);
+            XT.Instrument.gen.Coordinates current = OMNavigation.GetCurrentPosition(xtViewType, xtCoordinateSys);
             double eucentricDist = OMBulkStageNavigation.GetEucentricDistance(current, xtCoordinateSys, xtViewType);
             OMBulkStageNavigation.GoToCoincidencePoint(eucentricDist, xtViewType);
         }
@@ -284,14 +284,14 @@ namespace Rendario.Applications.SAL.NavigationDevices
         /// <summary>
         /// Converts a strategy from the NavigationInterface-specific form to the common one.
         /// </summary>
-        protected override XT.IMoveStrategy NavigationStrategyToMoveStrategy(SALNavigationStrategy parameters, StageNavigationViewType viewType)
+        protected override XT.Instrument.gen.IMoveStrategy NavigationStrategyToMoveStrategy(SALNavigationStrategy parameters, StageNavigationViewType viewType)
         {
             // If the parameter set is specific, load the values.
             if (parameters is BulkStageNavigationStrategy bulkStageParameters)
             {
                 // The base conversion is expected to produce a bulk stage move strategy for this
                 // device; otherwise this cast throws InvalidCastException.
-                XT.IBulkStageMoveStrategy targetParameters = (XT.IBulkStageMoveStrategy)base.NavigationStrategyToMoveStrategy(parameters, viewType);
+                XT.Instrument.gen.IBulkStageMoveStrategy targetParameters = (XT.Instrument.gen.IBulkStageMoveStrategy)base.NavigationStrategyToMoveStrategy(parameters, viewType);
 
                 targetParameters.CompucentricRotationWithAxisR = bulkStageParameters.CompucentricRotation;
                 targetParameters.CompucentricRotationWithAxisT = bulkStageParameters.CompucentricAlphaTilt;
@@ -328,11 +328,11 @@ namespace Rendario.Applications.SAL.NavigationDevices
         /// <summary>
         /// Converts strategy from the common form to the specific form.
         /// </summary>
-        protected override SALNavigationStrategy MoveStrategyToNavigationStrategy(XT.IMoveStrategy parameters)
+        protected override SALNavigationStrategy MoveStrategyToNavigationStrategy(XT.Instrument.gen.IMoveStrategy parameters)
         {
             // Common fields are read from the base interface and device fields from the bulk stage
             // cast, so both views must describe the same object.
-            if (parameters is XT.IBulkStageMoveStrategy bulkStageParameters)
+            if (parameters is XT.Instrument.gen.IBulkStageMoveStrategy bulkStageParameters)
             {
                 return new BulkStageNavigationStrategy
                 {
