@@ -17,5 +17,6 @@ namespace Rendario.XT.Instrument.gen
     [System.Runtime.InteropServices.DispIdAttribute(1)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     void SetTargetValue([System.Runtime.InteropServices.InAttribute()] enSpecimenShapeType State, [System.Runtime.InteropServices.InAttribute()] Rendario.XT.Common.gen.enCallType CallType = default(Rendario.XT.Common.gen.enCallType));
+      enSpecimenShapeType Value { get; }
   }
 }

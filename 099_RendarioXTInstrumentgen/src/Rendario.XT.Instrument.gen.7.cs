@@ -170,6 +170,7 @@ namespace Rendario.XT.Instrument.gen
         /// Lets the caller mark individual shape states as allowed or disallowed.
         /// </summary>
         public virtual extern void SetStateAllowed([In] enSpecimenShapeType State, [In] bool Allowed);
+        public virtual extern enSpecimenShapeType Value { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     public enum SpotAlignmentIndexType

@@ -11,5 +11,6 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface IParameterPosition2
     {
+        Position Value { get; }
     }
 }

@@ -10,7 +10,7 @@ namespace Rendario.Applications.SAL.Positioning
     /// <summary>
     /// Height of the the quarter wafer
     /// </summary>
-    internal class QuarterWaferHeight : ObjectModelObject, IQuarterWaferHeight
+    internal partial class QuarterWaferHeight : ObjectModelObject, IQuarterWaferHeight
     {
         /// <summary>
         /// Object model name.

@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL.Positioning
     /// <summary>
     /// <strong>Quarter Wafer Specimen Offset</strong> radial alignment.
     /// </summary>
-    internal class QuarterWaferSpecimenOffsetR : ObjectModelObject, IQuarterWaferSpecimenOffsetR
+    internal partial class QuarterWaferSpecimenOffsetR : ObjectModelObject, IQuarterWaferSpecimenOffsetR
     {
         /// <summary>
         /// Object model name.

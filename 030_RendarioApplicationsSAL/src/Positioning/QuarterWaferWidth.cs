@@ -9,7 +9,7 @@ namespace Rendario.Applications.SAL.Positioning
     /// <summary>
     /// Width of the quarter wafer
     /// </summary>
-    internal class QuarterWaferWidth : ObjectModelObject, IQuarterWaferWidth
+    internal partial class QuarterWaferWidth : ObjectModelObject, IQuarterWaferWidth
     {
         /// <summary>
         /// Object model name.

@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL.Positioning
     /// Maps the object-model specimen shape to WaferShape; any value other than Full, Quarter or
     /// Half becomes Unknown.
     /// </summary>
-    public class SpecimenShape : ObjectModelObject, Rendario.Applications.SAL.IActualValue<Rendario.Applications.SAL.WaferShape>
+    public partial class SpecimenShape : ObjectModelObject, Rendario.Applications.SAL.IActualValue<Rendario.Applications.SAL.WaferShape>
     { 
         private const string OmPath = @"Instrument.SpecimenExchange.ExchangeDevices.LoadlockExchangeDevice.Holder.SpecimenShape";
 

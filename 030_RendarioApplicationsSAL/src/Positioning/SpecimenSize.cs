@@ -8,7 +8,7 @@ using Rendario.XT.Instrument.gen;
 
 namespace Rendario.Applications.SAL.Positioning
 {
-    public class SpecimenSize : ObjectModelObject, IActualValue<int>
+    public partial class SpecimenSize : ObjectModelObject, IActualValue<int>
     {
         /// <summary>
         /// The object-model value is a radius; ActualValue turns it into an integer diameter.
