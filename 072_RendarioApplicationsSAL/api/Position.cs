@@ -1,19 +1,17 @@
 // Stage position of the microscope access layer that no part holds; its members are the ones its callers use.
-// An axis that is not set is null, and AvailableAxes names the axes that are set.
+// An axis that is not set is null, and AvailableAxes names the axes that are set. It is a value: a default position
+// sets no axis, and two positions are equal when they set the same axes to the same values.
 using Rendario.Common.Quantities;
 
 namespace Rendario.Applications.SAL
 {
-    public class Position
+    public struct Position : System.IEquatable<Position>
     {
         /// <summary>A position with no axis set.</summary>
         public static readonly Position Empty = new Position();
 
-        public Position()
-        {
-        }
-
         public Position(Length xlength, Length ylength, Length zlength, Angle rangle, Angle atangle)
+            : this()
         {
             X = xlength;
             Y = ylength;
@@ -60,5 +58,15 @@ namespace Rendario.Applications.SAL
                 return axes;
             }
         }
+
+        public static bool operator ==(Position first, Position second) => first.Equals(second);
+
+        public static bool operator !=(Position first, Position second) => !first.Equals(second);
+
+        public bool Equals(Position other) => Equals(X, other.X) && Equals(Y, other.Y) && Equals(Z, other.Z) && Equals(R, other.R) && Equals(AT, other.AT) && Equals(BT, other.BT);
+
+        public override bool Equals(object obj) => obj is Position other && Equals(other);
+
+        public override int GetHashCode() => AvailableAxes.GetHashCode();
     }
 }

@@ -4,6 +4,7 @@ namespace Rendario.Applications.SAL
     public enum QuckFlipHolderState
     {
         Down,
-        Unknown
+        Unknown,
+        InReserve
     }
 }

@@ -40,6 +40,8 @@ namespace Rendario.Applications.SAL.Positioning
                     return enCoordinateSystemType.enCoordinateSystemCompustage;
                 case PositioningCoordinateSystem.CurrentTrain:
                     return enCoordinateSystemType.enCoordinateSystemCurrentTrain;
+                case PositioningCoordinateSystem.Raw:
+                    return enCoordinateSystemType.enCoordinateSystem_Raw;
                 
                 default:
                     throw new SALPositioningException(

@@ -7,8 +7,8 @@ namespace Rendario.Applications.SAL.Positioning
     internal class StageAxisHelper
     {
         /// <summary>
-        /// Server bit 16 sets Rotation and bit 8 sets Tilt. For example, a server mask of 19 (X, Y
-        /// and 16) gives X, Y and Rotation. Unknown server bits are dropped.
+        /// Server bit 16 sets Tilt and bit 8 sets Rotation. For example, a server mask of 19 (X, Y
+        /// and 16) gives X, Y and Tilt. Unknown server bits are dropped.
         /// </summary>
         public static StageAxisMask GetAxisMask( int serverAxisMask )
         {
@@ -16,8 +16,8 @@ namespace Rendario.Applications.SAL.Positioning
             if( ( serverAxisMask & 1 ) == 1 ) salAxisMask |= StageAxisMask.X;
             if( ( serverAxisMask & 2 ) == 2 ) salAxisMask |= StageAxisMask.Y;
             if( ( serverAxisMask & 4 ) == 4 ) salAxisMask |= StageAxisMask.Z;
-            if( ( serverAxisMask & 16 ) == 16 ) salAxisMask |= StageAxisMask.Rotation;
-            if( ( serverAxisMask & 8 ) == 8 ) salAxisMask |= StageAxisMask.Tilt;
+            if( ( serverAxisMask & 16 ) == 16 ) salAxisMask |= StageAxisMask.Tilt;
+            if( ( serverAxisMask & 8 ) == 8 ) salAxisMask |= StageAxisMask.Rotation;
             if( ( serverAxisMask & 32 ) == 32 ) salAxisMask |= StageAxisMask.CameraXY;
 
             return salAxisMask;
