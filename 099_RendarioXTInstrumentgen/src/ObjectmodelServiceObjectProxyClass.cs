@@ -80,5 +80,6 @@ namespace Rendario.XT.Instrument.gen
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern IRendarioObjectmodelObject2 get_Item([In] int nIndex);
         extern string IRendarioObjectmodelObject.Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        extern global::System.Collections.IEnumerable global::Rendario.XT.Common.gen.IRendarioObjectmodelObject.Objects { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -114,6 +114,7 @@ namespace Rendario.XT.Instrument.gen
     {
         [DispId(3)]
         public virtual extern void ExecutePostLoadActions();
+        public virtual extern SpecimenExchangeState State { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     public enum SpecimenExchangeDeviceType
@@ -178,6 +179,7 @@ namespace Rendario.XT.Instrument.gen
         /// Lets the caller mark individual shape states as allowed or disallowed.
         /// </summary>
         public virtual extern void SetStateAllowed([In] enSpecimenShapeType State, [In] bool Allowed);
+        public virtual extern enSpecimenShapeType Value { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     public enum SpotAlignmentIndexType
@@ -261,6 +263,7 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         public virtual extern PositionLimits GetCurrentLimits([In, MarshalAs(UnmanagedType.BStr)] string restrictionName);
         public virtual extern PositionLimits GetLimitsForPosition([In, MarshalAs(UnmanagedType.BStr)] string restrictionName, [In] Position forPosition);
+        public virtual extern string[] AvailableRestrictions { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     public enum StageRestrictionLimitsEvents

@@ -410,6 +410,8 @@ namespace Rendario.XT.Instrument.gen {
     public enum LimitsEvaluationStrategy {
         LimitsEvaluationStrategy_MoveOnlyWithinLimits,
         LimitsEvaluationStrategy_MoveToLimits,
+        LimitsStandard = LimitsEvaluationStrategy_MoveOnlyWithinLimits,
+        SimpleRectangular = 2,
     }
 
     [Guid("BDA3CF8A-B227-48A0-8C61-08C1B2C53436")]
@@ -438,6 +440,7 @@ namespace Rendario.XT.Instrument.gen {
         LinkingZtoWorkingDistanceState_Unlinked = 0,
         LinkingZtoWorkingDistanceState_Linked = 1,
         LinkingZtoWorkingDistanceState_RecommendedToLink = 2,
+        linkingState_linked = LinkingZtoWorkingDistanceState_Linked,
     }
 
     /// <summary>
@@ -474,6 +477,8 @@ namespace Rendario.XT.Instrument.gen {
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern ExchangeDeviceState GetState();
+        public virtual extern global::Rendario.XT.Common.gen.Action Load { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern global::Rendario.XT.Common.gen.Action Unload { [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     public enum LoadlockExchangeDeviceEventIds {

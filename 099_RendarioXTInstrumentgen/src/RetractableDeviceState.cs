@@ -24,15 +24,11 @@ namespace Rendario.XT.Instrument.gen
         
         enRetractableDeviceState_Error = 5,
         NotAvailable = enRetractableDeviceState_Unavailable,
-
         NotInserted = enRetractableDeviceState_Retracted,
-
+        Moving = enRetractableDeviceState_Inserting,
         Inserted = enRetractableDeviceState_Inserted,
-
-        Moving = 6,
-
-        Initialising = 7,
-
-        Undefined = 8,
+        Undefined = enRetractableDeviceState_Error,
+        Initialising = 6,
+        RetractableDeviceRetracted = enRetractableDeviceState_Retracted,
     }
 }

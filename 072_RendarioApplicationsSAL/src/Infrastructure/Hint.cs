@@ -7,7 +7,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// <summary>
     /// Represents one hint shown to the user.
     /// </summary>
-    public class Hint : ObjectModelObject, IHint
+    public partial class Hint : ObjectModelObject, IHint
     {
         /// <summary>
         /// Initializes instance of Hint class.
@@ -93,23 +93,6 @@ namespace Rendario.Applications.SAL.Infrastructure
             {
                 hintChanged(this, new Rendario.EventArgs<string>(message));
             }
-        }
-        /// <summary>
-        /// The kinds of hint that a device gives when an action is not allowed.
-        /// </summary>
-        public enum HintType
-        {
-            Insert,
-            Retract
-        }
-
-        /// <summary>
-        /// A hint of a device that names no object model hint object: it is not available, so its
-        /// users fall back to their own text.
-        /// </summary>
-        public Hint(HintType insertHint, HintType retractHint)
-            : base((object)null, string.Empty)
-        {
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Rendario.Applications.SAL.RetractableDevices
     /// detector or a plain retractable device, so every member checks the detector interface first
     /// and falls back to the device interface.
     /// </summary>
-    public class RetractableDevice : ObjectModelObject, IRetractableDevice
+    public partial class RetractableDevice : ObjectModelObject, IRetractableDevice
     {
         #region Private Members
 
@@ -71,17 +71,6 @@ namespace Rendario.Applications.SAL.RetractableDevices
             }
         }
         #endregion Private Members
-
-        /// <summary>
-        /// Wraps the platform retractable part at the given object model path.
-        /// </summary>
-        public RetractableDevice(ISessionInformation sessionInfo, string objectModelName)
-            : base(sessionInfo, objectModelName)
-        {
-            canRetract = new ActualValueImpl<bool>();
-            canInsert = new ActualValueImpl<bool>();
-            deviceState = new ActualValueImpl<RetractableDeviceState>();
-        }
 
         #region private helpers
         /// <summary>
