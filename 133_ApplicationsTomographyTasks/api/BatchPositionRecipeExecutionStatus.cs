@@ -1,0 +1,12 @@
+// Added: written from its callers in this assembly.
+namespace Applications.Tomography.Tasks.Data
+{
+    public enum BatchPositionRecipeExecutionStatus
+    {
+        Skipping,
+        PreparationFailed,
+        AcquisitionFailed,
+        BatchPositionTiltSeriesFailed,
+        BatchPositionTiltSeriesSucceeded
+    }
+}

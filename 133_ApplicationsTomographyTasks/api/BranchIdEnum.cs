@@ -1,0 +1,9 @@
+// Added: written from its callers in this assembly.
+namespace Applications.Tomography.Tasks.Data
+{
+    public enum BranchIdEnum
+    {
+        FirstBranch,
+        OtherBranch
+    }
+}

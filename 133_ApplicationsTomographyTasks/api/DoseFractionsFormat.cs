@@ -1,0 +1,10 @@
+// Added: written from its callers in this assembly.
+namespace Applications.Tomography.Tasks.Data
+{
+    public enum DoseFractionsFormat
+    {
+        Tiff,
+        Mrc,
+        Eer
+    }
+}

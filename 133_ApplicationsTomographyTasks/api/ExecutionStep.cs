@@ -1,0 +1,8 @@
+// Added: written from its callers in this assembly.
+namespace Applications.Tomography.Tasks
+{
+    public enum ExecutionStep
+    {
+        InitialExecutionStep
+    }
+}

@@ -1,0 +1,7 @@
+// Added: written from its callers in this assembly.
+namespace Applications.Tomography.Tasks
+{
+    public interface IApplyOptimizedPositionTask
+    {
+    }
+}

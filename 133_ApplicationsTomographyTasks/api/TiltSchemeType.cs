@@ -1,0 +1,11 @@
+// Added: written from its callers in this assembly.
+namespace Applications.Tomography.Tasks.Data
+{
+    public enum TiltSchemeType
+    {
+        StartAtAlpha,
+        Bidirectional,
+        DoseSymmetric,
+        UnidirectionalWithParking
+    }
+}
