@@ -1,5 +1,5 @@
 // Added: written from its callers in this assembly.
-namespace Applications.Tomography.Tasks
+namespace Applications.Tomography.Tasks.Data
 {
     public enum BackLashADirection
     {

@@ -1,7 +1,32 @@
-// Added: written from its callers in this assembly.
+// Added: the tilt scheme of the running tilt series, written from its callers.
+using System.Collections.Generic;
+
 namespace Applications.Tomography.Tasks.Data
 {
     public interface ITiltSchemeParameters
     {
+        TiltSchemeType TiltSchemeType { get; }
+        bool IsDoseSymmetric { get; }
+        bool IsSingleTilt { get; }
+        int DoseSymmetricGroups { get; }
+        double DoseSymmetricRangeAngleInRadians { get; }
+        bool ManualMaxAnglesForDoseSymmetric { get; }
+        double StartAngleInRadians { get; }
+        double MaxPositiveAngleInRadians { get; }
+        double MaxNegativeAngleInRadians { get; }
+        IList<double> TiltSchemeAngles { get; }
+        BackLashADirection BackLashADirection { get; }
+        double Dose { get; }
+
+        /// <summary>The tilt angle of the current step, in degrees.</summary>
+        double CurrentTiltAngle { get; set; }
+        int CurrentTiltId { get; set; }
+        double CurrentHolderPredictionAngleInRadians { get; set; }
+        ExecutionStep FirstTiltSeriesStep { get; }
+        ExecutionStep CurrentExecutionStep { get; set; }
+        int ExecutedTiltSeries { get; set; }
+
+        /// <summary>Starts the run of a batch position whose stage stands at the given alpha tilt.</summary>
+        void UpdateBatchRun(double alphaTilt);
     }
 }

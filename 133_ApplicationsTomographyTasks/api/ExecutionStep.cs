@@ -1,8 +1,0 @@
-// Added: written from its callers in this assembly.
-namespace Applications.Tomography.Tasks
-{
-    public enum ExecutionStep
-    {
-        InitialExecutionStep
-    }
-}

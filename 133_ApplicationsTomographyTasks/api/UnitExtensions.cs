@@ -1,0 +1,30 @@
+// Added: the unit and angle helpers of the Rendario.Types library that the activities call on
+// plain numbers (SI units: metres, radians, milliseconds for settling times).
+using System;
+
+namespace Rendario.Types.Extensions
+{
+    public static class UnitExtensions
+    {
+        public static double ToRadians(this double degrees) => degrees * Math.PI / 180.0;
+
+        public static double ToDegrees(this double radians) => radians * 180.0 / Math.PI;
+
+        public static double ToMicrons(this double meters) => meters * 1e6;
+
+        public static double ToSeconds(this double milliseconds) => milliseconds / 1000.0;
+
+        /// <summary>The smallest difference of two angles in radians, in [-pi, pi].</summary>
+        public static double CalculateAngleDifference(this double angle, double other)
+        {
+            var difference = Math.IEEERemainder(angle - other, 2 * Math.PI);
+            return difference;
+        }
+
+        public static bool IsEqualToAngle(this double angle, double other, double tolerance) =>
+            Math.Abs(angle.CalculateAngleDifference(other)) <= tolerance;
+
+        public static double RoundToClosestAngleInDegrees(this double radians, int decimals) =>
+            Math.Round(radians.ToDegrees(), decimals);
+    }
+}
