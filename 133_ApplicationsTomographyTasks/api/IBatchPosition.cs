@@ -1,7 +1,15 @@
-// Added: written from its callers in this assembly.
+// Added: a position of a batch as the tasks see it, written from its callers.
+using Applications.SciencesAppsShared.Types.AtlasAlignment;
+using Applications.Tomography.Datamodel;
+using Rendario.SharedObjects;
+
 namespace Applications.Tomography.BusinessLogic.BatchPositions
 {
     public interface IBatchPosition
     {
+        string Name { get; }
+        StagePosition StagePosition { get; }
+        BatchPositionStatus Status { get; }
+        IAlignmentTransformation BackwardAlignmentTransformation { get; }
     }
 }

@@ -1,7 +1,9 @@
-// Added: written from its callers in this assembly.
+// Added: the operating mode of the instrument as the tasks ask it, written from its callers.
 namespace Applications.Tomography.Utilities
 {
     public interface IInstrumentSettings
     {
+        bool IsInstrumentInTemMode();
+        bool IsInstrumentInStemMode();
     }
 }

@@ -1,7 +1,10 @@
-// Added: written from its callers in this assembly.
+// Added: the command by which the user asks a manual interrupt for an image, written from its callers.
+using System;
+
 namespace Applications.Tomography.Tasks.Data
 {
     public interface IManualInterruptEvent
     {
+        event EventHandler AcquireImageRequested;
     }
 }

@@ -14,7 +14,7 @@ namespace Applications.Tomography.Tasks.Data
         SpecimenType SpecimenType { get; }
         DoseFractionsFormat DoseFractionsFormat { get; }
         bool SendEmailNotification { get; }
-        IList<string> EmailRecipientsList { get; }
+        string EmailRecipientsList { get; }
         IDMPSession DMPSession { get; }
     }
 }

@@ -1,5 +1,11 @@
 // Added: the data that the activities of a tomography acquisition share, written from its callers.
-using Applications.Tomography.Tasks.Data;
+using System.Collections.Generic;
+using Applications.SciencesAppsShared.Types.AtlasAlignment;
+using Applications.SciencesAppsShared.Types.MicroscopeConfig;
+using Applications.Tomography.Tasks.Manual;
+using Applications.Tomography.Tasks.TemplateAreas;
+using Applications.Tomography.BusinessLogic.LowDoseBusinessLogic;
+using Rendario.Drawing;
 
 namespace Applications.Tomography.Tasks.Data
 {
@@ -14,5 +20,140 @@ namespace Applications.Tomography.Tasks.Data
         IEdsParameters EdsParameters { get; }
         ITileSetParameters TileSetParameters { get; }
         IHolderCalibrationParameters HolderCalibrationParameters { get; }
+        IAcquisitionParameters AcquisitionParameters { get; }
+        ICorrectionParameters CorrectionParameters { get; }
+        IDoseParameters DoseParameters { get; }
+        IDynamicFocusParameters DynamicFocusParameters { get; }
+        IHelicalTomoParameters HelicalTomoParameters { get; }
+        IHolderPredictionParameters HolderPredictionParameters { get; }
+        IOutputParameters OutputParameters { get; }
+        IPositionData PositionData { get; }
+        IFocusData FocusData { get; }
+        ITrackingData TrackingData { get; }
+        IManualControl ManualControl { get; }
+        IManualInterrupts ManualInterrupts { get; }
+        ITomoActivityCommands TomoActivityCommands { get; }
+        ITomoSequencerSettings TomoSequencerSettings { get; }
+        ISwitchOffEmissionData SwitchOffEmission { get; }
+        IFlashingData FlashingData { get; }
+
+        bool CloseColumnValves { get; }
+        int CurrentAreaIndex { get; set; }
+        SizeD ExposureReferenceShiftBuffer { get; set; }
+        IAlignmentTransformation CurrentAlignmentTransformation { get; set; }
+    }
+
+    public interface IAcquisitionParameters
+    {
+        bool IsTiltSeriesSuccessful { get; set; }
+    }
+
+    public interface ICorrectionParameters
+    {
+        bool AutoZeroLossAdjust { get; }
+        Applications.Tomography.Datamodel.HolderCalibration.IHolderPredictions HolderPredictions { get; }
+    }
+
+    public interface IDoseParameters
+    {
+        AdjustExposureTimeType AdjustExposureTimeType { get; }
+        IDistributeDose DistributeDose { get; }
+        IDoseFactor DoseFactor { get; }
+        double ExposureTimeAdjustFactor { get; set; }
+        double IntensityRatio { get; set; }
+    }
+
+    public interface IDistributeDose
+    {
+        bool DistributeDoseEnabled { get; }
+        double DistributeDoseFactor { get; }
+    }
+
+    public interface IDoseFactor
+    {
+        double IntensityRatioAtMaximumAngle { get; set; }
+        double IntensityRatioAtMinimumAngle { get; set; }
+    }
+
+    public interface IDynamicFocusParameters
+    {
+        bool UseDynamicFocus { get; }
+        double GetDynamicFocusFactor(Rendario.SharedObjects.Optics optics);
+    }
+
+    public interface IHelicalTomoParameters
+    {
+        double Overlap { get; }
+        double ShiftFractionBetweenAngles { get; }
+        IRodDirectionHelper RodDirectionHelper { get; }
+        void ReportParameters(string reportFileName);
+    }
+
+    public interface IRodDirectionHelper
+    {
+    }
+
+    public interface IHolderPredictionParameters
+    {
+        double OriginalFocusFactor { get; set; }
+    }
+
+    public interface IOutputParameters
+    {
+        string OutputFileName { get; set; }
+        string OutputFileNameBase { get; }
+        string GetFileDirectory();
+        string GetSessionNameForOffload();
+        void SetCurrentSampleSlotId(int sampleSlotId);
+    }
+
+    public interface IPositionData
+    {
+        ITrackedArea TrackingArea { get; }
+        IReadOnlyCollection<ITrackedArea> ExposureAreas { get; }
+        ISampleArea GetSampleArea(LowDoseTemplateArea templateArea, int areaIndex);
+    }
+
+    public interface IFocusData
+    {
+        Dictionary<double, double> AngleToDefocusDictionary { get; }
+    }
+
+    public interface ITrackingData
+    {
+        Dictionary<double, SizeD> AngleToImageShiftDictionary { get; }
+        string PrintAngleToImageShiftDictionary();
+    }
+
+    public interface IManualControl
+    {
+        bool SkipPositionRequested { get; }
+        void ResetSkipPosition();
+    }
+
+    public interface IManualInterrupts
+    {
+        ICenterFeatureImageData CenterFeatureImageData { get; }
+        IManualFocusData ManualFocusData { get; }
+    }
+
+    public interface ITomoActivityCommands
+    {
+        IManualInterruptEvent CenterImageFeatureCommandData { get; }
+        IManualInterruptEvent ManualFocusCommandData { get; }
+    }
+
+    public interface ITomoSequencerSettings
+    {
+        IMicroscopeConfigRepository MicroscopeSettingsService { get; }
+    }
+
+    public interface ISwitchOffEmissionData
+    {
+        bool SwitchOffEmission { get; }
+    }
+
+    public interface IFlashingData
+    {
     }
 }

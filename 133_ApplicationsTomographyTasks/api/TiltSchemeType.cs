@@ -1,5 +1,5 @@
 // Added: written from its callers in this assembly.
-namespace Applications.Tomography.Tasks.Data
+namespace Applications.Tomography.Tasks
 {
     public enum TiltSchemeType
     {

@@ -33,6 +33,15 @@ namespace Applications.Tomography.BusinessLogic.Tests
             public readonly List<string> Calls = new List<string>();
             public void AddReferenceImageShift(SizeD shift) => Calls.Add($"add {shift.Width} {shift.Height}");
             public void ApplyTotalShift() => Calls.Add("apply");
+            public SizeD GetReferenceImageShift() => throw new NotSupportedException();
+            public void SetReferenceImageShift(SizeD shift) => throw new NotSupportedException();
+            public SizeD GetImageShift() => throw new NotSupportedException();
+            public void SetImageShift(SizeD shift) => throw new NotSupportedException();
+            public double GetDefocus() => throw new NotSupportedException();
+            public void SetDefocus(double defocus) => throw new NotSupportedException();
+            public double GetFocus() => throw new NotSupportedException();
+            public void SetFocus(double focus) => throw new NotSupportedException();
+            public bool SetTemplateArea(ITemplateArea templateArea) => throw new NotSupportedException();
         }
 
         [Fact]

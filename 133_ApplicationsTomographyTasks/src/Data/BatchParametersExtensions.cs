@@ -1,4 +1,3 @@
-using Applications.Tomography.Tasks.Interfaces;
 using Applications.SciencesAppsShared.Types;
 
 namespace Applications.Tomography.Tasks.Data

@@ -6,5 +6,15 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
     public interface IMicroscopeConfigRepository : IConfigRepository
     {
         string GetCurrentPreset();
+
+        /// <summary>
+        /// The presets by key, with their display names.
+        /// </summary>
+        System.Collections.Generic.IDictionary<string, string> GetAvailablePresets();
+
+        /// <summary>
+        /// The settings of the preset with the given key.
+        /// </summary>
+        Rendario.Applications.Common.Services.MicroscopeSettings GetSettingsForPreset(string presetKey);
     }
 }

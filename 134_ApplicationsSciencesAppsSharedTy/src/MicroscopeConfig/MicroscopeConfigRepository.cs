@@ -106,6 +106,16 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             return accessor;
         }
 
+        public IDictionary<string, string> GetAvailablePresets()
+        {
+            return _configuration.GetAvailableItems().ToDictionary(key => key, key => _configuration.Get(key).DisplayName ?? key);
+        }
+
+        public MicroscopeSettings GetSettingsForPreset(string presetKey)
+        {
+            return _configuration.Get(presetKey);
+        }
+
         private static Camera GetCamera(MicroscopeSettings settings)
         {
             settings.Acquisition = settings.Acquisition ?? new Acquisition();

@@ -7,6 +7,11 @@ namespace Applications.Tomography.BusinessLogic.BatchPositions
     {
         Search,
         Exposure,
-        Tracking
+        Tracking,
+
+        // Other names that callers use.
+        ExposureImage = Exposure,
+        SearchImage = Search,
+        None = -1
     }
 }
