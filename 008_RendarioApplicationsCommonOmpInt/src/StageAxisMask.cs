@@ -13,6 +13,8 @@ namespace Rendario.Applications.Common.Omp.Interface
         Z = 4,
         A = 8,
         B = 16,
+        Alpha = A,
+        Beta = B,
         AXIS_MASK_ALL = X | Y | Z | A | B,
     }
 }

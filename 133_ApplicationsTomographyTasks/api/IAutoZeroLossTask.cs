@@ -1,7 +1,7 @@
 // Added: written from its callers in this assembly.
 namespace Applications.Tomography.Tasks
 {
-    public interface IAutoZeroLossTask
+    public interface IAutoZeroLossTask : Rendario.Applications.Common.Tasks.ITask
     {
     }
 }

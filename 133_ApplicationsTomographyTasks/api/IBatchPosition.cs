@@ -9,7 +9,7 @@ namespace Applications.Tomography.BusinessLogic.BatchPositions
     {
         string Name { get; }
         StagePosition StagePosition { get; }
-        BatchPositionStatus Status { get; }
+        BatchPositionStatus Status { get; set; }
         IAlignmentTransformation BackwardAlignmentTransformation { get; }
     }
 }

@@ -1,7 +1,7 @@
 // Added: written from its callers in this assembly.
 namespace Applications.Tomography.Tasks.Util
 {
-    public interface IShouldBePausedTask
+    public interface IShouldBePausedTask : Rendario.Applications.Common.Tasks.ITask
     {
     }
 }

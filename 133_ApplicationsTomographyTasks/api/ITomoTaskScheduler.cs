@@ -11,6 +11,6 @@ namespace Applications.Tomography.Tasks.TaskScheduling
         /// flags, and the task (when given) is the one that the builder controller pauses and stops.
         /// </summary>
         void ScheduleDecorated(IActivityBuilderController builderController, string description,
-            ParallelizationType parallelization, Action action, ITask task);
+            ParallelizationType parallelization, Action action, ITask dependentTasks = null);
     }
 }

@@ -24,6 +24,20 @@ namespace Rendario.Types.Extensions
         public static bool IsEqualToAngle(this double angle, double other, double tolerance) =>
             Math.Abs(angle.CalculateAngleDifference(other)) <= tolerance;
 
+        public static bool IsAngleGreaterThan(this double angle, double other, double tolerance) =>
+            angle.CalculateAngleDifference(other) > tolerance;
+
+        public static bool IsAngleGreaterThanOrEqualTo(this double angle, double other, double tolerance) =>
+            angle.CalculateAngleDifference(other) >= -tolerance;
+
+        public static bool IsAngleLessThan(this double angle, double other, double tolerance) =>
+            angle.CalculateAngleDifference(other) < -tolerance;
+
+        public static bool IsAngleLessThanOrEqualTo(this double angle, double other, double tolerance) =>
+            angle.CalculateAngleDifference(other) <= tolerance;
+
+        public static bool IsAbsAngleGreaterThan(this double angle, double limit) => Math.Abs(angle) > limit;
+
         public static double RoundToClosestAngleInDegrees(this double radians, int decimals) =>
             Math.Round(radians.ToDegrees(), decimals);
     }

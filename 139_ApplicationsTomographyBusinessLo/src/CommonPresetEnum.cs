@@ -6,6 +6,23 @@ namespace Applications.Tomography.BusinessLogic
     public enum CommonPresetEnum
     {
         Eucentric,
-        Exposure
+        Exposure,
+        AlignmentPresetName,
+        AreaScout,
+        AutoZeroLoss,
+        DriftStabilisationPresetName,
+        Focus,
+        IssFocus,
+        LV,
+        PrimaryAcquisitionExposure,
+        Proc,
+        SR,
+        Search,
+        SearchMxd,
+        SearchPreset,
+        StemManualFocus,
+        Track,
+        Tracking,
+        ZeroLossPeak
     }
 }

@@ -42,20 +42,20 @@ namespace Rendario.Applications.Common.Tasks
             OnExecutionStatusChange(TaskExecutionStatus.Ready);
         }
 
-        public void Stop()
+        public virtual void Stop()
         {
             _stopRequested = true;
             OnExecutionStatusChange(TaskExecutionStatus.Stopping);
             _notPaused.Set();
         }
 
-        public void Pause()
+        public virtual void Pause()
         {
             _notPaused.Reset();
             OnExecutionStatusChange(TaskExecutionStatus.Paused);
         }
 
-        public void Resume()
+        public virtual void Resume()
         {
             _notPaused.Set();
             OnExecutionStatusChange(TaskExecutionStatus.Running);
@@ -75,6 +75,21 @@ namespace Rendario.Applications.Common.Tasks
         /// <summary>
         /// Posts a notification to the listeners; reportStatusMessage is taken in the callers' form and not kept.
         /// </summary>
+        /// <summary>
+        /// Runs a step of this task as a task of its own, between two checks of this task's state.
+        /// </summary>
+        protected void ExecuteSubTask(ITask subTask)
+        {
+            CheckExecutionStatus();
+            subTask.Execute();
+            CheckExecutionStatus();
+        }
+
+        protected void ShowMessage(string message)
+        {
+            MessagePosted?.Invoke(this, new EventArgs<string>(message));
+        }
+
         protected void ShowNotification(string message, string caption = null, bool reportStatusMessage = false)
         {
             NotificationPosted?.Invoke(this, new FeedbackSourceEventArgs(message, caption));

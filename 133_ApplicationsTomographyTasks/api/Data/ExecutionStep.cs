@@ -15,6 +15,12 @@ namespace Applications.Tomography.Tasks.Data
 
         public int TiltStep { get; }
 
+        /// <summary>The first tilt step of the next branch.</summary>
+        public ExecutionStep NextBranch() => new ExecutionStep(Branch + 1, 0);
+
+        /// <summary>The next tilt step of this branch.</summary>
+        public ExecutionStep NextTiltStep() => new ExecutionStep(Branch, TiltStep + 1);
+
         public override string ToString() => $"branch {Branch}, step {TiltStep}";
     }
 }

@@ -8,6 +8,7 @@ using Applications.Tomography.BusinessLogic;
 using Applications.Tomography.BusinessLogic.BatchPositions;
 using Applications.Tomography.BusinessLogic.LowDoseBusinessLogic;
 using Applications.Tomography.BusinessLogic.Persistence;
+using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.Tomography.Datamodel.HolderCalibration;
 using Applications.Tomography.HealthMonitoring.Events;
 using Applications.Tomography.Tasks.TaskScheduling;
@@ -32,7 +33,7 @@ namespace Applications.Tomography.Tasks.Data
         IPresetModeManager PresetManager { get; }
         IMicroscopeService MicroscopeService { get; }
         ILowDoseServer LowDoseServer { get; }
-        IBatchDirectoryHelper DirectoryHelper { get; }
+        IDirectoryHelper DirectoryHelper { get; }
         IConfigHelper ConfigHelper { get; }
         IHealthMonitorTomographyEvents HealthMonitorTomographyEvents { get; }
         IBatchPositionService BatchPositionService { get; }
