@@ -1,5 +1,6 @@
 // Added: the tilt scheme of the running tilt series, written from its callers.
 using System.Collections.Generic;
+using Rendario.Applications.Common.Tasks;
 
 namespace Applications.Tomography.Tasks.Data
 {
@@ -14,7 +15,8 @@ namespace Applications.Tomography.Tasks.Data
         double StartAngleInRadians { get; }
         double MaxPositiveAngleInRadians { get; }
         double MaxNegativeAngleInRadians { get; }
-        IList<double> TiltSchemeAngles { get; }
+        /// <summary>The tilt angles of each branch of the scheme.</summary>
+        IList<IList<double>> TiltSchemeAngles { get; }
         BackLashADirection BackLashADirection { get; }
         double Dose { get; }
 

@@ -1,8 +1,8 @@
-// Added: the unit and angle helpers of the Rendario.Types library that the activities call on
+// Added: the unit and angle helpers that the activities call on
 // plain numbers (SI units: metres, radians, milliseconds for settling times).
 using System;
 
-namespace Rendario.Types.Extensions
+namespace Applications.Tomography.Tasks
 {
     public static class UnitExtensions
     {

@@ -9,7 +9,6 @@ using Applications.Tomography.Tasks.Data;
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Services;
 using Rendario.Applications.Common.Tasks;
-using Rendario.Types.Extensions;
 using ILogMessage = Rendario.Applications.Common.Logging.ILogMessage;
 using LogMessage = Rendario.Applications.Common.Logging.LogMessage;
 

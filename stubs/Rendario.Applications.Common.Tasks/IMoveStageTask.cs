@@ -19,5 +19,15 @@ namespace Rendario.Applications.Common.Tasks
         StageAxisMask MovementMask { get; set; }
 
         bool UsePiezoWhenAvailable { get; set; }
+
+        bool DoApplyBacklash { get; set; }
+
+        BackLashADirection BackLashADirection { get; set; }
+
+        /// <summary>The time that the stage is left to settle after the move, in milliseconds.</summary>
+        double RelaxationTime { get; set; }
+
+        /// <summary>Tells the milliseconds of settling that are left.</summary>
+        event System.EventHandler<int> SettlingTimeUpdateNotification;
     }
 }

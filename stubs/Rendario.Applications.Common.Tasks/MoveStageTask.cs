@@ -1,5 +1,7 @@
 // Stand-in for MoveStageTask of the outside Rendario.Applications.Common.Tasks library: moves the stage of the instrument
 // that OmpFactory holds, then runs the delay task when one is given. It always moves the main stage, piezo stage or not.
+// With backlash on, an alpha move first goes one degree past the target on the side opposite to the approach direction;
+// after the move the stage is left to settle for the relaxation time, told in steps of at most one second.
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.SharedObjects;
 
@@ -22,17 +24,65 @@ namespace Rendario.Applications.Common.Tasks
 
         public bool UsePiezoWhenAvailable { get; set; }
 
+        public bool DoApplyBacklash { get; set; }
+
+        public BackLashADirection BackLashADirection { get; set; }
+
+        public double RelaxationTime { get; set; }
+
+        public event System.EventHandler<int> SettlingTimeUpdateNotification;
+
         public void Execute()
         {
             try
             {
-                OmpFactory.Instrument.Column.Stage.Move(TargetStagePosition, DoMoveRelative, MovementMask);
+                var stage = OmpFactory.Instrument.Column.Stage;
+                var overshoot = BacklashOvershoot();
+                if (overshoot != 0 && (MovementMask & StageAxisMask.A) != 0 && !DoMoveRelative)
+                {
+                    var before = TargetStagePosition;
+                    stage.Move(new StagePosition(before.X, before.Y, before.Z, before.A + overshoot, before.B), false, MovementMask);
+                }
+                stage.Move(TargetStagePosition, DoMoveRelative, MovementMask);
             }
             catch (StageMoveException ex)
             {
                 throw new TaskFailedException("The stage move failed: " + ex.Message, ex);
             }
+            Settle();
             _delayTask?.Execute();
+        }
+
+        private double BacklashOvershoot()
+        {
+            const double oneDegree = System.Math.PI / 180.0;
+            if (!DoApplyBacklash)
+            {
+                return 0;
+            }
+            switch (BackLashADirection)
+            {
+                case BackLashADirection.Positive:
+                case BackLashADirection.Increasing:
+                    return -oneDegree;
+                case BackLashADirection.Negative:
+                case BackLashADirection.Decreasing:
+                    return oneDegree;
+                default:
+                    return 0;
+            }
+        }
+
+        private void Settle()
+        {
+            var left = (int)RelaxationTime;
+            while (left > 0)
+            {
+                SettlingTimeUpdateNotification?.Invoke(this, left);
+                var step = System.Math.Min(left, 1000);
+                System.Threading.Thread.Sleep(step);
+                left -= step;
+            }
         }
     }
 }
