@@ -3,7 +3,7 @@ namespace Applications.Tomography.Tasks.Data
 {
     public interface IBackupParameters
     {
-        double Focus { get; set; }
+        double? Focus { get; set; }
         double ExposureTime { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace Applications.Tomography.Tasks.Data
 {
     public interface IBatchParameters
     {
-        IBatchPositionsList BatchPositionsList { get; }
+        IReadOnlyList<IBatchPosition> BatchPositionsList { get; }
         IBatchPosition CurrentBatchPosition { get; }
         BatchPositionRecipeExecutionStatus CurrentBatchPositionRecipeExecutionStatus { get; set; }
         IReadOnlyCollection<string> PositionNamesToProcess { get; }

@@ -1,5 +1,6 @@
 // Added: the parameters of an acquisition session, written from its callers.
 using System.Collections.Generic;
+using Applications.Tomography.Datamodel;
 using Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces;
 
 namespace Applications.Tomography.Tasks.Data

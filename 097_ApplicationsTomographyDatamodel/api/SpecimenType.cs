@@ -1,5 +1,5 @@
 // Added: the shape of the specimen of a session, written from its callers.
-namespace Applications.Tomography.Tasks.Data
+namespace Applications.Tomography.Datamodel
 {
     public enum SpecimenType
     {
