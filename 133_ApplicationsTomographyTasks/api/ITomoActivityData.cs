@@ -128,7 +128,7 @@ namespace Applications.Tomography.Tasks.Data
     public interface IManualControl
     {
         bool SkipPositionRequested { get; }
-        void ResetSkipPosition();
+        void ResetSkipPosition(bool skipEnabled);
     }
 
     public interface IManualInterrupts

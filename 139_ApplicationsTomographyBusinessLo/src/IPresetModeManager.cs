@@ -6,5 +6,10 @@ namespace Applications.Tomography.BusinessLogic
     public interface IPresetModeManager
     {
         string GetPresetName(CommonPresetEnum preset);
+
+        /// <summary>The name that the user sees for the preset with the given name.</summary>
+        string GetPresetDisplayName(string presetName);
+
+        bool IsPresetAvailable(CommonPresetEnum preset);
     }
 }
