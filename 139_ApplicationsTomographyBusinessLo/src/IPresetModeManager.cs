@@ -7,8 +7,8 @@ namespace Applications.Tomography.BusinessLogic
     {
         string GetPresetName(CommonPresetEnum preset);
 
-        /// <summary>The name that the user sees for the preset with the given name.</summary>
-        string GetPresetDisplayName(string presetName);
+        /// <summary>The name that the user sees for the preset.</summary>
+        string GetPresetDisplayName(CommonPresetEnum preset);
 
         bool IsPresetAvailable(CommonPresetEnum preset);
     }
