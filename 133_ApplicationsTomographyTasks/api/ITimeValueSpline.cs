@@ -1,4 +1,4 @@
-// Added: written from its callers in this assembly.
+// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
 namespace Applications.Tomography.Tasks.LinearSpline
 {
     public interface ITimeValueSpline<T>
