@@ -1,4 +1,4 @@
-// Added: written from its callers in this assembly.
+// Added: how a feature was centred, which the centring activities store with the image; no built file names a value.
 namespace Applications.Tomography.Tasks.Data
 {
     public enum CenteringMethod

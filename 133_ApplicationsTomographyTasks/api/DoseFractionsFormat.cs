@@ -1,4 +1,4 @@
-// Added: written from its callers in this assembly.
+// Added: the file format of dose fractions that a session asks for; no built file names a value.
 namespace Applications.Tomography.Tasks.Data
 {
     public enum DoseFractionsFormat
