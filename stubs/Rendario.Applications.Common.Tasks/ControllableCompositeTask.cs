@@ -42,20 +42,20 @@ namespace Rendario.Applications.Common.Tasks
             OnExecutionStatusChange(TaskExecutionStatus.Ready);
         }
 
-        public void Stop()
+        public virtual void Stop()
         {
             _stopRequested = true;
             OnExecutionStatusChange(TaskExecutionStatus.Stopping);
             _notPaused.Set();
         }
 
-        public void Pause()
+        public virtual void Pause()
         {
             _notPaused.Reset();
             OnExecutionStatusChange(TaskExecutionStatus.Paused);
         }
 
-        public void Resume()
+        public virtual void Resume()
         {
             _notPaused.Set();
             OnExecutionStatusChange(TaskExecutionStatus.Running);
@@ -72,15 +72,6 @@ namespace Rendario.Applications.Common.Tasks
             step();
         }
 
-        /// <summary>
-        /// Runs a sub-task as one step of the task, once the task is not paused; a stopped task ends here.
-        /// </summary>
-        protected void ExecuteSubTask(ITask subTask)
-        {
-            CheckExecutionStatus();
-            subTask.Execute();
-        }
-
         protected void CheckExecutionStatus()
         {
             _notPaused.Wait();
@@ -88,6 +79,21 @@ namespace Rendario.Applications.Common.Tasks
             {
                 throw new TaskStoppedException("The task was stopped.");
             }
+        }
+
+        /// <summary>
+        /// Runs a step of this task as a task of its own, between two checks of this task's state.
+        /// </summary>
+        protected void ExecuteSubTask(ITask subTask)
+        {
+            CheckExecutionStatus();
+            subTask.Execute();
+            CheckExecutionStatus();
+        }
+
+        protected void ShowMessage(string message)
+        {
+            MessagePosted?.Invoke(this, new EventArgs<string>(message));
         }
 
         /// <summary>
