@@ -11,5 +11,10 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         /// The presets by key, with their display names.
         /// </summary>
         System.Collections.Generic.IDictionary<string, string> GetAvailablePresets();
+
+        /// <summary>
+        /// The settings of the preset with the given key.
+        /// </summary>
+        Rendario.Applications.Common.Services.MicroscopeSettings GetSettingsForPreset(string presetKey);
     }
 }

@@ -127,6 +127,11 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             return _configuration.GetAvailableItems().ToDictionary(key => key, key => _configuration.Get(key).DisplayName ?? key);
         }
 
+        public MicroscopeSettings GetSettingsForPreset(string presetKey)
+        {
+            return _configuration.Get(presetKey);
+        }
+
         private static Camera GetCamera(MicroscopeSettings settings)
         {
             settings.Acquisition = settings.Acquisition ?? new Acquisition();
