@@ -1,7 +1,7 @@
 namespace Rendario.Applications.Common.Services
 {
     /// <summary>
-    /// Acquires the test images of the application's tasks.
+    /// Hands out test images in place of acquired ones when the program simulates acquisitions.
     /// </summary>
     public interface IAcquireTestImageService
     {

@@ -6,15 +6,16 @@ using System.Threading;
 namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
 {
     /// <summary>
-    /// A view model that knows whether its view is the active one, and tells its subclasses
-    /// and listeners when that changes.
+    /// A view model that knows whether its view is the active one, and tells its subclasses and
+    /// listeners when that changes. Subclasses keep their values in the view model base's store, or
+    /// in fields of their own set through <see cref="SetProperty{T}(ref T, T, string)"/>.
     /// </summary>
     public abstract class ActiveAwareViewModelBase : ViewModelBase
     {
         private bool isActive;
 
         protected ActiveAwareViewModelBase()
-            : base(null)
+            : this(null)
         {
         }
 
@@ -35,6 +36,21 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
                     OnIsActiveChanged();
                 }
             }
+        }
+
+        /// <summary>
+        /// Sets the field and tells listeners, when the value differs.
+        /// </summary>
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value))
+            {
+                return false;
+            }
+
+            storage = value;
+            RaisePropertyChanged(propertyName);
+            return true;
         }
 
         protected virtual void OnIsActiveChanged()
