@@ -21,7 +21,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
                 [MicroscopeConfigPropertyKeys.CameraName] = (s => s.Acquisition?.Camera?.Name, (s, v) => GetCamera(s).Name = (string)v),
                 [MicroscopeConfigPropertyKeys.OpticsObject] = (s => s.Optics, (s, v) => s.Optics = (Optics)v),
                 [MicroscopeConfigPropertyKeys.Acquisition] = (s => s.Acquisition, (s, v) => s.Acquisition = (Acquisition)v),
-                [MicroscopeConfigPropertyKeys.CameraSpecificInputObject] = (s => s.Acquisition?.Camera?.CameraSpecificInput, (s, v) => GetCamera(s).CameraSpecificInput = (IDictionary<string, object>)v),
+                [MicroscopeConfigPropertyKeys.CameraSpecificInputObject] = (s => s.Acquisition?.Camera?.CameraSpecificInput, (s, v) => GetCamera(s).CameraSpecificInput = (Dictionary<string, object>)v),
                 [MicroscopeConfigPropertyKeys.OptionsDdCameraOption] = (s => s.Options?.DdCameraOption, (s, v) => s.Options.DdCameraOption = (DirectDetectionCameraOption)v),
                 [MicroscopeConfigPropertyKeys.CameraExposureTime] = (s => s.Acquisition?.Camera?.ExposureTime, (s, v) => GetCamera(s).ExposureTime = (double)v),
                 [MicroscopeConfigPropertyKeys.ElectronCountingEnabled] = CameraInput(MicroscopeConfigPropertyKeys.ElectronCountingEnabled),
