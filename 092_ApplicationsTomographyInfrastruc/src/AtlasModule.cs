@@ -1,7 +1,7 @@
 using Applications.SciencesAppsShared.GridAtlas.BussinessLogic.Interfaces;
 using Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf;
 using Applications.SciencesAppsShared.InfrastructureWpf.Annotations;
-using Applications.SciencesAppsShared.InfrastructureWpf.UnityExtensions;
+using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.Tomography.InfrastructureWpf.Services;
 using Rendario.Applications.Common.Services;
 using Prism.Regions;

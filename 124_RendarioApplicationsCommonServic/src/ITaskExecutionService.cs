@@ -29,7 +29,7 @@ namespace Rendario.Applications.Common.Services
         /// </summary>
         MicroscopeImage AcquireCcdImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
             bool setOptics, AcquireCcdImageOptions options, IStatusUpdateService statusUpdateService, IImageStorageParameters imageStorageParameters = null,
-            bool isPreview = false, IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false);
+            bool isPreview = false, Rendario.Applications.Common.Tasks.IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false);
 
         /// <summary>
         /// Sets the STEM optics and acquires a scanned image with the acquisition's scanning detector.

@@ -79,7 +79,7 @@ public class TaskExecutionService : ITaskExecutionService
     /// </summary>
     public MicroscopeImage AcquireCcdImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
         bool setOptics, AcquireCcdImageOptions options, IStatusUpdateService statusUpdateService, IImageStorageParameters imageStorageParameters = null,
-        bool isPreview = false, IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false)
+        bool isPreview = false, Rendario.Applications.Common.Tasks.IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false)
     {
         if (setOptics)
         {

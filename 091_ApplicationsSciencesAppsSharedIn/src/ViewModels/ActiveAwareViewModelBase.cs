@@ -38,21 +38,6 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             }
         }
 
-        /// <summary>
-        /// Sets the field and tells listeners, when the value differs.
-        /// </summary>
-        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
-        {
-            if (EqualityComparer<T>.Default.Equals(storage, value))
-            {
-                return false;
-            }
-
-            storage = value;
-            RaisePropertyChanged(propertyName);
-            return true;
-        }
-
         protected virtual void OnIsActiveChanged()
         {
             IsActiveChanged?.Invoke(this, EventArgs.Empty);
