@@ -38,6 +38,17 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         }
 
         /// <summary>
+        /// Forgets the stored value, so the property reads its default again, and tells listeners.
+        /// </summary>
+        protected void ResetProperty(string propertyName)
+        {
+            if (properties.Remove(propertyName))
+            {
+                RaisePropertyChanged(propertyName);
+            }
+        }
+
+        /// <summary>
         /// The stored value, or the given default while none is stored.
         /// </summary>
         protected T GetProperty<T>(Func<T> defaultValue, [CallerMemberName] string propertyName = null)

@@ -1,4 +1,5 @@
 using Rendario;
+using Rendario.SharedObjects;
 using Prism.Mvvm;
 using System;
 
