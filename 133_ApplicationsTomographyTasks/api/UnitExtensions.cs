@@ -1,8 +1,8 @@
-// Added: the unit and angle helpers of the Rendario.Types library that the activities call on
+// Added: the unit and angle helpers that the activities call on
 // plain numbers (SI units: metres, radians, milliseconds for settling times).
 using System;
 
-namespace Rendario.Types.Extensions
+namespace Applications.Tomography.Tasks
 {
     public static class UnitExtensions
     {
@@ -23,6 +23,20 @@ namespace Rendario.Types.Extensions
 
         public static bool IsEqualToAngle(this double angle, double other, double tolerance) =>
             Math.Abs(angle.CalculateAngleDifference(other)) <= tolerance;
+
+        public static bool IsAngleGreaterThan(this double angle, double other, double tolerance) =>
+            angle.CalculateAngleDifference(other) > tolerance;
+
+        public static bool IsAngleGreaterThanOrEqualTo(this double angle, double other, double tolerance) =>
+            angle.CalculateAngleDifference(other) >= -tolerance;
+
+        public static bool IsAngleLessThan(this double angle, double other, double tolerance) =>
+            angle.CalculateAngleDifference(other) < -tolerance;
+
+        public static bool IsAngleLessThanOrEqualTo(this double angle, double other, double tolerance) =>
+            angle.CalculateAngleDifference(other) <= tolerance;
+
+        public static bool IsAbsAngleGreaterThan(this double angle, double limit) => Math.Abs(angle) > limit;
 
         public static double RoundToClosestAngleInDegrees(this double radians, int decimals) =>
             Math.Round(radians.ToDegrees(), decimals);
