@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL.Alignments
     /// <summary>Implemented by AlignmentsFunctionGroup.</summary>
     public interface IAlignments
     {
+        ICutEdgeCalibration CutEdgeCalibration { get; }
+        IElectronOpticsAlignment ElectronOpticsAlignment { get; }
+        IIonOpticsAlignments IonOpticsAlignments { get; }
     }
 }

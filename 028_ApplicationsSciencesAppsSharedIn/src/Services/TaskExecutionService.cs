@@ -74,8 +74,9 @@ public class TaskExecutionService : ITaskExecutionService
     /// <summary>
     /// Acquires with the camera that the acquisition names, its parameters taken from the
     /// acquisition (binning, readout area, exposure); the optics are set first when setOptics is
-    /// given. The image carries the stage position it was taken at. The acquisition-task factory,
-    /// options, storage and column-valve arguments change nothing here: the camera is read at once.
+    /// given, and the column valves opened through the automation service when one is handed in.
+    /// The image carries the stage position it was taken at. The acquisition-task factory, options
+    /// and storage arguments change nothing here: the camera is read at once.
     /// </summary>
     public MicroscopeImage AcquireCcdImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
         bool setOptics, AcquireCcdImageOptions options, IStatusUpdateService statusUpdateService, IImageStorageParameters imageStorageParameters = null,
@@ -90,6 +91,7 @@ public class TaskExecutionService : ITaskExecutionService
         var camera = instrument.Acquisition.AvailableCameras.First(c => c.Name == acquisition.Camera.Name);
         var parameters = camera.GetDefaultAcqParams();
         parameters.FromSharedAcquisition(acquisition);
+        automateColumnValvesService?.OpenColumnValves();
         statusUpdateService?.ReportStatus($"Acquiring {description} image..");
         return WithStagePosition(new MicroscopeImage(camera.AcquireImage(parameters).RawImage), instrument);
     }

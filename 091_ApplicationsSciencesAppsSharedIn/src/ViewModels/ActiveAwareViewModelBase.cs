@@ -6,16 +6,15 @@ using System.Threading;
 namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
 {
     /// <summary>
-    /// A view model that knows whether its view is the active one, and tells its subclasses and
-    /// listeners when that changes. Subclasses keep their values in the view model base's store, or
-    /// in fields of their own set through <see cref="SetProperty{T}(ref T, T, string)"/>.
+    /// A view model that knows whether its view is the active one, and tells its subclasses
+    /// and listeners when that changes.
     /// </summary>
     public abstract class ActiveAwareViewModelBase : ViewModelBase
     {
         private bool isActive;
 
         protected ActiveAwareViewModelBase()
-            : this(null)
+            : base(null)
         {
         }
 
