@@ -9,7 +9,7 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
     /// <summary>
     /// Command that relays Execute and CanExecute to delegates; added conditions must all hold too.
     /// </summary>
-    public class RelayCommand<T> : ICommand, IModifyRelayCommand, IRaiseCanExecuteChanged, IDisposable
+    public class RelayCommand<T> : IRelayCommand<T>, IDisposable
     {
         private readonly SynchronizationContext synchronizationContext;
         private readonly Action<T> execute;

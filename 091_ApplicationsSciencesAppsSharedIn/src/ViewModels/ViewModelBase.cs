@@ -15,6 +15,7 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
     public abstract class ViewModelBase : DisposableObjectBase, INotifyPropertyChanged
     {
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
+        private readonly List<IRaiseCanExecuteChanged> commands = new List<IRaiseCanExecuteChanged>();
 
         protected ViewModelBase(SynchronizationContext synchronizationContext)
         {
@@ -135,19 +136,35 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             return done.Task;
         }
 
+        /// <summary>
+        /// The commands created through this base, in the order of their creation.
+        /// </summary>
+        protected IEnumerable<IRaiseCanExecuteChanged> Commands => commands;
+
+        private T Command<T>(T command) where T : class, IRaiseCanExecuteChanged, IDisposable
+        {
+            commands.Add(command);
+            return Disposable(command);
+        }
+
         protected IRelayCommand CreateCommand(Action execute, Func<bool> canExecute = null)
         {
-            return Disposable(new RelayCommand(SynchronizationContext, execute, canExecute));
+            return Command(new RelayCommand(SynchronizationContext, execute, canExecute));
+        }
+
+        protected IRelayCommand<T> CreateCommand<T>(Action<T> execute, Func<T, bool> canExecute = null)
+        {
+            return Command(new RelayCommand<T>(SynchronizationContext, execute, canExecute));
         }
 
         protected IAsyncRelayCommand CreateCommand(Func<Task> execute, Func<bool> canExecute = null)
         {
-            return Disposable(new AsyncRelayCommand(SynchronizationContext, execute, canExecute));
+            return Command(new AsyncRelayCommand(SynchronizationContext, execute, canExecute));
         }
 
         protected IAsyncRelayCommand<T> CreateCommand<T>(Func<T, Task> execute, Func<T, bool> canExecute = null)
         {
-            return Disposable(new AsyncRelayCommand<T>(SynchronizationContext, execute, canExecute));
+            return Command(new AsyncRelayCommand<T>(SynchronizationContext, execute, canExecute));
         }
     }
 }
