@@ -72,15 +72,6 @@ namespace Rendario.Applications.Common.Tasks
             step();
         }
 
-        /// <summary>
-        /// Runs a sub-task as one step of the task, once the task is not paused; a stopped task ends here.
-        /// </summary>
-        protected void ExecuteSubTask(ITask subTask)
-        {
-            CheckExecutionStatus();
-            subTask.Execute();
-        }
-
         protected void CheckExecutionStatus()
         {
             _notPaused.Wait();
@@ -90,9 +81,6 @@ namespace Rendario.Applications.Common.Tasks
             }
         }
 
-        /// <summary>
-        /// Posts a notification to the listeners; reportStatusMessage is taken in the callers' form and not kept.
-        /// </summary>
         /// <summary>
         /// Runs a step of this task as a task of its own, between two checks of this task's state.
         /// </summary>
@@ -108,6 +96,9 @@ namespace Rendario.Applications.Common.Tasks
             MessagePosted?.Invoke(this, new EventArgs<string>(message));
         }
 
+        /// <summary>
+        /// Posts a notification to the listeners; reportStatusMessage is taken in the callers' form and not kept.
+        /// </summary>
         protected void ShowNotification(string message, string caption = null, bool reportStatusMessage = false)
         {
             NotificationPosted?.Invoke(this, new FeedbackSourceEventArgs(message, caption));
