@@ -16,7 +16,7 @@ using Applications.Epu.Database.ClientInterface;
 using Applications.Epu.LandingPage.BusinessLogic;
 using Applications.SciencesAppsShared.DecisionService;
 using Applications.SciencesAppsShared.RuntimeChecksWpf;
-using Applications.SciencesAppsShared.SequencerFramework.InfrastructureWpf;
+using Applications.SciencesAppsShared.SequencerFramework.Modules;
 using Applications.SciencesAppsShared.ShellWpf.Common;
 using Applications.SciencesAppsShared.ShellWpf.Common.TestAdapter;
 using Applications.SciencesAppsShared.UserInterfaceWpf.Common.Models;
@@ -26,7 +26,8 @@ using Applications.SciencesAppsShared.DMP.UserInterfaceWpf;
 using Applications.SciencesAppsShared.GridAtlas.Service;
 using Applications.SciencesAppsShared.GridAtlas.Sequencer;
 using Applications.SciencesAppsShared.GridAtlas.Simulation.UserInterfaceWpf;
-using Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf;
+// The shared grid atlas screens (127) are not built yet: their namespace comes back with them.
+// using Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf;
 using Applications.SciencesAppsShared.HealthMonitoring;
 using Applications.SciencesAppsShared.HealthMonitoring.Events;
 using Applications.SciencesAppsShared.Tools.UserInterfaceWpf;

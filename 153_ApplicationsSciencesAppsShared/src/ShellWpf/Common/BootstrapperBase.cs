@@ -101,7 +101,7 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 	}
 
 	/// <summary>
-	///     Registers the container, the module catalog and manager, the region manager, the configuration, the app's
+	///     Registers the container, its proxy, the module catalog and manager, the region manager, the configuration, the app's
 	///     resources, the instrument provider and the atlas service's command line.
 	/// </summary>
 	protected virtual void ConfigureContainer()
@@ -110,6 +110,11 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 		ServiceLocator.SetLocatorProvider(() => serviceLocator);
 		Container.RegisterInstance<IUnityContainer>(Container);
 		Container.RegisterInstance<IServiceLocator>(serviceLocator);
+		// Modules that register through the app's container proxy take it as IUnityContainerProxy.
+		if (ContainerProxy is IUnityContainerProxy containerProxy)
+		{
+			Container.RegisterInstance(containerProxy);
+		}
 		Container.RegisterInstance<IModuleCatalog>(ModuleCatalog);
 		Container.RegisterInstance<IModuleManager>(new ModuleManager(new ModuleInitializer(serviceLocator), ModuleCatalog));
 		Container.RegisterInstance<IRegionManager>(new RegionManager(serviceLocator));
