@@ -59,7 +59,11 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 
 	protected TContainerProxy ContainerProxy { get; private set; }
 
-	protected Window MainWindow { get; private set; }
+	/// <summary>
+	///     The shell window, named by its interface so that the bootstrapper's type loads where WPF does not run (its
+	///     container and module catalog need no window).
+	/// </summary>
+	protected IShellWindow MainWindow { get; private set; }
 
 	private OmpInstrumentProvider InstrumentProvider { get; set; }
 
@@ -71,11 +75,7 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 	public void Run()
 	{
 		Log.Developer2.Information($"Starting {AppName}{(IsOffline ? " offline" : string.Empty)}");
-		Container = new UnityContainer();
-		ModuleCatalog = new ModuleCatalog();
-		ConfigureModuleCatalog();
-		ContainerProxy = CreateContainerProxy();
-		ConfigureContainer();
+		ConfigureContainerAndModuleCatalog();
 		Container.RegisterInstance(ConfigureRegionAdapterMappings());
 
 		MainWindow = CreateShell();
@@ -84,7 +84,7 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 		Container.Resolve<IModuleManager>().Run();
 		CreateTestAdapterWhenAvailable();
 		MainWindow.Show();
-		MainWindow.Dispatcher.InvokeAsync(OnShellShownAsync);
+		((Window)MainWindow).Dispatcher.InvokeAsync(OnShellShownAsync);
 	}
 
 	public void Shutdown()
@@ -92,6 +92,19 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 		Log.Developer2.Information($"Shutting down {AppName}");
 		DestroyTestAdapterWhenAvailable();
 		InstrumentProvider?.Dispose();
+	}
+
+	/// <summary>
+	///     The container, the module catalog and the container proxy with their registrations: the part of the start
+	///     that needs no window.
+	/// </summary>
+	protected void ConfigureContainerAndModuleCatalog()
+	{
+		Container = new UnityContainer();
+		ModuleCatalog = new ModuleCatalog();
+		ConfigureModuleCatalog();
+		ContainerProxy = CreateContainerProxy();
+		ConfigureContainer();
 	}
 
 	protected abstract TContainerProxy CreateContainerProxy();
@@ -133,14 +146,14 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 	/// <summary>
 	///     The shell: a window with the app's title, whose content the modules fill through their regions.
 	/// </summary>
-	protected virtual Window CreateShell()
+	protected virtual IShellWindow CreateShell()
 	{
-		return new Window { Title = AppName, WindowState = WindowState.Maximized };
+		return new ShellWindow { Title = AppName, WindowState = WindowState.Maximized };
 	}
 
 	protected virtual void InitializeShell()
 	{
-		Application.Current.MainWindow = MainWindow;
+		Application.Current.MainWindow = (Window)MainWindow;
 	}
 
 	protected virtual void CreateTestAdapterWhenAvailable()

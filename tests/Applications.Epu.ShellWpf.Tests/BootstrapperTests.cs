@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.Linq;
+using Applications.Epu.Businesslogic.License;
+using Applications.Epu.LandingPage.BusinessLogic;
+using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Interfaces;
+using CommonServiceLocator;
+using Microsoft.Practices.Unity;
+using Prism.Modularity;
+using Rendario.Applications.Common.Services;
+using Xunit;
+
+namespace Applications.Epu.ShellWpf.Tests
+{
+    public class BootstrapperTests
+    {
+        // The shell's start up to its window: the container and the module catalog (WPF does not run here).
+        private sealed class ShellStart : Bootstrapper
+        {
+            public ShellStart() => ConfigureContainerAndModuleCatalog();
+
+            public IModuleCatalog Catalog => ModuleCatalog;
+
+            public IUnityContainer UnityContainer => Container;
+
+            public IEpuContainer Proxy => ContainerProxy;
+        }
+
+        // Initializes the modules through the Prism module initializer and keeps their order.
+        private sealed class RecordingInitializer : IModuleInitializer
+        {
+            private readonly IModuleInitializer initializer;
+
+            public RecordingInitializer(IModuleInitializer initializer) => this.initializer = initializer;
+
+            public List<string> Initialized { get; } = new List<string>();
+
+            public void Initialize(ModuleInfo moduleInfo)
+            {
+                initializer.Initialize(moduleInfo);
+                Initialized.Add(moduleInfo.ModuleName);
+            }
+        }
+
+        [Fact]
+        public void CatalogHoldsEveryModuleWithItsDependenciesAndInitializationMode()
+        {
+            using (var shell = new ShellStart())
+            {
+                const string infrastructure = "EpuInfrastructureModule", generalTem = "GeneralTemModule", sequencer = "SequencerFrameworkModule";
+                var expected = new Dictionary<string, (InitializationMode, string[])>
+                {
+                    [infrastructure] = (InitializationMode.WhenAvailable, new string[0]),
+                    ["RuntimeChecksModule"] = (InitializationMode.WhenAvailable, new[] { infrastructure }),
+                    ["EpuOptimizeOpticsModule"] = (InitializationMode.WhenAvailable, new[] { infrastructure }),
+                    ["StartupChecksModule"] = (InitializationMode.WhenAvailable, new[] { infrastructure, "EpuOptimizeOpticsModule" }),
+                    ["TrafficLightModule"] = (InitializationMode.OnDemand, new[] { infrastructure, "RuntimeChecksModule" }),
+                    [generalTem] = (InitializationMode.OnDemand, new[] { infrastructure }),
+                    ["EpuAutoFunctionsTemModule"] = (InitializationMode.OnDemand, new[] { infrastructure, generalTem, "EpuOptimizeOpticsModule" }),
+                    ["AtlasServiceModule"] = (InitializationMode.OnDemand, new[] { infrastructure, generalTem }),
+                    ["AtlasModule"] = (InitializationMode.OnDemand, new[] { infrastructure, generalTem }),
+                    ["EpuModule"] = (InitializationMode.OnDemand, new[] { infrastructure, "AtlasModule", generalTem }),
+                    ["DMPModule"] = (InitializationMode.OnDemand, new[] { infrastructure }),
+                    ["DecisionServiceModule"] = (InitializationMode.OnDemand, new[] { "DMPModule" }),
+                    ["EpuLandingPageModule"] = (InitializationMode.OnDemand, new[] { "EpuModule" }),
+                    ["ToolsModule"] = (InitializationMode.OnDemand, new[] { infrastructure }),
+                    [sequencer] = (InitializationMode.OnDemand, new string[0]),
+                    ["AtlasSequencerModule"] = (InitializationMode.OnDemand, new[] { sequencer }),
+                    ["EpuSequencerModule"] = (InitializationMode.OnDemand, new[] { sequencer }),
+                };
+
+                // Without UseRemoteAutoloaderSimulator the autoloader simulation module stays out.
+                var modules = shell.Catalog.Modules.ToList();
+                Assert.Equal(expected.Keys, modules.Select(m => m.ModuleName));
+                foreach (var module in modules)
+                {
+                    Assert.Equal(expected[module.ModuleName].Item1, module.InitializationMode);
+                    Assert.Equal(expected[module.ModuleName].Item2, module.DependsOn);
+                    Assert.True(typeof(IModule).IsAssignableFrom(System.Type.GetType(module.ModuleType, true)), module.ModuleName);
+                }
+
+                // Offline, the shell holds the offline licence: no multi-grid screening.
+                Assert.Same(MultiGridLicense.Offline, shell.UnityContainer.Resolve<IMultiGridLicense>());
+                Assert.False(shell.UnityContainer.Resolve<ICheckMultiGridAvailability>().IsMultiGridAvailable);
+                shell.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void StartupModulesThenOnDemandModulesLoadAfterTheirDependencies()
+        {
+            using (var shell = new ShellStart())
+            {
+                var recorder = new RecordingInitializer(new ModuleInitializer(shell.UnityContainer.Resolve<IServiceLocator>()));
+                var manager = new ModuleManager(recorder, shell.Catalog);
+
+                manager.Run();
+                Assert.Equal(new[] { "EpuInfrastructureModule", "RuntimeChecksModule", "EpuOptimizeOpticsModule", "StartupChecksModule" }, recorder.Initialized);
+
+                // The WPF-free modules that LoadModulesAfterStartupChecks loads; their dependencies come first, each once.
+                manager.LoadModule("EpuLandingPageModule");
+                manager.LoadModule("EpuAutoFunctionsTemModule");
+                manager.LoadModule("EpuSequencerModule");
+                manager.LoadModule("AtlasSequencerModule");
+                Assert.Equal(new[] { "GeneralTemModule", "AtlasModule", "EpuModule", "EpuLandingPageModule", "EpuAutoFunctionsTemModule",
+                    "SequencerFrameworkModule", "EpuSequencerModule", "AtlasSequencerModule" }, recorder.Initialized.Skip(4));
+
+                // The program's services are shared single instances on the offline instrument.
+                var container = shell.UnityContainer;
+                Assert.Same(container.Resolve<IMicroscopeService>(), container.Resolve<IMicroscopeService>());
+                Assert.Same(container.Resolve<IStatusUpdateService>(), container.Resolve<IStatusUpdateService>());
+                Assert.NotNull(container.Resolve<IStartupChecksRunner>());
+                Assert.NotNull(shell.Proxy.GetRuntimeChecksManager());
+                var landingPage = (EpuLandingPageDataService)shell.Proxy.GetEpuLandingPageDataService();
+                Assert.True(landingPage.InitializeAsync().IsCompleted && landingPage.IsInitialized);
+                shell.Shutdown();
+            }
+        }
+    }
+}
