@@ -7,9 +7,11 @@ using Rendario.Common.Metadata;
 namespace Rendario.Applications.SAL
 {
     /// <summary>Implemented by IonBeamSource.</summary>
-    public interface IIonBeamSource
+    public interface IIonBeamSource : IBeamSource
     {
         ILensC1Voltage LensC1Voltage { get; }
         ILensC2Voltage LensC2Voltage { get; }
+        IIonBeamSourceAutoStartup AutoStartup { get; }
+        IonSourceState IonSourceState { get; }
     }
 }

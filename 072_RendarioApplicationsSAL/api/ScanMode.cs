@@ -16,6 +16,17 @@ namespace Rendario.Applications.SAL
         TVMode,
         UniDirectional,
         UniDirectionalReduced,
-        UserDefinedRealTime
+        UserDefinedRealTime,
+        LineScan,
+        PartialArea,
+        RealTime,
+        Spot,
+        ScmDiscreteNoFlyback,
+        ScmDiscreteWithFlyback,
+        ScmSlow,
+        ScmFast,
+        ScmBeamleader,
+        ScmNotFlyback,
+        ScmHighQuality
     }
 }

@@ -27,6 +27,13 @@ namespace Rendario.XT.Instrument.gen
         /// </summary>
         [DispId(0x60010007)]
         public virtual extern void Move([In] double Position, [In, MarshalAs(UnmanagedType.Interface)] ISlicerKnifeMoveStrategy strategy);
+        public virtual extern double Position { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        public virtual extern SlicerAxisState State { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        public virtual extern ISlicerKnifeMoveStrategy DefaultStrategy { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        public virtual extern SlicerKnifeMoveVelocity[] AvailableMoveVelocities { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 
     /// <summary>
@@ -43,7 +50,9 @@ namespace Rendario.XT.Instrument.gen
     public enum SlicerKnifeMoveVelocityType
     {
         SlicerKnifeMoveVelocityType_Default,
-        SlicerKnifeMoveVelocityType_Custom
+        SlicerKnifeMoveVelocityType_Custom,
+        SlicerKnifeMoveVelocityTypeDefault = SlicerKnifeMoveVelocityType_Default,
+        SlicerKnifeMoveVelocityTypeCustom = SlicerKnifeMoveVelocityType_Custom
     }
 
     [ComImport, ClassInterface((short) 0), ComSourceInterfaces("Rendario.XT.Instrument.gen.ISlicerStateControlEvents\0\0"), Guid("BDE40AD4-61D9-4380-9ACC-958538418EBE")]
@@ -346,5 +355,9 @@ namespace Rendario.XT.Instrument.gen
         extern void ITLD.DefaultSuctionTubeVoltage(out double DefaultSuctionTube);
         extern void ITLD.MirrorVoltage([Out, MarshalAs(UnmanagedType.Interface)] out Rendario.XT.Common.gen.ControlItemFloat Mirror);
         extern void ITLD.DefaultMirrorVoltage(out double DefaultMirror);
+        public virtual extern Rendario.XT.Common.gen.ControlItemFloat Gain { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+        public virtual extern Rendario.XT.Common.gen.ControlItemFloat Offset { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+        public virtual extern bool IsSelectable { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+        public virtual extern enDetectorType Type { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
     }
 }

@@ -14,13 +14,27 @@ namespace Rendario.Applications.Common.Services
         void SetOptics(Optics optics, double attempts);
 
         /// <summary>
+        /// Sets STEM optics on the instrument; with retry set, a failed try is made once more.
+        /// </summary>
+        void SetStemOptics(Optics optics, bool retry);
+
+        /// <summary>
         /// Moves the stage on the masked axes and waits the settling time (seconds) after the move.
         /// </summary>
         void MoveStage(StagePosition position, StageAxisMask mask, double settlingTime, StageMovementOptions options);
 
         /// <summary>
-        /// Sets STEM optics on the instrument; with retry set, a failed try is made once more.
+        /// Acquires a camera image with the acquisition settings (camera, binning, readout area,
+        /// exposure), having set the optics first when setOptics is given.
         /// </summary>
-        void SetStemOptics(Optics optics, bool retry);
+        MicroscopeImage AcquireCcdImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+            bool setOptics, AcquireCcdImageOptions options, IStatusUpdateService statusUpdateService, IImageStorageParameters imageStorageParameters = null,
+            bool isPreview = false, Rendario.Applications.Common.Tasks.IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false);
+
+        /// <summary>
+        /// Sets the STEM optics and acquires a scanned image with the acquisition's scanning detector.
+        /// </summary>
+        MicroscopeImage AcquireStemImage(Acquisition acquisition, Optics optics, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+            IStatusUpdateService statusUpdateService);
     }
 }

@@ -29,6 +29,12 @@ namespace Rendario.Common.Quantities
             Value = value;
         }
 
+        /// <summary>The value in SI units.</summary>
+        public double GetValue()
+        {
+            return Value;
+        }
+
         public double GetValue(SIPrefix prefix)
         {
             return Value / prefix.Factor();
@@ -52,6 +58,21 @@ namespace Rendario.Common.Quantities
             }
 
             return Value.CompareTo(other.Value);
+        }
+
+
+        /// <summary>
+        /// Compares with the other quantity after rounding both values to the given number of
+        /// decimals, so values that differ only beyond them count as equal.
+        /// </summary>
+        public int CompareTo(int decimals, Quantity other)
+        {
+            if (other is null)
+            {
+                return 1;
+            }
+
+            return Math.Round(Value, decimals).CompareTo(Math.Round(other.Value, decimals));
         }
 
         public int CompareTo(object obj)

@@ -23,7 +23,12 @@ namespace Rendario.Imaging
             Signed = SignedInt,
             // Grey-level names that callers use for unsigned integer pixels.
             Gray = UnsignedInt,
-            Monochrome = UnsignedInt
+            Monochrome = UnsignedInt,
+            // A complex pixel: a real and an imaginary float, 64 bits.
+            COMPLEX_PAIR,
+            // The library's own upper-case names.
+            INTENSITY = UnsignedInt,
+            FLOAT = Float
         }
 
         public enum Access
@@ -31,12 +36,23 @@ namespace Rendario.Imaging
             Read,
             Write,
             ReadWrite,
-            All
+            All,
+            WRITEABLE = Write,
+            RWABLE = ReadWrite
         }
 
         // The pixels, row after row StrideY bytes apart, pinned so that accessors can hand out their address.
         private byte[] buffer;
         private GCHandle handle;
+
+        /// <summary>
+        /// The managed image of a raw image of the imaging type library. That image lives in the imaging server, which
+        /// is not here, so its pixels can't be reached and the call fails.
+        /// </summary>
+        public static RawImage FromIRawImage2(Rendario.Imaging.gen.IRawImage2 image)
+        {
+            throw new NotSupportedException("The imaging server's raw image can't be read here");
+        }
 
         public RawImage(DescriptorData descriptor, Access access)
             : this(new Size(descriptor.Width, descriptor.Height), descriptor.Encoding, descriptor.Bits, access, descriptor.StrideY)
@@ -69,13 +85,13 @@ namespace Rendario.Imaging
                 throw new ArgumentOutOfRangeException(nameof(size), "An image has a positive width and height.");
             }
 
-            bool colour = encoding > Encoding.Float;
+            bool colour = encoding > Encoding.Float && encoding != Encoding.COMPLEX_PAIR;
             if (bits <= 0 || bits > 64 || (encoding == Encoding.Float && bits != 32 && bits != 64) || (colour && bits % 8 != 0))
             {
                 throw new ArgumentOutOfRangeException(nameof(bits), $"{bits} bits do not hold a {encoding} pixel.");
             }
 
-            int bytesPerPixel = colour ? bits / 8 : bits <= 8 ? 1 : bits <= 16 ? 2 : bits <= 32 ? 4 : 8;
+            int bytesPerPixel = colour || encoding == Encoding.COMPLEX_PAIR ? bits / 8 : bits <= 8 ? 1 : bits <= 16 ? 2 : bits <= 32 ? 4 : 8;
             Descriptor = new RawImageDescriptor(size, encoding, bits, bytesPerPixel, Math.Max(strideY, size.Width * bytesPerPixel));
             buffer = new byte[Descriptor.StrideY * size.Height];
             handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
@@ -122,9 +138,32 @@ namespace Rendario.Imaging
 
         public Size Size => Descriptor.Size;
 
-        public ReadAccessor<T> GetReadAccess<T>() where T : struct
+        public RawImage.ReadAccessor<T> GetReadAccess<T>() where T : struct
         {
-            return new ReadAccessor<T>(this);
+            return new RawImage.ReadAccessor<T>(this);
+        }
+
+        /// <summary>
+        /// The read accessor under the name the library gives it inside RawImage.
+        /// </summary>
+        public class ReadAccessor<T> : Rendario.Imaging.ReadAccessor<T> where T : struct
+        {
+            internal ReadAccessor(RawImage image) : base(image)
+            {
+            }
+        }
+
+        /// <summary>
+        /// The address of the pixel at (x, y), for pixels of several values (complex pairs).
+        /// </summary>
+        internal IntPtr PixelAddress(int x, int y)
+        {
+            if (x < 0 || y < 0 || x >= Size.Width || y >= Size.Height)
+            {
+                throw new IndexOutOfRangeException($"({x}, {y}) lies outside the {Size.Width} x {Size.Height} image.");
+            }
+
+            return Address + Descriptor.Offset + y * Descriptor.StrideY + x * Descriptor.BytesPerPixel;
         }
 
         public WriteAccessor<T> GetWriteAccess<T>() where T : struct
@@ -136,6 +175,14 @@ namespace Rendario.Imaging
         /// The address of the first byte of the pixel buffer.
         /// </summary>
         internal IntPtr Address => buffer != null ? handle.AddrOfPinnedObject() : throw new ObjectDisposedException(nameof(RawImage));
+
+        /// <summary>A copy of the image with its own pixels, open for the given access.</summary>
+        public RawImage Clone(Access access)
+        {
+            var copy = new RawImage(Size, Descriptor.Encoding, Descriptor.Bits, Descriptor.Offset, Descriptor.StrideX, Descriptor.StrideY, access);
+            Array.Copy(buffer, copy.buffer, buffer.Length);
+            return copy;
+        }
 
         internal double this[int x, int y]
         {

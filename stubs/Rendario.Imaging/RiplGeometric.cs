@@ -9,6 +9,24 @@ namespace Rendario.Imaging
         /// <summary>
         /// Each pixel of the result is the mean of a binSize x binSize block; a partial block at the edge is dropped.
         /// </summary>
+        public RawImage Rebin(RawImage image, int binSize, RIPL.RebinMode mode)
+        {
+            var result = Rebin(image, binSize);
+            if (mode == RIPL.RebinMode.Sum)
+            {
+                new RiplBasic().SetTo(result, 0);
+                for (int y = 0; y < result.Size.Height * binSize; y++)
+                {
+                    for (int x = 0; x < result.Size.Width * binSize; x++)
+                    {
+                        result[x / binSize, y / binSize] += image[x, y];
+                    }
+                }
+            }
+
+            return result;
+        }
+
         public RawImage Rebin(RawImage image, int binSize)
         {
             if (binSize < 1 || binSize > image.Size.Width || binSize > image.Size.Height)
@@ -57,12 +75,12 @@ namespace Rendario.Imaging
         }
 
         /// <summary>
-        /// Rotates counter-clockwise by the angle in degrees about the image centre, keeping the size; uncovered pixels are 0.
+        /// Rotates counter-clockwise by the angle in radians (as its callers give it) about the image centre, keeping the size; uncovered pixels are 0.
         /// </summary>
         public RawImage Rotate(RawImage image, double angle)
         {
             var result = new RawImage(image.Size, image.Descriptor.Encoding, image.Descriptor.Bits, RawImage.Access.ReadWrite);
-            double radians = angle * Math.PI / 180.0;
+            double radians = angle;
             double cos = Math.Cos(radians), sin = Math.Sin(radians);
             double centreX = (image.Size.Width - 1) / 2.0, centreY = (image.Size.Height - 1) / 2.0;
             for (int y = 0; y < image.Size.Height; y++)

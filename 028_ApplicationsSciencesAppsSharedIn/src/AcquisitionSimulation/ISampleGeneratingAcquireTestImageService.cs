@@ -9,5 +9,7 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimul
     public interface ISampleGeneratingAcquireTestImageService : IAcquireTestImageService
     {
         void RegisterOffloadingHandler(IOffloadingHandler offloadingHandler);
+
+        void SetCurrentSample(GeneratedSample sample);
     }
 }

@@ -12,5 +12,8 @@ namespace Rendario.Applications.SAL.Beams
     public interface IApertures
     {
         int Count { get; }
+        int GetApertureIndexByBeamCurrent(Current beamCurrent);
+        int SelectedIndex { get; set; }
+        bool GetApertureAvailabilityByIndex(int apertureIndex);
     }
 }

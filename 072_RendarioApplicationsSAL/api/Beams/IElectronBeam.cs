@@ -11,8 +11,9 @@ using Rendario.Applications.SAL.Infrastructure;
 namespace Rendario.Applications.SAL.Beams
 {
     /// <summary>Implemented by ElectronBeam.</summary>
-    public interface IElectronBeam
+    public interface IElectronBeam : IBeam
     {
         IMagnificationCorrectionIsOn MagnificationCorrectionIsOn { get; }
+        IElectronBeamLensModeControl LensModeControl { get; }
     }
 }
