@@ -26,8 +26,7 @@ using Applications.SciencesAppsShared.DMP.UserInterfaceWpf;
 using Applications.SciencesAppsShared.GridAtlas.Service;
 using Applications.SciencesAppsShared.GridAtlas.Sequencer;
 using Applications.SciencesAppsShared.GridAtlas.Simulation.UserInterfaceWpf;
-// The shared grid atlas screens (127) are not built yet: their namespace comes back with them.
-// using Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf;
+using Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf;
 using Applications.SciencesAppsShared.HealthMonitoring;
 using Applications.SciencesAppsShared.HealthMonitoring.Events;
 using Applications.SciencesAppsShared.Tools.UserInterfaceWpf;
