@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using Rendario.SharedObjects;
 
@@ -6,8 +7,18 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Models
     /// <summary>
     /// An observable, labelled microscope image shown on screen.
     /// </summary>
-    public interface IImageDataModel : INotifyPropertyChanged, IDisplayedDataModel
+    public interface IImageDataModel : INotifyPropertyChanged, IDisplayedDataModel, IDisposable
     {
         MicroscopeImage MicroscopeImage { get; set; }
+
+        /// <summary>
+        /// The image as the display shows it.
+        /// </summary>
+        IDisplayedImage MainImage { get; }
+
+        /// <summary>
+        /// Clears the image.
+        /// </summary>
+        void Reset();
     }
 }
