@@ -12,6 +12,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         // Other spellings that callers use for the same modes.
         Imaging = Tem,
         STEM = Stem,
+        InstrumentModeSTEM = Stem,
 
         // Names that the offline instrument uses.
         TEM = Tem,

@@ -85,6 +85,14 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         }
 
         /// <summary>
+        /// Tells that all properties changed: WPF takes an empty property name so.
+        /// </summary>
+        protected void RaiseAllPropertiesChanged()
+        {
+            RaisePropertyChanged(string.Empty);
+        }
+
+        /// <summary>
         /// Runs the action on the synchronization context, at once when already on it or when there is none.
         /// </summary>
         protected void Post(Action action)
