@@ -1,7 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Applications.Epu.Businesslogic.License;
 using Applications.Epu.LandingPage.BusinessLogic;
+using Applications.SciencesAppsShared.DecisionService.Connection;
+using Applications.SciencesAppsShared.DecisionService.Offline;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Interfaces;
 using CommonServiceLocator;
 using Microsoft.Practices.Unity;
@@ -23,9 +29,12 @@ namespace Applications.Epu.ShellWpf.Tests
             public IUnityContainer UnityContainer => Container;
 
             public IEpuContainer Proxy => ContainerProxy;
+
+            public Task LoadModulesAfterTheStartupChecks() => LoadModulesAfterStartupChecks();
         }
 
-        // Initializes the modules through the Prism module initializer and keeps their order.
+        // Initializes the modules through the Prism module initializer and keeps their order. Where WPF does not run, a
+        // module that registers its views stops at the first view type (what it registered before stays): it is noted.
         private sealed class RecordingInitializer : IModuleInitializer
         {
             private readonly IModuleInitializer initializer;
@@ -34,9 +43,18 @@ namespace Applications.Epu.ShellWpf.Tests
 
             public List<string> Initialized { get; } = new List<string>();
 
+            public List<string> NeedWpf { get; } = new List<string>();
+
             public void Initialize(ModuleInfo moduleInfo)
             {
-                initializer.Initialize(moduleInfo);
+                try
+                {
+                    initializer.Initialize(moduleInfo);
+                }
+                catch (Exception e) when (Type.GetType("Mono.Runtime") != null && (e is FileNotFoundException || e is TypeLoadException))
+                {
+                    NeedWpf.Add(moduleInfo.ModuleName);
+                }
                 Initialized.Add(moduleInfo.ModuleName);
             }
         }
@@ -86,32 +104,43 @@ namespace Applications.Epu.ShellWpf.Tests
         }
 
         [Fact]
-        public void StartupModulesThenOnDemandModulesLoadAfterTheirDependencies()
+        public async Task StartupModulesThenTheModulesAfterTheStartupChecksLoadAfterTheirDependencies()
         {
             using (var shell = new ShellStart())
             {
                 var recorder = new RecordingInitializer(new ModuleInitializer(shell.UnityContainer.Resolve<IServiceLocator>()));
                 var manager = new ModuleManager(recorder, shell.Catalog);
+                shell.UnityContainer.RegisterInstance<IModuleManager>(manager);
 
                 manager.Run();
-                Assert.Equal(new[] { "EpuInfrastructureModule", "RuntimeChecksModule", "EpuOptimizeOpticsModule", "StartupChecksModule" }, recorder.Initialized);
+                await shell.LoadModulesAfterTheStartupChecks();
+                // The atlas service program that AtlasServiceModule started beside the shell.
+                using (var atlasService = shell.UnityContainer.Resolve<Process>())
+                {
+                    if (!atlasService.HasExited)
+                    {
+                        atlasService.Kill();
+                    }
+                }
 
-                // The WPF-free modules that LoadModulesAfterStartupChecks loads; their dependencies come first, each once.
-                manager.LoadModule("EpuLandingPageModule");
-                manager.LoadModule("EpuAutoFunctionsTemModule");
-                manager.LoadModule("EpuSequencerModule");
-                manager.LoadModule("AtlasSequencerModule");
-                Assert.Equal(new[] { "GeneralTemModule", "AtlasModule", "EpuModule", "EpuLandingPageModule", "EpuAutoFunctionsTemModule",
-                    "SequencerFrameworkModule", "EpuSequencerModule", "AtlasSequencerModule" }, recorder.Initialized.Skip(4));
+                Assert.Equal(new[]
+                {
+                    "EpuInfrastructureModule", "RuntimeChecksModule", "EpuOptimizeOpticsModule", "StartupChecksModule",
+                    "GeneralTemModule", "EpuAutoFunctionsTemModule", "AtlasServiceModule", "SequencerFrameworkModule", "AtlasSequencerModule",
+                    "AtlasModule", "EpuModule", "DMPModule", "DecisionServiceModule", "TrafficLightModule", "EpuSequencerModule",
+                    "EpuLandingPageModule", "ToolsModule"
+                }, recorder.Initialized);
+                Assert.Empty(recorder.NeedWpf.Except(new[] { "GeneralTemModule", "DMPModule", "TrafficLightModule", "ToolsModule" }));
 
-                // The program's services are shared single instances on the offline instrument.
+                // The program's services are shared single instances on the offline instrument; offline, the decision
+                // service answers through its offline source.
                 var container = shell.UnityContainer;
                 Assert.Same(container.Resolve<IMicroscopeService>(), container.Resolve<IMicroscopeService>());
                 Assert.Same(container.Resolve<IStatusUpdateService>(), container.Resolve<IStatusUpdateService>());
                 Assert.NotNull(container.Resolve<IStartupChecksRunner>());
+                Assert.IsType<OfflineDecisionServiceConnectionSource>(container.Resolve<IDecisionServiceConnectionSource>());
                 Assert.NotNull(shell.Proxy.GetRuntimeChecksManager());
-                var landingPage = (EpuLandingPageDataService)shell.Proxy.GetEpuLandingPageDataService();
-                Assert.True(landingPage.InitializeAsync().IsCompleted && landingPage.IsInitialized);
+                Assert.True(((EpuLandingPageDataService)shell.Proxy.GetEpuLandingPageDataService()).IsInitialized);
                 shell.Shutdown();
             }
         }
