@@ -1,7 +1,12 @@
-// Added: the application's health monitoring service as the containers hand it out, written from its callers (they call no member of it).
+using System.Threading.Tasks;
+
 namespace Applications.SciencesAppsShared.HealthMonitoring
 {
+    /// <summary>
+    /// The application's health monitoring, which the shell starts once its modules have loaded.
+    /// </summary>
     public interface IAppHealthMonitoringService
     {
+        Task Initialize();
     }
 }

@@ -16,7 +16,7 @@ using Applications.Epu.Database.ClientInterface;
 using Applications.Epu.LandingPage.BusinessLogic;
 using Applications.SciencesAppsShared.DecisionService;
 using Applications.SciencesAppsShared.RuntimeChecksWpf;
-using Applications.SciencesAppsShared.SequencerFramework.InfrastructureWpf;
+using Applications.SciencesAppsShared.SequencerFramework.Modules;
 using Applications.SciencesAppsShared.ShellWpf.Common;
 using Applications.SciencesAppsShared.ShellWpf.Common.TestAdapter;
 using Applications.SciencesAppsShared.UserInterfaceWpf.Common.Models;
