@@ -35,5 +35,6 @@ namespace Rendario.XT.Instrument.gen
 		Coordinate3 = axis_z,
 		Coordinate4 = axis_rx,
 		Coordinate5 = axis_ry,
+		XYZ = axis_x | axis_y | axis_z,
 	}
 }

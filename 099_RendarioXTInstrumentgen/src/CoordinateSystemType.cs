@@ -21,5 +21,6 @@ namespace Rendario.XT.Instrument.gen
 		Image = 256,
 		RAlign = 512,
 		coordinateSystemType_ExPiloteZ = 1024,
+		Navigation = CoordinateSystemType_Raw, // the navigation object's own axes, as read from the raw stage positions
 	}
 }

@@ -542,6 +542,7 @@ namespace Rendario.XT.Instrument.gen {
         RAD = 64,
         RB = 128,
         MILL = 256,
+        Main = 0, // no beam's view: the stage's own (raw) navigation frame
     }
 
     /// <summary>

@@ -5,6 +5,9 @@ using Rendario.XT.Instrument.gen;
 
 namespace Rendario.Applications.SAL.Alignments
 {
+    using CoordinateSystemType = Rendario.XT.Instrument.gen.CoordinateSystemType;
+    using INavigation = Rendario.XT.Instrument.gen.INavigation;
+
     /// <summary>
     /// Raw coarse and fine stage positions. Each object is created the first time it is read.
     /// </summary>
