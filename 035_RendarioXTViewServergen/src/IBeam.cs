@@ -18,6 +18,8 @@ namespace Rendario.XT.ViewServer.gen
 		DetectorList ActiveDetectorList { get; }
 		IDetectorLists DetectorLists { get; }
 		Rendario.XT.Instrument.gen.ImageDataSource Image { get; }
+		Rendario.XT.Gui.gen.Configurator DatabarConfigurator { get; }
+		Rendario.XT.Gui.gen.UserMemento UserMemento { get; }
 	}
 
 

@@ -8,5 +8,6 @@ namespace Rendario.Applications.SAL
         IMagCorrAlignment MagCorr { get; }
         IAlignmentScanRotation ScanRotation { get; }
         IElectronBeamAutoRotationIsOn AutoRotationIsOn { get; }
+        IMagCalSinglePointCorrections MagCalSinglePointCorrections { get; }
     }
 }

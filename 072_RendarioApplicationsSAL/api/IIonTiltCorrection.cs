@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by TiltCorrection.</summary>
     public interface IIonTiltCorrection
     {
+        ITiltCorrectionIsOn TiltCorrectionIsOn { get; }
     }
 }

@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL.Alignments
     /// <summary>Implemented by MlfCorrIon.</summary>
     public interface IMlfCorrIon
     {
+        bool IsAvailable { get; }
+        System.Windows.Point TargetValue { get; set; }
     }
 }

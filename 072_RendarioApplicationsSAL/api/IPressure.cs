@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by VacuumPressure.</summary>
     public interface IPressure
     {
+        bool IsAvailable { get; }
+        Rendario.Common.Quantities.Pressure ActualValue { get; }
     }
 }

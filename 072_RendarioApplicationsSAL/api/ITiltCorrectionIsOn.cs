@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by TiltCorrectionIsOn.</summary>
     public interface ITiltCorrectionIsOn
     {
+        bool IsAvailable { get; }
+        bool ActualValue { get; }
     }
 }

@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by VacuumPressures.</summary>
     public interface IVacuumPressure
     {
+        IPressure ESourcePressure { get; }
+        IPressure EColumnPressure { get; }
+        IPressure IColumnPressure { get; }
     }
 }

@@ -19,5 +19,7 @@ namespace Rendario.Common.Metadata
         public string ColumnType { get; set; }
 
         public BeamType? BeamType { get; set; }
+
+        public SourceType? SourceType { get; set; }
     }
 }

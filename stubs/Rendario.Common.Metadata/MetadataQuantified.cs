@@ -45,6 +45,8 @@ namespace Rendario.Common.Metadata
 
         public CustomPropertiesQuantified CustomProperties { get; set; } = new CustomPropertiesQuantified();
 
+        public GasInjectionSystemsQuantified GasInjectionSystems { get; set; } = new GasInjectionSystemsQuantified();
+
         /// <summary>
         /// Writes every set value as an element named after its property, sections nested; quantities in SI units.
         /// </summary>

@@ -40,5 +40,7 @@ namespace Rendario.Common.Metadata
         public Voltage FibL1Voltage { get; set; }
 
         public Voltage FibL2Voltage { get; set; }
+
+        public AperturesQuantified Apertures { get; set; } = new AperturesQuantified();
     }
 }

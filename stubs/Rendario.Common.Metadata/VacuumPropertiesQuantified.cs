@@ -14,5 +14,7 @@ namespace Rendario.Common.Metadata
         public Pressure ElectronColumnPressure { get; set; }
 
         public Pressure IonColumnPressure { get; set; }
+
+        public VacuumMode? VacuumMode { get; set; }
     }
 }

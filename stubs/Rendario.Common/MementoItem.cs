@@ -17,6 +17,6 @@ namespace Rendario
         /// <summary>
         /// The value; a <see cref="MementoItemSection"/> for a section.
         /// </summary>
-        public object Value { get; }
+        public object Value { get; set; }
     }
 }

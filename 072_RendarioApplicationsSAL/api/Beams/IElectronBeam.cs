@@ -15,5 +15,6 @@ namespace Rendario.Applications.SAL.Beams
     {
         IMagnificationCorrectionIsOn MagnificationCorrectionIsOn { get; }
         IElectronBeamLensModeControl LensModeControl { get; }
+        ITiltCorrection TiltCorrection { get; }
     }
 }

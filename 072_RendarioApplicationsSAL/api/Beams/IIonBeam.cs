@@ -5,5 +5,6 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by IonBeam.</summary>
     public interface IIonBeam : Beams.IBeam
     {
+        IIonTiltCorrection TiltCorrection { get; }
     }
 }

@@ -17,6 +17,11 @@ using IBeam = Rendario.Applications.SAL.Beams.IBeam;
 using IMemento = Rendario.XT.Instrument.gen.IMemento;
 using IMementoSection = Rendario.XT.Instrument.gen.IMementoSection;
 using Point = System.Windows.Point;
+using DetectorType = Rendario.Applications.SAL.DetectorType;
+using IElectronBeam = Rendario.Applications.SAL.Beams.IElectronBeam;
+using IInfraredBeam = Rendario.Applications.SAL.Beams.IInfraredBeam;
+using IIonBeam = Rendario.Applications.SAL.IIonBeam;
+using VacuumMode = Rendario.Common.Metadata.VacuumMode;
 
 namespace Rendario.Imaging
 {
