@@ -11,5 +11,8 @@ namespace Rendario.XT.Instrument.gen
 {
     public interface PersistableImage
     {
+        Memento Memento { get; }
+
+        object Image { get; }
     }
 }
