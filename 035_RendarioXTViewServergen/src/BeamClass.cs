@@ -19,6 +19,7 @@ namespace Rendario.XT.ViewServer.gen
 		public virtual extern IDetectorLists DetectorLists { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 		public virtual extern Rendario.XT.Instrument.gen.ImageDataSource Image { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 		public virtual extern Rendario.XT.Gui.gen.Configurator DatabarConfigurator { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern Rendario.XT.Instrument.gen.enDBBeamType Type { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 		public virtual extern Rendario.XT.Gui.gen.UserMemento UserMemento { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 	}
 }

@@ -20,6 +20,7 @@ namespace Rendario.XT.ViewServer.gen
 		Rendario.XT.Instrument.gen.ImageDataSource Image { get; }
 		Rendario.XT.Gui.gen.Configurator DatabarConfigurator { get; }
 		Rendario.XT.Gui.gen.UserMemento UserMemento { get; }
+		Rendario.XT.Instrument.gen.enDBBeamType Type { get; }
 	}
 
 

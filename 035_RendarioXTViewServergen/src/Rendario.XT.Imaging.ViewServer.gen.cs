@@ -28,6 +28,7 @@ namespace Rendario.XT.ViewServer.gen
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern IDataSource CreateDatasource([In, MarshalAs(UnmanagedType.BStr)] string Name, [In] enDataSourceType DataSourceType);
       public virtual extern Datasources Datasources { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+      public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
   }
 
   [
@@ -90,7 +91,7 @@ namespace Rendario.XT.ViewServer.gen
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern ViewServer3 GetViewServer3();
       public virtual extern Views Views { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
-      public virtual extern View ActiveView { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+      public virtual extern View ActiveView { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set; }
   }
 
   /// <summary>

@@ -338,6 +338,7 @@ namespace Rendario.XT.ViewServer.gen
         IDataSource CreateDatasource(
             [In] [MarshalAs(UnmanagedType.BStr)] string Name, [In] enDataSourceType DataSourceType);
         Datasources Datasources { get; }
+        string Name { get; }
     }
 
     [ComImport()]
@@ -408,7 +409,7 @@ namespace Rendario.XT.ViewServer.gen
         [return: MarshalAs(UnmanagedType.Interface)]
         ViewServer3 GetViewServer3();
         Views Views { get; }
-        View ActiveView { get; }
+        View ActiveView { get; set; }
     }
 
     [ComImport()]

@@ -8,9 +8,9 @@ namespace Rendario.XT.ViewServer.gen
 {
     public interface IBeams
     {
-        IBeam ElectronBeam { get; }
-        IBeam IonBeam { get; }
-        IBeam OpticalBeam { get; }
-        IBeam InfraredBeam { get; }
+        Beam ElectronBeam { get; }
+        Beam IonBeam { get; }
+        Beam OpticalBeam { get; }
+        Beam InfraredBeam { get; }
     }
 }

@@ -8,5 +8,6 @@ namespace Rendario.Applications.SAL
     {
         Detector GetAttachedDetector(BeamType beam);
         void SetDetector(BeamType beam, Detector detector);
+        void SetDetector(BeamType beam, Detector detector, int quadIndex);
     }
 }

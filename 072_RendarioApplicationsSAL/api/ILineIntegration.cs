@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by LineIntegration, OfflineLineIntegration.</summary>
     public interface ILineIntegration
     {
+        bool IsAvailable { get; }
+        int ActualValue { get; set; }
     }
 }

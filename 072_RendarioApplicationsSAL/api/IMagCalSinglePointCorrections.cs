@@ -4,6 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by MagCalSinglePointCorrections.</summary>
     public interface IMagCalSinglePointCorrections
     {
+        void ApplyMagCalCorrections();
         IMagnificationSinglePointCorrection Magnification { get; }
         ISinglePointMagnificationIsOn IsOn { get; }
         IOrthogonalitySinglePointCorrection Orthogonality { get; }

@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by OffLineScanInterlacing, ScanInterlacing.</summary>
     public interface IScanInterlacing
     {
+        bool IsAvailable { get; }
+        int ActualValue { get; set; }
     }
 }

@@ -105,7 +105,7 @@ namespace Rendario.XT.Gui.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(22)]
-		public virtual extern void GetItemPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] out string Item, [MarshalAs(UnmanagedType.BStr)] out string Label, [MarshalAs(UnmanagedType.BStr)] out string Unit, out double Scale, out double Offset, out enDatabarFormatType Format, out int Precision, out bool WithNext);
+		public virtual extern void GetItemPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] ref string Item, [MarshalAs(UnmanagedType.BStr)] ref string Label, [MarshalAs(UnmanagedType.BStr)] ref string Unit, ref double Scale, ref double Offset, ref enDatabarFormatType Format, ref int Precision, ref bool WithNext);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(23)]
@@ -113,7 +113,7 @@ namespace Rendario.XT.Gui.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(24)]
-		public virtual extern void GetIconPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] out string File, out int Index);
+		public virtual extern void GetIconPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] ref string File, ref int Index);
 
 		/// <summary>
 		/// Returns an int, like the item and icon adds.
@@ -128,7 +128,7 @@ namespace Rendario.XT.Gui.gen
 
 		[DispId(27)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void GetBitmapPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] out string File);
+		public virtual extern void GetBitmapPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] ref string File);
 
 		/// <summary>
 		/// Command is a plain int that is passed on unchanged.
@@ -136,5 +136,8 @@ namespace Rendario.XT.Gui.gen
 		[DispId(28)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void SetPaneCommand([In] int Pos, [In] int command);
+		public virtual extern int PaneCount { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern string PhysicalWidthItem { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		public virtual extern string FontFace { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
 	}
 }

@@ -93,7 +93,7 @@ namespace Rendario.XT.Gui.gen
 		void MovePanes([In] int PosFrom, [In] int PosTo, [In] int PosTarget);
 
 		/// <summary>
-		/// Item pane settings; GetItemPaneConfig returns the same fields as out parameters.
+		/// Item pane settings; GetItemPaneConfig returns the same fields through its ref parameters.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(21)]
@@ -101,7 +101,7 @@ namespace Rendario.XT.Gui.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(22)]
-		void GetItemPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] out string Item, [MarshalAs(UnmanagedType.BStr)] out string Label, [MarshalAs(UnmanagedType.BStr)] out string Unit, out double Scale, out double Offset, out enDatabarFormatType Format, out int Precision, out bool WithNext);
+		void GetItemPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] ref string Item, [MarshalAs(UnmanagedType.BStr)] ref string Label, [MarshalAs(UnmanagedType.BStr)] ref string Unit, ref double Scale, ref double Offset, ref enDatabarFormatType Format, ref int Precision, ref bool WithNext);
 
 		[DispId(23)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -109,7 +109,7 @@ namespace Rendario.XT.Gui.gen
 
 		[DispId(24)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void GetIconPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] out string File, out int Index);
+		void GetIconPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] ref string File, ref int Index);
 
 		[DispId(25)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -121,10 +121,16 @@ namespace Rendario.XT.Gui.gen
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(27)]
-		void GetBitmapPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] out string File);
+		void GetBitmapPaneConfig([In] int Pos, [MarshalAs(UnmanagedType.BStr)] ref string File);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(28)]
 		void SetPaneCommand([In] int Pos, [In] int command);
+
+		int PaneCount { get; }
+
+		string PhysicalWidthItem { get; }
+
+		string FontFace { get; }
 	}
 }

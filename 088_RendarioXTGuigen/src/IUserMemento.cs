@@ -19,6 +19,12 @@ namespace Rendario.XT.Gui.gen
 		[SpecialName]
 		string get_ItemName([In] int Index);
 
+		int ItemCount { get; }
+
+		string get_Value([In] string Name);
+
+		void set_Value([In] string Name, [In] string Value);
+
 		/// <summary>
 		/// SuppressEvents and RestoreEvents should be called in pairs around batch changes.
 		/// </summary>

@@ -22,6 +22,11 @@ namespace Rendario.XT.Gui.gen
 		[SpecialName]
 		[DispId(3)]
 		public virtual extern string get_ItemName([In] int Index);
+		public virtual extern int ItemCount { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get; }
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern string get_Value([In] string Name);
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual extern void set_Value([In] string Name, [In] string Value);
 
 		/// <summary>
 		/// DispIds 4 and 5 must match IUserMemento.

@@ -9,8 +9,7 @@ using Rendario.Imaging.gen;
 
 namespace Rendario.XT.Instrument.gen
 {
-    public interface Memento
+    public interface Memento : IMemento
     {
-        IMementoItems Items { get; }
     }
 }

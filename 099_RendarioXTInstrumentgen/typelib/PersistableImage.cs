@@ -9,10 +9,7 @@ using Rendario.Imaging.gen;
 
 namespace Rendario.XT.Instrument.gen
 {
-    public interface PersistableImage
+    public interface PersistableImage : IPersistableImage
     {
-        Memento Memento { get; }
-
-        object Image { get; }
     }
 }

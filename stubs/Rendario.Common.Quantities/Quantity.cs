@@ -75,6 +75,28 @@ namespace Rendario.Common.Quantities
             return Math.Round(Value, decimals).CompareTo(Math.Round(other.Value, decimals));
         }
 
+        /// <summary>
+        /// Compares with the other quantity after rounding both values to the given number of
+        /// significant digits (of the larger of the two), so values that differ only beyond them count as equal.
+        /// </summary>
+        public int CompareRoundedSignificantDigits(Quantity other, int digits)
+        {
+            if (other is null)
+            {
+                return 1;
+            }
+
+            double largest = Math.Max(Math.Abs(Value), Math.Abs(other.Value));
+            if (largest == 0)
+            {
+                return 0;
+            }
+
+            int decimals = digits - 1 - (int)Math.Floor(Math.Log10(largest));
+            double scale = Math.Pow(10, decimals);
+            return Math.Round(Value * scale).CompareTo(Math.Round(other.Value * scale));
+        }
+
         public int CompareTo(object obj)
         {
             if (obj is null)

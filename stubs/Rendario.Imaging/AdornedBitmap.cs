@@ -4,7 +4,7 @@ using Rendario.Common.Metadata.Interfaces.Quantified;
 
 namespace Rendario.Imaging
 {
-    public class AdornedBitmap
+    public class AdornedBitmap : IMicroscopeImageQuantified
     {
         public AdornedBitmap(Bitmap image, IMetadataQuantified metadata)
         {
@@ -12,7 +12,18 @@ namespace Rendario.Imaging
             Metadata = metadata;
         }
 
+        public AdornedBitmap(Bitmap image, IMetadataQuantified metadata, Memento context, string metadataAsIni)
+            : this(image, metadata)
+        {
+            Context = context;
+            MetadataAsINI = metadataAsIni;
+        }
+
         public Bitmap Image { get; }
+
+        public Memento Context { get; }
+
+        public string MetadataAsINI { get; }
 
         public IMetadataQuantified Metadata { get; set; }
     }

@@ -4,7 +4,7 @@ using Rendario.Common.Metadata.Interfaces.Quantified;
 
 namespace Rendario.Imaging
 {
-    public class AdornedImage : IDisposable
+    public class AdornedImage : IDisposable, IMicroscopeImageQuantified
     {
         public AdornedImage(RawImage image, Memento context)
             : this(image, context, null, null)
@@ -19,7 +19,7 @@ namespace Rendario.Imaging
             ContextAsString = contextAsString;
         }
 
-        public RawImage Image { get; }
+        public RawImage Image { get; set; }
 
         public Memento Context { get; }
 
@@ -28,6 +28,9 @@ namespace Rendario.Imaging
         public IMetadataQuantified Metadata { get; set; }
 
         public string ContextAsString { get; }
+
+        /// <summary>The metadata as the microscope's INI text: the context string it was taken with.</summary>
+        public string MetadataAsINI => ContextAsString;
 
         public bool IsValidRendarioImage { get; set; }
 

@@ -7,5 +7,7 @@ namespace Rendario.XT.Imaging.gen
 {
     public interface IImagePipeline
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        object GetCompositeImage();
     }
 }

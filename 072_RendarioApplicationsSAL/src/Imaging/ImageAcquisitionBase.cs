@@ -37,6 +37,7 @@ using Microsoft.Win32;
 using BeamType = Rendario.Common.Metadata.BeamType;
 using IBeam = Rendario.Applications.SAL.Beams.IBeam;
 using Memento = Rendario.Imaging.Memento;
+using IElectronBeam = Rendario.Applications.SAL.Beams.IElectronBeam;
 
 namespace Rendario.Applications.SAL.Imaging
 {

@@ -421,7 +421,7 @@ namespace Rendario.Applications.SAL.Imaging
         /// Apply current ReducedAreaScanSettings Hard Values, as well as setting the scan mode
         /// </summary>
         /// <param name="settingsToApply"></param>
-        public void ApplyReducedAreaScanSettingsAndMode(ReducedAreaScanSettings settingsToApply)
+        public void ApplyReducedAreaScanSettingsAndMode(ScanSettings settingsToApply)
         {
             try
             {

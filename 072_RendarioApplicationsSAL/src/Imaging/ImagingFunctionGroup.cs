@@ -15,6 +15,7 @@ using System.Linq;
 using System.Reflection;
 using System.Drawing;
 using System.IO;
+using Memento = Rendario.Imaging.Memento;
 
 namespace Rendario.Applications.SAL.Imaging
 {

@@ -11,6 +11,7 @@ using Rendario.XT.Instrument.gen;
 using Rendario.XT.ViewServer.gen;
 using Rendario.XT.Imaging.gen;
 using Rendario.Applications.SAL.Infrastructure;
+using RawImage = Rendario.Imaging.RawImage;
 
 namespace Rendario.Applications.SAL.Imaging
 {
@@ -247,6 +248,13 @@ namespace Rendario.Applications.SAL.Imaging
         }
 
         private event EventHandler<Rendario.EventArgs<ImageDataSourceState>> startAcquiring;
+
+        public event EventHandler<Rendario.EventArgs<ImageDataSourceState>> StartAcquiring
+        {
+            add { startAcquiring += value; }
+            remove { startAcquiring -= value; }
+        }
+
         /// <summary>
         /// Unlike GetState, unknown states do not throw here; they are reported as Inactive.
         /// </summary>
@@ -294,6 +302,13 @@ namespace Rendario.Applications.SAL.Imaging
 
 
         private event EventHandler<AttachedDetectorEventArgs> attachedDetectorChanged;
+
+        public event EventHandler<AttachedDetectorEventArgs> AttachedDetectorChanged
+        {
+            add { attachedDetectorChanged += value; }
+            remove { attachedDetectorChanged -= value; }
+        }
+
         void imageDataSource_OnAttachedDetectorChanged()
         {
             EventHandler<AttachedDetectorEventArgs> handler = attachedDetectorChanged;

@@ -37,7 +37,7 @@ namespace Rendario.Applications.SAL.Imaging
                     {
                         datasource.StopAcquiring();
                     }
-                    var omCompleteFrameAction = new OMObjectCompleteFrameAction(this.sessionInfo,
+                    var omCompleteFrameAction = new OMObjectCompleteFrameAction(this.fw,
                      "Instrument.DataSources.DataSource" + datasource.DataSourceIndex + ".CompleteFrame");
 
                     // Each action is watched before any action starts, so no status change can be

@@ -7,5 +7,18 @@ namespace Rendario.Imaging.IO
         {
             ImageFileWriter.Save(fileName, image.Image);
         }
+
+        /// <summary>Writes an adorned image's or an adorned bitmap's pixels.</summary>
+        public static void Save(string fileName, IMicroscopeImageQuantified image)
+        {
+            if (image is AdornedBitmap bitmap)
+            {
+                bitmap.Image.Save(fileName, System.Drawing.Imaging.ImageFormat.Tiff);
+            }
+            else
+            {
+                Save(fileName, (AdornedImage)image);
+            }
+        }
     }
 }

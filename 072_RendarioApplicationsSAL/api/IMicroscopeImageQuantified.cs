@@ -1,7 +1,0 @@
-// Interface of the microscope access layer that no part holds; its members are the ones its callers use.
-namespace Rendario.Applications.SAL
-{
-    public interface IMicroscopeImageQuantified
-    {
-    }
-}
