@@ -73,7 +73,7 @@ namespace Common.InterfaceMethodLogger
             writer.Report(severity, Category.App, component, message);
         }
 
-        private sealed class LoggingProxy : RealProxy
+        private sealed class LoggingProxy : RealProxy, IRemotingTypeInfo
         {
             private readonly InterfaceMethodLogger logger;
 
@@ -85,6 +85,14 @@ namespace Common.InterfaceMethodLogger
             }
 
             public object Target { get; }
+
+            public string TypeName { get; set; }
+
+            /// <summary>The proxy casts to every type its target is, as the target itself would.</summary>
+            public bool CanCastTo(Type fromType, object o)
+            {
+                return fromType.IsInstanceOfType(Target);
+            }
 
             public override IMessage Invoke(IMessage msg)
             {

@@ -10,7 +10,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// All independent SAL objects that have a direct mapping to a single ObjectModel instance
     /// should inherit from this class.
     /// </summary>
-    public abstract class ObjectModelObject
+    public abstract class ObjectModelObject : IIsAvailable
     {
         #region Constructors and destructors
 
