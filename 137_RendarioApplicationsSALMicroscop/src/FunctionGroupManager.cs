@@ -87,7 +87,7 @@ namespace Rendario.Applications.SAL.Microscope
 
         /// <summary>
         /// Groups that do not implement IFunctionGroup, or a null argument, are skipped without
-        /// error. Only SpecimenCurrent and Beams pass their new instance through here.
+        /// error. SpecimenCurrent, Beams and NavigationDevices pass their new instance through here.
         /// </summary>
         private void InitializeFunctionGroup(object functiongroup)
         {
@@ -374,6 +374,7 @@ namespace Rendario.Applications.SAL.Microscope
                         {
 							navigationDevices = SalLogger.Create<Rendario.Applications.SAL.NavigationDevices.NavigationDevices, Rendario.Applications.SAL.NavigationDevices.INavigationDevices>
 								(configuration, this.serverConnection.SessionInfo);
+							InitializeFunctionGroup(navigationDevices);
 						}
 						catch (Exception e)
 						{
