@@ -19,6 +19,9 @@ namespace Applications.Tomography.Datamodel
         public double Defocus { get; set; }
 
         [DataMember]
+        public BatchPositionStatus BatchPositionStatus { get; set; }
+
+        [DataMember]
         public TemplateAreaParameters ExposureTemplateAreaParameters { get; set; }
 
         [DataMember]
