@@ -11,6 +11,7 @@ namespace Applications.Tomography.Tasks.Data
     {
         IReadOnlyList<IBatchPosition> BatchPositionsList { get; }
         IBatchPosition CurrentBatchPosition { get; }
+        bool HasPositionSelectedManually { get; }
         BatchPositionRecipeExecutionStatus CurrentBatchPositionRecipeExecutionStatus { get; set; }
         IReadOnlyCollection<string> PositionNamesToProcess { get; }
         int NumberOfBatchPositions { get; }

@@ -16,6 +16,10 @@ namespace Rendario.Applications.Common.Tasks
             _delayTask = delayTask;
         }
 
+        public MoveStageTask() : this(null)
+        {
+        }
+
         public StagePosition TargetStagePosition { get; set; }
 
         public bool DoMoveRelative { get; set; }

@@ -1,0 +1,15 @@
+// Added: a position of a batch, as the batch positions file lists it and the activities read and update it.
+using Applications.SciencesAppsShared.Types.AtlasAlignment;
+using Applications.Tomography.Datamodel;
+using Rendario.SharedObjects;
+
+namespace Applications.Tomography.BusinessLogic.BatchPositions
+{
+    public class BatchPosition : IBatchPosition
+    {
+        public string Name { get; set; }
+        public StagePosition StagePosition { get; set; }
+        public BatchPositionStatus Status { get; set; }
+        public IAlignmentTransformation BackwardAlignmentTransformation { get; set; }
+    }
+}
