@@ -25,7 +25,7 @@ namespace Rendario.ImageProcessing.Interface.Raw
                 cross[i] = magnitude > 1e-12 ? product / magnitude : Complex.Zero;
             }
 
-            Fourier.Inverse2D(cross, height, width, FourierOptions.Default);
+            Transform2D(cross, height, width, false);
 
             int best = 0;
             for (int i = 1; i < cross.Length; i++)
@@ -52,6 +52,48 @@ namespace Rendario.ImageProcessing.Interface.Raw
             return new Point(dx, dy);
         }
 
+        /// <summary>
+        /// The 2D transform of samples stored row by row, as 1D transforms of the rows and then of the columns
+        /// (the managed provider of MathNet.Numerics has no 2D transform).
+        /// </summary>
+        private static void Transform2D(Complex[] samples, int height, int width, bool forward)
+        {
+            var row = new Complex[width];
+            for (int y = 0; y < height; y++)
+            {
+                Array.Copy(samples, y * width, row, 0, width);
+                Transform(row, forward);
+                Array.Copy(row, 0, samples, y * width, width);
+            }
+
+            var column = new Complex[height];
+            for (int x = 0; x < width; x++)
+            {
+                for (int y = 0; y < height; y++)
+                {
+                    column[y] = samples[y * width + x];
+                }
+
+                Transform(column, forward);
+                for (int y = 0; y < height; y++)
+                {
+                    samples[y * width + x] = column[y];
+                }
+            }
+        }
+
+        private static void Transform(Complex[] samples, bool forward)
+        {
+            if (forward)
+            {
+                Fourier.Forward(samples, FourierOptions.Default);
+            }
+            else
+            {
+                Fourier.Inverse(samples, FourierOptions.Default);
+            }
+        }
+
         private static Complex[] Spectrum(RawImage image, int width, int height)
         {
             var samples = new Complex[width * height];
@@ -75,7 +117,7 @@ namespace Rendario.ImageProcessing.Interface.Raw
                 samples[i] -= mean;
             }
 
-            Fourier.Forward2D(samples, height, width, FourierOptions.Default);
+            Transform2D(samples, height, width, true);
             return samples;
         }
     }
