@@ -5,7 +5,6 @@ using Applications.Tomography.Tasks.Data;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
 using Rendario.Applications.Common.Tasks;
-using Rendario.Imaging.RawImage;
 using Rendario.SharedObjects;
 using System;
 
