@@ -1,6 +1,7 @@
 // Added: a position of a batch as the tasks see it, written from its callers.
 using Applications.SciencesAppsShared.Types.AtlasAlignment;
 using Applications.Tomography.Datamodel;
+using Applications.Tomography.Datamodel.AcquisitionParameters;
 using Rendario.SharedObjects;
 
 namespace Applications.Tomography.BusinessLogic.BatchPositions
@@ -8,8 +9,9 @@ namespace Applications.Tomography.BusinessLogic.BatchPositions
     public interface IBatchPosition
     {
         string Name { get; }
-        StagePosition StagePosition { get; }
+        StagePosition StagePosition { get; set; }
         BatchPositionStatus Status { get; set; }
-        IAlignmentTransformation BackwardAlignmentTransformation { get; }
+        IAlignmentTransformation BackwardAlignmentTransformation { get; set; }
+        ExposureArea PrimaryExposureArea { get; }
     }
 }

@@ -12,6 +12,8 @@ namespace Applications.Tomography.Tasks
 
         public static double ToMicrons(this double meters) => meters * 1e6;
 
+        public static double FromMicrons(this double microns) => microns * 1e-6;
+
         public static double ToSeconds(this double milliseconds) => milliseconds / 1000.0;
 
         /// <summary>The smallest difference of two angles in radians, in [-pi, pi].</summary>
