@@ -4,13 +4,14 @@
 using System;
 using System.Collections.Generic;
 using Applications.SciencesAppsShared.Sequencer.Core;
+using Applications.Tomography.BusinessLogic;
 using Applications.Tomography.Tasks;
 using Applications.Tomography.Tasks.Data;
 using Rendario.Applications.Common.Tasks;
 
 namespace Applications.Tomography.Sequencer.CompositeActivity
 {
-    public partial interface IRecipeLibrary
+    public interface IRecipeLibrary
     {
         ITomoActivityData ActivityData { get; }
         ITomoActivityServices ActivityServices { get; }
@@ -24,6 +25,12 @@ namespace Applications.Tomography.Sequencer.CompositeActivity
         ITask CreateActionActivity(Action action);
         ITask CreateExecutionStatusChangerActivity(ExecutionStatus executionStatus);
         ITask CreateUpdateBatchPositionRecipeExecutionStatusActivity(BatchPositionRecipeExecutionStatus status);
+
+        /// <summary>Sets the optics of the given preset.</summary>
+        ITask CreateSetOpticsActivity(CommonPresetEnum preset);
+
+        /// <summary>Checks that the microscope is operational (its column valves open too, when asked) before a recipe starts.</summary>
+        ITask CreateGeneralRecipePreparationStep(bool checkColumnValves);
 
         /// <summary>Runs the tasks in order; the first that fails ends the sequence.</summary>
         RecipeSequence CreateSequence(IEnumerable<ITask> tasks);

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Applications.SciencesAppsShared.Sequencer.Core;
+using Applications.Tomography.BusinessLogic;
 using Applications.Tomography.Tasks;
 using Applications.Tomography.Tasks.Data;
 using Applications.Tomography.Tasks.TaskScheduling;
@@ -12,7 +13,7 @@ using Rendario.Applications.Common.Tasks;
 
 namespace Applications.Tomography.Sequencer.CompositeActivity
 {
-    public partial class RecipeLibrary : IRecipeLibrary
+    public class RecipeLibrary : IRecipeLibrary
     {
         private static readonly LogMessage Log = new LogMessage("Tomography.Sequencer", typeof(RecipeLibrary));
 
@@ -61,6 +62,28 @@ namespace Applications.Tomography.Sequencer.CompositeActivity
         {
             var activity = (UpdateBatchPositionRecipeExecutionStatusActivity)Build<UpdateBatchPositionRecipeExecutionStatusActivityBuilder>();
             activity.BatchPositionRecipeExecutionStatus = status;
+            return Run(activity);
+        }
+
+        public ITask CreateSetOpticsActivity(CommonPresetEnum preset)
+        {
+            var activity = Build<SetOpticsActivityBuilder>();
+            switch (activity)
+            {
+                case SetTemOpticsActivity tem:
+                    tem.OpticsPreset = preset;
+                    break;
+                case SetStemOpticsActivity stem:
+                    stem.OpticsPreset = preset;
+                    break;
+            }
+            return Run(activity);
+        }
+
+        public ITask CreateGeneralRecipePreparationStep(bool checkColumnValves)
+        {
+            var activity = (CheckMicroscopeOperationalActivity)Build<CheckMicroscopeOperationalActivityBuilder>();
+            activity.CheckColumnValves = checkColumnValves;
             return Run(activity);
         }
 
