@@ -11,6 +11,15 @@ namespace Applications.Tomography.Tasks
     /// </summary>
     public abstract class ActivityBuilderBase
     {
+        protected ActivityBuilderBase()
+        {
+        }
+
+        protected ActivityBuilderBase(IUnityContainer serviceProvider)
+        {
+            ServiceProvider = serviceProvider;
+        }
+
         public ITomoActivityData TomoActivityData { get; set; }
 
         public ITomoActivityServices TomoActivityServices { get; set; }
