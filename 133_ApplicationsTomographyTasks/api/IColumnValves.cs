@@ -1,7 +1,8 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: the column valves that the close-column-valves task closes at the end of an acquisition, written from its callers.
 namespace Applications.Tomography.Tasks
 {
     public interface IColumnValves
     {
+        void Close();
     }
 }

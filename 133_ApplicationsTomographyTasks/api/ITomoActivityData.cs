@@ -37,7 +37,7 @@ namespace Applications.Tomography.Tasks.Data
         ISwitchOffEmissionData SwitchOffEmission { get; }
         IFlashingData FlashingData { get; }
 
-        bool CloseColumnValves { get; }
+        IColumnValves CloseColumnValves { get; }
         int CurrentAreaIndex { get; set; }
         SizeD ExposureReferenceShiftBuffer { get; set; }
         IAlignmentTransformation CurrentAlignmentTransformation { get; set; }

@@ -9,7 +9,7 @@ namespace Applications.Tomography.Tasks
     /// <summary>
     /// Custom task to Close Column Valves
     /// </summary>
-    public class CloseColumnValvesTask : ControllableCompositeTask, ICloseColumnValvesTask
+    public partial class CloseColumnValvesTask : ControllableCompositeTask, ICloseColumnValvesTask
     {
         private readonly ITaskScheduler _taskScheduler;
 

@@ -37,7 +37,7 @@ namespace Applications.Tomography.Tasks.Data
         public ITomoSequencerSettings TomoSequencerSettings { get; set; }
         public ISwitchOffEmissionData SwitchOffEmission { get; set; }
         public IFlashingData FlashingData { get; set; }
-        public bool CloseColumnValves { get; set; }
+        public IColumnValves CloseColumnValves { get; set; }
         public int CurrentAreaIndex { get; set; }
         public SizeD ExposureReferenceShiftBuffer { get; set; }
         public IAlignmentTransformation CurrentAlignmentTransformation { get; set; }
