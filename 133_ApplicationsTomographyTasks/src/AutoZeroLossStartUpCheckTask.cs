@@ -1,5 +1,6 @@
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using Applications.Tomography.BusinessLogic;
+using Applications.Tomography.Tasks.Data.StartUpCheck;
 using Rendario.Applications.Common.Tasks;
 
 namespace Applications.Tomography.Tasks
