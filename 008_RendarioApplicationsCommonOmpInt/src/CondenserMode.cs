@@ -14,5 +14,9 @@ namespace Rendario.Applications.Common.Omp.Interface
         StemMode,
         TemMode,
         CondenserMiniCondenser,
+
+        // Modes that the phase plate start-up check names.
+        ImageMode,
+        DiffractionMode,
     }
 }

@@ -17,5 +17,8 @@ namespace Rendario.Applications.Common.Omp.Interface
         // Names that the offline instrument uses.
         Low = LowMag,
         High = Regular,
+
+        // The series that the phase plate start-up check names.
+        Mxd,
     }
 }
