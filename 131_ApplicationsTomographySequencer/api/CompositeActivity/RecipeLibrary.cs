@@ -135,7 +135,7 @@ namespace Applications.Tomography.Sequencer.CompositeActivity
         {
             if (ActivityData is TomoActivityData activityData)
             {
-                activityData.CloseColumnValves = false;
+                activityData.CloseColumnValves = null;
                 activityData.SwitchOffEmission = new KeepEmission();
             }
         }
