@@ -1,7 +1,10 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: an activity that runs over one of the areas of a position, written from its callers.
+using Rendario.Applications.Common.Tasks;
+
 namespace Applications.Tomography.Tasks
 {
-    public interface IActivityOverArea
+    public interface IActivityOverArea : ITask
     {
+        int AreaIndex { get; set; }
     }
 }

@@ -1,7 +1,9 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: the holder calibration file of an acquisition, written from its callers.
 namespace Applications.Tomography.Tasks.Data
 {
     public interface IHolderCalibrationParameters
     {
+        string FileName { get; }
+        string FileDirectory { get; }
     }
 }

@@ -1,7 +1,8 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: the holder predictions of an acquisition, written from its callers: the calibration data that was read and verified.
 namespace Applications.Tomography.Datamodel.HolderCalibration
 {
     public interface IHolderPredictions
     {
+        IHolderCalibrationData HolderCalibrationData { get; set; }
     }
 }

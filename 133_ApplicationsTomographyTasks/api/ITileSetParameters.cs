@@ -1,7 +1,10 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: the tile sets of an acquisition, written from their callers: the tile set being acquired.
+using Applications.Tomography.BusinessLogic.TileSet;
+
 namespace Applications.Tomography.Tasks.Data
 {
     public interface ITileSetParameters
     {
+        IQueuedTileSet CurrentItem { get; set; }
     }
 }

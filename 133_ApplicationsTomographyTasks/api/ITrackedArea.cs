@@ -1,7 +1,8 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: an area that the tracking follows, written from its callers: its reference images, one for each branch of the tilt scheme.
 namespace Applications.Tomography.Tasks.Data
 {
     public interface ITrackedArea
     {
+        IBranchImages ReferenceImageData { get; }
     }
 }

@@ -12,6 +12,8 @@ namespace Rendario.Applications.Common.Tasks
     {
         public MicroscopeImage Result { get; private set; }
 
+        public MicroscopeImage Image => Result;
+
         public void Execute()
         {
             var instrument = OmpFactory.Instrument;

@@ -8,6 +8,9 @@ namespace Rendario.Applications.Common.Tasks
     {
         MicroscopeImage Result { get; }
 
+        /// <summary>The image acquired, as the callers that tag it name it; the same as Result.</summary>
+        MicroscopeImage Image { get; }
+
         MicroscopeImage WaitForResult();
     }
 }

@@ -1,3 +1,4 @@
+using Applications.SciencesAppsShared.Types.Extensions;
 using Applications.Tomography.HealthMonitoring.Events;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Tasks;
