@@ -1,7 +1,23 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: the images of the last tilt of the running tilt series, one for each area that the position acquires, written
+// from its callers: it is set up for the position's areas, an acquisition sets an area's image and the later steps of
+// the tilt read it.
+using System.Collections.Generic;
+using Rendario.SharedObjects;
+
 namespace Applications.Tomography.Tasks.Data
 {
     public interface ILastTiltData
     {
+        void InitializeForSinglePosition(string positionName);
+
+        void InitializeForSinglePositionHelical(string positionName, int numberOfAreas);
+
+        void InitializeForBatchPosition(IReadOnlyCollection<IPositionTemplateArea> exposureTemplateAreas);
+
+        string GetFullPositionName(int areaIndex);
+
+        void SetImageData(int areaIndex, MicroscopeImage image);
+
+        MicroscopeImage GetMainImage(int areaIndex);
     }
 }

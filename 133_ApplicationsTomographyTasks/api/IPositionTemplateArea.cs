@@ -1,7 +1,8 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: a template area of a position, written from its callers: the exposure areas of a batch position are named.
 namespace Applications.Tomography.Tasks.Data
 {
     public interface IPositionTemplateArea
     {
+        string Name { get; }
     }
 }

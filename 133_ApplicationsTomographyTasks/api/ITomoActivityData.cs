@@ -102,6 +102,9 @@ namespace Applications.Tomography.Tasks.Data
     {
         string OutputFileName { get; set; }
         string OutputFileNameBase { get; }
+        /// <summary>The content of the series' mdoc file, and the dose of the series before its next image.</summary>
+        Applications.Tomography.Datamodel.Mdoc.IMdocContent MdocMetadata { get; }
+        double PriorRecordDose { get; set; }
         string GetFileDirectory();
         string GetSessionNameForOffload();
         void SetCurrentSampleSlotId(int sampleSlotId);

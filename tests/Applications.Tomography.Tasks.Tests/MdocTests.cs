@@ -1,12 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.Types.Helpers;
-using Applications.Tomography.Datamodel.Mdoc;
-using Applications.Tomography.Datamodel.Serialization;
+using Applications.Tomography.Tasks.Data;
 using Applications.Tomography.Tasks.Mdoc;
+using Applications.Tomography.Utilities;
 using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Applications.Common.Services;
 using Rendario.Applications.Common.Tasks;
 using Rendario.SharedObjects;
 using Xunit;
@@ -15,6 +17,30 @@ namespace Applications.Tomography.Tasks.Tests
 {
     public class MdocTests
     {
+        // The tilt scheme that the user sets up and hands to the acquisition.
+        private class TiltScheme : ITiltSchemeParameters
+        {
+            public TiltSchemeType TiltSchemeType { get; set; }
+            public bool IsDoseSymmetric { get; set; }
+            public bool IsSingleTilt { get; set; }
+            public int DoseSymmetricGroups { get; set; }
+            public double DoseSymmetricRangeAngleInRadians { get; set; }
+            public bool ManualMaxAnglesForDoseSymmetric { get; set; }
+            public double StartAngleInRadians { get; set; }
+            public double MaxPositiveAngleInRadians { get; set; }
+            public double MaxNegativeAngleInRadians { get; set; }
+            public IList<IList<double>> TiltSchemeAngles { get; set; }
+            public BackLashADirection BackLashADirection { get; set; }
+            public double Dose { get; set; }
+            public double CurrentTiltAngle { get; set; }
+            public int CurrentTiltId { get; set; }
+            public double CurrentHolderPredictionAngleInRadians { get; set; }
+            public ExecutionStep FirstTiltSeriesStep { get; set; } = ExecutionStep.InitialExecutionStep;
+            public ExecutionStep CurrentExecutionStep { get; set; }
+            public int ExecutedTiltSeries { get; set; }
+            public void UpdateBatchRun(double alphaTilt) { }
+        }
+
         [Fact]
         public void The_mdoc_file_of_a_short_tilt_series_holds_the_series_and_a_section_for_each_offline_camera_image()
         {
@@ -22,27 +48,29 @@ namespace Applications.Tomography.Tasks.Tests
             using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
             {
                 provider.CreateInstrument();
-                var content = new MdocContent();
-                var converter = new MdocTemMetadataConverter(new MdocBuilder(), null, null, null, null);
-                converter.SetOutput(content);
+                var tiltScheme = new TiltScheme();
+                var data = new TomoActivityData { TiltSchemeParameters = tiltScheme, LastTiltData = new LastTiltData(), OutputParameters = new OutputParameters(folder) { OutputFileName = "Position_1" } };
+                var services = new TomoActivityServices { StatusUpdateService = new StatusUpdateService(), InstrumentSettings = new InstrumentSettings(), DirectoryHelper = new DirectoryHelper() };
+                var initialize = (InitializeLastTiltDataActivity)new InitializeLastTiltDataActivityBuilder { TomoActivityData = data }.Build();
+                initialize.LastTiltDataType = LastTiltDataType.SinglePosition;
+                initialize.PositionName = "Position_1";
+                initialize.Execute();
+
                 var angles = new[] { 0.0, 3.0 };
                 for (var tiltId = 0; tiltId < angles.Length; tiltId++)
                 {
+                    tiltScheme.CurrentExecutionStep = new ExecutionStep(0, tiltId);
+                    tiltScheme.CurrentTiltId = tiltId;
+                    tiltScheme.CurrentTiltAngle = angles[tiltId];
                     new MoveStageTask { TargetStagePosition = new StagePosition(1e-6, 2e-6, 0, angles[tiltId] * Math.PI / 180, 0) }.Execute();
                     var acquisition = new AcquireImageTask();
                     acquisition.Execute();
-                    var image = acquisition.Result;
-                    converter.Update(image.RawImage.Descriptor, image.SpatialScale, image.Statistics, image.MicroscopeData, null, null, tiltId, angles[tiltId],
-                        converter.PriorRecordDose, folder, "Position_1", ".mrc", null, null, null, tiltId == 0);
+                    data.LastTiltData.SetImageData(0, acquisition.Result);
+                    new ConvertMetadataActivityBuilder { TomoActivityData = data, TomoActivityServices = services }.Build().Execute();
                 }
 
-                var write = new WriteMdocTask
-                {
-                    MdocMetadata = content, FileDirectory = folder, OutputFileNameBase = "Position_1", MdocWriter = new MdocWriter(), DirectoryHelper = new DirectoryHelper()
-                };
-                write.Execute();
+                new WriteMdocActivityBuilder { TomoActivityData = data, TomoActivityServices = services }.Build().Execute();
 
-                Assert.True(write.MdocFileWrittenToSessionFolder);
                 var lines = File.ReadAllLines(Path.Combine(folder, "Position_1.mrc.mdoc"));
                 Assert.Equal("ImageFile = Position_1.mrc", lines[1]);
                 Assert.Equal(new[] { "[ZValue = 0]", "TiltAngle = 0", "StagePosition = 1 2", "[ZValue = 1]", "TiltAngle = 3", "StagePosition = 1 2" },

@@ -1,0 +1,37 @@
+// Added: the images of the last tilt of the running tilt series, written from its callers. A single position has one
+// area named after the position, a helical one an area for each of its numbered parts, a batch position an area for
+// each of its exposure areas.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Rendario.SharedObjects;
+
+namespace Applications.Tomography.Tasks.Data
+{
+    public class LastTiltData : ILastTiltData
+    {
+        private string[] _areaNames = new string[0];
+        private MicroscopeImage[] _images = new MicroscopeImage[0];
+
+        public void InitializeForSinglePosition(string positionName) => Initialize(new[] { positionName });
+
+        public void InitializeForSinglePositionHelical(string positionName, int numberOfAreas) =>
+            Initialize(Enumerable.Range(1, numberOfAreas).Select(area => $"{positionName}_{area}").ToArray());
+
+        public void InitializeForBatchPosition(IReadOnlyCollection<IPositionTemplateArea> exposureTemplateAreas) =>
+            Initialize(exposureTemplateAreas.Select(area => area.Name).ToArray());
+
+        public string GetFullPositionName(int areaIndex) => _areaNames[areaIndex];
+
+        public void SetImageData(int areaIndex, MicroscopeImage image) => _images[areaIndex] = image;
+
+        public MicroscopeImage GetMainImage(int areaIndex) =>
+            _images[areaIndex] ?? throw new InvalidOperationException($"No image of area {_areaNames[areaIndex]} was acquired at this tilt.");
+
+        private void Initialize(string[] areaNames)
+        {
+            _areaNames = areaNames;
+            _images = new MicroscopeImage[areaNames.Length];
+        }
+    }
+}

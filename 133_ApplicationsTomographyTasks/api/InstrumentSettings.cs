@@ -1,0 +1,13 @@
+// Added: the operating mode of the instrument that OmpFactory holds, as the tasks ask it.
+using Rendario.Applications.Common.Omp.Interface;
+using Rendario.SharedObjects;
+
+namespace Applications.Tomography.Utilities
+{
+    public class InstrumentSettings : IInstrumentSettings
+    {
+        public bool IsInstrumentInTemMode() => OmpFactory.Instrument.Column.Mode.ColumnOperatingMode == ColumnOperatingMode.TEM;
+
+        public bool IsInstrumentInStemMode() => OmpFactory.Instrument.Column.Mode.ColumnOperatingMode == ColumnOperatingMode.STEM;
+    }
+}
