@@ -9,7 +9,6 @@ using Rendario.Applications.Common.Services;
 using Rendario.Applications.Common.Tasks;
 using Rendario.SharedObjects;
 using Rendario.Types;
-using Point = Rendario.Types.Point;
 
 namespace Applications.Tomography.Tasks.AcquireImage
 {
