@@ -21,6 +21,9 @@ namespace Applications.Tomography.Sequencer.CompositeActivity
 
         /// <summary>Builds the activity of the given builder over the acquisition's data and services.</summary>
         ITask CreateActivity<TBuilder>() where TBuilder : ActivityBuilderBase, new();
+
+        /// <summary>Builds the activity of the given builder; the set-up gives it its values right before it runs.</summary>
+        ITask CreateActivity<TBuilder, TActivity>(Action<TActivity> setUp) where TBuilder : ActivityBuilderBase, new() where TActivity : ITask;
         ITask CreateEmptyActivity();
         ITask CreateActionActivity(Action action);
         ITask CreateExecutionStatusChangerActivity(ExecutionStatus executionStatus);

@@ -41,6 +41,12 @@ namespace Applications.Tomography.Sequencer.CompositeActivity
             return Run(Build<TBuilder>());
         }
 
+        public ITask CreateActivity<TBuilder, TActivity>(Action<TActivity> setUp) where TBuilder : ActivityBuilderBase, new() where TActivity : ITask
+        {
+            var activity = Build<TBuilder>();
+            return new SequenceActivity(new List<ITask> { new ActionActivity(() => setUp((TActivity)activity)), Run(activity) });
+        }
+
         public ITask CreateEmptyActivity()
         {
             return new SequenceActivity(new List<ITask>());

@@ -4,15 +4,17 @@ using System;
 using System.Collections.Generic;
 using Applications.Tomography.Sequencer.CompositeActivity;
 using Applications.Tomography.Tasks;
+using Applications.Tomography.Tasks.AcquireImage;
+using Applications.Tomography.Tasks.Mdoc;
 using Applications.Tomography.Tasks.Data;
 using Rendario.Applications.Common.Tasks;
 
 namespace Applications.Tomography.Sequencer.TomographyRecipeBuilder
 {
     /// <summary>
-    /// Steps through the angles of each branch of the tilt scheme: the stage tilts to the angle
-    /// and an image is acquired and saved there; the series then ends succeeded, or failed when
-    /// a step fails.
+    /// Steps through the angles of each branch of the tilt scheme: the stage tilts to the angle,
+    /// an image of the position is acquired there and its metadata join the series' mdoc file,
+    /// which is written at the end; the series then ends succeeded, or failed when a step fails.
     /// </summary>
     public class TiltSchemeRecipeBuilder : IRecipeBuilder
     {
@@ -30,7 +32,14 @@ namespace Applications.Tomography.Sequencer.TomographyRecipeBuilder
         public ITask BuildRecipe()
         {
             var tiltScheme = _activityData.TiltSchemeParameters;
-            var steps = new List<ITask>();
+            var steps = new List<ITask>
+            {
+                _recipeLibrary.CreateActivity<InitializeLastTiltDataActivityBuilder, InitializeLastTiltDataActivity>(activity =>
+                {
+                    activity.LastTiltDataType = LastTiltDataType.SinglePosition;
+                    activity.PositionName = _activityData.OutputParameters.OutputFileName;
+                })
+            };
             var tiltId = 0;
             for (var branch = 0; branch < tiltScheme.TiltSchemeAngles.Count; branch++)
             {
@@ -61,13 +70,17 @@ namespace Applications.Tomography.Sequencer.TomographyRecipeBuilder
         /// <summary>The image of one tilt step.</summary>
         private IEnumerable<ITask> CreateTiltImageSteps()
         {
-            return new List<ITask>();
+            return new List<ITask>
+            {
+                _recipeLibrary.CreateActivity<AcquireTiltImageActivityBuilder>(),
+                _recipeLibrary.CreateActivity<ConvertMetadataActivityBuilder>()
+            };
         }
 
         /// <summary>The files of the series once all its images are taken.</summary>
         private IEnumerable<ITask> CreateTiltSeriesEndSteps()
         {
-            return new List<ITask>();
+            return new List<ITask> { _recipeLibrary.CreateActivity<WriteMdocActivityBuilder>() };
         }
     }
 }
