@@ -1,7 +1,8 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: a holder calibration as the tasks read it, written from its callers: the tilt scheme it was made with.
 namespace Applications.Tomography.Datamodel.HolderCalibration
 {
     public interface IHolderCalibration
     {
+        IHolderCalibrationSettings HolderCalibrationSettings { get; }
     }
 }

@@ -1,7 +1,10 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: the tilt scheme that a holder calibration was made with, written from its callers.
 namespace Applications.Tomography.Datamodel.HolderCalibration
 {
     public interface IHolderCalibrationSettings
     {
+        AcquisitionSchemeType AcquisitionSchemeType { get; }
+        double StartAngleInRadians { get; }
+        int DoseSymmetricGroups { get; }
     }
 }

@@ -6,7 +6,6 @@ using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.Tomography.BusinessLogic;
 using Applications.Tomography.Datamodel;
 using Applications.Tomography.Datamodel.HolderCalibration;
-using Applications.Tomography.Tasks.NotificationTools;
 
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Tasks;

@@ -3,7 +3,6 @@ using Applications.Tomography.BusinessLogic;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 
 using Rendario.Applications.Common.Logging;
-using Rendario.Applications.Common.Omp.Interface.Optics.ProjectionSubSys;
 using Rendario.Applications.Common.Services;
 using Rendario.Applications.Common.Tasks;
 using Rendario.SharedObjects;
