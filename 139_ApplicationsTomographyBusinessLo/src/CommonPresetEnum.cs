@@ -23,6 +23,7 @@ namespace Applications.Tomography.BusinessLogic
         StemManualFocus,
         Track,
         Tracking,
-        ZeroLossPeak
+        ZeroLossPeak,
+        LV4
     }
 }
