@@ -1,7 +1,8 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: the setter of a preset's exposure time, written from its callers.
 namespace Applications.Tomography.Tasks.Util
 {
     public interface IUpdateExposureTimeHelper
     {
+        void UpdateExposureTime(double exposureTime);
     }
 }

@@ -22,7 +22,7 @@ namespace Applications.Tomography.Tasks.Tests
         }
 
         [Fact]
-        public void The_back_up_activities_keep_the_focus_and_the_exposure_defocus_of_a_running_batch_and_the_restore_activities_bring_them_back()
+        public void The_back_up_activities_keep_the_focus_exposure_time_and_exposure_defocus_of_a_running_batch_and_the_restore_activities_bring_them_back()
         {
             var settingsFile = Path.Combine(Path.GetTempPath(), "TomoPresets_" + Guid.NewGuid().ToString("N") + ".xml");
             using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
@@ -35,21 +35,26 @@ namespace Applications.Tomography.Tasks.Tests
                     BackupParameters = new BackupParameters(),
                     TomoSequencerSettings = new SequencerSettings { MicroscopeSettingsService = presets }
                 };
-                var services = new TomoActivityServices { LowDoseServer = new LowDoseServer(), PresetManager = new PresetModeManager(presets) };
+                var services = new TomoActivityServices { LowDoseServer = new LowDoseServer(), PresetManager = new PresetModeManager(presets), StatusUpdateService = new StatusUpdateService() };
                 var projection = OmpFactory.Instrument.Column.Optics.Projection;
                 var exposure = presets.GetSettingsForPreset("Exposure").Optics;
                 projection.Focus = 1.5e-6;
                 exposure.Defocus = -2e-6;
+                presets.SetMicroscopeSetting("Exposure", MicroscopeConfigPropertyKeys.CameraExposureTime, 1.5);
 
                 Run<BackUpFocusActivityBuilder>(data, services);
+                Run<BackUpExposureTimeActivityBuilder>(data, services);
                 Run<BackUpBatchExposureDefocusActivityBuilder>(data, services);
                 projection.Focus = -4e-6;
                 exposure.Defocus = -3.5e-6;
+                presets.SetMicroscopeSetting("Exposure", MicroscopeConfigPropertyKeys.CameraExposureTime, 3.0);
                 Run<RestoreFocusActivityBuilder>(data, services);
+                Run<RestoreExposureTimeActivityBuilder>(data, services);
                 Run<RestoreBatchExposureDefocusActivityBuilder>(data, services);
 
                 Assert.Equal(1.5e-6, projection.Focus, 12);
                 Assert.Equal(-2e-6, exposure.Defocus, 12);
+                Assert.Equal(1.5, presets.GetMicroscopeSetting<double>("Exposure", MicroscopeConfigPropertyKeys.CameraExposureTime));
                 Assert.Equal(0, data.BatchParameters.ExposureDefocusInMeters);
             }
         }
