@@ -52,5 +52,23 @@ namespace Applications.Tomography.Tasks.Tests
                 Assert.Equal(new[] { "The current batch position with name Position 2 is failed previously. The tilt series acquisition will move to the next position. To reacquire this position please select it manually." }, reported);
             }
         }
+
+        [Fact]
+        public void The_microscope_check_of_a_position_fails_while_the_column_valves_are_closed_or_the_high_tension_is_off()
+        {
+            using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
+            {
+                var instrument = provider.CreateInstrument();
+                var check = new CheckMicroscopeOperationalActivityBuilder { TomoActivityServices = new TomoActivityServices { StatusUpdateService = new StatusUpdateService() } }.Build();
+                instrument.Vacuum.OpenColumnValves();
+                check.Execute();
+
+                instrument.Vacuum.CloseColumnValves();
+                Assert.Throws<MicroscopeIsNotReadyException>(() => check.Execute());
+                instrument.Vacuum.OpenColumnValves();
+                instrument.Column.Source.HighVoltageOff();
+                Assert.Throws<MicroscopeIsNotReadyException>(() => check.Execute());
+            }
+        }
     }
 }
