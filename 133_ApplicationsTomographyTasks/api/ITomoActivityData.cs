@@ -9,10 +9,9 @@ using Rendario.Drawing;
 
 namespace Applications.Tomography.Tasks.Data
 {
-    public interface ITomoActivityData
+    public interface ITomoActivityData : ITomoSequencerData
     {
         ISessionParameters SessionParameters { get; }
-        ITiltSchemeParameters TiltSchemeParameters { get; }
         IBatchParameters BatchParameters { get; }
         IBackupParameters BackupParameters { get; }
         IOffloadingData OffloadingData { get; }
