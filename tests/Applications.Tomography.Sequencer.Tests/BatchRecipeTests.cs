@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Applications.SciencesAppsShared.Infrastructure.Common;
+using Applications.SciencesAppsShared.Infrastructure.Common.Services;
+using Applications.SciencesAppsShared.Types.AtlasAlignment;
+using Applications.SciencesAppsShared.Types.Helpers;
+using Applications.SciencesAppsShared.Types.MicroscopeConfig;
+using Applications.Tomography.BusinessLogic;
+using Applications.Tomography.BusinessLogic.BatchPositions;
+using Applications.Tomography.Datamodel;
+using Applications.Tomography.HealthMonitoring.Events;
+using Applications.Tomography.Sequencer.CompositeActivity;
+using Applications.Tomography.Sequencer.TomographyRecipeBuilder;
+using Applications.Tomography.Sequencer.TomographyRecipeBuilder.BatchRecipeBuilder;
+using Applications.Tomography.Tasks;
+using Applications.Tomography.Tasks.Data;
+using Applications.Tomography.Utilities;
+using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Applications.Common.Services;
+using Rendario.Applications.Common.Tasks;
+using Rendario.Applications.Common.Types;
+using Rendario.Drawing;
+using Rendario.SharedObjects;
+using Xunit;
+
+namespace Applications.Tomography.Sequencer.Tests
+{
+    public class BatchRecipeTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "TomoBatch_" + Guid.NewGuid().ToString("N"));
+
+        public BatchRecipeTests() => Directory.CreateDirectory(_folder);
+
+        public void Dispose() => Directory.Delete(_folder, true);
+
+        [Fact]
+        public void A_batch_of_two_positions_moves_the_stage_to_each_and_writes_a_short_tilt_series_there()
+        {
+            using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
+            {
+                var stage = provider.CreateInstrument().Column.Stage;
+                var positions = new[]
+                {
+                    new BatchPosition { Name = "Position_1", StagePosition = new StagePosition(2e-6, -1e-6, 0, 0, 0), Status = BatchPositionStatus.Acquiring },
+                    new BatchPosition { Name = "Position_2", StagePosition = new StagePosition(-3e-6, 4e-6, 0, 0, 0), Status = BatchPositionStatus.Acquiring }
+                };
+                var presets = new MicroscopeConfigRepository(new ModuleConfigurationService<MicroscopeSettings>(
+                    Path.Combine(_folder, "Presets.xml"), "Exposure", "PrimaryAcquisitionExposure", "Search"));
+                var batchPositions = new BatchPositionService(_folder, new DataContractToXml<IBatchPositionsList>(), new DirectoryHelper());
+                // The search and tracking images that the batch's set-up saved for each position.
+                foreach (var position in positions)
+                    foreach (var type in new[] { BatchImageType.Search, BatchImageType.Tracking })
+                    {
+                        var acquisition = new AcquireImageTask();
+                        acquisition.Execute();
+                        new MicroscopeImageWriter().Save(batchPositions.GetImagePath(position, type), acquisition.Result, false);
+                    }
+                var data = new TomoActivityData
+                {
+                    BatchParameters = new BatchParameters(positions),
+                    SessionParameters = new Session(),
+                    TiltSchemeParameters = new TiltScheme { TiltSchemeAngles = new List<IList<double>> { new List<double> { 0, 3 }, new List<double> { -3 } } },
+                    OutputParameters = new OutputParameters(_folder),
+                    LastTiltData = new LastTiltData(),
+                    TomoSequencerSettings = new SequencerSettings { MicroscopeSettingsService = presets }
+                };
+                var status = new StatusUpdateService();
+                var messages = new List<string>();
+                status.MessageReported += (s, e) => messages.Add(e.Message);
+                var services = new TomoActivityServices
+                {
+                    StatusUpdateService = status,
+                    MicroscopeService = new MicroscopeService(provider),
+                    ConfigHelper = new ConfigHelper(),
+                    DirectoryHelper = new DirectoryHelper(),
+                    InstrumentSettings = new InstrumentSettings(),
+                    PresetManager = new PresetModeManager(presets),
+                    BatchPositionService = batchPositions,
+                    AlignmentTransformationApplier = new AlignmentTransformationApplier(),
+                    HealthMonitorTomographyEvents = new HealthMonitor(),
+                    TomoTaskScheduler = new TomoTaskScheduler()
+                };
+                var library = new RecipeLibrary(data, services);
+                var builder = new BatchPositionRecipeBuilder(data, services, library, new RecipeBuilderFactory(data, services, library));
+
+                var reached = new List<(double, double, double)>();
+                foreach (var position in positions)
+                {
+                    builder.BuildRecipe().Execute();
+                    reached.Add((stage.Position.X, stage.Position.Y, Math.Round(stage.Position.A * 180 / Math.PI, 6)));
+                }
+
+                Assert.Equal(new[] { (2e-6, -1e-6, -3.0), (-3e-6, 4e-6, -3.0) }, reached);
+                Assert.Equal(2, messages.Count(m => m.StartsWith("Revisiting position")));
+                Assert.All(positions, p => Assert.Equal(BatchPositionStatus.Done, p.Status));
+                foreach (var position in positions)
+                {
+                    var mdoc = File.ReadAllLines(Path.Combine(_folder, position.Name + ".mrc.mdoc"));
+                    Assert.Equal(new[] { "TiltAngle = 0", "TiltAngle = 3", "TiltAngle = -3" }, mdoc.Where(l => l.StartsWith("TiltAngle")));
+                }
+            }
+        }
+
+        // The acquisition settings that the user sets up and hands to the batch.
+        private class Session : ISessionParameters
+        {
+            public string SessionId => "1";
+            public string SessionName => "Batch";
+            public bool BatchMode => true;
+            public bool HelicalMode => false;
+            public bool IsMultigridSession => false;
+            public SpecimenType SpecimenType => default;
+            public DoseFractionsFormat DoseFractionsFormat => default;
+            public bool SendEmailNotification => false;
+            public string EmailRecipientsList => null;
+            public Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.IDMPSession DMPSession => null;
+        }
+
+        private class TiltScheme : ITiltSchemeParameters
+        {
+            public Tasks.TiltSchemeType TiltSchemeType => default;
+            public bool IsDoseSymmetric => false;
+            public bool IsSingleTilt => false;
+            public int DoseSymmetricGroups => 0;
+            public double DoseSymmetricRangeAngleInRadians => 0;
+            public bool ManualMaxAnglesForDoseSymmetric => false;
+            public double StartAngleInRadians => 0;
+            public double MaxPositiveAngleInRadians => 0;
+            public double MaxNegativeAngleInRadians => 0;
+            public IList<IList<double>> TiltSchemeAngles { get; set; }
+            public BackLashADirection BackLashADirection => BackLashADirection.Off;
+            public double Dose => 0;
+            public double CurrentTiltAngle { get; set; }
+            public int CurrentTiltId { get; set; }
+            public double CurrentHolderPredictionAngleInRadians { get; set; }
+            public ExecutionStep FirstTiltSeriesStep => ExecutionStep.InitialExecutionStep;
+            public ExecutionStep CurrentExecutionStep { get; set; }
+            public int ExecutedTiltSeries { get; set; }
+            public void UpdateBatchRun(double alphaTilt) { }
+        }
+
+        private class SequencerSettings : ITomoSequencerSettings
+        {
+            public IMicroscopeConfigRepository MicroscopeSettingsService { get; set; }
+        }
+
+        // The health monitor is a program of its own.
+        private class HealthMonitor : IHealthMonitorTomographyEvents
+        {
+            public void RaiseDefocusChanged(double defocus) { }
+            public void RaiseStageTilted(double angleInDegrees) { }
+            public void RaiseTotalImageShiftChanged(SizeD totalImageShift) { }
+            public void RaiseTiltSeriesNumberOfPositionsChanged(int numberOfPositions) { }
+        }
+    }
+}
