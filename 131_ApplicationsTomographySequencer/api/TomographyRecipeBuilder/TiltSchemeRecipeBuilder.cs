@@ -2,6 +2,7 @@
 // and the tilt series activities of Applications.Tomography.Tasks.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Applications.Tomography.Sequencer.CompositeActivity;
 using Applications.Tomography.Tasks;
 using Applications.Tomography.Tasks.AcquireImage;
@@ -12,7 +13,8 @@ using Rendario.Applications.Common.Tasks;
 namespace Applications.Tomography.Sequencer.TomographyRecipeBuilder
 {
     /// <summary>
-    /// Steps through the angles of each branch of the tilt scheme: the stage tilts to the angle,
+    /// Steps from the first step of the tilt scheme through the angles of each branch: the stage
+    /// tilts to the angle of the step,
     /// an image of the position is acquired there and its metadata join the series' mdoc file,
     /// which is written at the end; the series then ends succeeded, or failed when a step fails.
     /// </summary>
@@ -38,25 +40,22 @@ namespace Applications.Tomography.Sequencer.TomographyRecipeBuilder
                 {
                     activity.LastTiltDataType = LastTiltDataType.SinglePosition;
                     activity.PositionName = _activityData.OutputParameters.OutputFileName;
-                })
+                }),
+                _recipeLibrary.CreateActivity<ResetExecutionStepActivityBuilder>()
             };
-            var tiltId = 0;
-            for (var branch = 0; branch < tiltScheme.TiltSchemeAngles.Count; branch++)
+            var numberOfTilts = tiltScheme.TiltSchemeAngles.Sum(branch => branch.Count);
+            for (var tiltId = 0; tiltId < numberOfTilts; tiltId++)
             {
-                for (var tiltStep = 0; tiltStep < tiltScheme.TiltSchemeAngles[branch].Count; tiltStep++)
+                var id = tiltId;
+                steps.Add(_recipeLibrary.CreateActionActivity(() =>
                 {
-                    var step = new ExecutionStep(branch, tiltStep);
-                    var angle = tiltScheme.TiltSchemeAngles[branch][tiltStep];
-                    var id = tiltId++;
-                    steps.Add(_recipeLibrary.CreateActionActivity(() =>
-                    {
-                        tiltScheme.CurrentExecutionStep = step;
-                        tiltScheme.CurrentTiltAngle = angle;
-                        tiltScheme.CurrentTiltId = id;
-                    }));
-                    steps.Add(_recipeLibrary.CreateActivity<TiltStageActivityBuilder>());
-                    steps.AddRange(CreateTiltImageSteps());
-                }
+                    var step = tiltScheme.CurrentExecutionStep;
+                    tiltScheme.CurrentTiltAngle = tiltScheme.TiltSchemeAngles[step.Branch][step.TiltStep];
+                    tiltScheme.CurrentTiltId = id;
+                }));
+                steps.Add(_recipeLibrary.CreateActivity<TiltStageActivityBuilder>());
+                steps.AddRange(CreateTiltImageSteps());
+                steps.Add(_recipeLibrary.CreateActivity<UpdateExecutionStepActivityBuilder>());
             }
             steps.AddRange(CreateTiltSeriesEndSteps());
             steps.Add(_recipeLibrary.CreateUpdateBatchPositionRecipeExecutionStatusActivity(BatchPositionRecipeExecutionStatus.BatchPositionTiltSeriesSucceeded));
