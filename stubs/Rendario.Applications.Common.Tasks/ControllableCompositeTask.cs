@@ -91,6 +91,21 @@ namespace Rendario.Applications.Common.Tasks
             CheckExecutionStatus();
         }
 
+        /// <summary>
+        /// Waits the given time in steps of at most a tenth of a second, checking the task's state at each step, so a
+        /// paused task waits longer and a stopped one ends.
+        /// </summary>
+        protected void InterruptableDelay(int milliseconds)
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(milliseconds);
+            CheckExecutionStatus();
+            while (DateTime.UtcNow < end)
+            {
+                Thread.Sleep((int)Math.Min(100, Math.Max(0, (end - DateTime.UtcNow).TotalMilliseconds)));
+                CheckExecutionStatus();
+            }
+        }
+
         protected void ShowMessage(string message)
         {
             MessagePosted?.Invoke(this, new EventArgs<string>(message));
