@@ -46,12 +46,43 @@ namespace Rendario.Imaging
         private GCHandle handle;
 
         /// <summary>
-        /// The managed image of a raw image of the imaging type library. That image lives in the imaging server, which
-        /// is not here, so its pixels can't be reached and the call fails.
+        /// The managed image of a raw image of the imaging type library: a copy of its pixels, read in place through
+        /// its read accessor at the offset and strides that its descriptor gives (unsigned, signed and float pixels).
         /// </summary>
         public static RawImage FromIRawImage2(Rendario.Imaging.gen.IRawImage2 image)
         {
-            throw new NotSupportedException("The imaging server's raw image can't be read here");
+            var descriptor = image.Descriptor;
+            Encoding encoding;
+            switch (descriptor.get_Encoding(0))
+            {
+                case Rendario.Imaging.gen.RawImageEncoding.RawImage_Unsigned:
+                    encoding = Encoding.UnsignedInt;
+                    break;
+                case Rendario.Imaging.gen.RawImageEncoding.RawImage_Signed:
+                    encoding = Encoding.SignedInt;
+                    break;
+                case Rendario.Imaging.gen.RawImageEncoding.RawImage_Float:
+                    encoding = Encoding.Float;
+                    break;
+                default:
+                    throw new NotSupportedException($"A {descriptor.get_Encoding(0)} raw image can't be read here");
+            }
+
+            var copy = new RawImage(new Size(descriptor.Width, descriptor.Height), encoding, descriptor.Bits, Access.ReadWrite);
+            var whole = new Rendario.Imaging.gen.tagRECT { left = 0, top = 0, right = descriptor.Width, bottom = descriptor.Height };
+            IntPtr pixels = image.GetReadAccess(ref whole).Ptr(0) + descriptor.get_Offset(0);
+            int bytesPerPixel = copy.Descriptor.BytesPerPixel;
+            int strideX = descriptor.get_Stride_x(0);
+            int strideY = descriptor.get_Stride_y(0);
+            for (int y = 0; y < descriptor.Height; y++)
+            {
+                for (int x = 0; x < descriptor.Width; x++)
+                {
+                    Marshal.Copy(pixels + y * strideY + x * strideX, copy.buffer, y * copy.Descriptor.StrideY + x * bytesPerPixel, bytesPerPixel);
+                }
+            }
+
+            return copy;
         }
 
         public RawImage(DescriptorData descriptor, Access access)
