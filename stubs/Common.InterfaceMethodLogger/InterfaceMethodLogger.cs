@@ -63,9 +63,18 @@ namespace Common.InterfaceMethodLogger
         /// </summary>
         public TInterface Create<TObject, TInterface>(params object[] args)
         {
-            object instance = Activator.CreateInstance(typeof(TObject),
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
-            return Wrap<TInterface>(instance);
+            // The constructor is picked by what each argument casts to, so a proxy made by Wrap passes for its interface.
+            var constructor = typeof(TObject).GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .FirstOrDefault(candidate => Accepts(candidate.GetParameters(), args))
+                ?? throw new MissingMethodException("Constructor on type '" + typeof(TObject) + "' not found.");
+            return Wrap<TInterface>(constructor.Invoke(args));
+        }
+
+        private static bool Accepts(ParameterInfo[] parameters, object[] args)
+        {
+            return parameters.Length == args.Length && parameters.Select((parameter, i) => args[i] == null
+                ? !parameter.ParameterType.IsValueType
+                : parameter.ParameterType.IsInstanceOfType(args[i])).All(accepted => accepted);
         }
 
         private void Report(Severity severity, string message)

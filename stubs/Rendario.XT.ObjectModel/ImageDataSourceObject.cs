@@ -4,7 +4,7 @@
 // repeated over the field of view, so a scan at any resolution shows it at that scale. The signal that a pixel
 // collects grows with the dwell time (1 - e^(-dwell / 1 µs)); the detector's gain (contrast) and offset (brightness)
 // map it to grey levels: grey = offset + 2 * gain * (signal - 0.5), clipped to the bit depth's range. Its image
-// source hands out the last scan and a memento of the settings that made it.
+// source hands out the last scan and a memento of the settings that made it; its grab-frame action is its child.
 using System;
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
@@ -12,18 +12,19 @@ using Rendario.XT.Imaging.gen;
 
 namespace Rendario.XT.ObjectModel
 {
-    public class ImageDataSourceObject : ImageDataSource, ImageSource, CompositeImage
+    public class ImageDataSourceObject : ObjectModelNode, ImageDataSource, ImageSource, CompositeImage
     {
         private const double SignalDwellTime = 1e-6;
         private readonly GrabFrameActionObject grabFrame;
         private ScannedImageObject lastImage;
         private double lastDwellTime = SignalDwellTime;
 
-        public ImageDataSourceObject(enDBBeamType beamType, double fieldOfView)
+        public ImageDataSourceObject(string name, enDBBeamType beamType, double fieldOfView)
+            : base(name)
         {
             BeamType = beamType;
             FieldOfView = fieldOfView;
-            grabFrame = new GrabFrameActionObject(this);
+            grabFrame = Add("GrabFrame", new GrabFrameActionObject(this));
         }
 
         public event System.Action<enDataSourceState> OnStateChanged;

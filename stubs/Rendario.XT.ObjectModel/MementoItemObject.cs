@@ -23,7 +23,8 @@ namespace Rendario.XT.ObjectModel
         {
             foreach (var item in items)
             {
-                item.Parent = this;
+                // The memento itself (the unnamed root) is no item, so its items have no parent.
+                item.Parent = name.Length > 0 ? this : null;
                 this.items.Add(item);
             }
         }

@@ -732,7 +732,7 @@ namespace Rendario.Imaging
         }
 
         /// <summary>
-        /// Keys are the platform enum names with their first 14 characters removed, and values are
+        /// Keys are the platform enum names without their "edt" prefix, and values are
         /// the converted .NET detector names. A duplicate key throws during static initialization.
         /// </summary>
         private static void InitializeTranslator()
@@ -744,7 +744,9 @@ namespace Rendario.Imaging
                 if (translator.IsPlatformTypeSupported(detectorType))
                 {
                     DetectorType converted = translator.Convert(detectorType);
-                    detectorTypeTranslator.Add(detectorType.ToString().Remove(0, 14), converted.ToString());
+                    // The type library names a detector type "edt<name>"; the memento names its section "<name>".
+                    string platformName = detectorType.ToString();
+                    detectorTypeTranslator.Add(platformName.StartsWith("edt") ? platformName.Substring(3) : platformName, converted.ToString());
                 }
             }
         }
