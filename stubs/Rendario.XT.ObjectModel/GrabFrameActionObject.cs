@@ -49,7 +49,7 @@ namespace Rendario.XT.ObjectModel
         {
             StartAdvanced(ImageWidth, ImageHeight, ImageDepth, DwellTime, FrameCount, LineIntegration, ScanInterlacing, CallType);
         }
-    
+
         private class ScanSettings
         {
             public int Width = 768;

@@ -1,15 +1,22 @@
+extern alias microscope;
+
 // Jobs of the microscope access layer's beams, alignments, auto functions and gas injection over the in-memory
 // object model of the instrument server, through the function groups as the microscope implementation makes them.
 using System;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Alignments;
+using Rendario.Applications.SAL.AutoFunctions;
 using Rendario.Applications.SAL.Beams;
 using Rendario.Applications.SAL.GasInjection;
+using Rendario.Applications.SAL.Imaging;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
+using Rendario.XT.Common.gen;
+using Rendario.XT.Instrument.gen;
 using Rendario.XT.ObjectModel;
 using Xunit;
+using MicroscopeImpl = microscope::Rendario.Applications.SAL.Microscope.MicroscopeImpl;
 
 namespace Rendario.Applications.SAL.Tests
 {
@@ -75,6 +82,32 @@ namespace Rendario.Applications.SAL.Tests
             Assert.Equal(0.25, optics.ScanRotation.ActualValue);
             Assert.True(omAutoRotation.Value);
             Assert.True(optics.AutoRotationIsOn.ActualValue);
+        }
+
+        [Fact]
+        public void AutoContrastBrightnessScansTheSourceSetsTheDetectorToTheTargetsAndStopsTheScanAgain()
+        {
+            var source = ImagingTests.ElectronScanningSource();
+            var omAction = ObjectModelServer.Connect("localhost").Add("Instrument.AutoFunctions.AutoGainOffsets.ACB1", new AutoContrastBrightnessActionObject("ACB1", source));
+            var microscope = Microscope.GetMicroscopeInterface();
+            microscope.Imaging.DetectorManager.SetDetector(BeamType.ELECTRON, new DetectorVCD { Detectormode = DetectorMode.Et_Sem });
+            var acquisition = microscope.Imaging.ImageDataSourceManager.GetDefaultImageDataSource(BeamType.ELECTRON).AdornedImageAcquisition;
+            var settings = new ImageGrabSettings(new ScanResolution(100, 60), new Time(2e-6));
+            acquisition.AcquireImage(settings);
+            // The auto function's own (internal) class holds its start.
+            var autoFunctions = ((MicroscopeImpl)microscope).AutoFunctions;
+            var autoContrastBrightness = ((AutoFunctionsFunctionGroup)SalLogger.GetTarget(autoFunctions)).AutoContrastBrightness;
+
+            autoContrastBrightness.GetType().GetMethod("Start", new[] { typeof(BeamType) }).Invoke(autoContrastBrightness, new object[] { BeamType.ELECTRON });
+
+            Assert.Equal(enActionState.as_Finished, omAction.State);
+            Assert.Equal(enDataSourceState.enDataSourceState_Stopped, source.State);
+            using (var pixels = acquisition.AcquireImage(settings).Image.GetReadAccess<byte>())
+            {
+                // A particle now reads as the white target (90 % of 255), the ground between particles as the black one.
+                Assert.InRange(pixels[5, 5], 229, 230);
+                Assert.InRange(pixels[0, 0], 25, 26);
+            }
         }
 
         [Fact]
