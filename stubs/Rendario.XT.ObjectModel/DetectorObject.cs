@@ -18,7 +18,7 @@ namespace Rendario.XT.ObjectModel
         /// <summary>The name that the image's memento gives the detector.</summary>
         public string Name { get; }
 
-        public bool IsSelectable { get; set; } = true;
+        public bool IsSelectable => true;
 
         public ControlItemFloat Gain { get; } = new ControlItemFloatObject(0.5, 0, 1);
 

@@ -27,8 +27,6 @@ namespace Rendario.XT.ObjectModel
             grabFrame = Add("GrabFrame", new GrabFrameActionObject(this));
         }
 
-        public event System.Action<enDataSourceState> OnStateChanged;
-
         public enDBBeamType BeamType { get; }
 
         /// <summary>The width of the scanned field in metres.</summary>
@@ -66,12 +64,12 @@ namespace Rendario.XT.ObjectModel
 
         public void Start()
         {
-            ChangeState(enDataSourceState.enDataSourceState_Running);
+            State = enDataSourceState.enDataSourceState_Running;
         }
 
         public void Stop()
         {
-            ChangeState(enDataSourceState.enDataSourceState_Stopped);
+            State = enDataSourceState.enDataSourceState_Stopped;
         }
 
         public void AttachDetector(string DetectorApplication, IDetector Detector)
@@ -165,12 +163,6 @@ namespace Rendario.XT.ObjectModel
                     new MementoItemObject("Gain", enMementoItemUnit.kMementoUnitDouble, detector.Gain.Value),
                     new MementoItemObject("Offset", enMementoItemUnit.kMementoUnitDouble, detector.Offset.Value)));
             return new MementoItemObject(string.Empty, beam, detectors);
-        }
-
-        private void ChangeState(enDataSourceState state)
-        {
-            State = state;
-            OnStateChanged?.Invoke(state);
         }
 
         PersistableImage IImageSource.GetImageCopy()

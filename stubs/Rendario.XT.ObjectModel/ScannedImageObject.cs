@@ -48,9 +48,6 @@ namespace Rendario.XT.ObjectModel
 
         public RawImageDescriptor Descriptor => this;
 
-        /// <summary>The grey level of a pixel.</summary>
-        public int this[int x, int y] => Bits <= 8 ? buffer[y * Stride_y + x] : BitConverter.ToUInt16(buffer, y * Stride_y + 2 * x);
-
         public ReadAccessor GetReadAccess(ref tagRECT pRect, double prescale = 1d)
         {
             return this;

@@ -1,9 +1,9 @@
 extern alias microscope;
 
 // The microscope implementation of the access layer: it connects through its server connection to the in-memory
-// object model of the instrument server (no user name: the default session) and hands out its function groups.
-// The microscope keeps its function groups for the
-// whole process and the tests share one object model, so the tests run one at a time.
+// object model of the instrument server (no user name: the default session) and hands out its function groups. The
+// microscope keeps its function groups for the whole process and the tests share one object model, so the tests run
+// one at a time.
 using Rendario.Applications.SAL.NavigationDevices;
 using Rendario.Common.Quantities;
 using Rendario.XT.Instrument.gen;
