@@ -63,11 +63,23 @@ namespace Common.InterfaceMethodLogger
         /// </summary>
         public TInterface Create<TObject, TInterface>(params object[] args)
         {
-            // The constructor is picked by what each argument casts to, so a proxy made by Wrap passes for its interface.
-            var constructor = typeof(TObject).GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .FirstOrDefault(candidate => Accepts(candidate.GetParameters(), args))
-                ?? throw new MissingMethodException("Constructor on type '" + typeof(TObject) + "' not found.");
-            return Wrap<TInterface>(constructor.Invoke(args));
+            const BindingFlags constructors = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            try
+            {
+                return Wrap<TInterface>(Activator.CreateInstance(typeof(TObject), constructors, null, args, null));
+            }
+            catch (MissingMethodException)
+            {
+                // The binder doesn't see a proxy made by Wrap as its interface; a constructor is then picked by what
+                // each argument casts to.
+                var constructor = typeof(TObject).GetConstructors(constructors).FirstOrDefault(candidate => Accepts(candidate.GetParameters(), args));
+                if (constructor == null)
+                {
+                    throw;
+                }
+
+                return Wrap<TInterface>(constructor.Invoke(args));
+            }
         }
 
         private static bool Accepts(ParameterInfo[] parameters, object[] args)

@@ -37,7 +37,7 @@ namespace Rendario.Applications.SAL.Tests
         {
             ElectronScanningSource();
             var imaging = Microscope.GetMicroscopeInterface().Imaging;
-            imaging.DetectorManager.SetDetector(BeamType.ELECTRON, new DetectorVCD { Detectormode = DetectorMode.Et_Sem, Gain = 80 });
+            imaging.DetectorManager.SetDetector(BeamType.ELECTRON, new DetectorVCD { Detectormode = DetectorMode.Et_Sem, Gain = 80, Offset = 50 });
 
             var image = imaging.ImageDataSourceManager.GetDefaultImageDataSource(BeamType.ELECTRON).AdornedImageAcquisition
                 .AcquireImage(new ImageGrabSettings(new ScanResolution(100, 60), new Time(3e-6)));
