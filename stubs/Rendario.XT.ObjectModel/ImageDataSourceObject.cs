@@ -1,8 +1,8 @@
 // Stands in for an image data source of the xT server's object model, the scanning source of a beam: a grab scans
 // the specimen at the requested resolution, bit depth and dwell time and reads it through the attached detector.
-// The specimen here is a fixed pattern, a field of round particles ten pixels of a 100-pixel-wide scan across,
-// repeated over the field of view, so a scan at any resolution shows it at that scale. The signal that a pixel
-// collects grows with the dwell time (1 - e^(-dwell / 1 µs)); the detector's gain (contrast) and offset (brightness)
+// The specimen here is a fixed pattern: a square lattice of round particles, ten across the field of view (each 0.6
+// of the pitch wide), so a scan at any resolution shows the same field at that scale; a particle yields the full
+// signal and the ground between them a fifth of it. The signal that a pixel collects grows with the dwell time (1 - e^(-dwell / 1 µs)); the detector's gain (contrast) and offset (brightness)
 // map it to grey levels: grey = offset + 2 * gain * (signal - 0.5), clipped to the bit depth's range. Its image
 // source hands out the last scan and a memento of the settings that made it; its grab-frame action is its child.
 using System;
