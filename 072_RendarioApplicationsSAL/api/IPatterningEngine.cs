@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL
     /// <summary>Implemented by PatterningEngine.</summary>
     public interface IPatterningEngine
     {
+        PatterningEngineState State { get; }
+        void Execute(Patterning.IPatternList patternList, PatterningMode patterningMode);
+        void Abort();
     }
 }

@@ -63,9 +63,17 @@ namespace Common.InterfaceMethodLogger
         /// </summary>
         public TInterface Create<TObject, TInterface>(params object[] args)
         {
-            object instance = Activator.CreateInstance(typeof(TObject),
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
-            return Wrap<TInterface>(instance);
+            args = args ?? new object[0];
+            // The constructor is chosen by what each argument casts to, so that a proxy made by Wrap passes for its interface.
+            ConstructorInfo constructor = typeof(TObject).GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .FirstOrDefault(c => c.GetParameters().Length == args.Length
+                    && c.GetParameters().Zip(args, (p, a) => a == null ? !p.ParameterType.IsValueType : p.ParameterType.IsInstanceOfType(a)).All(fits => fits));
+            if (constructor == null)
+            {
+                throw new MissingMethodException("No constructor of " + typeof(TObject) + " takes these arguments.");
+            }
+
+            return Wrap<TInterface>(constructor.Invoke(args));
         }
 
         private void Report(Severity severity, string message)

@@ -9,5 +9,7 @@ namespace Rendario.Applications.SAL.Patterning
     public interface IPatternFactory
     {
         IPatternRectangle CreateRectangleByCenterPoint(BeamType beamType, IPatterningApplication patterningApplication, Point<Length> centerLocation, Size<Length> size, Length depth);
+        IPatternLine CreateLine(BeamType beamType, IPatterningApplication patterningApplication, Point<Length> startPosition, Point<Length> endPosition, Length depth);
+        IPatternCircle CreateCircle(BeamType beamType, IPatterningApplication patterningApplication, Point<Length> centerLocation, Length outerDiameter, Length innerDiameter, Length depth);
     }
 }

@@ -3,5 +3,6 @@ namespace Rendario.Applications.SAL.Patterning
 {
     public interface IPatternLine : IPattern
     {
+        Rendario.Common.Quantities.Time TotalTime { get; set; }
     }
 }

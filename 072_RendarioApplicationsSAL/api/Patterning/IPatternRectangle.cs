@@ -4,5 +4,7 @@ namespace Rendario.Applications.SAL.Patterning
 {
     public interface IPatternRectangle : IPattern
     {
+        PatternFillStyle FillStyle { get; set; }
+        Rendario.Common.Quantities.Time TotalTime { get; set; }
     }
 }

@@ -4,5 +4,8 @@ namespace Rendario.Applications.SAL.Patterning
 {
     public interface IPatterning
     {
+        IPatterningEngine PatterningEngine { get; }
+        IPatternFactory PatternFactory { get; }
+        IPatternList CreatePatternList();
     }
 }

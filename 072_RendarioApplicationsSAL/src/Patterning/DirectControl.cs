@@ -12,6 +12,12 @@ namespace Rendario.Applications.SAL.Patterning
     {
         private readonly XT.Instrument.gen.PatternEngine serverPatternEngine;
         private readonly IPatternListEx serverPatternList;
+
+        public DirectControl(XT.Instrument.gen.PatternEngine serverPatternEngine, IPatternListEx serverPatternList)
+        {
+            this.serverPatternEngine = serverPatternEngine;
+            this.serverPatternList = serverPatternList;
+        }
         
         #region IPatterningEngine Members
         #region Properties
