@@ -1,5 +1,5 @@
 // Stands in for a view (a quad) of the xT server's view server: its name and data sources; it holds the dual-beam data
-// source, which knows the beams that the view can show and which of them is active.
+// source, which knows the beams that the view can show and which of them is active, and the patterning data source.
 using System;
 using Rendario.XT.Instrument.gen;
 using Rendario.XT.ViewServer.gen;
@@ -14,6 +14,7 @@ namespace Rendario.XT.ObjectModel
         {
             Name = name;
             datasources.Add("DualBeam", new DualBeamDataSourceObject());
+            datasources.Add("Patterning", new PatternDataSourceObject());
         }
 
         public string Name { get; }

@@ -1,0 +1,80 @@
+extern alias microscope;
+
+// Jobs of the microscope access layer's patterning: patterns made by the patterning function group as the microscope
+// implementation hands it out, run by its patterning engine over the pattern engine of the view server's patterning
+// data source, which patterns each one for its total time.
+using System;
+using System.Diagnostics;
+using System.Threading;
+using System.Threading.Tasks;
+using Rendario.Applications.SAL.Patterning;
+using Rendario.Common.Metadata;
+using Rendario.Common.Quantities;
+using Rendario.XT.Instrument.gen;
+using Rendario.XT.ObjectModel;
+using Rendario.XT.ViewServer.gen;
+using Xunit;
+using MicroscopeImpl = microscope::Rendario.Applications.SAL.Microscope.MicroscopeImpl;
+
+namespace Rendario.Applications.SAL.Tests
+{
+    public class PatterningTests
+    {
+        private static Point<Length> At(double x, double y) => new Point<Length>(new Length(x), new Length(y));
+
+        [Fact]
+        public void PatternsRunForTheirTimeAndStopAndAPatternOutsideTheFieldIsRefused()
+        {
+            var objectModel = ObjectModelServer.Connect("localhost");
+            if (!objectModel.TryGetObject("Instrument.Beams.ElectronBeam", out _))
+            {
+                objectModel.Add("Instrument.Beams.ElectronBeam", new ElectronBeamObject("ElectronBeam"));
+            }
+
+            objectModel.Add("Instrument.Beams.ElectronBeam.HorizontalFieldWidth", new ControlItemFloatObject(100e-6, 1e-6, 1e-3));
+            var server = (IPatternDataSource)ViewServerObject.Connect("localhost").Views["View 2"].Datasources["Patterning"];
+            var patterning = new MicroscopeImpl().Patterning;
+            var engine = patterning.PatterningEngine;
+            var factory = patterning.PatternFactory;
+
+            var rectangle = factory.CreateRectangleByCenterPoint(BeamType.Electron, null, At(0, 0), new Size<Length>(new Length(10e-6), new Length(5e-6)), new Length(1e-6));
+            var line = factory.CreateLine(BeamType.Electron, null, At(-20e-6, 0), At(20e-6, 0), new Length(0.5e-6));
+            var circle = factory.CreateCircle(BeamType.Electron, null, At(10e-6, 10e-6), new Length(8e-6), new Length(0), new Length(1e-6));
+            rectangle.FillStyle = PatternFillStyle.Linear;
+            circle.FillStyle = PatternFillStyle.Fractal;
+            rectangle.TotalTime = new Time(0.3);
+            line.TotalTime = new Time(0.1);
+            circle.TotalTime = new Time(0.1);
+            var patterns = patterning.CreatePatternList();
+            patterns.Add(rectangle);
+            patterns.Add(line);
+            patterns.Add(circle);
+
+            var watch = Stopwatch.StartNew();
+            engine.Execute(patterns, PatterningMode.Serial);
+            Assert.True(watch.Elapsed.TotalSeconds >= 0.5);
+            Assert.Equal(PatterningEngineState.Idle, engine.State);
+            Assert.Empty(server.PatternList);
+
+            rectangle.TotalTime = new Time(60);
+            var longRun = patterning.CreatePatternList();
+            longRun.Add(rectangle);
+            var run = Task.Run(() => engine.Execute(longRun, PatterningMode.Serial));
+            Assert.True(SpinWait.SpinUntil(() => server.PatternEngine.State == enPatterningState.Running, 10000));
+            var onServer = (PatternRectangleEx)Assert.Single(server.PatternList);
+            Assert.Equal(10e-6, onServer.Width.Value, 12);
+            Assert.Equal(5e-6, onServer.Length.Value, 12);
+            Assert.Equal(1e-6, onServer.Depth.Value, 12);
+            engine.Abort();
+            Assert.Throws<SALPatterningAbortedException>(() => run.GetAwaiter().GetResult());
+            Assert.True(SpinWait.SpinUntil(() => engine.State == PatterningEngineState.Idle, 10000));
+
+            var outside = factory.CreateRectangleByCenterPoint(BeamType.Electron, null, At(48e-6, 0), new Size<Length>(new Length(10e-6), new Length(5e-6)), new Length(1e-6));
+            outside.FillStyle = PatternFillStyle.Linear;
+            var outsideList = patterning.CreatePatternList();
+            outsideList.Add(outside);
+            var refused = Assert.Throws<SALPatterningException>(() => engine.Execute(outsideList, PatterningMode.Serial));
+            Assert.IsType<PatternOutsideFieldOfViewException>(refused.InnerException);
+        }
+    }
+}
