@@ -23,7 +23,7 @@ namespace Rendario.Applications.SAL.Tests
         private static Point<Length> At(double x, double y) => new Point<Length>(new Length(x), new Length(y));
 
         [Fact]
-        public void PatternsRunForTheirTimeAndStopAndAPatternOutsideTheFieldIsRefused()
+        public void PatternsRunForTheirTimeAndStopAndPatternsOutsideTheFieldOrDisabledAreRefused()
         {
             var objectModel = ObjectModelServer.Connect("localhost");
             if (!objectModel.TryGetObject("Instrument.Beams.ElectronBeam", out _))
@@ -75,6 +75,10 @@ namespace Rendario.Applications.SAL.Tests
             outsideList.Add(outside);
             var refused = Assert.Throws<SALPatterningException>(() => engine.Execute(outsideList, PatterningMode.Serial));
             Assert.IsType<PatternOutsideFieldOfViewException>(refused.InnerException);
+
+            rectangle.Enabled = false;
+            var nothingToPattern = Assert.Throws<SALPatterningException>(() => engine.Execute(longRun, PatterningMode.Serial));
+            Assert.Contains("All patterns are disabled or the pattern list is empty", nothingToPattern.Message);
         }
     }
 }
