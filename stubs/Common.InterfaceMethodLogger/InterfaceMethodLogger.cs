@@ -63,17 +63,18 @@ namespace Common.InterfaceMethodLogger
         /// </summary>
         public TInterface Create<TObject, TInterface>(params object[] args)
         {
-            args = args ?? new object[0];
-            // The constructor is chosen by what each argument casts to, so that a proxy made by Wrap passes for its interface.
-            ConstructorInfo constructor = typeof(TObject).GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .FirstOrDefault(c => c.GetParameters().Length == args.Length
-                    && c.GetParameters().Zip(args, (p, a) => a == null ? !p.ParameterType.IsValueType : p.ParameterType.IsInstanceOfType(a)).All(fits => fits));
-            if (constructor == null)
-            {
-                throw new MissingMethodException("No constructor of " + typeof(TObject) + " takes these arguments.");
-            }
-
+            // The constructor is picked by what each argument casts to, so a proxy made by Wrap passes for its interface.
+            var constructor = typeof(TObject).GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .FirstOrDefault(candidate => Accepts(candidate.GetParameters(), args))
+                ?? throw new MissingMethodException("Constructor on type '" + typeof(TObject) + "' not found.");
             return Wrap<TInterface>(constructor.Invoke(args));
+        }
+
+        private static bool Accepts(ParameterInfo[] parameters, object[] args)
+        {
+            return parameters.Length == args.Length && parameters.Select((parameter, i) => args[i] == null
+                ? !parameter.ParameterType.IsValueType
+                : parameter.ParameterType.IsInstanceOfType(args[i])).All(accepted => accepted);
         }
 
         private void Report(Severity severity, string message)
