@@ -25,20 +25,20 @@ namespace Rendario.XT.ObjectModel
 
         public ParameterFloat PitchY => Float(nameof(PitchY));
 
-        public ParameterBoolean EqualPitch => Parameter(nameof(EqualPitch), () => new ParameterBooleanObject(false));
+        public ParameterBoolean EqualPitch => throw new NotSupportedException();
 
         public ParameterFloat Area => Float(nameof(Area));
 
-        public ParameterFloat ActualPitchX => Float(nameof(ActualPitchX));
+        public ParameterFloat ActualPitchX => throw new NotSupportedException();
 
-        public ParameterFloat ActualPitchY => Float(nameof(ActualPitchY));
+        public ParameterFloat ActualPitchY => throw new NotSupportedException();
 
         public ParameterFloat OverlapX => Float(nameof(OverlapX));
 
         public ParameterFloat OverlapY => Float(nameof(OverlapY));
 
-        public ParameterFloat ActualOverlapX => Float(nameof(ActualOverlapX));
+        public ParameterFloat ActualOverlapX => throw new NotSupportedException();
 
-        public ParameterFloat ActualOverlapY => Float(nameof(ActualOverlapY));
+        public ParameterFloat ActualOverlapY => throw new NotSupportedException();
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for a pattern of the xT server's patterning (a shape that the view server's pattern factory makes): it
-// holds its parameters, each made at its first use with no limits, its beam and the ID that the pattern list it is
+// holds the parameters that the access layer sets and reads, each made at its first use with no limits, its beam and the ID that the pattern list it is
 // added to gives it. A pattern is enabled and patterns one pass unless it is told otherwise; its total time (in
 // seconds) is how long the pattern engine takes to pattern it.
 using System;
@@ -32,11 +32,11 @@ namespace Rendario.XT.ObjectModel
 
         public ParameterFloat Defocus => Float(nameof(Defocus));
 
-        public ParameterInteger PointCount => Parameter(nameof(PointCount), () => new ParameterIntegerObject(0, 0, int.MaxValue));
+        public ParameterInteger PointCount => throw new NotSupportedException();
 
         public ParameterFloat RefreshTime => Float(nameof(RefreshTime));
 
-        public ParameterFloat TotalBeamTime => Float(nameof(TotalBeamTime));
+        public ParameterFloat TotalBeamTime => throw new NotSupportedException();
 
         public ParameterInteger PassCount => Parameter(nameof(PassCount), () => new ParameterIntegerObject(1, 0, int.MaxValue));
 
@@ -44,7 +44,7 @@ namespace Rendario.XT.ObjectModel
 
         public ParameterFloat TotalTime => Float(nameof(TotalTime));
 
-        public ParameterInteger Sequence => Parameter(nameof(Sequence), () => new ParameterIntegerObject(0, 0, int.MaxValue));
+        public ParameterInteger Sequence => throw new NotSupportedException();
 
         public ParameterBoolean Enable => Parameter(nameof(Enable), () => new ParameterBooleanObject(true));
 
@@ -68,17 +68,17 @@ namespace Rendario.XT.ObjectModel
 
         public ParameterFloat MaximumDosePerArea => Float(nameof(MaximumDosePerArea));
 
-        public ParameterFloat VolumeEtchRate => Float(nameof(VolumeEtchRate));
+        public ParameterFloat VolumeEtchRate => throw new NotSupportedException();
 
-        public ParameterFloat VolumeGasAssistedRate => Float(nameof(VolumeGasAssistedRate));
+        public ParameterFloat VolumeGasAssistedRate => throw new NotSupportedException();
 
-        public ParameterFloat VolumeDoseLimitedRate => Float(nameof(VolumeDoseLimitedRate));
+        public ParameterFloat VolumeDoseLimitedRate => throw new NotSupportedException();
 
-        public ParameterFloat TotalLinearSputterRate => Float(nameof(TotalLinearSputterRate));
+        public ParameterFloat TotalLinearSputterRate => throw new NotSupportedException();
 
         public ParameterFloat TotalBeamArea => Float(nameof(TotalBeamArea));
 
-        public ParameterFloat DepthPerPass => Float(nameof(DepthPerPass));
+        public ParameterFloat DepthPerPass => throw new NotSupportedException();
 
         public PatternApplication Application { get; set; }
 
