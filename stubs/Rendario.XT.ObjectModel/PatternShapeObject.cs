@@ -1,7 +1,7 @@
 // Stands in for a pattern of the xT server's patterning (a shape that the view server's pattern factory makes): it
-// holds the parameters that the access layer sets and reads, each made at its first use with no limits, its beam and the ID that the pattern list it is
-// added to gives it. A pattern is enabled and patterns one pass unless it is told otherwise; its total time (in
-// seconds) is how long the pattern engine takes to pattern it.
+// holds the parameters that the access layer sets and reads, each made at its first use with no limits, its beam and
+// the ID that the pattern list it is added to gives it. A pattern is enabled and patterns one pass unless it is told
+// otherwise; its total time (in seconds) is how long the pattern engine takes to pattern it.
 using System;
 using System.Collections.Generic;
 using Rendario.XT.Common.gen;
