@@ -110,6 +110,12 @@ namespace JalsaFen.Core.Utilities.Extensions
 			return new ReadOnlyCollection<T>(list.ToList());
 		}
 
+		public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+		{
+			foreach (T item in items)
+				collection.Add(item);
+		}
+
 		/// <summary>
 		/// Stops at the first duplicate key, and the pairs added before it stay in the dictionary.
 		/// </summary>

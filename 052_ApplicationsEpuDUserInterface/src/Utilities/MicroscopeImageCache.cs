@@ -14,6 +14,7 @@ namespace Applications.EpuD.UserInterface.Utilities
     using Applications.SciencesAppsShared.Types.Helpers;
     using Rendario.Applications.Common.Services;
     using Rendario.Applications.Common.Types;
+    using ImageFileFormat = Rendario.Applications.Common.Omp.Interface.ImageFileFormat;
     using Rendario.SharedObjects;
 
     /// <summary>

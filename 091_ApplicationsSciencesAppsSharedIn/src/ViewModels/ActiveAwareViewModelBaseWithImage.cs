@@ -1,4 +1,5 @@
 using System.Threading;
+using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 
 namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
@@ -15,6 +16,11 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         }
 
         protected IImageExporter ImageExporter { get; }
+
+        /// <summary>
+        /// Whether the Fourier transform of the displayed image may be shown; a screen that offers none overrides it.
+        /// </summary>
+        protected virtual bool CanLoadFft(IImageDataModel imageDataModelArgument) => imageDataModelArgument?.MicroscopeImage != null;
 
         /// <summary>
         /// Has every command created through the base re-query whether it can execute.

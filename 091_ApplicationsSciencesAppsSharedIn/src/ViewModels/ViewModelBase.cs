@@ -59,9 +59,10 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
 
         /// <summary>
         /// Stores the value and raises PropertyChanged when it differs from the stored one;
-        /// <paramref name="onValueChanging"/> gets the old and the new value before the event, <paramref name="afterAction"/> after it.
+        /// <paramref name="onValueChanging"/> gets the old and the new value before the event, <paramref name="afterAction"/>
+        /// (which callers also name <paramref name="afterChange"/>) after it.
         /// </summary>
-        protected bool SetProperty<T>(T value, Action<(T oldValue, T newValue)> onValueChanging = null, Action<(T oldValue, T newValue)> afterAction = null, [CallerMemberName] string propertyName = null)
+        protected bool SetProperty<T>(T value, Action<(T oldValue, T newValue)> onValueChanging = null, Action<(T oldValue, T newValue)> afterAction = null, [CallerMemberName] string propertyName = null, Action<(T oldValue, T newValue)> afterChange = null)
         {
             var oldValue = GetProperty<T>(propertyName);
             if (properties.ContainsKey(propertyName) && EqualityComparer<T>.Default.Equals(oldValue, value))
@@ -73,6 +74,7 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             onValueChanging?.Invoke((oldValue, value));
             RaisePropertyChanged(propertyName);
             afterAction?.Invoke((oldValue, value));
+            afterChange?.Invoke((oldValue, value));
             return true;
         }
 
