@@ -5,9 +5,7 @@ using System.Threading;
 using Applications.EpuD.UserInterface.Models;
 using Applications.EpuD.UserInterface.Utilities;
 using Applications.EpuD.Datamodel;
-using Applications.SciencesAppsShared.InfrastructureWpf;
 using Applications.SciencesAppsShared.InfrastructureWpf.Annotations;
-using Applications.SciencesAppsShared.InfrastructureWpf.Commands;
 using Applications.SciencesAppsShared.InfrastructureWpf.ViewModels;
 
 namespace Applications.EpuD.UserInterface.ViewModels {
