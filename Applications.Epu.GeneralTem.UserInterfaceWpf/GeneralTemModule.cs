@@ -2,6 +2,7 @@ using System;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Views;
+using Applications.SciencesAppsShared.Types.Services;
 using Microsoft.Practices.Unity;
 using Prism.Modularity;
 using Prism.Regions;
@@ -10,7 +11,7 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
 {
     /// <summary>
     /// The general TEM services that EPU's screens use, one each: camera, dose rate, the cameras' settings revisors,
-    /// the I0 preset and the projection mode switch; and the general TEM tab (its ribbon tab, task list and task
+    /// the I0 preset, the projection mode switch and the optics settings of the presets; and the general TEM tab (its ribbon tab, task list and task
     /// view over one tab view model) in the shell's top, left and middle regions, as the tools tab stands there. The
     /// tab's tasks stand on what no part holds yet (see 077), so none is added to it.
     /// </summary>
@@ -35,6 +36,9 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<IFalconECRevisorService, FalconECRevisorService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<II0PresetService, I0PresetService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IProjectionModeSwitchRunner, ProjectionModeSwitchRunner>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IMicroscopeOpticsService, MicroscopeOpticsService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IMicroscopeSettingsInputOptionsService, MicroscopeSettingsInputOptionsService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IOpticsSettingsService, OpticsSettingsService>(new ContainerControlledLifetimeManager());
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());
             RegionManager.RegisterViewWithRegion("TopRegion", typeof(GeneralTemRibbonTabView));

@@ -3,7 +3,7 @@ using Applications.SciencesAppsShared.Types.Enums;
 namespace Applications.SciencesAppsShared.Types.Utilities
 {
     /// <summary>
-    /// Where each camera input of a preset is offered to the user: on the ribbon, in the flap-out,
+    /// Where each camera and optics input of a preset is offered to the user: on the ribbon, in the flap-out,
     /// or not at all.
     /// </summary>
     public class MicroscopeSettingsInputOptions
@@ -17,5 +17,9 @@ namespace Applications.SciencesAppsShared.Types.Utilities
         public PropertyInputPlacement CameraAlign { get; set; }
 
         public PropertyInputPlacement CameraFractions { get; set; }
+
+        public PropertyInputPlacement OpticsProbeMode { get; set; }
+
+        public PropertyInputPlacement OpticsDefocus { get; set; }
     }
 }

@@ -82,7 +82,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
             // earlier shows up again after reload.
             get => GetProperty(() => CameraModel.MeasuredDoseRate);
             set => SetProperty(value,
-                               postAction: args => OnMeasuredDoseRateValueUpdated(args.New));
+                               afterAction: args => OnMeasuredDoseRateValueUpdated(args.newValue));
         }
 
         public DoseInformationDataModel DoseInformationDataModel
