@@ -2,7 +2,6 @@ using System;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Views;
-using Applications.SciencesAppsShared.Types.Services;
 using Microsoft.Practices.Unity;
 using Prism.Modularity;
 using Prism.Regions;
@@ -11,7 +10,7 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
 {
     /// <summary>
     /// The general TEM services that EPU's screens use, one each: camera, dose rate, the cameras' settings revisors,
-    /// the I0 preset, the projection mode switch and the optics settings of the presets; and the general TEM tab (its ribbon tab, task list and task
+    /// the I0 preset, the projection mode switch and the presets' optics settings; and the general TEM tab (its ribbon tab, task list and task
     /// view over one tab view model) in the shell's top, left and middle regions, as the tools tab stands there. The
     /// tab's tasks stand on what no part holds yet (see 077), so none is added to it.
     /// </summary>
@@ -31,14 +30,14 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
         {
             Container.RegisterType<ICameraService, CameraService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IDoseRateService, DoseRateService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.Types.Services.IMicroscopeOpticsService, SciencesAppsShared.Types.Services.MicroscopeOpticsService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.Types.Services.IMicroscopeSettingsInputOptionsService, SciencesAppsShared.Types.Services.MicroscopeSettingsInputOptionsService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.Types.Services.IOpticsSettingsService, OpticsSettingsService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<ICetaExposureTimeRevisorService, CetaExposureTimeRevisorService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<ICetaFRevisorService, CetaFRevisorService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IFalconECRevisorService, FalconECRevisorService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<II0PresetService, I0PresetService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IProjectionModeSwitchRunner, ProjectionModeSwitchRunner>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<IMicroscopeOpticsService, MicroscopeOpticsService>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<IMicroscopeSettingsInputOptionsService, MicroscopeSettingsInputOptionsService>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<IOpticsSettingsService, OpticsSettingsService>(new ContainerControlledLifetimeManager());
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());
             RegionManager.RegisterViewWithRegion("TopRegion", typeof(GeneralTemRibbonTabView));

@@ -10,8 +10,13 @@ using Rendario.Applications.Common.Types;
 
 namespace Rendario.Applications.Common.Omp.Interface
 {
-    public interface IFalconECAcqParams : IFalconAcqParams
+    public interface IFalconECAcqParams : IFalconAcqParams, ICountingParams, IFractionatingParams
     {
         IFalconECCameraDetector FalconECCameraDetector { get; }
+
+        /// <summary>
+        /// The frames of the exposure, whether counted or fractionated.
+        /// </summary>
+        new int GetNumberOfFrames();
     }
 }

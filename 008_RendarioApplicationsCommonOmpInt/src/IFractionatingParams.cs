@@ -6,5 +6,7 @@ namespace Rendario.Applications.Common.Omp.Interface
     public interface IFractionatingParams
     {
         IFractionationType FractionationType { get; set; }
+
+        int GetNumberOfFrames();
     }
 }

@@ -6,5 +6,10 @@ namespace JalsaFen.VallaRex
         /// The originator that VallaRex's log messages carry.
         /// </summary>
         public const string LogOriginator = "JalsaFen.VallaRex";
+
+        /// <summary>
+        /// The commercial name of the Falcon C camera.
+        /// </summary>
+        public const string CommercialNameFalconC = "Falcon C";
     }
 }

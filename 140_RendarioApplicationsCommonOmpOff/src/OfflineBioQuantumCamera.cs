@@ -10,7 +10,7 @@ namespace Rendario.Applications.Common.Omp.Offline
 	/// Shared simulated BioQuantum camera; every subclass reports the Ceta detector id and sits
 	/// below the energy filter.
 	/// </summary>
-	internal abstract class OfflineBioQuantumCamera : OfflineCameraBase, IBioQuantumCameraDetector
+	internal abstract class OfflineBioQuantumCamera : OfflineCameraBase, IBioQuantumCameraDetector, ICounting, IFractionating
 	{
 		protected OfflineBioQuantumCamera(string name, string commercialName) : base(name, Detector.Ceta, commercialName)
 		{

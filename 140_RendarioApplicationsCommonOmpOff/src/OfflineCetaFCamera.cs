@@ -4,7 +4,7 @@ using Rendario.Applications.Common.Omp.Interface.Interface;
 
 namespace Rendario.Applications.Common.Omp.Offline
 {
-    internal class OfflineCetaFCamera : OfflineCameraBase, ICetaFCameraDetector
+    internal class OfflineCetaFCamera : OfflineCameraBase, ICetaFCameraDetector, IFractionating
     {
         public OfflineCetaFCamera() : base("BM-Ceta", Detector.Ceta, "Ceta-F speed")
         {

@@ -9,7 +9,7 @@ namespace Rendario.Applications.Common.Omp.Offline
 	/// <summary>
 	/// Base class for OfflineFalcon3 and OfflineFalcon4
 	/// </summary>
-	internal abstract class OfflineFalconECCameraBase : OfflineCameraBase, IFalconECCameraDetector
+	internal abstract class OfflineFalconECCameraBase : OfflineCameraBase, IFalconECCameraDetector, ICounting, IFractionating
 	{
 		public abstract int NumberOfFrames { get; }
 

@@ -1,6 +1,5 @@
 namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories
 {
-    using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.Interfaces;
     using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
     using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings;
     using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings.Interfaces;

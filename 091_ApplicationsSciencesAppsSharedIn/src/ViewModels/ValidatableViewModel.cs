@@ -59,6 +59,11 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             return false;
         }
 
+        protected bool ValidateProperty(string propertyName, Func<bool> validation, string error, bool notifyRefusal = false)
+        {
+            return ValidateProperty(propertyName, validation, () => error, notifyRefusal);
+        }
+
         protected void ClearAllErrors()
         {
             var propertyNames = errors.Keys.ToList();

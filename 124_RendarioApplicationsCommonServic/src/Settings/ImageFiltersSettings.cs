@@ -14,7 +14,13 @@ namespace Rendario.Applications.Common.Services
             Ten,
             Fifteen,
             Twenty,
-            TwentyFive
+            TwentyFive,
+            EigthOfWidth,
+            QuarterOfWidth,
+            HalfOfWidth,
+            ThreeQuartersOfWidth,
+            FullWidth,
+            NoTapering = Zero
         }
 
         /// <summary>

@@ -1,7 +1,8 @@
 namespace Applications.SciencesAppsShared.Types.Enums
 {
     /// <summary>
-    /// The available choices for how frames are split into fractions.
+    /// The available choices for how frames are split into fractions. Callers name a choice under several names:
+    /// each other name shares its choice's value.
     /// </summary>
     public enum FractionsEnum
     {
@@ -9,6 +10,17 @@ namespace Applications.SciencesAppsShared.Types.Enums
         Auto,
         No,
         Maximum,
-        Eer
+        Eer,
+        LinearContinuous,
+        CountedIntegrated,
+        CountedContinuous,
+        LinearIntegrated,
+        Off = No,
+        None = No,
+        Fractions = Manual,
+        OptimalDose = Auto,
+        AllFrames = Maximum,
+        Frames = Maximum,
+        All32Frames = LinearContinuous
     }
 }

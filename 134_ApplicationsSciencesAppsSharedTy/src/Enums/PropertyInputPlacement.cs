@@ -18,6 +18,14 @@ namespace Applications.SciencesAppsShared.Types.Enums
         /// <summary>
         /// The property will not be shown to the user (and will use a default value).
         /// </summary>
-        Hidden
+        Hidden,
+
+        /// <summary>
+        /// The property does not apply to the camera or preset, so it is not shown.
+        /// </summary>
+        NotApplicable,
+
+        Popup = FlapOut,
+        FloatingOptions = FlapOut
     }
 }

@@ -19,5 +19,21 @@ namespace Applications.SciencesAppsShared.Types.Helpers
                 ? DirectDetectionCameraMode.CountedSuperResolution
                 : DirectDetectionCameraMode.Counted;
         }
+
+        /// <summary>
+        /// Writes the mode into the camera's specific input: counting on or off, and the super resolution factor.
+        /// </summary>
+        public static void WriteToCameraSpecificInput(DirectDetectionCameraMode mode, IDictionary<string, object> cameraSpecificInput)
+        {
+            CameraSpecificInputHelpers.SetSetting(cameraSpecificInput, CameraSpecificInputHelpers.ElectronCountingEnabledKey, mode != DirectDetectionCameraMode.Linear);
+            if (mode == DirectDetectionCameraMode.CountedSuperResolution)
+            {
+                CameraSpecificInputHelpers.SetSetting(cameraSpecificInput, CameraSpecificInputHelpers.SuperResolutionFactorKey, 2);
+            }
+            else
+            {
+                cameraSpecificInput.Remove(CameraSpecificInputHelpers.SuperResolutionFactorKey);
+            }
+        }
     }
 }

@@ -5,7 +5,22 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
     /// </summary>
     public interface IMicroscopeConfigRepository : IConfigRepository
     {
+        /// <summary>
+        /// Raised with the key of the preset that has become the current one.
+        /// </summary>
+        event System.EventHandler<string> CurrentPresetChanged;
+
+        /// <summary>
+        /// Raised when the presets have been replaced, by an import.
+        /// </summary>
+        event System.EventHandler PresetsChanged;
+
         string GetCurrentPreset();
+
+        /// <summary>
+        /// Tells that a setting of the camera's specific input has been changed in place.
+        /// </summary>
+        void RaiseCameraSpecificSettingChanged(string settingKey);
 
         /// <summary>
         /// The presets by key, with their display names.

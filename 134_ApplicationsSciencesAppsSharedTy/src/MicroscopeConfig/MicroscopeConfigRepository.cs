@@ -26,7 +26,13 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
                 [MicroscopeConfigPropertyKeys.CameraExposureTime] = (s => s.Acquisition?.Camera?.ExposureTime, (s, v) => GetCamera(s).ExposureTime = (double)v),
                 [MicroscopeConfigPropertyKeys.ElectronCountingEnabled] = CameraInput(MicroscopeConfigPropertyKeys.ElectronCountingEnabled),
                 [MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled] = CameraInput(MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled),
-                [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings)
+                [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings),
+                [MicroscopeConfigPropertyKeys.CameraBinning] = (s => s.Acquisition?.Camera?.Binning, (s, v) => GetCamera(s).Binning = (System.Drawing.Point)v),
+                [MicroscopeConfigPropertyKeys.CameraBinningX] = (s => s.Acquisition?.Camera?.Binning.X, (s, v) => GetCamera(s).Binning = new System.Drawing.Point((int)v, (int)v)),
+                [MicroscopeConfigPropertyKeys.ReadoutArea] = (s => s.Acquisition?.Camera?.ReadoutArea, (s, v) => GetCamera(s).ReadoutArea = (System.Drawing.Rectangle)v),
+                [MicroscopeConfigPropertyKeys.FixedReadoutArea] = CameraInput(MicroscopeConfigPropertyKeys.FixedReadoutArea),
+                [MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled] = CameraInput(MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled),
+                [MicroscopeConfigPropertyKeys.CetaFramesSummed] = CameraInput(MicroscopeConfigPropertyKeys.CetaFramesSummed)
             };
 
         private readonly IModuleConfigurationService<MicroscopeSettings> _configuration;
@@ -34,9 +40,19 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         public MicroscopeConfigRepository(IModuleConfigurationService<MicroscopeSettings> configuration)
         {
             _configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
+            _configuration.ConfigurationChanged += (s, e) => CurrentPresetChanged?.Invoke(this, _configuration.CurrentKey);
         }
 
         public event EventHandler<SettingChangedEventArgs> SettingChanged;
+
+        public event EventHandler<string> CurrentPresetChanged;
+
+        public event EventHandler PresetsChanged;
+
+        public void RaiseCameraSpecificSettingChanged(string settingKey)
+        {
+            SettingChanged?.Invoke(this, new SettingChangedEventArgs(settingKey, GetMicroscopeSetting<object>(settingKey)));
+        }
 
         public string GetCurrentPreset()
         {
@@ -103,6 +119,8 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             {
                 assigner.Assign(preset.Value, _configuration.Get(preset.Key));
             }
+
+            PresetsChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private static (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set) GetAccessor(string settingKey)

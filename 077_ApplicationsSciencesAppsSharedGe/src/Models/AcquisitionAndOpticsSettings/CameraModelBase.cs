@@ -37,11 +37,11 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.Acq
             IMicroscopeService microscopeService,
             IStatusUpdateService statusUpdateService)
         {
-            CameraDetector = ThrowWhenNull(cameraDetector, nameof(cameraDetector));
-            ConfigRepository = ThrowWhenNull(configRepository, nameof(configRepository));
-            MicroscopeService = ThrowWhenNull(microscopeService, nameof(microscopeService));
+            CameraDetector = cameraDetector.ThrowWhenNull(nameof(cameraDetector));
+            ConfigRepository = configRepository.ThrowWhenNull(nameof(configRepository));
+            MicroscopeService = microscopeService.ThrowWhenNull(nameof(microscopeService));
             // Status updates go through a cache so HandleSelected can batch them.
-            cachedStatusUpdateService = new CachedStatusUpdateService(ThrowWhenNull(statusUpdateService, nameof(statusUpdateService)));
+            cachedStatusUpdateService = new CachedStatusUpdateService(statusUpdateService.ThrowWhenNull(nameof(statusUpdateService)));
             Log = new LogMessage("GeneralTem.UserInterfaceWpf", GetType());
 
             // Both handlers are removed in Dispose; the repository would otherwise keep this model

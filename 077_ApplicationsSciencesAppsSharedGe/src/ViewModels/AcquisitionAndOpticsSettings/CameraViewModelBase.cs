@@ -6,6 +6,7 @@ using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Properties;
 using Applications.SciencesAppsShared.InfrastructureWpf.ViewModels;
 using Applications.SciencesAppsShared.Types.Enums;
 using Applications.SciencesAppsShared.Types.Services;
+using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Omp.Interface.Types;
 using JalsaFen.Core.Utilities.Dispose;
 
@@ -112,7 +113,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
             // The value is kept locally, starting from the model, so an invalid entry stays
             // visible with its error without reaching the model.
             get => GetProperty(() => CameraModel.ExposureTime);
-            set { SetProperty(value, null, args => OnExposureTimeChanged(args.NewValue)); }
+            set { SetProperty(value, null, args => OnExposureTimeChanged(args.newValue)); }
         }
 
         public virtual DirectDetectionCameraMode SelectedCameraMode

@@ -1,5 +1,4 @@
 using System.Threading;
-using Applications.SciencesAppsShared.GeneralTem.Common.Utilities;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings.Interfaces;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Properties;
 using Applications.SciencesAppsShared.InfrastructureWpf.ViewModels;
@@ -37,7 +36,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
         {
             // The local value starts from the model and holds unvalidated input until it passes.
             get => GetProperty<int?>(() => _cameraModel.FramesSummed);
-            set { SetProperty(value, null, args => OnFramesSummedChanged(args.NewValue)); }
+            set { SetProperty(value, null, args => OnFramesSummedChanged(args.newValue)); }
         }
 
         public void Reload()

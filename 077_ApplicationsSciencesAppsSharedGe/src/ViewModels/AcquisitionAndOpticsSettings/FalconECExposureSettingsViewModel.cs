@@ -49,7 +49,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
 
         public bool IsFractionsVisible => !IsEerSwitchVisible;
 
-        public bool IsEerSwitchVisible => CameraModel.CommercialName == Constants.CommercialNameFalconC;
+        public bool IsEerSwitchVisible => CameraModel.CommercialName == JalsaFen.VallaRex.Constants.CommercialNameFalconC;
 
         /// <summary>
         /// EER can only be toggled in Integrating mode.
