@@ -24,12 +24,5 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         public const string ImageFiltersSettingsAddMedianFilter = nameof(ImageFiltersSettingsAddMedianFilter);
         public const string ImageFiltersSettingsTapering = nameof(ImageFiltersSettingsTapering);
         public const string ImageFiltersSettingsSuppressPeakAtZero = nameof(ImageFiltersSettingsSuppressPeakAtZero);
-        public const string ImageFiltersSettingsRemoveXRays = nameof(ImageFiltersSettingsRemoveXRays);
-        public const string CameraBinning = nameof(CameraBinning);
-        public const string CameraBinningX = nameof(CameraBinningX);
-        public const string ReadoutArea = nameof(ReadoutArea);
-        public const string FixedReadoutArea = nameof(FixedReadoutArea);
-        public const string CetaNoiseReductionEnabled = nameof(CetaNoiseReductionEnabled);
-        public const string CetaFramesSummed = nameof(CetaFramesSummed);
     }
 }

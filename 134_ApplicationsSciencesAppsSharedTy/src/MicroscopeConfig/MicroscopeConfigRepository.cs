@@ -18,6 +18,12 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         private static readonly Dictionary<string, (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set)> Accessors =
             new Dictionary<string, (Func<MicroscopeSettings, object>, Action<MicroscopeSettings, object>)>
             {
+                [MicroscopeConfigPropertyKeys.CameraBinning] = (s => s.Acquisition?.Camera?.Binning, (s, v) => GetCamera(s).Binning = (System.Drawing.Point)v),
+                [MicroscopeConfigPropertyKeys.CameraBinningX] = (s => s.Acquisition?.Camera?.Binning.X, (s, v) => GetCamera(s).Binning = new System.Drawing.Point((int)v, (int)v)),
+                [MicroscopeConfigPropertyKeys.ReadoutArea] = (s => s.Acquisition?.Camera?.ReadoutArea, (s, v) => GetCamera(s).ReadoutArea = (System.Drawing.Rectangle)v),
+                [MicroscopeConfigPropertyKeys.FixedReadoutArea] = CameraInput(MicroscopeConfigPropertyKeys.FixedReadoutArea),
+                [MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled] = CameraInput(MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled),
+                [MicroscopeConfigPropertyKeys.CetaFramesSummed] = CameraInput(MicroscopeConfigPropertyKeys.CetaFramesSummed),
                 [MicroscopeConfigPropertyKeys.CameraName] = (s => s.Acquisition?.Camera?.Name, (s, v) => GetCamera(s).Name = (string)v),
                 [MicroscopeConfigPropertyKeys.OpticsObject] = (s => s.Optics, (s, v) => s.Optics = (Optics)v),
                 [MicroscopeConfigPropertyKeys.Acquisition] = (s => s.Acquisition, (s, v) => s.Acquisition = (Acquisition)v),
@@ -26,13 +32,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
                 [MicroscopeConfigPropertyKeys.CameraExposureTime] = (s => s.Acquisition?.Camera?.ExposureTime, (s, v) => GetCamera(s).ExposureTime = (double)v),
                 [MicroscopeConfigPropertyKeys.ElectronCountingEnabled] = CameraInput(MicroscopeConfigPropertyKeys.ElectronCountingEnabled),
                 [MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled] = CameraInput(MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled),
-                [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings),
-                [MicroscopeConfigPropertyKeys.CameraBinning] = (s => s.Acquisition?.Camera?.Binning, (s, v) => GetCamera(s).Binning = (System.Drawing.Point)v),
-                [MicroscopeConfigPropertyKeys.CameraBinningX] = (s => s.Acquisition?.Camera?.Binning.X, (s, v) => GetCamera(s).Binning = new System.Drawing.Point((int)v, (int)v)),
-                [MicroscopeConfigPropertyKeys.ReadoutArea] = (s => s.Acquisition?.Camera?.ReadoutArea, (s, v) => GetCamera(s).ReadoutArea = (System.Drawing.Rectangle)v),
-                [MicroscopeConfigPropertyKeys.FixedReadoutArea] = CameraInput(MicroscopeConfigPropertyKeys.FixedReadoutArea),
-                [MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled] = CameraInput(MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled),
-                [MicroscopeConfigPropertyKeys.CetaFramesSummed] = CameraInput(MicroscopeConfigPropertyKeys.CetaFramesSummed)
+                [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings)
             };
 
         private readonly IModuleConfigurationService<MicroscopeSettings> _configuration;
