@@ -2,7 +2,7 @@ using System;
 
 namespace Applications.SciencesAppsShared.Types.Extensions
 {
-    public static class DoubleExtensions
+    public static class DoubleComparisonExtensions
     {
         /// <summary>
         /// Equal within a relative (or, near zero, absolute) tolerance.
