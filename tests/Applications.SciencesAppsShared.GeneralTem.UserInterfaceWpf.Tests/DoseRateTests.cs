@@ -88,6 +88,10 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             Assert.Equal(2 * rate, camera.Dose.Value, 6);
             Assert.Equal(1, viewModel.DoseInformationDataModel.MinimumValue);
             Assert.Equal(9, viewModel.DoseInformationDataModel.MaximumValue);
+
+            camera.HandleDoseChange(3 * rate);
+
+            Assert.Equal(3, presets.GetMicroscopeSetting<double>(MicroscopeConfigPropertyKeys.CameraExposureTime), 6);
         }
     }
 }
