@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using Applications.SciencesAppsShared.Calibrations.Datamodel.Interfaces;
 using Applications.SciencesAppsShared.General.UserInterface;
 using Applications.SciencesAppsShared.General.UserInterface.Constants;
 using Applications.SciencesAppsShared.General.UserInterface.ViewModels.AcquisitionAndOpticsSettings;
@@ -16,7 +15,7 @@ using Task = System.Threading.Tasks.Task;
 namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels.AcquisitionAndOpticsSettings
 {
     /// <inheritdoc cref="IAcquisitionAndOpticsSettingsViewModel"/>
-    public abstract class AcquisitionAndOpticsSettingsViewModelBase<T> : ActiveAwareViewModelBaseWithImage, IAcquisitionAndOpticsSettingsViewModel, IImageViewOperationsViewModel where T : UserInterfaceWpf.Models.AcquisitionAndOpticsSettings.Interfaces.IAcquisitionsAndOpticsSettingsTask
+    public abstract partial class AcquisitionAndOpticsSettingsViewModelBase<T> : ActiveAwareViewModelBaseWithImage, IAcquisitionAndOpticsSettingsViewModel, IImageViewOperationsViewModel where T : UserInterfaceWpf.Models.AcquisitionAndOpticsSettings.Interfaces.IAcquisitionsAndOpticsSettingsTask
     {
         private readonly IMicroscopeSettingsInputOptionsService _inputOptionsService;
         public bool IsFalconCameraActive => IsActive && CameraSelection.FalconEcCamera != null;
