@@ -18,6 +18,12 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         private static readonly Dictionary<string, (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set)> Accessors =
             new Dictionary<string, (Func<MicroscopeSettings, object>, Action<MicroscopeSettings, object>)>
             {
+                [MicroscopeConfigPropertyKeys.CameraBinning] = (s => s.Acquisition?.Camera?.Binning, (s, v) => GetCamera(s).Binning = (System.Drawing.Point)v),
+                [MicroscopeConfigPropertyKeys.CameraBinningX] = (s => s.Acquisition?.Camera?.Binning.X, (s, v) => GetCamera(s).Binning = new System.Drawing.Point((int)v, (int)v)),
+                [MicroscopeConfigPropertyKeys.ReadoutArea] = (s => s.Acquisition?.Camera?.ReadoutArea, (s, v) => GetCamera(s).ReadoutArea = (System.Drawing.Rectangle)v),
+                [MicroscopeConfigPropertyKeys.FixedReadoutArea] = CameraInput(MicroscopeConfigPropertyKeys.FixedReadoutArea),
+                [MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled] = CameraInput(MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled),
+                [MicroscopeConfigPropertyKeys.CetaFramesSummed] = CameraInput(MicroscopeConfigPropertyKeys.CetaFramesSummed),
                 [MicroscopeConfigPropertyKeys.CameraName] = (s => s.Acquisition?.Camera?.Name, (s, v) => GetCamera(s).Name = (string)v),
                 [MicroscopeConfigPropertyKeys.OpticsObject] = (s => s.Optics, (s, v) => s.Optics = (Optics)v),
                 [MicroscopeConfigPropertyKeys.Acquisition] = (s => s.Acquisition, (s, v) => s.Acquisition = (Acquisition)v),
@@ -34,9 +40,19 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         public MicroscopeConfigRepository(IModuleConfigurationService<MicroscopeSettings> configuration)
         {
             _configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
+            _configuration.ConfigurationChanged += (s, e) => CurrentPresetChanged?.Invoke(this, _configuration.CurrentKey);
         }
 
         public event EventHandler<SettingChangedEventArgs> SettingChanged;
+
+        public event EventHandler<string> CurrentPresetChanged;
+
+        public event EventHandler PresetsChanged;
+
+        public void RaiseCameraSpecificSettingChanged(string settingKey)
+        {
+            SettingChanged?.Invoke(this, new SettingChangedEventArgs(settingKey, GetMicroscopeSetting<object>(settingKey)));
+        }
 
         public string GetCurrentPreset()
         {
@@ -103,6 +119,8 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             {
                 assigner.Assign(preset.Value, _configuration.Get(preset.Key));
             }
+
+            PresetsChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private static (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set) GetAccessor(string settingKey)
