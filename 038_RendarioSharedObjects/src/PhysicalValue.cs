@@ -25,7 +25,7 @@ namespace Rendario.SharedObjects
         /// <summary>
         /// The number of the value, in its own unit.
         /// </summary>
-        public static explicit operator double(PhysicalValue value)
+        public static implicit operator double(PhysicalValue value)
         {
             return value.Value;
         }

@@ -20,6 +20,8 @@ namespace Rendario.Applications.Common.Tasks
 
         public event EventHandler<FeedbackSourceEventArgs> NotificationPosted;
 
+        public TaskExecutionStatus ExecutionStatus { get; private set; } = TaskExecutionStatus.Unstarted;
+
         public void Execute()
         {
             _stopRequested = false;
@@ -106,6 +108,7 @@ namespace Rendario.Applications.Common.Tasks
 
         private void OnExecutionStatusChange(TaskExecutionStatus status)
         {
+            ExecutionStatus = status;
             ExecutionStatusChange?.Invoke(this, new EventArgs<TaskExecutionStatus>(status));
         }
     }

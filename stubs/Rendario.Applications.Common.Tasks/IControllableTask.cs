@@ -7,6 +7,11 @@ namespace Rendario.Applications.Common.Tasks
     {
         event EventHandler<EventArgs<TaskExecutionStatus>> ExecutionStatusChange;
 
+        /// <summary>
+        /// The state the task is in now; a task that has not run yet is Unstarted.
+        /// </summary>
+        TaskExecutionStatus ExecutionStatus { get; }
+
         void Stop();
 
         void Pause();

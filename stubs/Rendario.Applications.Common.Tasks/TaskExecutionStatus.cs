@@ -9,6 +9,11 @@ namespace Rendario.Applications.Common.Tasks
         Stopping,
         Stopped,
         Faulted,
-        Ready
+        Ready,
+        Unstarted,
+        NotStarted,
+        Starting,
+        Accepted,
+        Completed
     }
 }

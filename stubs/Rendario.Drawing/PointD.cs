@@ -33,6 +33,11 @@ namespace Rendario.Drawing
             return X.GetHashCode() * 397 ^ Y.GetHashCode();
         }
 
+        public static explicit operator System.Windows.Point(PointD point)
+        {
+            return new System.Windows.Point(point.X, point.Y);
+        }
+
         public override string ToString()
         {
             return "{X=" + X + ",Y=" + Y + "}";

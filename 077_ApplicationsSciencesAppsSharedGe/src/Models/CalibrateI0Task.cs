@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
-using Applications.SciencesAppsShared.Infrastructure.Common.ComponentModel;
 using Applications.SciencesAppsShared.InfrastructureWpf.Annotations;
 using Applications.SciencesAppsShared.InfrastructureWpf.Interactivity;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;

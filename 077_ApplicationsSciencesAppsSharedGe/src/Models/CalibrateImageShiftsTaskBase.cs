@@ -10,6 +10,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
     using Applications.SciencesAppsShared.InfrastructureWpf.Models;
     using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
     using Applications.SciencesAppsShared.Types;
+    using NotNullAttribute = Applications.SciencesAppsShared.InfrastructureWpf.Annotations.NotNullAttribute;
     using Applications.SciencesAppsShared.Types.MicroscopeConfig;
     using Rendario.Applications.Common.Logging;
     using Rendario.Applications.Common.Omp.Interface;
@@ -186,6 +187,37 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
 
         protected virtual void OnSetOpticsPerformed(object sender, EventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Takes the instrument lock and starts a calibration of the selected preset in the background; its images,
+        /// its requests for the feature positions and its state reach this model until it ends.
+        /// </summary>
+        public void CalibrateImageShiftStart()
+        {
+            if (!_instrumentLock.Get())
+            {
+                StatusUpdateService.ReportError("Image shift calibration cannot be started. Cannot acquire Instrument lock.", null, true);
+                return;
+            }
+
+            if (_backgroundTaskRunner == null)
+            {
+                _backgroundTaskRunner = new BackgroundTaskRunner(StatusUpdateService);
+                _backgroundTaskRunner.TaskCompleted += BackgroundTaskRunnerTaskCompleted;
+            }
+
+            Reset();
+            var task = CreateCalibrateImageShiftTask();
+            task.NewImageAvailable += CalibrateImageShiftImageAvailable;
+            task.UserImagePositionRequested += UserImagePositionRequested;
+            task.SetOpticsPerformed += OnSetOpticsPerformed;
+            task.ExecutionStatusChange += OnCurrentlyRunningTaskExecutionStatusChange;
+            SubscribeImageShiftRefCalculated(task);
+            _currentlyRunningTask = task;
+            StatusUpdateService.ClearStatus();
+            _backgroundTaskRunner.StartTaskAsync(task, TaskName);
+            StateChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>

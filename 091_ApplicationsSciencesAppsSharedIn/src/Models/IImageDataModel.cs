@@ -17,6 +17,11 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Models
         IDisplayedImage MainImage { get; }
 
         /// <summary>
+        /// What the image shows, as its source describes it.
+        /// </summary>
+        string Description { get; set; }
+
+        /// <summary>
         /// Clears the image.
         /// </summary>
         void Reset();

@@ -1,0 +1,93 @@
+// Stand-in helper of the outside Rendario.Applications.Common.Tasks library's calibration tasks: sets a preset's optics
+// on the instrument that OmpFactory holds, acquires with the preset's camera settings (the image gets the stage position
+// and the pixel size on the specimen: camera pixel times binning over the magnification), and reads pixel values.
+using System;
+using System.Linq;
+using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Applications.Common.Services;
+using Rendario.Imaging;
+using Rendario.SharedObjects;
+
+namespace Rendario.Applications.Common.Tasks
+{
+    internal static class CalibrationImaging
+    {
+        public static void SetOptics(Optics optics)
+        {
+            var column = OmpFactory.Instrument.Column;
+            column.SetMode(optics);
+            if (optics.SpotIndex.HasValue)
+            {
+                column.Optics.Illumination.SpotSizeIndex = (uint)optics.SpotIndex.Value;
+            }
+
+            if (optics.Intensity.HasValue)
+            {
+                column.Optics.Illumination.Intensity = optics.Intensity.Value;
+            }
+
+            if (optics.TemMagnification != null && optics.TemMagnification.NominalMagnification > 0)
+            {
+                column.Optics.Projection.Magnification = optics.TemMagnification.NominalMagnification;
+            }
+        }
+
+        public static MicroscopeImage Acquire(MicroscopeSettings settings, out double exposureTime)
+        {
+            var instrument = OmpFactory.Instrument;
+            var camera = instrument.Acquisition.AvailableCameras.FirstOrDefault(c => c.Name == settings.Acquisition.Camera?.Name)
+                         ?? throw new TaskFailedException($"No camera '{settings.Acquisition.Camera?.Name}' to acquire with.");
+            var parameters = camera.GetDefaultAcqParams();
+            parameters.FromSharedAcquisition(settings.Acquisition);
+            exposureTime = parameters.Exposure.ExposureTime;
+            var image = new MicroscopeImage(camera.AcquireImage(parameters).RawImage);
+            image.MicroscopeData.Stage.Position = instrument.Column.Stage.Position;
+            double magnification = instrument.Column.Optics.Projection.Magnification;
+            if (magnification > 0)
+            {
+                int binning = parameters.Readout.Binning?.X ?? 1;
+                image.SpatialScale = new SpatialScale(
+                    new PhysicalPoint(new PhysicalValue(camera.Properties.PixelSize.X * binning / magnification, Unit.Meter),
+                        new PhysicalValue(camera.Properties.PixelSize.Y * binning / magnification, Unit.Meter)),
+                    new PhysicalPoint(new PhysicalValue(0, Unit.Meter), new PhysicalValue(0, Unit.Meter)));
+            }
+
+            return image;
+        }
+
+        /// <summary>
+        /// The image's pixel values, row by row.
+        /// </summary>
+        public static double[,] Pixels(RawImage image)
+        {
+            int width = image.Size.Width, height = image.Size.Height;
+            var pixels = new double[height, width];
+            if (image.Descriptor.Bits > 8)
+            {
+                using (var access = image.GetReadAccess<ushort>())
+                {
+                    for (int y = 0; y < height; y++)
+                    for (int x = 0; x < width; x++)
+                    {
+                        pixels[y, x] = access[y, x];
+                    }
+                }
+            }
+            else
+            {
+                using (var access = image.GetReadAccess<byte>())
+                {
+                    for (int y = 0; y < height; y++)
+                    for (int x = 0; x < width; x++)
+                    {
+                        pixels[y, x] = access[y, x];
+                    }
+                }
+            }
+
+            return pixels;
+        }
+
+        public static double PixelSize(MicroscopeImage image) => image.SpatialScale.HasValue ? image.SpatialScale.Value.PixelSize.X.Value : 0;
+    }
+}
