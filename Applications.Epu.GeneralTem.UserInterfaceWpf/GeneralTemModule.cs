@@ -1,10 +1,20 @@
 using System;
+using Applications.SciencesAppsShared.GeneralTem.Common.Services;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Views;
+using Applications.SciencesAppsShared.Infrastructure.Common;
+using Applications.SciencesAppsShared.InfrastructureWpf.Models;
+using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 using Microsoft.Practices.Unity;
 using Prism.Modularity;
 using Prism.Regions;
+using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Applications.Common.Services;
+using AcquireImageTaskFactory = Rendario.Applications.Common.Tasks.AcquireImageTaskFactory;
+using IAcquireImageTaskFactory = Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory;
+using IAutomateColumnValvesService = Rendario.Applications.Common.Tasks.IAutomateColumnValvesService;
 
 namespace Applications.Epu.GeneralTem.UserInterfaceWpf
 {
@@ -35,6 +45,21 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<IFalconECRevisorService, FalconECRevisorService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<II0PresetService, I0PresetService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IProjectionModeSwitchRunner, ProjectionModeSwitchRunner>(new ContainerControlledLifetimeManager());
+
+            // The calibration tasks (I0, image shifts) and what they stand on; the column valves open through the
+            // instrument's vacuum.
+            Container.RegisterType<IImageDataModelFactory, ImageDataModelFactory>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IStagePositionDataModelFactory, StagePositionDataModelFactory>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IMoveStageOperations, MoveStageOperations>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IImageExporter, ImageExporter>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IAcquireImageTaskFactory, AcquireImageTaskFactory>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IAutomateColumnValvesService>(new ContainerControlledLifetimeManager(), new InjectionFactory(c =>
+                new ColumnValvesOperator(c.Resolve<IMicroscopeService>(), c.Resolve<IOmpInstrumentProvider>().CreateInstrument().Vacuum, c.Resolve<IStatusUpdateService>())));
+            Container.RegisterType<IImageShiftsPresetService, ImageShiftsPresetService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<ICalibrateI0Task, CalibrateI0Task>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<ICalibrateImageShiftsTask, CalibrateImageShiftsTask>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<CalibrateI0TaskViewModel>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<CalibrateImageShiftsTaskViewModel>(new ContainerControlledLifetimeManager());
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());
             RegionManager.RegisterViewWithRegion("TopRegion", typeof(GeneralTemRibbonTabView));

@@ -11,5 +11,10 @@ namespace Rendario.Applications.Common.Services.Options
         public OpticalModeFilter OpticalModeFilter { get; set; }
 
         public DirectDetectionCameraOption DdCameraOption { get; set; }
+
+        /// <summary>
+        /// Whether the preset takes part in the I0 calibration.
+        /// </summary>
+        public bool IsI0MeasurementAllowed { get; set; }
     }
 }

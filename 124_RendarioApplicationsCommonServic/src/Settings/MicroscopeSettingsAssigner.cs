@@ -15,7 +15,8 @@ namespace Rendario.Applications.Common.Services
             target.Options = source.Options == null ? null : new Options.MicroscopeSettingsOptions
             {
                 OpticalModeFilter = source.Options.OpticalModeFilter,
-                DdCameraOption = source.Options.DdCameraOption
+                DdCameraOption = source.Options.DdCameraOption,
+                IsI0MeasurementAllowed = source.Options.IsI0MeasurementAllowed
             };
         }
     }

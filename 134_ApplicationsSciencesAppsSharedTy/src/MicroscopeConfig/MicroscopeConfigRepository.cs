@@ -26,7 +26,9 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
                 [MicroscopeConfigPropertyKeys.CameraExposureTime] = (s => s.Acquisition?.Camera?.ExposureTime, (s, v) => GetCamera(s).ExposureTime = (double)v),
                 [MicroscopeConfigPropertyKeys.ElectronCountingEnabled] = CameraInput(MicroscopeConfigPropertyKeys.ElectronCountingEnabled),
                 [MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled] = CameraInput(MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled),
-                [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings)
+                [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings),
+                [MicroscopeConfigPropertyKeys.OptionsIsI0MeasurementAllowed] = (s => s.Options?.IsI0MeasurementAllowed, (s, v) => s.Options.IsI0MeasurementAllowed = (bool)v),
+                [MicroscopeConfigPropertyKeys.DirectCalibrationsI0Value] = (s => s.DirectCalibrations?.I0?.Value, (s, v) => s.DirectCalibrations.I0.Value = (double)v)
             };
 
         private readonly IModuleConfigurationService<MicroscopeSettings> _configuration;

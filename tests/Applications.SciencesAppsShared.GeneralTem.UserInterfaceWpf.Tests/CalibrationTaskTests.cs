@@ -1,0 +1,200 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using Applications.SciencesAppsShared.GeneralTem.Common.Services;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
+using Applications.SciencesAppsShared.HealthMonitoring.Events;
+using Applications.SciencesAppsShared.Infrastructure.Common;
+using Applications.SciencesAppsShared.Infrastructure.Common.Services;
+using Applications.SciencesAppsShared.InfrastructureWpf.Models;
+using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
+using Applications.SciencesAppsShared.Types.MicroscopeConfig;
+using Moq;
+using Rendario.Applications.Common.Services;
+using Rendario.Applications.Common.Tasks;
+using Xunit;
+using CalibrateI0Task = Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.CalibrateI0Task;
+
+namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
+{
+    public class CalibrationTaskTests : IClassFixture<OfflineMicroscope>
+    {
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
+        private readonly OfflineMicroscope _offline;
+        private readonly StatusUpdateService _status = new StatusUpdateService();
+        private readonly InstrumentLockService _locks = new InstrumentLockService();
+
+        public CalibrationTaskTests(OfflineMicroscope offline)
+        {
+            _offline = offline;
+        }
+
+        /// <summary>
+        /// Presets that acquire on the offline Ceta, each at its low magnification.
+        /// </summary>
+        private MicroscopeConfigRepository Presets(params (string Name, double Magnification)[] presets)
+        {
+            var configuration = new ModuleConfigurationService<MicroscopeSettings>(_offline.PathOf(Guid.NewGuid().ToString("N")), presets.Select(p => p.Name).ToArray());
+            foreach (var preset in presets)
+            {
+                var settings = configuration.Get(preset.Name);
+                settings.DisplayName = preset.Name;
+                settings.Acquisition.Camera = new Rendario.SharedObjects.Camera
+                {
+                    Name = "BM-Ceta", ExposureTime = 0.5, Binning = new System.Drawing.Point(1, 1), ReadoutArea = new System.Drawing.Rectangle(0, 0, 512, 512),
+                };
+                settings.Optics.TemMagnification.NominalMagnification = preset.Magnification;
+            }
+
+            return new MicroscopeConfigRepository(configuration);
+        }
+
+        private CalibrateI0TaskViewModel CalibrateI0(MicroscopeConfigRepository presets)
+        {
+            var i0Presets = new I0PresetService(presets);
+            var valves = new ColumnValvesOperator(_offline.Microscope, _offline.Instrument.Vacuum, _status);
+            var task = new CalibrateI0Task(presets, _status, _locks, null, new ImageDataModelFactory(), new TaskExecutionService(_offline.Provider),
+                new MoveStageOperations(new TaskExecutionService(_offline.Provider)), new StagePositionDataModelFactory(), i0Presets, valves, new AcquireImageTaskFactory());
+            foreach (var preset in presets.GetAvailablePresets().Keys)
+            {
+                presets.SetMicroscopeSetting(preset, MicroscopeConfigPropertyKeys.OptionsIsI0MeasurementAllowed, true);
+                presets.GetSettingsForPreset(preset).DirectCalibrations.I0.MeasurementPosition = _offline.Instrument.Column.Stage.Position;
+                presets.GetSettingsForPreset(preset).DirectCalibrations.I0.MeasurementDiameter = 1e-6;
+            }
+
+            return new CalibrateI0TaskViewModel(null, task, i0Presets, _locks, new ImageExporter(), _offline.Microscope);
+        }
+
+        private static Task Ended(ICalibrateI0Task task)
+        {
+            var ended = new TaskCompletionSource<bool>();
+            task.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == "CurrentlyRunningTask" && !task.CanStop)
+                {
+                    ended.TrySetResult(true);
+                }
+            };
+            return ended.Task;
+        }
+
+        [Fact]
+        public async Task Calibrate_I0_view_model_measures_every_I0_preset_on_the_offline_camera_and_shows_the_calibration()
+        {
+            var presets = Presets(("Hole", 940), ("Data", 2300));
+            var viewModel = CalibrateI0(presets);
+            var ended = Ended(viewModel.Task);
+            Assert.Equal("no calibration", viewModel.Task.Status);
+            Assert.True(viewModel.CalibrateAllCommand.CanExecute(null));
+
+            viewModel.CalibrateAllCommand.Execute(null);
+            Assert.True(viewModel.StopCommand.CanExecute(null));
+            Assert.Same(ended, await Task.WhenAny(ended, Task.Delay(Timeout)));
+
+            Assert.All(new[] { "Hole", "Data" }, p => Assert.True(presets.GetSettingsForPreset(p).DirectCalibrations.I0.Value > 0));
+            Assert.StartsWith("calibrated " + DateTime.Now.ToString("yyyy-MM-dd"), viewModel.Task.Status);
+            Assert.NotNull(viewModel.Task.ImageData.MicroscopeImage);
+            Assert.True(viewModel.Task.CircleDiameter > 0);
+            Assert.True(viewModel.CalibrateAllCommand.CanExecute(null));
+            Assert.False(_locks.IsLocked());
+        }
+
+        [Fact]
+        public async Task Calibrate_I0_stopped_after_the_first_preset_leaves_the_others_unmeasured_and_frees_the_instrument()
+        {
+            var presets = Presets(("Hole", 940), ("Data", 2300));
+            var viewModel = CalibrateI0(presets);
+            var ended = Ended(viewModel.Task);
+            viewModel.Task.ImageData.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(IImageDataModel.MicroscopeImage) && viewModel.Task.ImageData.MicroscopeImage != null)
+                {
+                    viewModel.StopCommand.Execute(null);
+                }
+            };
+
+            viewModel.CalibrateAllCommand.Execute(null);
+            Assert.Same(ended, await Task.WhenAny(ended, Task.Delay(Timeout)));
+
+            Assert.True(presets.GetSettingsForPreset("Hole").DirectCalibrations.I0.Value > 0);
+            Assert.Equal(0, presets.GetSettingsForPreset("Data").DirectCalibrations.I0.Value);
+            Assert.False(viewModel.StopCommand.CanExecute(null));
+            Assert.False(_locks.IsLocked());
+        }
+
+        private CalibrateImageShiftsTaskViewModel CalibrateImageShifts(MicroscopeConfigRepository presets, Mock<IHealthMonitorExecutionEvents> healthMonitor)
+        {
+            var task = new CalibrateImageShiftsTask(presets, new ImageShiftsPresetService(presets), _locks, _status, null, new ImageDataModelFactory(),
+                new AcquireImageTaskFactory(), Mock.Of<IHealthMonitorPreparationEvents>(), healthMonitor.Object);
+            return new CalibrateImageShiftsTaskViewModel(null, task, _locks, new ImageExporter());
+        }
+
+        private static Task Until(ICalibrateImageShiftsTask task, Func<bool> condition)
+        {
+            var reached = new TaskCompletionSource<bool>();
+            void Check(object s, EventArgs e)
+            {
+                if (condition())
+                {
+                    reached.TrySetResult(true);
+                }
+            }
+
+            task.StateChanged += Check;
+            task.PropertyChanged += (s, e) => Check(s, e);
+            return reached.Task;
+        }
+
+        [Fact]
+        public async Task Calibrate_image_shifts_view_model_stores_the_shift_between_the_confirmed_feature_positions()
+        {
+            var presets = Presets(("Atlas", 115), ("Hole", 1300));
+            var healthMonitor = new Mock<IHealthMonitorExecutionEvents>();
+            var viewModel = CalibrateImageShifts(presets, healthMonitor);
+            var task = viewModel.Task;
+            var asked = Until(task, () => task.CanProceed && task.LmPoint.HasValue);
+
+            viewModel.StartCalibrationCommand.Execute(null);
+            Assert.Same(asked, await Task.WhenAny(asked, Task.Delay(Timeout)));
+            Assert.True(viewModel.ImageDataCollection.All(m => m.ShowMarker));
+            Assert.NotNull(task.LmImage.MicroscopeImage);
+            Assert.Equal("Hole", task.HmImage.Label);
+
+            // The user moves the low magnification marker 10 pixels right and 20 down of the image centre.
+            var lm = task.LmImage.MicroscopeImage;
+            viewModel.ImageDataCollection.Single(m => m.ImageDataModel == task.LmImage).MarkerPoint = new Point(lm.Size.Width / 2 + 10, lm.Size.Height / 2 + 20);
+            var ended = Until(task, () => task.CanStart);
+            viewModel.ProceedCommand.Execute(null);
+            Assert.Same(ended, await Task.WhenAny(ended, Task.Delay(Timeout)));
+
+            double pixelSize = lm.SpatialScale.Value.PixelSize.X;
+            var shift = presets.GetSettingsForPreset("Hole").DirectCalibrations.ImageShift;
+            Assert.Equal(10 * pixelSize, shift.Width, 12);
+            Assert.Equal(20 * pixelSize, shift.Height, 12);
+            healthMonitor.Verify(h => h.RaiseImageShiftCalibrationCalculated(It.Is<ImageShiftCalibrationEventArgs>(e => e.PresetName == "Hole")), Times.Once());
+            Assert.False(_locks.IsLocked());
+        }
+
+        [Fact]
+        public async Task Calibrate_image_shifts_stopped_while_it_waits_for_the_user_stores_nothing()
+        {
+            var presets = Presets(("Atlas", 115), ("Hole", 1300));
+            var viewModel = CalibrateImageShifts(presets, new Mock<IHealthMonitorExecutionEvents>());
+            var task = viewModel.Task;
+            var asked = Until(task, () => task.CanProceed && task.LmPoint.HasValue);
+            viewModel.StartCalibrationCommand.Execute(null);
+            Assert.Same(asked, await Task.WhenAny(asked, Task.Delay(Timeout)));
+            var ended = Until(task, () => !_locks.IsLocked());
+
+            viewModel.StopCalibrationCommand.Execute(null);
+            Assert.Same(ended, await Task.WhenAny(ended, Task.Delay(Timeout)));
+
+            Assert.True(presets.GetSettingsForPreset("Hole").DirectCalibrations.ImageShift.IsEmpty);
+            Assert.True(task.CanStart);
+            Assert.Null(task.LmImage.MicroscopeImage);
+        }
+    }
+}
