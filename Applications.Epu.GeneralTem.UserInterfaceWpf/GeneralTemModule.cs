@@ -1,12 +1,16 @@
 using System;
+using Applications.SciencesAppsShared.General.UserInterface.Models;
 using Applications.SciencesAppsShared.GeneralTem.Common.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Views;
+using Applications.SciencesAppsShared.HealthMonitoring;
+using Applications.SciencesAppsShared.HealthMonitoring.Events;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
+using Applications.SciencesAppsShared.Types.Helpers;
 using Microsoft.Practices.Unity;
 using Prism.Modularity;
 using Prism.Regions;
@@ -46,8 +50,12 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<II0PresetService, I0PresetService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IProjectionModeSwitchRunner, ProjectionModeSwitchRunner>(new ContainerControlledLifetimeManager());
 
-            // The calibration tasks (I0, image shifts) and what they stand on; the column valves open through the
-            // instrument's vacuum.
+            // The calibration tasks (I0, image shifts), the preview acquisitions and what they stand on; the column
+            // valves open through the instrument's vacuum; the health monitoring events go to its log.
+            var healthMonitorEvents = new ApplicationHealthMonitorEvents();
+            Container.RegisterInstance<IHealthMonitorPreparationEvents>(healthMonitorEvents);
+            Container.RegisterInstance<IHealthMonitorExecutionEvents>(healthMonitorEvents);
+            Container.RegisterInstance<IDirectoryHelper>(new DirectoryHelper());
             Container.RegisterType<IImageDataModelFactory, ImageDataModelFactory>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IStagePositionDataModelFactory, StagePositionDataModelFactory>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IMoveStageOperations, MoveStageOperations>(new ContainerControlledLifetimeManager());
@@ -56,6 +64,10 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<IAutomateColumnValvesService>(new ContainerControlledLifetimeManager(), new InjectionFactory(c =>
                 new ColumnValvesOperator(c.Resolve<IMicroscopeService>(), c.Resolve<IOmpInstrumentProvider>().CreateInstrument().Vacuum, c.Resolve<IStatusUpdateService>())));
             Container.RegisterType<IImageShiftsPresetService, ImageShiftsPresetService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IPreviewImageAcquisitionService, ImageAcquisitionService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IFractionatingPreviewImageAcquisitionService, FractionationImageAcquisitionService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IDiffractionPreviewImageAcquisitionService, DiffractionImageAcquisitionService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IAcquireImageFromSelectedSource, AcquireImageSelector>(new ContainerControlledLifetimeManager());
             Container.RegisterType<ICalibrateI0Task, CalibrateI0Task>(new ContainerControlledLifetimeManager());
             Container.RegisterType<ICalibrateImageShiftsTask, CalibrateImageShiftsTask>(new ContainerControlledLifetimeManager());
             Container.RegisterType<CalibrateI0TaskViewModel>(new ContainerControlledLifetimeManager());

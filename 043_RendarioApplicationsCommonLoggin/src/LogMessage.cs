@@ -40,6 +40,11 @@ namespace Rendario.Applications.Common.Logging
 
         public ILogChannel Developer2 { get; }
 
+        /// <summary>
+        /// The developer channel under the name that some callers use: the first one.
+        /// </summary>
+        public ILogChannel Developer => Developer1;
+
         // Debugging entries go to the most detailed developer channel.
         public void Debug(string message, Exception exception) => Developer2.Information(message + Environment.NewLine + exception);
     }

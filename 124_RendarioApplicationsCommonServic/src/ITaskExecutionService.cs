@@ -32,6 +32,21 @@ namespace Rendario.Applications.Common.Services
             bool isPreview = false, Rendario.Applications.Common.Tasks.IAutomateColumnValvesService automateColumnValvesService = null, bool keepColumnValvesOpen = false);
 
         /// <summary>
+        /// Acquires a camera image in diffraction with the acquisition settings, having set the
+        /// optics; the low dose shutters are ensured when asked.
+        /// </summary>
+        MicroscopeImage AcquireCcdImageDiffraction(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+            bool ensureLowDoseShutters, IAcquireTestImageService acquireTestImageService = null, IStatusUpdateService progressReportingService = null,
+            Rendario.Applications.Common.Tasks.IAutomateColumnValvesService automateColumnValvesService = null);
+
+        /// <summary>
+        /// Acquires a preview with a fractionating camera: gives the integrated image, and the
+        /// integrated and intermediate images as a set.
+        /// </summary>
+        MicroscopeImage AcquirePreviewImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+            ref IPreviewMicroscopeImageSet previewImageSet, IStatusUpdateService progressReportingService = null);
+
+        /// <summary>
         /// Sets the STEM optics and acquires a scanned image with the acquisition's scanning detector.
         /// </summary>
         MicroscopeImage AcquireStemImage(Acquisition acquisition, Optics optics, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,

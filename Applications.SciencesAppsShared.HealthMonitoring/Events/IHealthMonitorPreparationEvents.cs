@@ -1,3 +1,5 @@
+using Applications.SciencesAppsShared.HealthMonitoring.Enums;
+
 namespace Applications.SciencesAppsShared.HealthMonitoring.Events
 {
     /// <summary>

@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Collections.Generic;
+using Applications.SciencesAppsShared.General.UserInterface.Constants;
+using Applications.SciencesAppsShared.General.UserInterface.Models;
 using Applications.SciencesAppsShared.GeneralTem.Common.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
@@ -11,6 +14,7 @@ using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.Infrastructure.Common.Services;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
+using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using Moq;
 using Rendario.Applications.Common.Services;
@@ -195,6 +199,45 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             Assert.True(presets.GetSettingsForPreset("Hole").DirectCalibrations.ImageShift.IsEmpty);
             Assert.True(task.CanStart);
             Assert.Null(task.LmImage.MicroscopeImage);
+        }
+
+
+        [Fact]
+        public async Task Preview_acquisition_selector_acquires_with_the_selected_service_and_the_current_preset()
+        {
+            var configuration = new ModuleConfigurationService<MicroscopeSettings>(_offline.PathOf(Guid.NewGuid().ToString("N")), "Hole");
+            configuration.Get("Hole").Acquisition.Camera = new Rendario.SharedObjects.Camera
+            {
+                Name = "BM-Ceta", ExposureTime = 0.5, Binning = new System.Drawing.Point(1, 1), ReadoutArea = new System.Drawing.Rectangle(0, 0, 256, 128),
+            };
+            var execution = new TaskExecutionService(_offline.Provider);
+            var healthMonitor = new Mock<IHealthMonitorPreparationEvents>();
+            var valves = new ColumnValvesOperator(_offline.Microscope, _offline.Instrument.Vacuum, _status);
+            var factory = new AcquireImageTaskFactory();
+            using (var selector = new AcquireImageSelector(
+                       new FractionationImageAcquisitionService(execution, _status, configuration, _locks, healthMonitor.Object, factory),
+                       new ImageAcquisitionService(execution, _status, configuration, _locks, new DirectoryHelper(), _offline.Microscope, healthMonitor.Object, valves, factory),
+                       new DiffractionImageAcquisitionService(execution, _status, configuration, _locks, null, valves, factory)))
+            {
+                var statuses = new List<ImageAcquisitionStatus>();
+                ImageAcquiredEventArgs acquired = null;
+                selector.ImageAcquisitionStatusChanged += (s, e) => statuses.Add(e);
+                selector.ImageAcquired += (s, e) => acquired = e;
+
+                await selector.AcquireImageAsync();
+                Assert.Null(acquired);
+
+                selector.SwitchImageSource(ImageSourceServiceSelectionEnum.SingleImageAcquisition);
+                await selector.AcquireImageAsync();
+                Assert.Equal(new System.Drawing.Size(256, 128), acquired.MicroscopeImage.Size);
+                Assert.Equal(new[] { ImageAcquisitionStatus.Started, ImageAcquisitionStatus.Ended }, statuses.ToArray());
+                healthMonitor.Verify(h => h.RaisePreviewAcquired("Hole"), Times.Once());
+
+                selector.SwitchImageSource(ImageSourceServiceSelectionEnum.FractionDataAcquisition);
+                await selector.AcquireImageAsync();
+                Assert.Same(acquired.MicroscopeImage, acquired.PreviewMicroscopeImageSet.IntegratedImage);
+                Assert.False(_locks.IsLocked());
+            }
         }
     }
 }

@@ -97,6 +97,30 @@ public class TaskExecutionService : ITaskExecutionService
     }
 
     /// <summary>
+    /// Sets the optics (the preset's diffraction mode and camera length among them) and acquires
+    /// as <see cref="AcquireCcdImage"/> does; the offline shutters need no care.
+    /// </summary>
+    public MicroscopeImage AcquireCcdImageDiffraction(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+        bool ensureLowDoseShutters, IAcquireTestImageService acquireTestImageService = null, IStatusUpdateService progressReportingService = null,
+        Rendario.Applications.Common.Tasks.IAutomateColumnValvesService automateColumnValvesService = null)
+    {
+        return AcquireCcdImage(optics, acquisition, description, acquireImageTaskFactory, true, AcquireCcdImageOptions.LowDoseAcquisition, progressReportingService,
+            automateColumnValvesService: automateColumnValvesService);
+    }
+
+    /// <summary>
+    /// Acquires as <see cref="AcquireCcdImage"/> does, the optics set first; the camera hands no
+    /// intermediate images here, so the set holds the integrated image alone.
+    /// </summary>
+    public MicroscopeImage AcquirePreviewImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+        ref IPreviewMicroscopeImageSet previewImageSet, IStatusUpdateService progressReportingService = null)
+    {
+        var image = AcquireCcdImage(optics, acquisition, description, acquireImageTaskFactory, true, AcquireCcdImageOptions.LowDoseAcquisition, progressReportingService, isPreview: true);
+        previewImageSet = new PreviewMicroscopeImageSet(image, new MicroscopeImage[0]);
+        return image;
+    }
+
+    /// <summary>
     /// Sets the STEM optics and scans one full-size frame with the scanning detector that the
     /// acquisition names (the first one when it names none).
     /// </summary>

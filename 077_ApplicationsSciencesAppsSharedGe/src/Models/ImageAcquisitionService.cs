@@ -5,7 +5,6 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
     using System.Linq;
     using System.Threading.Tasks;
 
-    using Rendario.Applications.Common.CalibrationsAccess.ServiceProxies;
     using Rendario.Applications.Common.Logging;
     using Rendario.Applications.Common.Omp.Interface;
     using Rendario.Applications.Common.Services;
@@ -231,7 +230,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
             // The camera is looked up on every call, so a change of the active camera in the
             // configuration applies to the next acquisition.
             string activeCameraName = microscopeConfigurationService.Current.Value.Acquisition.Camera.Name;
-            CameraSetting activeCameraSetting = microscopeService.GetCameraSetting(activeCameraName);
+            ICameraSetting activeCameraSetting = microscopeService.GetCameraSetting(activeCameraName);
 
             return activeCameraSetting.Detector;
         }

@@ -8,7 +8,7 @@ namespace Applications.SciencesAppsShared.Types.Helpers
     /// </summary>
     public static class ExceptionMessageHelper
     {
-        public static string FormatMessage(Exception exception)
+        public static string FormatMessage(this Exception exception)
         {
             var text = new StringBuilder(exception?.Message);
             for (var inner = exception?.InnerException; inner != null; inner = inner.InnerException)

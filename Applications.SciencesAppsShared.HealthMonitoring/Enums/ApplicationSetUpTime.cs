@@ -1,4 +1,4 @@
-namespace Applications.SciencesAppsShared.HealthMonitoring.Events
+namespace Applications.SciencesAppsShared.HealthMonitoring.Enums
 {
     /// <summary>
     /// The set-up steps whose time health monitoring records.
