@@ -60,6 +60,7 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<IStagePositionDataModelFactory, StagePositionDataModelFactory>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IMoveStageOperations, MoveStageOperations>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IImageExporter, ImageExporter>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<ICrossCorrelationHelper, CrossCorrelationHelper>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IAcquireImageTaskFactory, AcquireImageTaskFactory>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IAutomateColumnValvesService>(new ContainerControlledLifetimeManager(), new InjectionFactory(c =>
                 new ColumnValvesOperator(c.Resolve<IMicroscopeService>(), c.Resolve<IOmpInstrumentProvider>().CreateInstrument().Vacuum, c.Resolve<IStatusUpdateService>())));

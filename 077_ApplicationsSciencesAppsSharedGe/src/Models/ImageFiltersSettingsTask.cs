@@ -11,7 +11,6 @@ using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Properties;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Utilities;
 using Applications.SciencesAppsShared.HealthMonitoring.Enums;
 using Applications.SciencesAppsShared.HealthMonitoring.Events;
-using Applications.SciencesAppsShared.HealthMonitoring.Types;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 using Applications.SciencesAppsShared.Types;

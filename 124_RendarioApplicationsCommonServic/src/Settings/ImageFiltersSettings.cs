@@ -20,11 +20,8 @@ namespace Rendario.Applications.Common.Services
         /// <summary>
         /// A Gaussian band edge: the radius in pixels and its smoothing width.
         /// </summary>
-        public class FilterSettings
+        public class FilterSettings : BandPassFilter
         {
-            public double Radius { get; set; }
-
-            public double Sigma { get; set; }
         }
 
         public string DisplayName { get; set; }
