@@ -42,6 +42,27 @@ namespace Rendario.SharedObjects
             (CustomData ?? (CustomData = new Dictionary<string, object>()))["AppliedDefocus"] = defocus;
         }
 
+        public void SetCustomData(string key, object value)
+        {
+            (CustomData ?? (CustomData = new Dictionary<string, object>()))[key] = value;
+        }
+
+        /// <summary>
+        /// Keeps the area of the image that a template is cut from in the custom data ("TemplateImageDataArea").
+        /// </summary>
+        public void SetTemplateImageDataArea(Rectangle area)
+        {
+            SetCustomData("TemplateImageDataArea", area);
+        }
+
+        /// <summary>
+        /// The area set by <see cref="SetTemplateImageDataArea"/>; null where none was set.
+        /// </summary>
+        public Rectangle? GetTemplateImageDataArea()
+        {
+            return CustomData != null && CustomData.TryGetValue("TemplateImageDataArea", out var area) ? area as Rectangle? : null;
+        }
+
         /// <summary>
         /// The statistics of the image's pixels.
         /// </summary>

@@ -1,4 +1,4 @@
-// Added: the state of a batch position, written from its callers (tasks and recipe builder).
+// Added: the state of a batch position, written from its callers (tasks, recipe builder and the batch positions list of the screens).
 namespace Applications.Tomography.Datamodel
 {
     public enum BatchPositionStatus
@@ -10,6 +10,8 @@ namespace Applications.Tomography.Datamodel
         Done,
         Failed,
         Skipped,
-        Locked
+        Locked,
+        Valid,
+        Acquired
     }
 }

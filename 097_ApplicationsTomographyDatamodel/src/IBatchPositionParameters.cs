@@ -16,5 +16,7 @@ namespace Applications.Tomography.Datamodel
         TemplateAreaParameters ExposureTemplateAreaParameters { get; }
 
         IEnumerable<IExposureTemplateAreaParameters> AdditionalExposureTemplateAreas { get; }
+
+        string OverviewImageName { get; }
     }
 }

@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 
 namespace Applications.Tomography.Datamodel
 {
@@ -13,5 +14,8 @@ namespace Applications.Tomography.Datamodel
 
         [DataMember]
         public double? PositionY { get; set; }
+
+        [DataMember]
+        public TemplateAreaTypeCommon TemplateAreaType { get; set; }
     }
 }

@@ -17,6 +17,10 @@ namespace Rendario.Applications.Common.Types
 
         public Stream Create(string path) => File.Create(path);
 
+        public Stream CreateFileStream(string path, FileMode mode) => new FileStream(path, mode);
+
+        public Stream CreateFileStream(string path, FileMode mode, FileAccess access, FileShare share) => new FileStream(path, mode, access, share);
+
         public string[] GetFiles(string path, string searchPattern, SearchOption searchOption)
             => Directory.GetFiles(path, searchPattern, searchOption);
     }

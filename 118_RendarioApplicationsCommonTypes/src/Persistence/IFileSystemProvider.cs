@@ -19,5 +19,9 @@ namespace Rendario.Applications.Common.Types
         Stream Create(string path);
 
         string[] GetFiles(string path, string searchPattern, SearchOption searchOption);
+
+        Stream CreateFileStream(string path, FileMode mode);
+
+        Stream CreateFileStream(string path, FileMode mode, FileAccess access, FileShare share);
     }
 }
