@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.Serialization;
 using Rendario.Applications.Common.CalibrationsAccess;
 using Rendario.SharedObjects;
 
@@ -9,6 +10,7 @@ namespace Applications.SciencesAppsShared.Types.AtlasAlignment
     /// A measured atlas alignment: rotation (radians) and translation (metres, reference system),
     /// with the optics and acquisition it was measured with and when.
     /// </summary>
+    [DataContract]
     public class AlignmentTransformation : IAlignmentTransformation
     {
         public AlignmentTransformation(double rotation, SizeF translation, Optics optics, Acquisition acquisition)
@@ -20,11 +22,16 @@ namespace Applications.SciencesAppsShared.Types.AtlasAlignment
             TimeStamp = DateTime.Now;
         }
 
-        public DateTime TimeStamp { get; }
-        public double Rotation { get; }
-        public SizeF Translation { get; }
-        public Optics Optics { get; }
-        public Acquisition Acquisition { get; }
+        [DataMember]
+        public DateTime TimeStamp { get; private set; }
+        [DataMember]
+        public double Rotation { get; private set; }
+        [DataMember]
+        public SizeF Translation { get; private set; }
+        [DataMember]
+        public Optics Optics { get; private set; }
+        [DataMember]
+        public Acquisition Acquisition { get; private set; }
 
         public MicroscopeImagingContext GetImagingContext() => new MicroscopeImagingContextProxy().GetContext(Optics, Acquisition);
 
