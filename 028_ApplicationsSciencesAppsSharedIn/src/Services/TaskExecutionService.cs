@@ -105,8 +105,8 @@ public class TaskExecutionService : ITaskExecutionService
     {
         SetStemOptics(optics, false);
         var instrument = InstrumentProvider.CreateInstrument();
-        var detector = instrument.Detectors.ScanningDetectors.FirstOrDefault(d => d.Name == acquisition.ScanningDetector?.Name)
-                       ?? instrument.Detectors.ScanningDetectors.First();
+        IScanningDetector detector = instrument.Detectors.StemDetectors.FirstOrDefault(d => d.Name == acquisition.ScanningDetector?.Name)
+                       ?? instrument.Detectors.StemDetectors.First();
         statusUpdateService?.ReportStatus($"Acquiring {description} image..");
         return WithStagePosition(new MicroscopeImage(instrument.Acquisition.AcquireImage(detector, new FullFrameScan())), instrument);
     }
