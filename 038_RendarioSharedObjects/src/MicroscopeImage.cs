@@ -92,6 +92,12 @@ namespace Rendario.SharedObjects
         public SpatialScale? SpatialScale { get; set; }
 
         /// <summary>
+        /// The scale of the image's pixel values; null while the image has none.
+        /// </summary>
+        [DataMember]
+        public IntensityScale? IntensityScale { get; set; }
+
+        /// <summary>
         /// The image size that <see cref="SpatialScale"/> was calibrated for.
         /// </summary>
         [DataMember]

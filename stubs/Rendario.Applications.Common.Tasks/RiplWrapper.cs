@@ -10,6 +10,8 @@ namespace Rendario.Applications.Common.Tasks
 
         public RawImage Scale(RawImage image, Size size) => ripl.Geometric.Scale(image, size);
 
+        public RawImage Copy(RawImage image, Rectangle rectangle) => ripl.Conversions.Copy(image, rectangle);
+
         public void Paste(RawImage target, RawImage source, Point position) => ripl.Conversions.Paste(target, source, position);
 
         public void Dispose() => ripl.Dispose();
