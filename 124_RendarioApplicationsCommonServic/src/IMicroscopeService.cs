@@ -34,6 +34,11 @@ namespace Rendario.Applications.Common.Services
 
         bool IsPhasePlateAvailable();
 
+        /// <summary>
+        /// The version of the TEM server that the instrument runs.
+        /// </summary>
+        System.Version GetTemServerVersion();
+
         bool IsPhasePlateInserted();
 
         bool IsAutoloaderXAvailable();

@@ -31,6 +31,7 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.Tests
             public bool IsEftemOn() => throw new NotSupportedException();
             public bool IsBioQuantumPresent() => throw new NotSupportedException();
             public bool IsPhasePlateAvailable() => throw new NotSupportedException();
+            public Version GetTemServerVersion() => throw new NotSupportedException();
             public bool IsPhasePlateInserted() => throw new NotSupportedException();
             public bool IsAutoloaderXAvailable() => throw new NotSupportedException();
             public bool IsThermionicGun() => throw new NotSupportedException();

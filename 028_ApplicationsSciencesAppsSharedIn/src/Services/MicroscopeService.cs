@@ -65,6 +65,8 @@ public class MicroscopeService : IMicroscopeService
 
     public bool IsPhasePlateAvailable() => Instrument.Configuration.PhasePlateAvailable;
 
+    public Version GetTemServerVersion() => Instrument.Configuration.TemServerVersion;
+
     public bool IsPhasePlateInserted()
     {
         var objective = GetApertureMechanism(ApertureMechanismId.OBJ);

@@ -6,5 +6,10 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
     public static partial class MicroscopeConfigPropertyKeys
     {
         public const string CameraName = nameof(CameraName);
+
+        /// <summary>
+        /// The beam diameter of a preset's optics, in metres.
+        /// </summary>
+        public const string OpticsBeamDiameter = nameof(OpticsBeamDiameter);
     }
 }

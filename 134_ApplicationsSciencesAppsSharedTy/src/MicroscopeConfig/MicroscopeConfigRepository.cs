@@ -20,6 +20,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             {
                 [MicroscopeConfigPropertyKeys.CameraName] = (s => s.Acquisition?.Camera?.Name, (s, v) => GetCamera(s).Name = (string)v),
                 [MicroscopeConfigPropertyKeys.OpticsObject] = (s => s.Optics, (s, v) => s.Optics = (Optics)v),
+                [MicroscopeConfigPropertyKeys.OpticsBeamDiameter] = (s => s.Optics?.BeamDiameter, (s, v) => (s.Optics ?? (s.Optics = new Optics())).BeamDiameter = (double?)v),
                 [MicroscopeConfigPropertyKeys.Acquisition] = (s => s.Acquisition, (s, v) => s.Acquisition = (Acquisition)v),
                 [MicroscopeConfigPropertyKeys.CameraSpecificInputObject] = (s => s.Acquisition?.Camera?.CameraSpecificInput, (s, v) => GetCamera(s).CameraSpecificInput = (Dictionary<string, object>)v),
                 [MicroscopeConfigPropertyKeys.OptionsDdCameraOption] = (s => s.Options?.DdCameraOption, (s, v) => s.Options.DdCameraOption = (DirectDetectionCameraOption)v),
