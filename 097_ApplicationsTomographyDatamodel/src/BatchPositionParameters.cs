@@ -22,6 +22,9 @@ namespace Applications.Tomography.Datamodel
         public double Defocus { get; set; }
 
         [DataMember]
+        public BatchPositionStatus BatchPositionStatus { get; set; }
+
+        [DataMember]
         public TemplateAreaParameters ExposureTemplateAreaParameters { get; set; }
 
         [DataMember]
@@ -38,9 +41,6 @@ namespace Applications.Tomography.Datamodel
 
         [DataMember]
         public double StagePositionA { get; set; }
-
-        [DataMember]
-        public BatchPositionStatus BatchPositionStatus { get; set; }
 
         [DataMember]
         public OperatingMode OperatingMode { get; set; }

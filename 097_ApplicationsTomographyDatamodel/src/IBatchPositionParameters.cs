@@ -13,6 +13,8 @@ namespace Applications.Tomography.Datamodel
 
         double Defocus { get; }
 
+        BatchPositionStatus BatchPositionStatus { get; }
+
         TemplateAreaParameters ExposureTemplateAreaParameters { get; }
 
         IEnumerable<IExposureTemplateAreaParameters> AdditionalExposureTemplateAreas { get; }

@@ -50,6 +50,8 @@ namespace Applications.Tomography.UserInterfaceWpf.Tests
             {
                 StagePosition = new StagePosition(1e-5, -2e-5, 3e-6),
                 StartAngle = 0.1,
+                TileSetName = "TileSet_1",
+                TileSetStagePosition = new StagePosition(5e-5, 6e-5, 0),
                 TemplateAreas = new IPositionTemplateAreaModel[]
                 {
                     new PositionTemplateAreaModel(TemplateAreaTypeCommon.Exposure, "Grid_P1", new Vector(1e-6, 0)),
@@ -72,6 +74,7 @@ namespace Applications.Tomography.UserInterfaceWpf.Tests
             Assert.Equal((BatchPositionStatus.Valid, 1e-5, 0.1, true), (stored.BatchPositionStatus, stored.StagePositionX, stored.StagePositionA, stored.LowDoseEnabled));
             Assert.Equal((1e-6, -2e-6), (stored.ExposureTemplateAreaParameters.PositionX.Value, stored.TrackingTemplateAreaParameters.PositionY.Value));
             Assert.Null(stored.FocusTemplateAreaParameters.PositionX);
+            Assert.Equal(("TileSet_1", 6e-5), (stored.PositionOnTileSet.TileSetName, stored.PositionOnTileSet.StagePositionY));
             Assert.Equal("thin ice", stored.Comment);
             Assert.Equal(("Grid_P1_2", -3e-6), (stored.AdditionalExposureTemplateAreas.Single().Name, stored.AdditionalExposureTemplateAreas.Single().Defocus));
             Assert.Equal(new System.Drawing.Size(8, 8), dataAccess.RetrieveBatchImageFromDisk(position, NavigationImageType.Search).Size);
