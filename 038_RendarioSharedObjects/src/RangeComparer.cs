@@ -1,6 +1,6 @@
 using System;
 
-namespace Rendario
+namespace Rendario.SharedObjects
 {
     /// <summary>
     /// Compares doubles that come from measurement and arithmetic: values that differ by no more than

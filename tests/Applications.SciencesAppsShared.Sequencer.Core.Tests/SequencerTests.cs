@@ -96,7 +96,7 @@ namespace Applications.SciencesAppsShared.Sequencer.Core.Tests
             Assert.IsType<RecipeProvider>(container.Resolve<IRecipeProvider>());
             Assert.IsType<ActivityFactory>(container.Resolve<IActivityFactory<IRecipeExecutionContext, IFunctionalActivity>>());
             Assert.IsType<RecipeSequencerFactory>(container.Resolve<IRecipeSequencerFactory<IRecipeSequencer>>());
-            Assert.IsType<TaskFactory>(container.Resolve<ITaskFactory>());
+            Assert.IsType<Rendario.Applications.AutoFunctions.BusinessLogic.Tasks.TaskFactory>(container.Resolve<ITaskFactory>());
             Assert.IsType<CopyGainReferenceTask>(container.Resolve<ICopyGainReferenceTask>());
             Assert.IsType<SequencerFramework.Wrappers.Logging>(container.Resolve<global::SequencerFramework.ILogging>());
             Assert.IsType<Reporting>(container.Resolve<global::SequencerFramework.IReporting>());
