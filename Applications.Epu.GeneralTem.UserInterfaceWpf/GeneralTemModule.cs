@@ -1,6 +1,7 @@
 using System;
 using Applications.SciencesAppsShared.General.UserInterface.Models;
 using Applications.SciencesAppsShared.GeneralTem.Common.Services;
+using Applications.SciencesAppsShared.GeneralTem.UseCases.AtlasOpticsAlignment;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
@@ -50,7 +51,7 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<II0PresetService, I0PresetService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IProjectionModeSwitchRunner, ProjectionModeSwitchRunner>(new ContainerControlledLifetimeManager());
 
-            // The calibration tasks (I0, image shifts), the preview acquisitions and what they stand on; the column
+            // The calibration tasks (I0, image shifts), the atlas optics alignment, the preview acquisitions and what they stand on; the column
             // valves open through the instrument's vacuum; the health monitoring events go to its log.
             var healthMonitorEvents = new ApplicationHealthMonitorEvents();
             Container.RegisterInstance<IHealthMonitorPreparationEvents>(healthMonitorEvents);
@@ -71,7 +72,10 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<IAcquireImageFromSelectedSource, AcquireImageSelector>(new ContainerControlledLifetimeManager());
             Container.RegisterType<ICalibrateI0Task, CalibrateI0Task>(new ContainerControlledLifetimeManager());
             Container.RegisterType<ICalibrateImageShiftsTask, CalibrateImageShiftsTask>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IAtlasOpticsAlignmentUseCase, AtlasOpticsAlignmentUseCase>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IAtlasOpticsAlignmentTask, AtlasOpticsAlignmentTask>(new ContainerControlledLifetimeManager());
             Container.RegisterType<CalibrateI0TaskViewModel>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<AtlasOpticsAlignmentTaskViewModel>(new ContainerControlledLifetimeManager());
             Container.RegisterType<CalibrateImageShiftsTaskViewModel>(new ContainerControlledLifetimeManager());
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());

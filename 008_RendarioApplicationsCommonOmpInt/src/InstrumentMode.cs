@@ -16,5 +16,8 @@ namespace Rendario.Applications.Common.Omp.Interface
 
         // Names that the offline instrument uses.
         TEM = Tem,
+
+        // The microscope (TEM) mode, as the atlas optics alignment names it.
+        Microscope = Tem,
     }
 }

@@ -3,5 +3,6 @@ namespace Rendario.Applications.Common.Omp.Interface
     public enum MicroscopeType
     {
         Talos,
+        Tundra,
     }
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Applications.SciencesAppsShared.General.UserInterface.Constants;
 using Applications.SciencesAppsShared.General.UserInterface.Models;
 using Applications.SciencesAppsShared.GeneralTem.Common.Services;
+using Applications.SciencesAppsShared.GeneralTem.UseCases.AtlasOpticsAlignment;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
@@ -238,6 +239,40 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
                 Assert.Same(acquired.MicroscopeImage, acquired.PreviewMicroscopeImageSet.IntegratedImage);
                 Assert.False(_locks.IsLocked());
             }
+        }
+
+
+        [Fact]
+        public async Task Atlas_optics_alignment_shifts_the_image_to_the_marker_and_keeps_the_accepted_shift_in_the_atlas_preset()
+        {
+            var presets = Presets(("Atlas", 115));
+            var projection = _offline.Instrument.Column.Optics.Projection;
+            projection.ImageShift = System.Drawing.SizeF.Empty;
+            var useCase = new AtlasOpticsAlignmentUseCase(presets, new TaskExecutionService(_offline.Provider), _locks, _status, new AcquireImageTaskFactory());
+            var viewModel = new AtlasOpticsAlignmentTaskViewModel(null, new AtlasOpticsAlignmentTask(_status, new ImageDataModelFactory(), useCase), _offline.Microscope, new ImageExporter(), _locks);
+            Assert.Equal("Not aligned", viewModel.AlignmentStatus);
+            Assert.False(viewModel.AcceptCommand.CanExecute(null));
+
+            await viewModel.AcquireCommand.ExecuteAsync();
+            Assert.Equal("Aligning", viewModel.AlignmentStatus);
+            var image = viewModel.Task.Image.MicroscopeImage;
+            double pixelSize = image.SpatialScale.Value.PixelSize.X;
+            viewModel.ImageShiftOnImage = new Point(image.Size.Width / 2 + 10, image.Size.Height / 2 - 20);
+            Assert.Equal(-10 * pixelSize, projection.ImageShift.Width, 9);
+            Assert.Equal(20 * pixelSize, projection.ImageShift.Height, 9);
+            Assert.True(viewModel.AcceptCommand.CanExecute(null));
+            viewModel.AcceptCommand.Execute(null);
+
+            Assert.Equal("Aligned", viewModel.AlignmentStatus);
+            Assert.Equal(-10 * pixelSize, presets.GetSettingsForPreset("Atlas").Optics.ImageShift.X, 9);
+
+            // A stopped alignment puts the image shift back and keeps the stored one.
+            await viewModel.AcquireCommand.ExecuteAsync();
+            viewModel.ImageShiftOnImage = new Point(image.Size.Width / 2 + 30, image.Size.Height / 2);
+            viewModel.StopCommand.Execute(null);
+            Assert.Equal("Aligned", viewModel.AlignmentStatus);
+            Assert.Equal(-10 * pixelSize, projection.ImageShift.Width, 9);
+            Assert.False(_locks.IsLocked());
         }
     }
 }

@@ -20,5 +20,13 @@ namespace Applications.SciencesAppsShared.Types.Helpers
             }
             return OmpFactory.Instrument.Column.Mode.ColumnOperatingMode == Rendario.SharedObjects.ColumnOperatingMode.STEM ? OperatingMode.Stem : OperatingMode.Tem;
         }
+
+        /// <summary>
+        /// Whether the instrument is of the Tundra family (false when no instrument has been created).
+        /// </summary>
+        public static bool IsTundraSystem()
+        {
+            return OmpFactory.IsInstrumentCreated && OmpFactory.Instrument.Configuration.ProductFamily == MicroscopeType.Tundra;
+        }
     }
 }
