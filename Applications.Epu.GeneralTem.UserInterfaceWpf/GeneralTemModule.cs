@@ -79,6 +79,15 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<CalibrateImageShiftsTaskViewModel>(new ContainerControlledLifetimeManager());
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());
+            RegisterViews();
+        }
+
+        /// <summary>
+        /// The views are named in a method of their own, so that the services above are registered also where the
+        /// views' framework cannot be loaded.
+        /// </summary>
+        private void RegisterViews()
+        {
             RegionManager.RegisterViewWithRegion("TopRegion", typeof(GeneralTemRibbonTabView));
             RegionManager.RegisterViewWithRegion("LeftRegion", typeof(TasksView));
             RegionManager.RegisterViewWithRegion("MiddleRegion", typeof(TaskMainView));

@@ -8,6 +8,7 @@ using Applications.Epu.Businesslogic.License;
 using Applications.Epu.LandingPage.BusinessLogic;
 using Applications.SciencesAppsShared.DecisionService.Connection;
 using Applications.SciencesAppsShared.DecisionService.Offline;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Interfaces;
 using CommonServiceLocator;
 using Microsoft.Practices.Unity;
@@ -138,6 +139,10 @@ namespace Applications.Epu.ShellWpf.Tests
                 Assert.Same(container.Resolve<IMicroscopeService>(), container.Resolve<IMicroscopeService>());
                 Assert.Same(container.Resolve<IStatusUpdateService>(), container.Resolve<IStatusUpdateService>());
                 Assert.NotNull(container.Resolve<IStartupChecksRunner>());
+                // The general TEM module's calibration screens resolve over those services.
+                Assert.NotNull(container.Resolve<CalibrateI0TaskViewModel>());
+                Assert.NotNull(container.Resolve<CalibrateImageShiftsTaskViewModel>());
+                Assert.NotNull(container.Resolve<AtlasOpticsAlignmentTaskViewModel>());
                 Assert.IsType<OfflineDecisionServiceConnectionSource>(container.Resolve<IDecisionServiceConnectionSource>());
                 Assert.NotNull(shell.Proxy.GetRuntimeChecksManager());
                 Assert.True(((EpuLandingPageDataService)shell.Proxy.GetEpuLandingPageDataService()).IsInitialized);
