@@ -45,6 +45,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         uint SpotSizeIndex { get; set; }
         double StemIntensity { get; set; }
         double StemMagnification { get; set; }
+        int StemMagnificationIndex { get; }
         StemFocusMechanism StemFocusStrategy { get; }
         void SetStemDefocus(double value);
         double GetStemDefocus();

@@ -8,5 +8,6 @@ namespace Rendario.Applications.Common.Omp.Interface
     public interface ISpecimenHolder
     {
         Holder Type { get; }
+        string Name { get; }
     }
 }

@@ -13,5 +13,8 @@ namespace Rendario.Applications.Common.Omp.Interface
         }
 
         public Holder Type { get; }
+
+        /// <summary>The holder's name, after its type.</summary>
+        public string Name => Type.ToString();
     }
 }

@@ -1,7 +1,8 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: saves a holder calibration in the formats the program reads, written from its callers.
 namespace Applications.Tomography.Datamodel.HolderCalibration.Reader
 {
     public interface IHolderCalibrationSerializer
     {
+        void SaveInAllFormats(IHolderCalibration holderCalibration, string directory, string fileName);
     }
 }

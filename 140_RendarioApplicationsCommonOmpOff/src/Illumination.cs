@@ -304,6 +304,11 @@ namespace Rendario.Applications.Common.Omp.Offline
         /// </summary>
         public double StemMagnification { get; set; }
 
+        /// <summary>
+        /// Gets or sets the index of the STEM magnification.
+        /// </summary>
+        public int StemMagnificationIndex { get; set; }
+
 
         /// <inheritdoc/>
         public StemFocusMechanism StemFocusStrategy => StemFocusMechanism.GunLens;

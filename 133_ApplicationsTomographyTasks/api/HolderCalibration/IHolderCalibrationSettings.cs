@@ -6,5 +6,8 @@ namespace Applications.Tomography.Datamodel.HolderCalibration
         AcquisitionSchemeType AcquisitionSchemeType { get; }
         double StartAngleInRadians { get; }
         int DoseSymmetricGroups { get; }
+
+        /// <summary>The tilt step of the calibration's scheme, in degrees.</summary>
+        double TiltStep { get; }
     }
 }
