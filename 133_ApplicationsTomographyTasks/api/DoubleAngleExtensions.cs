@@ -1,10 +1,10 @@
-// Added: the unit and angle helpers that the activities call on
+// Added: the unit and angle helpers (DoubleAngleExtensions, as the holder calibration check names them) that the activities call on
 // plain numbers (SI units: metres, radians, milliseconds for settling times).
 using System;
 
 namespace Applications.Tomography.Tasks
 {
-    public static class UnitExtensions
+    public static class DoubleAngleExtensions
     {
         public static double ToRadians(this double degrees) => degrees * Math.PI / 180.0;
 
@@ -21,6 +21,17 @@ namespace Applications.Tomography.Tasks
         {
             var difference = Math.IEEERemainder(angle - other, 2 * Math.PI);
             return difference;
+        }
+
+        /// <summary>The value rounded to the given number of significant digits.</summary>
+        public static double RoundToSignificantDigits(this double value, int digits)
+        {
+            if (value == 0 || double.IsNaN(value) || double.IsInfinity(value))
+            {
+                return value;
+            }
+            var scale = Math.Pow(10, Math.Floor(Math.Log10(Math.Abs(value))) + 1);
+            return scale * Math.Round(value / scale, digits);
         }
 
         public static bool IsEqualToAngle(this double angle, double other, double tolerance) =>
