@@ -1,7 +1,13 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: the EDS settings of an acquisition, written from their callers: whether EDS maps are acquired, and which
+// quantifications Velox computes from them.
 namespace Applications.Tomography.Tasks.Data
 {
     public interface IEdsParameters
     {
+        bool EnableEds { get; }
+        bool AtomicPercentQuantification { get; }
+        bool DeconvolutedQuantification { get; }
+        bool IntegratedQuantification { get; }
+        bool WeightPercentQuantification { get; }
     }
 }
