@@ -6,5 +6,8 @@ namespace Rendario.Applications.Common.Omp.Interface
         Inoperative,
         Moving,
         AlphaWobbling,
+
+        // The spelling that the continuous tilt uses for a stage that stands still.
+        SS_READY = Idle,
     }
 }

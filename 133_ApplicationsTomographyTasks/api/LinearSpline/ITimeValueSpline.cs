@@ -1,0 +1,7 @@
+// Added: values that change over time, sampled at known times (Stopwatch timestamps), written from their callers.
+namespace Applications.Tomography.Tasks.LinearSpline
+{
+    public interface ITimeValueSpline<T>
+    {
+    }
+}
