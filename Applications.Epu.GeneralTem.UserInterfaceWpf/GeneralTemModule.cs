@@ -1,10 +1,13 @@
 using System;
 using Applications.SciencesAppsShared.General.UserInterface.Models;
+using Applications.SciencesAppsShared.General.UserInterface.ViewModels.AcquisitionAndOpticsSettings;
 using Applications.SciencesAppsShared.GeneralTem.Common.Services;
 using Applications.SciencesAppsShared.GeneralTem.UseCases.AtlasOpticsAlignment;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels.AcquisitionAndOpticsSettings;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Views;
 using Applications.SciencesAppsShared.HealthMonitoring;
 using Applications.SciencesAppsShared.HealthMonitoring.Events;
@@ -84,6 +87,13 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<CalibrateI0TaskViewModel>(new ContainerControlledLifetimeManager());
             Container.RegisterType<AtlasOpticsAlignmentTaskViewModel>(new ContainerControlledLifetimeManager());
             Container.RegisterType<CalibrateImageShiftsTaskViewModel>(new ContainerControlledLifetimeManager());
+
+            // The acquisition and optics settings screen: its preview task over the preview acquisitions above, one
+            // shared view model that its views take under its own type and its contract.
+            Container.RegisterType<IAcquisitionImageDataView, AcquisitionImageDataView>();
+            Container.RegisterType<AcquisitionAndOpticsSettingsTask>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<AcquisitionAndOpticsSettingsTaskViewModel>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IAcquisitionAndOpticsSettingsViewModel>(new ContainerControlledLifetimeManager(), new InjectionFactory(c => c.Resolve<AcquisitionAndOpticsSettingsTaskViewModel>()));
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());
             RegisterViews();

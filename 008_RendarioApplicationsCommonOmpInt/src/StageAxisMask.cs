@@ -15,6 +15,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         B = 16,
         Alpha = A,
         Beta = B,
+        XY = X | Y,
         AXIS_MASK_ALL = X | Y | Z | A | B,
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using Applications.SciencesAppsShared.InfrastructureWpf.Models;
+using Rendario.Applications.Common.Services;
+using Rendario.SharedObjects;
 
 namespace Applications.SciencesAppsShared.General.UserInterface.Models
 {
@@ -12,6 +15,16 @@ namespace Applications.SciencesAppsShared.General.UserInterface.Models
         /// Raised when the image on display or the images held have changed.
         /// </summary>
         event EventHandler ImageUpdated;
+
+        /// <summary>
+        /// The integrated image of the last acquisition.
+        /// </summary>
+        IImageDataModel IntegratedImage { get; }
+
+        /// <summary>
+        /// The image on display: the integrated image or one of its fractions.
+        /// </summary>
+        IImageDataModel DisplayedImage { get; }
 
         bool CanMoveToPrevious { get; }
 
@@ -31,5 +44,10 @@ namespace Applications.SciencesAppsShared.General.UserInterface.Models
         void Reset();
 
         void SetActive(bool isActive);
+
+        /// <summary>
+        /// Holds a newly acquired image, with its fractions when the camera fractionated it, and shows the integrated image.
+        /// </summary>
+        void SetNewData(MicroscopeImage image, IPreviewMicroscopeImageSet previewImageSet);
     }
 }

@@ -6,6 +6,22 @@ using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels.Acq
 using Applications.SciencesAppsShared.Infrastructure.Common.Services;
 using Applications.SciencesAppsShared.Types.Services;
 using Rendario.Applications.Common.Services;
+using Applications.SciencesAppsShared.General.UserInterface.Constants;
+using Applications.SciencesAppsShared.GeneralTem.UseCases;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Utilities;
+using Applications.SciencesAppsShared.HealthMonitoring.Events;
+using Applications.SciencesAppsShared.Infrastructure.Common;
+using Applications.SciencesAppsShared.InfrastructureWpf.Models;
+using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
+using Applications.SciencesAppsShared.Types.Helpers;
+using Applications.SciencesAppsShared.Types.MicroscopeConfig;
+using Moq;
+using Rendario.Applications.Common.CalibrationsAccess;
+using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Applications.Common.Tasks;
 using Xunit;
 
 namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
@@ -64,6 +80,48 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
 
             Assert.True(viewModel.IsChangeAllowed);
             Assert.Equal(5, presets.Get("Atlas").Optics.SpotIndex);
+        }
+
+        [Fact]
+        public async Task Acquisition_and_optics_settings_view_model_acquires_a_preview_with_the_preset_camera_and_moves_the_stage_on_it()
+        {
+            var presets = new ModuleConfigurationService<MicroscopeSettings>(_offline.PathOf("preview.xml"), "Acquisition");
+            presets.Get("Acquisition").Acquisition.Camera = new Rendario.SharedObjects.Camera { Name = "BM-Ceta", ExposureTime = 0.5, Binning = new System.Drawing.Point(1, 1), ReadoutArea = new System.Drawing.Rectangle(0, 0, 256, 256) };
+            var repository = new MicroscopeConfigRepository(presets);
+            var status = new StatusUpdateService();
+            var locks = new InstrumentLockService();
+            var execution = new TaskExecutionService(_offline.Provider);
+            var inputOptions = new MicroscopeSettingsInputOptionsService(presets);
+            var (opticsViewModel, optics) = Create(presets, locks);
+            var valves = new ColumnValvesOperator(_offline.Microscope, _offline.Instrument.Vacuum, status);
+            var healthMonitor = Mock.Of<IHealthMonitorPreparationEvents>();
+            var selector = new AcquireImageSelector(new FractionationImageAcquisitionService(execution, status, presets, locks, healthMonitor, new AcquireImageTaskFactory()),
+                new ImageAcquisitionService(execution, status, presets, locks, new DirectoryHelper(), _offline.Microscope, healthMonitor, valves, new AcquireImageTaskFactory()),
+                new DiffractionImageAcquisitionService(execution, status, presets, locks, null, valves, new AcquireImageTaskFactory()));
+            var doseRate = new DoseRateService(repository, status, locks, _offline.Microscope, Mock.Of<ICalibrationService>(), execution, valves);
+            var fractionation = Mock.Of<IFractionationConfiguration>();
+            var cameraModels = new CameraModelFactory(_offline.Microscope, repository, status, new FractionCalculator(status, fractionation), new FalconECRevisorService(repository, _offline.Microscope),
+                new CetaExposureTimeRevisorService(), new CetaFRevisorService(repository, _offline.Microscope), new ConfigHelper());
+            var context = new SynchronizationContext();
+            var cameras = new CameraSelectionViewModel(context, repository, new CameraService(repository, cameraModels, _offline.Microscope, new AllowedCamerasHelper(new[] { "BM-Ceta" })),
+                new CameraViewModelFactory(repository, doseRate, new DoseInformationBoundaryValueCalculator(fractionation), locks, optics, inputOptions, status));
+            var task = new AcquisitionAndOpticsSettingsTask(new AcquisitionImageDataView(new ImageDataModelFactory()), selector, new MoveStageOperations(execution), doseRate, optics, locks);
+            var viewModel = new AcquisitionAndOpticsSettingsTaskViewModel(context, task, new ImageExporter(), locks, new PresetSelectionViewModel(context, repository, presets), cameras,
+                opticsViewModel, _offline.Microscope, status, inputOptions);
+
+            await viewModel.AcquireImageCommand.ExecuteAsync();
+
+            var image = task.ImageDataView.DisplayedImage.MicroscopeImage;
+            Assert.Equal(new System.Drawing.Size(256, 256), image.Size);
+            Assert.Same(image, task.ImageDataView.IntegratedImage.MicroscopeImage);
+            Assert.False(viewModel.IsAcquisitionInProgress || locks.IsLocked());
+
+            var stage = _offline.Instrument.Column.Stage.Position;
+            viewModel.MoveStageCommand.Execute(new System.Windows.Point(0, 0));
+
+            Assert.NotEqual(stage.X, _offline.Instrument.Column.Stage.Position.X);
+            viewModel.ClearDisplayCommand.Execute(null);
+            Assert.Null(task.ImageDataView.DisplayedImage.MicroscopeImage);
         }
 
         private (OpticsSettingsViewModel, OpticsSettingsService) Create(ModuleConfigurationService<MicroscopeSettings> presets, InstrumentLockService locks)

@@ -1,3 +1,4 @@
+using System;
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
@@ -93,7 +94,18 @@ public class TaskExecutionService : ITaskExecutionService
         parameters.FromSharedAcquisition(acquisition);
         automateColumnValvesService?.OpenColumnValves();
         statusUpdateService?.ReportStatus($"Acquiring {description} image..");
-        return WithStagePosition(new MicroscopeImage(camera.AcquireImage(parameters).RawImage), instrument);
+        var image = WithStagePosition(new MicroscopeImage(camera.AcquireImage(parameters).RawImage), instrument);
+        // The image's pixel size: the camera's, binned, over the projection's magnification.
+        var magnification = instrument.Column.Optics.Projection.Magnification;
+        if (magnification > 0)
+        {
+            var binning = Math.Max(1, acquisition.Camera.Binning.X);
+            image.SpatialScale = new SpatialScale(
+                new PhysicalPoint(new PhysicalValue(camera.Properties.PixelSize.X * binning / magnification, Unit.Meter), new PhysicalValue(camera.Properties.PixelSize.Y * binning / magnification, Unit.Meter)),
+                new PhysicalPoint(new PhysicalValue(0, Unit.Meter), new PhysicalValue(0, Unit.Meter)));
+        }
+
+        return image;
     }
 
     /// <summary>

@@ -34,6 +34,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
                 [MicroscopeConfigPropertyKeys.ElectronCountingEnabled] = CameraInput(MicroscopeConfigPropertyKeys.ElectronCountingEnabled),
                 [MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled] = CameraInput(MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled),
                 [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings),
+                [MicroscopeConfigPropertyKeys.OptionsOpticalModeFilter] = (s => s.Options?.OpticalModeFilter, (s, v) => s.Options.OpticalModeFilter = (Rendario.Applications.Common.CalibrationsAccess.OpticalModeFilter)v),
                 [MicroscopeConfigPropertyKeys.OptionsIsI0MeasurementAllowed] = (s => s.Options?.IsI0MeasurementAllowed, (s, v) => s.Options.IsI0MeasurementAllowed = (bool)v),
                 [MicroscopeConfigPropertyKeys.DirectCalibrationsI0Value] = (s => s.DirectCalibrations?.I0?.Value, (s, v) => s.DirectCalibrations.I0.Value = (double)v)
             };

@@ -1,5 +1,4 @@
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings;
-using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Utils;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 using Rendario.Applications.Common.Services;
 using System.Threading;
