@@ -14,6 +14,7 @@ using Applications.SciencesAppsShared.HealthMonitoring.Events;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
+using Applications.SciencesAppsShared.Types;
 using Applications.SciencesAppsShared.Types.Helpers;
 using Microsoft.Practices.Unity;
 using Prism.Modularity;
@@ -43,6 +44,12 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container = container ?? throw new ArgumentNullException(nameof(container));
             RegionManager = regionManager ?? throw new ArgumentNullException(nameof(regionManager));
         }
+
+        /// <summary>
+        /// The file that holds the image filter presets.
+        /// </summary>
+        public static string ImageFiltersSettingsFilePath =>
+            System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EPU", "ImageFiltersSettings.xml");
 
         public void Initialize()
         {
@@ -94,6 +101,16 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<AcquisitionAndOpticsSettingsTask>(new ContainerControlledLifetimeManager());
             Container.RegisterType<AcquisitionAndOpticsSettingsTaskViewModel>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IAcquisitionAndOpticsSettingsViewModel>(new ContainerControlledLifetimeManager(), new InjectionFactory(c => c.Resolve<AcquisitionAndOpticsSettingsTaskViewModel>()));
+
+            // The image filters screen: its presets in the user's EPU folder (a default one when the file holds none), the
+            // comparison task acquiring with the preset that they name.
+            Container.RegisterInstance<IModuleConfigurationService<ImageFiltersSettings>>(new ModuleConfigurationService<ImageFiltersSettings>(ImageFiltersSettingsFilePath, "Default"));
+            Container.RegisterType<IImageFiltersConfigRepository, ImageFiltersConfigRepository>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IImageFiltersPresetService, ImageFiltersPresetService<ImageFiltersSettings>>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IImageFilterSettingsService, ImageFilterSettingsService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.IImageFiltersSettingsFactory, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.ImageFiltersSettingsFactory>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IImageFiltersSettingsTask, ImageFiltersSettingsTask>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<ImageFiltersSettingsTaskViewModel>(new ContainerControlledLifetimeManager());
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());
             RegisterViews();

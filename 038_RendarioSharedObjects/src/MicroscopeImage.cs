@@ -103,8 +103,19 @@ namespace Rendario.SharedObjects
         [DataMember]
         public Size CalibrationImageSize { get; set; }
 
+        /// <summary>
+        /// Frees the pixels, unless owners still hold the image: then the last owner's release frees them.
+        /// </summary>
         public void Dispose()
         {
+            lock (Owners)
+            {
+                if (Owners.Count > 0)
+                {
+                    return;
+                }
+            }
+
             RawImage?.Dispose();
         }
 

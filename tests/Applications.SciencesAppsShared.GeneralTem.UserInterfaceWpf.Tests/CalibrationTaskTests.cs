@@ -7,6 +7,7 @@ using Applications.SciencesAppsShared.General.UserInterface.Constants;
 using Applications.SciencesAppsShared.General.UserInterface.Models;
 using Applications.SciencesAppsShared.GeneralTem.Common.Services;
 using Applications.SciencesAppsShared.GeneralTem.UseCases.AtlasOpticsAlignment;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
@@ -15,6 +16,7 @@ using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.Infrastructure.Common.Services;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
+using Applications.SciencesAppsShared.Types;
 using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using Moq;
@@ -272,6 +274,32 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             viewModel.StopCommand.Execute(null);
             Assert.Equal("Aligned", viewModel.AlignmentStatus);
             Assert.Equal(-10 * pixelSize, projection.ImageShift.Width, 9);
+            Assert.False(_locks.IsLocked());
+        }
+
+        [Fact]
+        public async Task Image_filters_view_model_acquires_two_images_with_the_associated_preset_and_correlates_them_unfiltered_and_filtered()
+        {
+            var presets = Presets(("Filters", 5000));
+            var configuration = new ModuleConfigurationService<ImageFiltersSettings>(_offline.PathOf(Guid.NewGuid().ToString("N")), "Default");
+            configuration.Get("Default").DefaultAssociatedMicroscopeSetting = "Filters";
+            configuration.Get("Default").AddHanningWindow = true;
+            var filters = new ImageFiltersConfigRepository(configuration);
+            var task = new ImageFiltersSettingsTask(filters, presets, _status, new ImageFiltersSettingsFactory(filters), _locks, new ImageDataModelFactory(), new TaskExecutionService(_offline.Provider),
+                new CrossCorrelationHelper(), new ColumnValvesOperator(_offline.Microscope, _offline.Instrument.Vacuum, _status), new AcquireImageTaskFactory(), Mock.Of<IHealthMonitorPreparationEvents>());
+            var presetService = new ImageFiltersPresetService<ImageFiltersSettings>(configuration);
+            var viewModel = new ImageFiltersSettingsTaskViewModel(new System.Threading.SynchronizationContext(), task, presetService, _locks, new ImageExporter(),
+                new ImageFilterSettingsViewModel(new System.Threading.SynchronizationContext(), new ImageFilterSettingsService(filters), presetService, filters));
+
+                        await viewModel.AcquireFirstCommand.ExecuteAsync();
+            Assert.False(viewModel.CompareCommand.CanExecute(null));
+            await viewModel.AcquireSecondCommand.ExecuteAsync();
+            await viewModel.CompareCommand.ExecuteAsync();
+
+            Assert.Equal(new System.Drawing.Size(512, 512), task.RightTopImageDataModel.MicroscopeImage.Size);
+            Assert.NotNull(task.CcUnfilteredImageDataModel.MicroscopeImage);
+            Assert.NotNull(task.CcFilteredImageDataModel.MicroscopeImage);
+            Assert.Contains(CrossCorrelationHelper.PeakKey, task.CcFilteredImageDataModel.ImageGraphicData.Keys);
             Assert.False(_locks.IsLocked());
         }
     }

@@ -10,7 +10,14 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Utilities
         /// </summary>
         private static readonly Dictionary<TaperWidth, double> TaperWidthDictionary = new Dictionary<TaperWidth, double>()
         {
+            {TaperWidth.NoFilter1, 0 },
             {TaperWidth.NoTapering, 0 },
+            // The percentages of the width that the filter settings offer.
+            {TaperWidth.Five, 0.05 },
+            {TaperWidth.Ten, 0.1 },
+            {TaperWidth.Fifteen, 0.15 },
+            {TaperWidth.Twenty, 0.2 },
+            {TaperWidth.TwentyFive, 0.25 },
             {TaperWidth.EigthOfWidth, 0.125 },
             {TaperWidth.QuarterOfWidth, 0.25 },
             {TaperWidth.HalfOfWidth, 0.5 },

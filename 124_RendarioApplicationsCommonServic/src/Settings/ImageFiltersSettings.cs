@@ -32,6 +32,11 @@ namespace Rendario.Applications.Common.Services
 
         public string DisplayName { get; set; }
 
+        /// <summary>
+        /// The microscope preset whose optics and camera acquire the images that these filters compare.
+        /// </summary>
+        public string DefaultAssociatedMicroscopeSetting { get; set; }
+
         public bool RemoveXRays { get; set; }
 
         public bool SuppressPeakAtZero { get; set; }

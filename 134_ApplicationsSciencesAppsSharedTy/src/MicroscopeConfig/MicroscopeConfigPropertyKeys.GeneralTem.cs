@@ -24,5 +24,6 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         public const string ImageFiltersSettingsAddMedianFilter = nameof(ImageFiltersSettingsAddMedianFilter);
         public const string ImageFiltersSettingsTapering = nameof(ImageFiltersSettingsTapering);
         public const string ImageFiltersSettingsSuppressPeakAtZero = nameof(ImageFiltersSettingsSuppressPeakAtZero);
+        public const string ImageFiltersSettingsDefaultAssociatedMicroscopeSetting = nameof(ImageFiltersSettingsDefaultAssociatedMicroscopeSetting);
     }
 }
