@@ -51,6 +51,12 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
         public static string ImageFiltersSettingsFilePath =>
             System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EPU", "ImageFiltersSettings.xml");
 
+        /// <summary>
+        /// The file that holds the phase plate settings.
+        /// </summary>
+        public static string PhasePlateSettingsFilePath =>
+            System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EPU", "PhasePlateSettings.xml");
+
         public void Initialize()
         {
             Container.RegisterType<ICameraService, CameraService>(new ContainerControlledLifetimeManager());
@@ -111,6 +117,15 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.IImageFiltersSettingsFactory, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.ImageFiltersSettingsFactory>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IImageFiltersSettingsTask, ImageFiltersSettingsTask>(new ContainerControlledLifetimeManager());
             Container.RegisterType<ImageFiltersSettingsTaskViewModel>(new ContainerControlledLifetimeManager());
+
+            // The phase plate activation: its settings in the user's EPU folder, the conditioning task's factory and the
+            // acceleration's availability on the instrument's C2 aperture.
+            Container.RegisterInstance<IModuleConfigurationService<PhasePlateSettings>>(new ModuleConfigurationService<PhasePlateSettings>(PhasePlateSettingsFilePath, "Default"));
+            Container.RegisterType<IPhasePlateConfigRepository, PhasePlateConfigRepository>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IAcceleratePhasePlateAvailabiltyTracker, AcceleratePhasePlateAvailabiltyTracker>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.IConditionPhasePlateTaskFactory, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.ConditionPhasePlateTaskFactory>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IActivatePhasePlateTask, ActivatePhasePlateTask>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<ActivatePhasePlateTaskViewModel>(new ContainerControlledLifetimeManager());
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());
             RegisterViews();

@@ -13,6 +13,7 @@ namespace Rendario.Applications.Common.Omp.Interface
     public interface IAperture
     {
         object IOMSource { get; }
+        string Name { get; }
         ApertureType Type { get; }
         double Diameter { get; }
         Vector ReferencePosition { get; }

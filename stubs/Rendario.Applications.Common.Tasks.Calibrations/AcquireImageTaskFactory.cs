@@ -1,5 +1,5 @@
 // Stand-in for AcquireImageTaskFactory of the outside Rendario.Applications.Common.Tasks library: the factory that callers
-// hand to the acquisitions; no caller calls a member of it (the stand-in tasks and the task execution service read the
+// hand to the acquisitions (its task creation in AcquireImageTaskFactoryExtensions; the stand-in tasks and the task execution service read the
 // camera at once).
 namespace Rendario.Applications.Common.Tasks
 {

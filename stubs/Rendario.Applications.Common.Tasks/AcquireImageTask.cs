@@ -1,6 +1,6 @@
 // Stand-in for AcquireImageTask of the outside Rendario.Applications.Common.Tasks library: acquires one image with the
 // current camera of the instrument that OmpFactory holds (the first camera when none is current), with that camera's
-// default parameters. The image's pixel size is the camera's pixel size over the projection's magnification; its
+// default parameters, or with the camera and settings of the acquisition handed in. The image's pixel size is the camera's pixel size over the projection's magnification; its
 // microscope data hold the stage position, magnification, defocus and image shift at the acquisition, and the camera.
 using System.Linq;
 using Rendario.Applications.Common.Omp.Interface;
@@ -14,11 +14,26 @@ namespace Rendario.Applications.Common.Tasks
 
         public MicroscopeImage Image => Result;
 
+        /// <summary>What the image is of, as the caller names it.</summary>
+        public string AcquisitionDescription { get; set; }
+
+        /// <summary>When set, the camera that it names acquires with its settings.</summary>
+        public Acquisition AcquisitionSettings { get; set; }
+
+        public IImageStorageParameters ImageStorageParameters { get; set; }
+
         public void Execute()
         {
             var instrument = OmpFactory.Instrument;
-            var camera = instrument.Acquisition.CurrentCamera ?? instrument.Detectors.Cameras.First();
-            var result = instrument.Acquisition.AcquireCcdImage(new CameraSetting(camera, camera.GetDefaultAcqParams()));
+            var camera = instrument.Detectors.Cameras.FirstOrDefault(c => c.Name == AcquisitionSettings?.Camera?.Name)
+                         ?? instrument.Acquisition.CurrentCamera ?? instrument.Detectors.Cameras.First();
+            var parameters = camera.GetDefaultAcqParams();
+            if (AcquisitionSettings?.Camera?.Name == camera.Name)
+            {
+                parameters.FromSharedAcquisition(AcquisitionSettings);
+            }
+
+            var result = instrument.Acquisition.AcquireCcdImage(new CameraSetting(camera, parameters));
             var magnification = instrument.Column.Optics.Projection.Magnification;
             var pixelSize = camera.Properties.PixelSize;
             var projection = instrument.Column.Optics.Projection;

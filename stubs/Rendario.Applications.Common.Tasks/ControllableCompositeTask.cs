@@ -20,6 +20,8 @@ namespace Rendario.Applications.Common.Tasks
 
         public event EventHandler<FeedbackSourceEventArgs> NotificationPosted;
 
+        public event EventHandler<EventArgs<double>> ProgressChanged;
+
         public TaskExecutionStatus ExecutionStatus { get; private set; } = TaskExecutionStatus.Unstarted;
 
         public void Execute()
@@ -39,6 +41,10 @@ namespace Rendario.Applications.Common.Tasks
             {
                 OnExecutionStatusChange(TaskExecutionStatus.Faulted);
                 throw;
+            }
+            finally
+            {
+                CleanUp();
             }
 
             OnExecutionStatusChange(TaskExecutionStatus.Ready);
@@ -64,6 +70,21 @@ namespace Rendario.Applications.Common.Tasks
         }
 
         protected abstract void OnExecute();
+
+        /// <summary>
+        /// Runs after each run, however it ended.
+        /// </summary>
+        protected virtual void CleanUp()
+        {
+        }
+
+        /// <summary>
+        /// Tells the listeners how far the run has come, in percent.
+        /// </summary>
+        protected void UpdateProgress(double percentage)
+        {
+            ProgressChanged?.Invoke(this, new EventArgs<double>(percentage));
+        }
 
         /// <summary>
         /// Runs one step of the task, once the task is not paused; a stopped task ends here.

@@ -4,12 +4,9 @@ using Rendario.SharedObjects;
 
 namespace Rendario.Applications.Common.Tasks
 {
-    public interface IAcquireImageTask : ITask
+    public interface IAcquireImageTask : IImagingTask
     {
         MicroscopeImage Result { get; }
-
-        /// <summary>The image acquired, as the callers that tag it name it; the same as Result.</summary>
-        MicroscopeImage Image { get; }
 
         MicroscopeImage WaitForResult();
     }

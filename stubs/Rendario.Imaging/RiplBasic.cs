@@ -35,6 +35,23 @@ namespace Rendario.Imaging
             return result;
         }
 
+        /// <summary>
+        /// The pixel-wise sum of two images of one size, in the first image's encoding.
+        /// </summary>
+        public RawImage Add(RawImage image, RawImage other)
+        {
+            var result = new RawImage(image.Size, image.Descriptor.Encoding, image.Descriptor.Bits, RawImage.Access.ReadWrite);
+            for (int y = 0; y < image.Size.Height; y++)
+            {
+                for (int x = 0; x < image.Size.Width; x++)
+                {
+                    result[x, y] = image[x, y] + other[x, y];
+                }
+            }
+
+            return result;
+        }
+
         public RawImage Abs(RawImage image)
         {
             return Map(image, Math.Abs);

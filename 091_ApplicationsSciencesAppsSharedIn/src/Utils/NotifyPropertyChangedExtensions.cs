@@ -36,5 +36,13 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Utils
             onChanged?.Invoke();
             return true;
         }
+
+        /// <summary>
+        /// Raises the event for the property, unchanged as it may be (a binding reads the value back).
+        /// </summary>
+        public static void RaisePropertyChanged(this INotifyPropertyChanged sender, PropertyChangedEventHandler propertyChanged, string propertyName)
+        {
+            propertyChanged?.Invoke(sender, new PropertyChangedEventArgs(propertyName));
+        }
     }
 }
