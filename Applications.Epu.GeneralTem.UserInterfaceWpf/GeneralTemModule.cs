@@ -60,6 +60,7 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
         public void Initialize()
         {
             Container.RegisterType<ICameraService, CameraService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<Rendario.Applications.Common.CalibrationsAccess.ICalibrationService, Rendario.Applications.Common.CalibrationsAccess.CalibrationService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IDoseRateService, DoseRateService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.Types.Services.IMicroscopeOpticsService, SciencesAppsShared.Types.Services.MicroscopeOpticsService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.Types.Services.IMicroscopeSettingsInputOptionsService, SciencesAppsShared.Types.Services.MicroscopeSettingsInputOptionsService>(new ContainerControlledLifetimeManager());

@@ -143,6 +143,9 @@ namespace Applications.Epu.ShellWpf.Tests
                 Assert.NotNull(container.Resolve<CalibrateI0TaskViewModel>());
                 Assert.NotNull(container.Resolve<CalibrateImageShiftsTaskViewModel>());
                 Assert.NotNull(container.Resolve<AtlasOpticsAlignmentTaskViewModel>());
+                Assert.NotNull(container.Resolve<Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services.IDoseRateService>());
+                Assert.NotNull(container.Resolve<ImageFiltersSettingsTaskViewModel>());
+                Assert.NotNull(container.Resolve<ActivatePhasePlateTaskViewModel>());
                 Assert.IsType<OfflineDecisionServiceConnectionSource>(container.Resolve<IDecisionServiceConnectionSource>());
                 Assert.NotNull(shell.Proxy.GetRuntimeChecksManager());
                 Assert.True(((EpuLandingPageDataService)shell.Proxy.GetEpuLandingPageDataService()).IsInitialized);
