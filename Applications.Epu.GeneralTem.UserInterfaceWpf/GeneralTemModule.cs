@@ -30,8 +30,10 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
     /// <summary>
     /// The general TEM services that EPU's screens use, one each: camera, dose rate, the cameras' settings revisors,
     /// the I0 preset, the projection mode switch and the presets' optics settings, the camera models and their view models' factories; and the general TEM tab (its ribbon tab, task list and task
-    /// view over one tab view model) in the shell's top, left and middle regions, as the tools tab stands there. The
-    /// tab's tasks stand on what no part holds yet (see 077), so none is added to it.
+    /// view over one tab view model) in the shell's top, left and middle regions, as the tools tab stands there; the
+    /// screens of the calibrations, the atlas optics alignment, the acquisition and optics settings, the image filters
+    /// and the phase plate activation, each with its task and view model. No part says how the tab lists its tasks, so
+    /// none is added to it.
     /// </summary>
     public class GeneralTemModule : IModule
     {
