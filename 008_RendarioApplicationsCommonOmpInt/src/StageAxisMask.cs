@@ -16,6 +16,7 @@ namespace Rendario.Applications.Common.Omp.Interface
         Alpha = A,
         Beta = B,
         SA_A = A,
+        XY = X | Y,
         AXIS_MASK_ALL = X | Y | Z | A | B,
     }
 }
