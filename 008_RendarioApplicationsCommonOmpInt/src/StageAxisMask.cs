@@ -15,6 +15,8 @@ namespace Rendario.Applications.Common.Omp.Interface
         B = 16,
         Alpha = A,
         Beta = B,
+        SA_A = A,
+        XY = X | Y,
         AXIS_MASK_ALL = X | Y | Z | A | B,
     }
 }

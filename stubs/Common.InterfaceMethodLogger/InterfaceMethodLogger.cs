@@ -63,9 +63,30 @@ namespace Common.InterfaceMethodLogger
         /// </summary>
         public TInterface Create<TObject, TInterface>(params object[] args)
         {
-            object instance = Activator.CreateInstance(typeof(TObject),
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
-            return Wrap<TInterface>(instance);
+            const BindingFlags constructors = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            try
+            {
+                return Wrap<TInterface>(Activator.CreateInstance(typeof(TObject), constructors, null, args, null));
+            }
+            catch (MissingMethodException)
+            {
+                // The binder doesn't see a proxy made by Wrap as its interface; a constructor is then picked by what
+                // each argument casts to.
+                var constructor = typeof(TObject).GetConstructors(constructors).FirstOrDefault(candidate => Accepts(candidate.GetParameters(), args));
+                if (constructor == null)
+                {
+                    throw;
+                }
+
+                return Wrap<TInterface>(constructor.Invoke(args));
+            }
+        }
+
+        private static bool Accepts(ParameterInfo[] parameters, object[] args)
+        {
+            return parameters.Length == args.Length && parameters.Select((parameter, i) => args[i] == null
+                ? !parameter.ParameterType.IsValueType
+                : parameter.ParameterType.IsInstanceOfType(args[i])).All(accepted => accepted);
         }
 
         private void Report(Severity severity, string message)

@@ -1,3 +1,4 @@
+using System;
 using Rendario.Applications.Common.Logging;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
@@ -93,7 +94,42 @@ public class TaskExecutionService : ITaskExecutionService
         parameters.FromSharedAcquisition(acquisition);
         automateColumnValvesService?.OpenColumnValves();
         statusUpdateService?.ReportStatus($"Acquiring {description} image..");
-        return WithStagePosition(new MicroscopeImage(camera.AcquireImage(parameters).RawImage), instrument);
+        var image = WithStagePosition(new MicroscopeImage(camera.AcquireImage(parameters).RawImage), instrument);
+        // The image's pixel size: the camera's, binned, over the projection's magnification.
+        var magnification = instrument.Column.Optics.Projection.Magnification;
+        if (magnification > 0)
+        {
+            var binning = Math.Max(1, acquisition.Camera.Binning.X);
+            image.SpatialScale = new SpatialScale(
+                new PhysicalPoint(new PhysicalValue(camera.Properties.PixelSize.X * binning / magnification, Unit.Meter), new PhysicalValue(camera.Properties.PixelSize.Y * binning / magnification, Unit.Meter)),
+                new PhysicalPoint(new PhysicalValue(0, Unit.Meter), new PhysicalValue(0, Unit.Meter)));
+        }
+
+        return image;
+    }
+
+    /// <summary>
+    /// Sets the optics (the preset's diffraction mode and camera length among them) and acquires
+    /// as <see cref="AcquireCcdImage"/> does; the offline shutters need no care.
+    /// </summary>
+    public MicroscopeImage AcquireCcdImageDiffraction(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+        bool ensureLowDoseShutters, IAcquireTestImageService acquireTestImageService = null, IStatusUpdateService progressReportingService = null,
+        Rendario.Applications.Common.Tasks.IAutomateColumnValvesService automateColumnValvesService = null)
+    {
+        return AcquireCcdImage(optics, acquisition, description, acquireImageTaskFactory, true, AcquireCcdImageOptions.LowDoseAcquisition, progressReportingService,
+            automateColumnValvesService: automateColumnValvesService);
+    }
+
+    /// <summary>
+    /// Acquires as <see cref="AcquireCcdImage"/> does, the optics set first; the camera hands no
+    /// intermediate images here, so the set holds the integrated image alone.
+    /// </summary>
+    public MicroscopeImage AcquirePreviewImage(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
+        ref IPreviewMicroscopeImageSet previewImageSet, IStatusUpdateService progressReportingService = null)
+    {
+        var image = AcquireCcdImage(optics, acquisition, description, acquireImageTaskFactory, true, AcquireCcdImageOptions.LowDoseAcquisition, progressReportingService, isPreview: true);
+        previewImageSet = new PreviewMicroscopeImageSet(image, new MicroscopeImage[0]);
+        return image;
     }
 
     /// <summary>
@@ -105,8 +141,8 @@ public class TaskExecutionService : ITaskExecutionService
     {
         SetStemOptics(optics, false);
         var instrument = InstrumentProvider.CreateInstrument();
-        var detector = instrument.Detectors.ScanningDetectors.FirstOrDefault(d => d.Name == acquisition.ScanningDetector?.Name)
-                       ?? instrument.Detectors.ScanningDetectors.First();
+        IScanningDetector detector = instrument.Detectors.StemDetectors.FirstOrDefault(d => d.Name == acquisition.ScanningDetector?.Name)
+                       ?? instrument.Detectors.StemDetectors.First();
         statusUpdateService?.ReportStatus($"Acquiring {description} image..");
         return WithStagePosition(new MicroscopeImage(instrument.Acquisition.AcquireImage(detector, new FullFrameScan())), instrument);
     }

@@ -14,20 +14,28 @@ namespace Rendario.Applications.Common.Services
             Ten,
             Fifteen,
             Twenty,
-            TwentyFive
+            TwentyFive,
+            EigthOfWidth,
+            QuarterOfWidth,
+            HalfOfWidth,
+            ThreeQuartersOfWidth,
+            FullWidth,
+            NoTapering = Zero
         }
 
         /// <summary>
         /// A Gaussian band edge: the radius in pixels and its smoothing width.
         /// </summary>
-        public class FilterSettings
+        public class FilterSettings : BandPassFilter
         {
-            public double Radius { get; set; }
-
-            public double Sigma { get; set; }
         }
 
         public string DisplayName { get; set; }
+
+        /// <summary>
+        /// The microscope preset whose optics and camera acquire the images that these filters compare.
+        /// </summary>
+        public string DefaultAssociatedMicroscopeSetting { get; set; }
 
         public bool RemoveXRays { get; set; }
 

@@ -18,15 +18,25 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         private static readonly Dictionary<string, (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set)> Accessors =
             new Dictionary<string, (Func<MicroscopeSettings, object>, Action<MicroscopeSettings, object>)>
             {
+                [MicroscopeConfigPropertyKeys.CameraBinning] = (s => s.Acquisition?.Camera?.Binning, (s, v) => GetCamera(s).Binning = (System.Drawing.Point)v),
+                [MicroscopeConfigPropertyKeys.CameraBinningX] = (s => s.Acquisition?.Camera?.Binning.X, (s, v) => GetCamera(s).Binning = new System.Drawing.Point((int)v, (int)v)),
+                [MicroscopeConfigPropertyKeys.ReadoutArea] = (s => s.Acquisition?.Camera?.ReadoutArea, (s, v) => GetCamera(s).ReadoutArea = (System.Drawing.Rectangle)v),
+                [MicroscopeConfigPropertyKeys.FixedReadoutArea] = CameraInput(MicroscopeConfigPropertyKeys.FixedReadoutArea),
+                [MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled] = CameraInput(MicroscopeConfigPropertyKeys.CetaNoiseReductionEnabled),
+                [MicroscopeConfigPropertyKeys.CetaFramesSummed] = CameraInput(MicroscopeConfigPropertyKeys.CetaFramesSummed),
                 [MicroscopeConfigPropertyKeys.CameraName] = (s => s.Acquisition?.Camera?.Name, (s, v) => GetCamera(s).Name = (string)v),
                 [MicroscopeConfigPropertyKeys.OpticsObject] = (s => s.Optics, (s, v) => s.Optics = (Optics)v),
+                [MicroscopeConfigPropertyKeys.OpticsBeamDiameter] = (s => s.Optics?.BeamDiameter, (s, v) => (s.Optics ?? (s.Optics = new Optics())).BeamDiameter = (double?)v),
                 [MicroscopeConfigPropertyKeys.Acquisition] = (s => s.Acquisition, (s, v) => s.Acquisition = (Acquisition)v),
                 [MicroscopeConfigPropertyKeys.CameraSpecificInputObject] = (s => s.Acquisition?.Camera?.CameraSpecificInput, (s, v) => GetCamera(s).CameraSpecificInput = (Dictionary<string, object>)v),
                 [MicroscopeConfigPropertyKeys.OptionsDdCameraOption] = (s => s.Options?.DdCameraOption, (s, v) => s.Options.DdCameraOption = (DirectDetectionCameraOption)v),
                 [MicroscopeConfigPropertyKeys.CameraExposureTime] = (s => s.Acquisition?.Camera?.ExposureTime, (s, v) => GetCamera(s).ExposureTime = (double)v),
                 [MicroscopeConfigPropertyKeys.ElectronCountingEnabled] = CameraInput(MicroscopeConfigPropertyKeys.ElectronCountingEnabled),
                 [MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled] = CameraInput(MicroscopeConfigPropertyKeys.AlignIntegratedImageEnabled),
-                [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings)
+                [MicroscopeConfigPropertyKeys.FractionationSettings] = CameraInput(MicroscopeConfigPropertyKeys.FractionationSettings),
+                [MicroscopeConfigPropertyKeys.OptionsOpticalModeFilter] = (s => s.Options?.OpticalModeFilter, (s, v) => s.Options.OpticalModeFilter = (Rendario.Applications.Common.CalibrationsAccess.OpticalModeFilter)v),
+                [MicroscopeConfigPropertyKeys.OptionsIsI0MeasurementAllowed] = (s => s.Options?.IsI0MeasurementAllowed, (s, v) => s.Options.IsI0MeasurementAllowed = (bool)v),
+                [MicroscopeConfigPropertyKeys.DirectCalibrationsI0Value] = (s => s.DirectCalibrations?.I0?.Value, (s, v) => s.DirectCalibrations.I0.Value = (double)v)
             };
 
         private readonly IModuleConfigurationService<MicroscopeSettings> _configuration;
@@ -34,9 +44,19 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         public MicroscopeConfigRepository(IModuleConfigurationService<MicroscopeSettings> configuration)
         {
             _configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
+            _configuration.ConfigurationChanged += (s, e) => CurrentPresetChanged?.Invoke(this, _configuration.CurrentKey);
         }
 
         public event EventHandler<SettingChangedEventArgs> SettingChanged;
+
+        public event EventHandler<string> CurrentPresetChanged;
+
+        public event EventHandler PresetsChanged;
+
+        public void RaiseCameraSpecificSettingChanged(string settingKey)
+        {
+            SettingChanged?.Invoke(this, new SettingChangedEventArgs(settingKey, GetMicroscopeSetting<object>(settingKey)));
+        }
 
         public string GetCurrentPreset()
         {
@@ -103,6 +123,8 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             {
                 assigner.Assign(preset.Value, _configuration.Get(preset.Key));
             }
+
+            PresetsChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private static (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set) GetAccessor(string settingKey)

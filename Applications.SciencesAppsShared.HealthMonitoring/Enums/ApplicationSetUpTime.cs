@@ -1,0 +1,12 @@
+namespace Applications.SciencesAppsShared.HealthMonitoring.Enums
+{
+    /// <summary>
+    /// The set-up steps whose time health monitoring records.
+    /// </summary>
+    public enum ApplicationSetUpTime
+    {
+        ImageFilterAcquisition,
+        OptimizedPosition,
+        ReferenceCorrectionCalibration
+    }
+}
