@@ -11,7 +11,7 @@ namespace Applications.Tomography.Utilities
     {
         public static InstrumentSettings Instance { get; } = new InstrumentSettings();
 
-        public bool IsInstrumentInTemMode() => OmpFactory.Instrument.Column.Mode.ColumnOperatingMode != ColumnOperatingMode.STEM;
+        public bool IsInstrumentInTemMode() => OmpFactory.Instrument.Column.Mode.ColumnOperatingMode == ColumnOperatingMode.TEM;
 
         public bool IsInstrumentInStemMode() => OmpFactory.Instrument.Column.Mode.ColumnOperatingMode == ColumnOperatingMode.STEM;
     }
