@@ -13,5 +13,6 @@ namespace Applications.Tomography.BusinessLogic.BatchPositions
         public BatchPositionStatus Status { get; set; }
         public IAlignmentTransformation BackwardAlignmentTransformation { get; set; }
         public ExposureArea PrimaryExposureArea { get; set; } = new ExposureArea();
+        public int? SampleSlotId { get; set; }
     }
 }

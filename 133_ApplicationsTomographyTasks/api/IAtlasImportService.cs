@@ -1,7 +1,14 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: written from its callers in this assembly (the atlas of the slot whose cartridge is on the stage, and the atlas of
+// a slot, each with its id); the multigrid session's host registers it.
+using System;
+using Applications.SciencesAppsShared.GridAtlas.Datamodel;
+
 namespace Applications.SciencesAppsShared.GridAtlas.BussinessLogic.AtlasImport
 {
     public interface IAtlasImportService
     {
+        Tuple<IAtlas, int> CurrentAtlas { get; }
+
+        Tuple<IAtlas, int> GetAtlasAndId(int slotId);
     }
 }

@@ -13,5 +13,9 @@ namespace Applications.Tomography.BusinessLogic.BatchPositions
         BatchPositionStatus Status { get; set; }
         IAlignmentTransformation BackwardAlignmentTransformation { get; set; }
         ExposureArea PrimaryExposureArea { get; }
+        /// <summary>
+        /// The autoloader slot of the grid the position lies on, in a multigrid session.
+        /// </summary>
+        int? SampleSlotId { get; }
     }
 }
