@@ -2,5 +2,6 @@ namespace Rendario.Applications.Common.Omp.Interface
 {
     public interface IImageStorageParameters
     {
+        string FileNamePrefix { get; }
     }
 }

@@ -99,6 +99,9 @@ namespace Applications.Tomography.Sequencer.Tests
                 {
                     var mdoc = File.ReadAllLines(Path.Combine(_folder, position.Name + ".mrc.mdoc"));
                     Assert.Equal(new[] { "TiltAngle = 0", "TiltAngle = 3", "TiltAngle = -3" }, mdoc.Where(l => l.StartsWith("TiltAngle")));
+                    var images = Directory.GetFiles(_folder, position.Name + "_*.mrc").Select(Path.GetFileName).OrderBy(f => f).ToArray();
+                    Assert.Equal(new[] { "_000_0.00_", "_001_3.00_", "_002_-3.00_" }, images.Select(f => f.Substring(position.Name.Length, f.IndexOf('_', position.Name.Length + 5) - position.Name.Length + 1)));
+                    Assert.All(images, f => Assert.True(new FileInfo(Path.Combine(_folder, f)).Length > 1024));
                 }
             }
         }

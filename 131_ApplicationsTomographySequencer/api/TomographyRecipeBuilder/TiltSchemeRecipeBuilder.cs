@@ -15,7 +15,7 @@ namespace Applications.Tomography.Sequencer.TomographyRecipeBuilder
     /// <summary>
     /// Steps from the first step of the tilt scheme through the angles of each branch: the stage
     /// tilts to the angle of the step,
-    /// an image of the position is acquired there and its metadata join the series' mdoc file,
+    /// an image of the position is acquired there, saved to the output folder, and its metadata join the series' mdoc file,
     /// which is written at the end; the series then ends succeeded, or failed when a step fails.
     /// </summary>
     public class TiltSchemeRecipeBuilder : IRecipeBuilder
@@ -72,6 +72,7 @@ namespace Applications.Tomography.Sequencer.TomographyRecipeBuilder
             return new List<ITask>
             {
                 _recipeLibrary.CreateActivity<AcquireTiltImageActivityBuilder>(),
+                _recipeLibrary.CreateActivity<SaveImageActivityBuilder>(),
                 _recipeLibrary.CreateActivity<ConvertMetadataActivityBuilder>()
             };
         }
