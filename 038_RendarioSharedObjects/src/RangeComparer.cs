@@ -1,6 +1,6 @@
 using System;
 
-namespace Rendario.SharedObjects
+namespace Rendario
 {
     /// <summary>
     /// Compares doubles that come from measurement and arithmetic: values that differ by no more than

@@ -6,6 +6,8 @@ namespace Applications.Tomography.Utilities
 {
     public class InstrumentSettings : IInstrumentSettings
     {
+        public static InstrumentSettings Instance { get; } = new InstrumentSettings();
+
         public bool IsInstrumentInTemMode() => OmpFactory.Instrument.Column.Mode.ColumnOperatingMode == ColumnOperatingMode.TEM;
 
         public bool IsInstrumentInStemMode() => OmpFactory.Instrument.Column.Mode.ColumnOperatingMode == ColumnOperatingMode.STEM;

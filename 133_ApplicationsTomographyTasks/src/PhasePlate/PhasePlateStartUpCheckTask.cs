@@ -81,7 +81,7 @@ namespace Applications.Tomography.Tasks.PhasePlate
             {
                 if (exposureOpticsValues.BeamDiameter != null && presetOpticsValues.BeamDiameter != null)
                 {
-                    correctBeamDiameterOrIntensity = Rendario.SharedObjects.RangeComparer.Compare(exposureOpticsValues.BeamDiameter.Value,presetOpticsValues.BeamDiameter.Value) == 0;
+                    correctBeamDiameterOrIntensity = Rendario.RangeComparer.Compare(exposureOpticsValues.BeamDiameter.Value,presetOpticsValues.BeamDiameter.Value) == 0;
                 }
 
             }
@@ -89,7 +89,7 @@ namespace Applications.Tomography.Tasks.PhasePlate
             {
                 if (exposureOpticsValues.Intensity != null && presetOpticsValues.Intensity != null)
                 {
-                    correctBeamDiameterOrIntensity = Rendario.SharedObjects.RangeComparer.Compare(exposureOpticsValues.Intensity.Value, presetOpticsValues.Intensity.Value) == 0;
+                    correctBeamDiameterOrIntensity = Rendario.RangeComparer.Compare(exposureOpticsValues.Intensity.Value, presetOpticsValues.Intensity.Value) == 0;
                 }
             }
 

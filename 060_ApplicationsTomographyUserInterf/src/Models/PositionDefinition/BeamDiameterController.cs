@@ -270,7 +270,7 @@ namespace Applications.Tomography.UserInterfaceWpf.Models.PositionDefinition
         {
             // Two nulls count as equal; a null and a value never do.
             return (!valueA.HasValue && !valueB.HasValue)
-                   || (valueA.HasValue && valueB.HasValue && Rendario.SharedObjects.RangeComparer.Compare(valueA.Value, valueB.Value) == 0);
+                   || (valueA.HasValue && valueB.HasValue && Rendario.RangeComparer.Compare(valueA.Value, valueB.Value) == 0);
         }
     }
 }
