@@ -53,6 +53,17 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// The STEM deflectors, which shift the scanned image.
         /// </summary>
         StemDeflector = PhysicalPixel + 1,
+        /// <summary>
+        /// The frame of the acquired images, in which the reference correction of a preset's basic moves is kept.
+        /// </summary>
+        ImagingCoordinateSystem = StemDeflector + 1,
+        /// <summary>
+        /// The frame of the displayed images, in which the reference correction between stage and image-beam shift moves is kept.
+        /// </summary>
+        DisplayCoordinateSystem = StemDeflector + 2,
+        // Names the reference correction tasks use for the systems they move in: the stage, the image-beam shift.
+        StageRaw = Stage,
+        ImageScanRotatedFlipped = ImageShift,
         // Names the atlas tasks use for the same systems: pixels of the acquired (moving) image, the stage, the objective image shift.
         Image = Pixel,
         MovingImage = Pixel,

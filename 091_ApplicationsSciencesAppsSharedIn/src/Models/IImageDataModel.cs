@@ -22,6 +22,11 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Models
         string Description { get; set; }
 
         /// <summary>
+        /// The region of the image that the display highlights, in image pixels; empty for none.
+        /// </summary>
+        System.Windows.Rect HighlightRect { get; set; }
+
+        /// <summary>
         /// Clears the image.
         /// </summary>
         void Reset();

@@ -14,6 +14,7 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Models
         private MicroscopeImage _microscopeImage;
         private string _label;
         private string _description;
+        private System.Windows.Rect _highlightRect;
 
         public ImageDataModel()
         {
@@ -45,6 +46,12 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Models
         {
             get => _description;
             set => this.SetProperty(PropertyChanged, ref _description, value, nameof(Description));
+        }
+
+        public System.Windows.Rect HighlightRect
+        {
+            get => _highlightRect;
+            set => this.SetProperty(PropertyChanged, ref _highlightRect, value, nameof(HighlightRect));
         }
 
         public virtual void Reset()

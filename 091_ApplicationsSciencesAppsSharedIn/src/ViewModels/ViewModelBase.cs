@@ -92,6 +92,14 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             return true;
         }
 
+        /// <summary>
+        /// Stores the value under the given property's name and raises PropertyChanged when it differs.
+        /// </summary>
+        protected bool SetProperty<T>(T value, string propertyName)
+        {
+            return SetProperty(value, (Action<(T oldValue, T newValue)>)null, null, propertyName);
+        }
+
         protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

@@ -10,6 +10,7 @@ namespace Applications.Tomography.GeneralTem.UserInterfaceWpf.ViewModels.Referen
     using Applications.SciencesAppsShared.InfrastructureWpf.Annotations;
     using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 
+    using Rendario.Applications.Common.CalibrationsAccess;
     using Rendario.Applications.Common.Services;
 
     using Applications.SciencesAppsShared.Types.MicroscopeConfig;
