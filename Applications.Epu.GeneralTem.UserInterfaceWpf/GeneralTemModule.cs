@@ -32,7 +32,8 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
     /// the I0 preset, the projection mode switch and the presets' optics settings, the camera models and their view models' factories; and the general TEM tab (its ribbon tab, task list and task
     /// view over one tab view model) in the shell's top, left and middle regions, as the tools tab stands there; the
     /// screens of the calibrations, the atlas optics alignment, the acquisition and optics settings, the image filters
-    /// and the phase plate activation, each with its task and view model. No part says how the tab lists its tasks, so
+    /// and the phase plate activation, each with its task and view model; the reference correction's task model, with its
+    /// measurements and store, and the auto-functions that its screen runs. No part says how the tab lists its tasks, so
     /// none is added to it.
     /// </summary>
     public class GeneralTemModule : IModule
@@ -129,6 +130,18 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.IConditionPhasePlateTaskFactory, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.ConditionPhasePlateTaskFactory>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IActivatePhasePlateTask, ActivatePhasePlateTask>(new ContainerControlledLifetimeManager());
             Container.RegisterType<ActivatePhasePlateTaskViewModel>(new ContainerControlledLifetimeManager());
+
+            // The reference correction: its store of corrections, the presets allowed with the corrections each gets, the
+            // measurements' factory and the task model over them; the auto-functions that its screen runs, at the selected preset.
+            Container.RegisterType<SciencesAppsShared.Types.Services.IReferenceCorrectionService, SciencesAppsShared.Types.Services.ReferenceCorrectionService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<Rendario.Applications.Common.CalibrationsAccess.IMicroscopeImagingContextProxy, Rendario.Applications.Common.CalibrationsAccess.MicroscopeImagingContextProxy>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Services.IAllowedReferenceCorrections, SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Services.AllowedReferenceCorrections>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.AutoFunctions.BusinessLogic.ReferenceCorrection.IReferenceCorrectionTaskFactory, SciencesAppsShared.AutoFunctions.BusinessLogic.ReferenceCorrection.ReferenceCorrectionTaskFactory>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.ReferenceCorrection.IReferenceCorrectionTaskModel, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.ReferenceCorrection.ReferenceCorrectionTaskModel>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Services.IAutoFunctionDefaultPresetService, SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Services.AutoFunctionDefaultPresetService>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Models.AutofocusAutoFunctionTask>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Models.AutoEucentricStageTiltAutoFunctionTask>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Models.AutoEucentricBeamTiltAutoFunctionTask>(new ContainerControlledLifetimeManager());
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());
             RegisterViews();

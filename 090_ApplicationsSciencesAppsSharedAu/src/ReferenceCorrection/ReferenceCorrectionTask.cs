@@ -64,13 +64,14 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.ReferenceC
         protected override void OnExecute()
         {
             var settings = _microscopeConfigRepository.GetSettingsForPreset(PresetName);
-            var context = _imagingContextProxy.GetContext(settings.Optics, settings.Acquisition);
-            var correction = new Matrix();
-            bool correct = VerifyExisting && _referenceCorrectionService.TryGetCorrection(context, CorrectionSystem, out correction);
-
             UpdateProgress(0);
             ShowMessage($"Acquiring the reference image at {PresetName}");
             var left = Acquire(settings, true);
+
+            // The context is the instrument's, now at the preset's optics.
+            var context = _imagingContextProxy.GetContext(settings.Optics, settings.Acquisition);
+            var correction = new Matrix();
+            bool correct = VerifyExisting && _referenceCorrectionService.TryGetCorrection(context, CorrectionSystem, out correction);
             ExecuteSubTask(() => Send(left, "LeftImage"));
 
             // A quarter of the field of view away, then back (with the correction when one is verified).
