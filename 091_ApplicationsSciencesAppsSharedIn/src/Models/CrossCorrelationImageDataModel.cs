@@ -34,6 +34,8 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Models
 
         public double CircleDiameter { get; set; } = 10;
 
+        public bool IsFitImage { get; set; }
+
         public override void Reset()
         {
             base.Reset();

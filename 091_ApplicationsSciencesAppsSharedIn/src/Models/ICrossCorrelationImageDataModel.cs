@@ -28,5 +28,10 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Models
         double LineWidth { get; }
 
         double CircleDiameter { get; }
+
+        /// <summary>
+        /// Whether the image shows a fit rather than a correlation; a fit gets no correlation overlay.
+        /// </summary>
+        bool IsFitImage { get; set; }
     }
 }

@@ -9,6 +9,7 @@ using Applications.SciencesAppsShared.HealthMonitoring.Events;
 using Applications.SciencesAppsShared.InfrastructureWpf.Events;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Services;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 using Rendario;
 using Rendario.Applications.Common.Logging;

@@ -5,6 +5,7 @@ using Applications.SciencesAppsShared.HealthMonitoring.Enums;
 using Applications.SciencesAppsShared.HealthMonitoring.Events;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Services;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
