@@ -33,7 +33,7 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
     /// view over one tab view model) in the shell's top, left and middle regions, as the tools tab stands there; the
     /// screens of the calibrations, the atlas optics alignment, the acquisition and optics settings, the image filters
     /// and the phase plate activation, each with its task and view model; the reference correction's task model, with its
-    /// measurements and store, and the auto-functions that its screen runs. No part says how the tab lists its tasks, so
+    /// measurements and store, and the auto-functions that its screen runs; the optimized position task with its view models. No part says how the tab lists its tasks, so
     /// none is added to it.
     /// </summary>
     public class GeneralTemModule : IModule
@@ -59,6 +59,12 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
         /// </summary>
         public static string PhasePlateSettingsFilePath =>
             System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EPU", "PhasePlateSettings.xml");
+
+        /// <summary>
+        /// The file that holds the system configuration parameters.
+        /// </summary>
+        public static string SystemConfigurationParametersFilePath =>
+            System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EPU", "SystemConfigurationParameters.xml");
 
         public void Initialize()
         {
@@ -142,6 +148,15 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Models.AutofocusAutoFunctionTask>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Models.AutoEucentricStageTiltAutoFunctionTask>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Models.AutoEucentricBeamTiltAutoFunctionTask>(new ContainerControlledLifetimeManager());
+
+            // The optimized position: its auto-function over the instrument, measured at the selected preset and image filters,
+            // the found position kept in the system configuration parameters in the user's EPU folder; the task, its input and screen view models.
+            Container.RegisterInstance<SciencesAppsShared.Calibrations.Datamodel.ISystemConfigurationParameters>(new SciencesAppsShared.Calibrations.Datamodel.SystemConfigurationParameters(SystemConfigurationParametersFilePath));
+            Container.RegisterType<SciencesAppsShared.AutoFunctions.BusinessLogic.AutoFunctions.IOptimizedPositionAutoFunction, SciencesAppsShared.AutoFunctions.BusinessLogic.AutoFunctions.OptimizedPositionAutoFunction>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.AutoFunctions.BusinessLogic.OptimizedPosition.IOptimizedPositionSettingsManager, SciencesAppsShared.AutoFunctions.BusinessLogic.OptimizedPosition.OptimizedPositionSettingsManager>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.OptimizedPosition.Interfaces.IOptimizedPositionTask, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.OptimizedPosition.TemOptimizedPositionTask>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels.OptimizedPosition.OptimizedPositionInputViewModel>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels.OptimizedPosition.OptimizedPositionTaskViewModel>(new ContainerControlledLifetimeManager());
 
             Container.RegisterType<GeneralTemViewModel>(new ContainerControlledLifetimeManager());
             RegisterViews();
