@@ -7,5 +7,10 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Models
     /// </summary>
     public interface IStagePositionDataModel : IDisposable
     {
+        /// <summary>
+        /// Where the stage stands now on the image, in image pixels; null when the image holds no pixel size or stage
+        /// position, or there is no instrument.
+        /// </summary>
+        System.Windows.Point? ActualStagePosition { get; }
     }
 }
