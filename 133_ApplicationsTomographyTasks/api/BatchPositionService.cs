@@ -1,11 +1,14 @@
 // Added: the batch positions' images and file as the tasks reach them, written from its callers: a position's images lie
-// in the session's batch folder, named after the position, the image type and the exposure area, and a position's status
-// is kept in the batch positions list file there.
+// in the session's batch folder under the names that the batch directory helper (139) gives the screens' images, an
+// exposure area's image also named after the area's index, and a position's status is kept in the batch positions list
+// file there.
 using System;
 using System.IO;
 using System.Linq;
 using Applications.SciencesAppsShared.Types.Helpers;
+using Applications.Tomography.BusinessLogic.Persistence;
 using Applications.Tomography.Datamodel;
+using Rendario.Applications.Common.Services;
 using Rendario.Applications.Common.Types;
 using Rendario.SharedObjects;
 
@@ -15,17 +18,21 @@ namespace Applications.Tomography.BusinessLogic.BatchPositions
     {
         private readonly IDataContractToXml<IBatchPositionsList> _dataContractToXml;
         private readonly IBatchPositionsListXmlFileHandler _fileHandler;
+        private readonly IBatchDirectoryHelper _batchDirectoryHelper;
 
-        public BatchPositionService(string sessionDataPath, IDataContractToXml<IBatchPositionsList> dataContractToXml, IDirectoryHelper directoryHelper)
+        public BatchPositionService(string sessionDataPath, IDataContractToXml<IBatchPositionsList> dataContractToXml, IDirectoryHelper directoryHelper,
+            IStatusUpdateService statusUpdateService)
         {
             _dataContractToXml = dataContractToXml ?? throw new ArgumentNullException(nameof(dataContractToXml));
-            _fileHandler = new BatchPositionFileHandlerFactory(dataContractToXml, directoryHelper).Create(sessionDataPath);
+            var factory = new BatchPositionFileHandlerFactory(dataContractToXml, directoryHelper);
+            _fileHandler = factory.Create(sessionDataPath);
+            _batchDirectoryHelper = new BatchDirectoryHelper(new ParameterAccessor(sessionDataPath, factory), statusUpdateService, directoryHelper);
         }
 
         private string BatchDirectory => Path.GetDirectoryName(_fileHandler.XmlFilePath);
 
         public string GetImagePath(IBatchPosition batchPosition, BatchImageType imageType) =>
-            Path.Combine(BatchDirectory, $"{batchPosition.Name}_{imageType}.mrc");
+            _batchDirectoryHelper.GetBatchImagePath(imageType, batchPosition.Name);
 
         public string GetImagePath(IBatchPosition batchPosition, BatchImageType imageType, int exposureAreaIndex) =>
             Path.Combine(BatchDirectory, $"{batchPosition.Name}_{imageType}_{exposureAreaIndex}.mrc");

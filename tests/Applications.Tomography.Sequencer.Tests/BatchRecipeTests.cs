@@ -9,6 +9,7 @@ using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using Applications.Tomography.BusinessLogic;
 using Applications.Tomography.BusinessLogic.BatchPositions;
+using Applications.Tomography.BusinessLogic.Persistence;
 using Applications.Tomography.Datamodel;
 using Applications.Tomography.HealthMonitoring.Events;
 using Applications.Tomography.Sequencer.CompositeActivity;
@@ -16,6 +17,9 @@ using Applications.Tomography.Sequencer.TomographyRecipeBuilder;
 using Applications.Tomography.Sequencer.TomographyRecipeBuilder.BatchRecipeBuilder;
 using Applications.Tomography.Tasks;
 using Applications.Tomography.Tasks.Data;
+using Applications.Tomography.UserInterfaceWpf.Models;
+using Applications.Tomography.UserInterfaceWpf.Models.BatchPositions;
+using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 using Applications.Tomography.Utilities;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
@@ -41,22 +45,31 @@ namespace Applications.Tomography.Sequencer.Tests
             using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
             {
                 var stage = provider.CreateInstrument().Column.Stage;
-                var positions = new[]
+                // The batch positions screen adds the positions, with their search images, to the session's list (060).
+                var status = new StatusUpdateService();
+                var accessor = new ParameterAccessor(_folder, new BatchPositionFileHandlerFactory(new DataContractToXml<IBatchPositionsList>(typeof(BatchPositionsList)), new DirectoryHelper()));
+                accessor.GetBatchPositionsListFileHandler().CreateDefaultFileIfItDoesNotExist(() => new BatchPositionsList());
+                var dataAccess = new BatchPositionsDataAccess(accessor, status, new BatchDirectoryHelper(accessor, status, new DirectoryHelper()), new DirectoryHelper(), new FileSystemProvider(), new MicroscopeImageReaderFactory());
+                foreach (var (name, x, y) in new[] { ("Position_1", 2e-6, -1e-6), ("Position_2", -3e-6, 4e-6) })
                 {
-                    new BatchPosition { Name = "Position_1", StagePosition = new StagePosition(2e-6, -1e-6, 0, 0, 0), Status = BatchPositionStatus.Acquiring },
-                    new BatchPosition { Name = "Position_2", StagePosition = new StagePosition(-3e-6, 4e-6, 0, 0, 0), Status = BatchPositionStatus.Acquiring }
-                };
+                    var search = new AcquireImageTask();
+                    search.Execute();
+                    var model = new BatchPositionDataModel(1, name) { StagePosition = new StagePosition(x, y, 0) };
+                    Assert.True(dataAccess.AddBatchPosition(dataAccess.ValidateBatchPosition(model, true, search.Result, new LamellaParameters()).Value, search.Result, null, 0));
+                }
+                // No part loads the list into the batch: the host hands its entries on as the batch's positions.
+                var positions = dataAccess.LoadBatchPositions().Cast<BatchPositionParameters>().Select(p => new BatchPosition
+                    { Name = p.Name, StagePosition = new StagePosition(p.StagePositionX, p.StagePositionY, p.StagePositionZ, p.StagePositionA, 0), Status = p.BatchPositionStatus }).ToArray();
                 var presets = new MicroscopeConfigRepository(new ModuleConfigurationService<MicroscopeSettings>(
                     Path.Combine(_folder, "Presets.xml"), "Exposure", "PrimaryAcquisitionExposure", "Search"));
-                var batchPositions = new BatchPositionService(_folder, new DataContractToXml<IBatchPositionsList>(), new DirectoryHelper());
-                // The search and tracking images that the batch's set-up saved for each position.
+                var batchPositions = new BatchPositionService(_folder, new DataContractToXml<IBatchPositionsList>(typeof(BatchPositionsList)), new DirectoryHelper(), status);
+                // The tracking images that the batch's preparation saves for each position.
                 foreach (var position in positions)
-                    foreach (var type in new[] { BatchImageType.Search, BatchImageType.Tracking })
-                    {
-                        var acquisition = new AcquireImageTask();
-                        acquisition.Execute();
-                        new MicroscopeImageWriter().Save(batchPositions.GetImagePath(position, type), acquisition.Result, false);
-                    }
+                {
+                    var acquisition = new AcquireImageTask();
+                    acquisition.Execute();
+                    new MicroscopeImageWriter().Save(batchPositions.GetImagePath(position, BatchImageType.Tracking), acquisition.Result, false);
+                }
                 var data = new TomoActivityData
                 {
                     BatchParameters = new BatchParameters(positions),
@@ -66,7 +79,6 @@ namespace Applications.Tomography.Sequencer.Tests
                     LastTiltData = new LastTiltData(),
                     TomoSequencerSettings = new SequencerSettings { MicroscopeSettingsService = presets }
                 };
-                var status = new StatusUpdateService();
                 var messages = new List<string>();
                 status.MessageReported += (s, e) => messages.Add(e.Message);
                 var services = new TomoActivityServices
@@ -94,7 +106,7 @@ namespace Applications.Tomography.Sequencer.Tests
 
                 Assert.Equal(new[] { (2e-6, -1e-6, -3.0), (-3e-6, 4e-6, -3.0) }, reached);
                 Assert.Equal(2, messages.Count(m => m.StartsWith("Revisiting position")));
-                Assert.All(positions, p => Assert.Equal(BatchPositionStatus.Done, p.Status));
+                Assert.All(dataAccess.LoadBatchPositions(), p => Assert.Equal(BatchPositionStatus.Done, p.BatchPositionStatus));
                 foreach (var position in positions)
                 {
                     var mdoc = File.ReadAllLines(Path.Combine(_folder, position.Name + ".mrc.mdoc"));
