@@ -60,6 +60,10 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         CoordinatePixel = Pixel,
         CoordinateCommonStage = Stage,
         LinearizedStage = Stage,
-        ObjectiveImageShift = ImageShift
+        ObjectiveImageShift = ImageShift,
+        // Names the tomography acquisition simulation uses: the image's pixels, its reference orientation in metres, the image-beam shift.
+        ScanningImageInMeters = Pixel,
+        RadialCartesianInMeters = Reference,
+        BeamXXmradYYmrad = ImageShift
     }
 }

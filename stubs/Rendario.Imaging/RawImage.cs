@@ -109,6 +109,31 @@ namespace Rendario.Imaging
         {
         }
 
+        /// <summary>
+        /// A copy of a 16-bit grey bitmap's pixels, as 16-bit unsigned pixels.
+        /// </summary>
+        public RawImage(Bitmap bitmap)
+            : this(bitmap.Size, Encoding.UnsignedInt, 16, Access.ReadWrite)
+        {
+            if (bitmap.PixelFormat != System.Drawing.Imaging.PixelFormat.Format16bppGrayScale)
+            {
+                throw new NotSupportedException($"A {bitmap.PixelFormat} bitmap is not a 16-bit grey image.");
+            }
+
+            var data = bitmap.LockBits(new Rectangle(Point.Empty, bitmap.Size), System.Drawing.Imaging.ImageLockMode.ReadOnly, bitmap.PixelFormat);
+            try
+            {
+                for (int y = 0; y < bitmap.Height; y++)
+                {
+                    Marshal.Copy(data.Scan0 + y * data.Stride, buffer, y * Descriptor.StrideY, bitmap.Width * 2);
+                }
+            }
+            finally
+            {
+                bitmap.UnlockBits(data);
+            }
+        }
+
         private RawImage(Size size, Encoding encoding, int bits, Access access, int strideY)
         {
             if (size.Width <= 0 || size.Height <= 0)

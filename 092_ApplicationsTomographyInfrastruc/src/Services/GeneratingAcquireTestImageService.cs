@@ -26,6 +26,8 @@ using ICalibrationService = Rendario.Applications.Common.CalibrationsAccess.ICal
 using Bitmap = System.Drawing.Bitmap;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
+using Vector = System.Windows.Vector;
+using RangeComparer = Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimulation.RangeComparer;
 
 namespace Applications.Tomography.InfrastructureWpf.Services
 {
