@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Rendario.Applications.Common.Services;
 
 namespace Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimulation
 {

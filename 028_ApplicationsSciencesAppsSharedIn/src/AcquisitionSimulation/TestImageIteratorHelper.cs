@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using Rendario.Applications.Common.Services;
 
 namespace Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimulation
 {
