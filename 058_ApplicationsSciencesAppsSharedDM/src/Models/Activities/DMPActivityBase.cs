@@ -1,5 +1,5 @@
 // Added: the activity of an acquisition run that is registered at the DMP server and the camera offload service,
-// written from its callers (DMPHierarchicalActivityBase here, the tomograph activity of the tilt images in 133).
+// written from its callers (DMPHierarchicalActivityBase here; the image storage parameters factory of 133, left out of its build).
 // It keeps the activity's life (start, stop with a result, cancel); where the DMP service of an activity registers
 // it, no part holds (IDMPServiceActivity has no members), so an activity keeps the DMP id it is handed.
 using System;
