@@ -14,5 +14,6 @@ namespace Applications.Tomography.BusinessLogic.BatchPositions
         public IAlignmentTransformation BackwardAlignmentTransformation { get; set; }
         public ExposureArea PrimaryExposureArea { get; set; } = new ExposureArea();
         public int? SampleSlotId { get; set; }
+        public bool UsePhasePlate { get; set; }
     }
 }

@@ -17,5 +17,9 @@ namespace Applications.Tomography.BusinessLogic.BatchPositions
         /// The autoloader slot of the grid the position lies on, in a multigrid session.
         /// </summary>
         int? SampleSlotId { get; }
+        /// <summary>
+        /// Whether the position was defined with the phase plate (the batch positions list's UsePhasePlate).
+        /// </summary>
+        bool UsePhasePlate { get; }
     }
 }

@@ -52,6 +52,7 @@ namespace Applications.Tomography.Tasks
         internal static string MoveToTemplateAreaActivity_MoveByStageShift => ResourceManager.GetString("MoveToTemplateAreaActivity_MoveByStageShift", Culture);
         internal static string MrcFileExtension => ResourceManager.GetString("MrcFileExtension", Culture);
         internal static string OptimizedPositionMismatchError => ResourceManager.GetString("OptimizedPositionMismatchError", Culture);
+        internal static string PhasePlateBatchComplianceCheck_PositionWithoutPhasePlate => ResourceManager.GetString("PhasePlateBatchComplianceCheck_PositionWithoutPhasePlate", Culture);
         internal static string PhasePlateNotInserted => ResourceManager.GetString("PhasePlateNotInserted", Culture);
         internal static string PhasePlateStartUpCheckPresetIncompatibilityErrorDescription => ResourceManager.GetString("PhasePlateStartUpCheckPresetIncompatibilityErrorDescription", Culture);
         internal static string PhasePlateStartUpCheckProbeModeIncompatibilityErrorDescription => ResourceManager.GetString("PhasePlateStartUpCheckProbeModeIncompatibilityErrorDescription", Culture);

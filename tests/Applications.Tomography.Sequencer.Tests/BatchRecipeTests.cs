@@ -57,7 +57,7 @@ namespace Applications.Tomography.Sequencer.Tests
                 }
                 // No part loads the list into the batch: the host hands its entries on as the batch's positions.
                 var positions = dataAccess.LoadBatchPositions().Cast<BatchPositionParameters>().Select(p => new BatchPosition
-                    { Name = p.Name, StagePosition = new StagePosition(p.StagePositionX, p.StagePositionY, p.StagePositionZ, p.StagePositionA, 0), Status = p.BatchPositionStatus }).ToArray();
+                    { Name = p.Name, StagePosition = new StagePosition(p.StagePositionX, p.StagePositionY, p.StagePositionZ, p.StagePositionA, 0), Status = p.BatchPositionStatus, UsePhasePlate = p.UsePhasePlate }).ToArray();
                 var presets = new MicroscopeConfigRepository(new ModuleConfigurationService<MicroscopeSettings>(
                     Path.Combine(_folder, "Presets.xml"), "Exposure", "PrimaryAcquisitionExposure", "Search"));
                 var batchPositions = new BatchPositionService(_folder, new DataContractToXml<IBatchPositionsList>(typeof(BatchPositionsList)), new DirectoryHelper(), status);
