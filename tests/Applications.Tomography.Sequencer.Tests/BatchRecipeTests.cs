@@ -95,6 +95,8 @@ namespace Applications.Tomography.Sequencer.Tests
                 var library = new RecipeLibrary(data, services);
                 var builder = new BatchPositionRecipeBuilder(data, services, library, new RecipeBuilderFactory(data, services, library));
 
+                new BatchPreparationRecipeBuilder(services, data, library).BuildRecipe().Execute();
+                Assert.Empty(messages);
                 var reached = new List<(double, double, double)>();
                 foreach (var position in positions)
                 {
