@@ -5,8 +5,10 @@ using Applications.SciencesAppsShared.Types.AtlasAlignment;
 using Applications.Tomography.BusinessLogic.BatchPositions;
 using Applications.Tomography.Datamodel;
 using Applications.Tomography.Tasks.Data;
+using Applications.Tomography.Tasks.PhasePlate;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
+using Rendario.Applications.Common.Tasks;
 using Rendario.SharedObjects;
 using Xunit;
 
@@ -14,6 +16,37 @@ namespace Applications.Tomography.Tasks.Tests
 {
     public class BatchFailureTests
     {
+        private class Session : ISessionParameters
+        {
+            public string SessionId => "1";
+            public string SessionName => "Batch";
+            public bool BatchMode => true;
+            public bool HelicalMode => false;
+            public bool IsMultigridSession => false;
+            public SpecimenType SpecimenType => default;
+            public DoseFractionsFormat DoseFractionsFormat => default;
+            public bool SendEmailNotification => false;
+            public string EmailRecipientsList => null;
+            public Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.IDMPSession DMPSession => null;
+        }
+
+        [Fact]
+        public void The_phase_plate_check_of_a_batch_stops_it_at_a_position_defined_without_the_phase_plate()
+        {
+            var positions = new[] { new BatchPosition { Name = "Position 1", UsePhasePlate = true }, new BatchPosition { Name = "Position 2", UsePhasePlate = true } };
+            var status = new StatusUpdateService();
+            var errors = new List<string>();
+            status.MessageReported += (s, e) => errors.Add(e.Message);
+            var data = new TomoActivityData { BatchParameters = new BatchParameters(positions), SessionParameters = new Session() };
+            var check = new PhasePlateBatchComplianceCheckActivityBuilder { TomoActivityData = data, TomoActivityServices = new TomoActivityServices { StatusUpdateService = status } }.Build();
+            check.Execute();
+            Assert.Empty(errors);
+
+            positions[1].UsePhasePlate = false;
+            Assert.Throws<TaskStoppedException>(() => check.Execute());
+            Assert.Single(errors, m => m.Contains("Position 2"));
+        }
+
         [Fact]
         public void A_position_outside_the_stage_limits_fails_its_revisit_leaves_the_stage_and_its_status_and_is_reported_failed_on_the_next_run()
         {
