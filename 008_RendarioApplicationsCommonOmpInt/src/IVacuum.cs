@@ -12,5 +12,6 @@ namespace Rendario.Applications.Common.Omp.Interface
         ValveState ColumnValvesState { get; }
         void OpenColumnValves();
         void CloseColumnValves();
+        bool IsColumnBufferCycleSupported { get; }
     }
 }

@@ -1,4 +1,3 @@
-using Applications.SciencesAppsShared.Sequencer.Datamodel;
 using Applications.Tomography.BusinessLogic;
 using Applications.Tomography.Datamodel;
 using Applications.Tomography.Utilities;

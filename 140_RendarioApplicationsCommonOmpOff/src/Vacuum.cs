@@ -19,6 +19,9 @@ namespace Rendario.Applications.Common.Omp.Offline
 
         public void CloseColumnValves() => SetColumnValvesState(ValveState.Closed);
 
+        // The offline instrument has no column buffer to cycle.
+        public bool IsColumnBufferCycleSupported => false;
+
         private void SetColumnValvesState(ValveState state)
         {
             Log.Developer1.Information($"Column valves {state}.");
