@@ -75,6 +75,8 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         // Names the tomography acquisition simulation uses: the image's pixels, its reference orientation in metres, the image-beam shift.
         ScanningImageInMeters = Pixel,
         RadialCartesianInMeters = Reference,
-        BeamXXmradYYmrad = ImageShift
+        BeamXXmradYYmrad = ImageShift,
+        // The name the helical image shift uses for the stage's X-Y plane.
+        XY = Stage
     }
 }

@@ -90,6 +90,8 @@ namespace Applications.Tomography.Tasks.Data
 
     public interface IRodDirectionHelper
     {
+        /// <summary>The unit vector of the rod's direction in the stage's X-Y plane, as seen at the given stage tilt angle.</summary>
+        System.Drawing.SizeF GetProjectedRodDirectionReferenceVector(double tiltAngle);
     }
 
     public interface IHolderPredictionParameters
