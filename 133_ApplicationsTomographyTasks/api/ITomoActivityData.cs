@@ -24,6 +24,7 @@ namespace Applications.Tomography.Tasks.Data
         IDoseParameters DoseParameters { get; }
         IDynamicFocusParameters DynamicFocusParameters { get; }
         IHelicalTomoParameters HelicalTomoParameters { get; }
+        Applications.Tomography.Tasks.Data.IDriftStabilizationIntermediateImage DriftStabilizationIntermediateImage { get; }
         IHolderPredictionParameters HolderPredictionParameters { get; }
         IOutputParameters OutputParameters { get; }
         IPositionData PositionData { get; }
@@ -150,6 +151,8 @@ namespace Applications.Tomography.Tasks.Data
     public interface ITomoSequencerSettings
     {
         IMicroscopeConfigRepository MicroscopeSettingsService { get; }
+        Applications.Tomography.Tasks.Data.IAutoFunctionParametersSetting AutoFunctionParameters { get; }
+        Applications.Tomography.Tasks.Data.IMeasureShiftSettingsCalculator MeasureShiftSettingsCalculator { get; }
     }
 
     public interface ISwitchOffEmissionData

@@ -14,6 +14,6 @@ namespace Rendario.Applications.Common.Tasks
 
         public MicroscopeImage Image { get; }
 
-        public string Description { get; }
+        public string Description { get; set; }
     }
 }

@@ -19,6 +19,8 @@ namespace Applications.Tomography.Tasks.Tests
         private class SequencerSettings : ITomoSequencerSettings
         {
             public IMicroscopeConfigRepository MicroscopeSettingsService { get; set; }
+            public Applications.Tomography.Tasks.Data.IAutoFunctionParametersSetting AutoFunctionParameters => null;
+            public Applications.Tomography.Tasks.Data.IMeasureShiftSettingsCalculator MeasureShiftSettingsCalculator => null;
         }
 
         [Fact]

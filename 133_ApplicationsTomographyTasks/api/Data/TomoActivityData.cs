@@ -26,6 +26,7 @@ namespace Applications.Tomography.Tasks.Data
         public IDoseParameters DoseParameters { get; set; }
         public IDynamicFocusParameters DynamicFocusParameters { get; set; }
         public IHelicalTomoParameters HelicalTomoParameters { get; set; }
+        public IDriftStabilizationIntermediateImage DriftStabilizationIntermediateImage { get; set; }
         public IHolderPredictionParameters HolderPredictionParameters { get; set; }
         public IOutputParameters OutputParameters { get; set; }
         public IPositionData PositionData { get; set; }
