@@ -1,7 +1,13 @@
-// Added: a type that files of this assembly name; its members come with the files that use them, which are not built yet.
+// Added: the STEM acquisition with dynamic focus that the manual STEM interrupt drives, written from it (see TomoAcquireStemImageWithDynamicFocusTask).
+using Rendario.SharedObjects;
+
 namespace Applications.Tomography.Tasks
 {
-    public interface IAcquireStemImageWithDynamicFocusTask : Rendario.Applications.Common.Tasks.ITask
+    public interface IAcquireStemImageWithDynamicFocusTask : Rendario.Applications.Common.Tasks.IAcquireStemImageTask
     {
+        bool UseDynamicFocus { get; set; }
+        Acquisition DynamicFocusAcquisition { get; set; }
+        Optics DynamicFocusOptics { get; set; }
+        double DynamicFocusFactor { get; set; }
     }
 }

@@ -6,5 +6,17 @@ namespace Rendario.Applications.Common.Tasks
     public static class AcquireImageTaskFactoryExtensions
     {
         public static AcquireImageTask CreateAcquireImageTask(this IAcquireImageTaskFactory factory) => new AcquireImageTask();
+
+        public static IAcquireImageTask CreateAcquireImageTask(this IAcquireImageTaskFactory factory, System.Action<AcquireImageTaskOptions> configure)
+        {
+            configure?.Invoke(new AcquireImageTaskOptions());
+            return new AcquireImageTask();
+        }
+
+        public static IAcquireStemImageTask CreateAcquireStemImageTask(this IAcquireImageTaskFactory factory, System.Action<AcquireImageTaskOptions> configure)
+        {
+            configure?.Invoke(new AcquireImageTaskOptions());
+            return new AcquireStemImageTask();
+        }
     }
 }

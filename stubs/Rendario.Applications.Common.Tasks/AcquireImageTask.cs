@@ -20,6 +20,9 @@ namespace Rendario.Applications.Common.Tasks
         /// <summary>When set, the camera that it names acquires with its settings.</summary>
         public Acquisition AcquisitionSettings { get; set; }
 
+        /// <summary>The number of frames summed into the image; the offline camera gives one frame an image.</summary>
+        public int IntegrationCount { get; set; } = 1;
+
         public IImageStorageParameters ImageStorageParameters { get; set; }
 
         public void Execute()

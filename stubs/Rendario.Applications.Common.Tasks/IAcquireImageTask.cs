@@ -9,5 +9,11 @@ namespace Rendario.Applications.Common.Tasks
         MicroscopeImage Result { get; }
 
         MicroscopeImage WaitForResult();
+
+        Acquisition AcquisitionSettings { get; set; }
+
+        int IntegrationCount { get; set; }
+
+        string AcquisitionDescription { get; set; }
     }
 }

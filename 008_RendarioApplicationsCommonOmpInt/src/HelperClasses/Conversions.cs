@@ -16,6 +16,37 @@ namespace Rendario.Applications.Common.Omp.Interface.HelperClasses
             return new Size(FullScanResolution / resolution.Width, FullScanResolution / resolution.Height);
         }
 
+        /// <summary>
+        /// The raster scan of a STEM acquisition's scan settings: the binning of its resolution, and the share of the frame
+        /// that its reduced area covers (a half-width area is a quarter frame, a quarter-width one a sixteenth).
+        /// </summary>
+        public static IRasterScanParams ToRasterScanParams(Rendario.SharedObjects.ScanSettings scanSettings)
+        {
+            var size = RasterScanImageSize.Full;
+            if (scanSettings.ReducedArea.HasValue && scanSettings.ScanArea.Width > 0)
+            {
+                double share = (double)scanSettings.ReducedArea.Value.Width / scanSettings.ScanArea.Width;
+                size = share <= 0.25 ? RasterScanImageSize.Sixteenth : share <= 0.5 ? RasterScanImageSize.Quarter : RasterScanImageSize.Full;
+            }
+
+            return new RasterScanParams(size, GetSTEMBinning(scanSettings.Resolution).Width);
+        }
+
+        private sealed class RasterScanParams : IRasterScanParams
+        {
+            public RasterScanParams(RasterScanImageSize size, int binning)
+            {
+                Size = size;
+                Binning = binning;
+            }
+
+            public RasterScanImageSize Size { get; }
+
+            public int Binning { get; }
+
+            public System.Collections.Generic.IDictionary<string, System.Collections.Generic.IList<string>> EnabledSegmentNames { get; } = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.IList<string>>();
+        }
+
         public static double ToContrast(IStemDetector stemDetector)
         {
             var range = stemDetector.GetGainRange();

@@ -56,5 +56,8 @@ namespace Applications.Tomography.Tasks.Data
         IFocusScaleHelper FocusScaleHelper { get; }
         IExecutionStatus ExecutionStatus { get; }
         ITomoAcquisitionEmailHelper AcquisitionEmailHelper { get; }
+        IAcquireImageWithDefocusHelper AcquireImageWithDefocusHelper { get; }
+        Applications.Tomography.Tasks.AcquireImage.ITiltAxisMetadataCalculator TiltAxisMetadataCalculator { get; }
+        Applications.Tomography.Tasks.AcquireImage.IDynamicFocusFactory DynamicFocusFactory { get; }
     }
 }

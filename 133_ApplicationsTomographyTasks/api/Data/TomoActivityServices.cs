@@ -56,5 +56,8 @@ namespace Applications.Tomography.Tasks.Data
         public IFocusScaleHelper FocusScaleHelper { get; set; }
         public IExecutionStatus ExecutionStatus { get; set; }
         public ITomoAcquisitionEmailHelper AcquisitionEmailHelper { get; set; }
+        public IAcquireImageWithDefocusHelper AcquireImageWithDefocusHelper => new AcquireImageWithDefocusHelper(HealthMonitorTomographyEvents);
+        public Applications.Tomography.Tasks.AcquireImage.ITiltAxisMetadataCalculator TiltAxisMetadataCalculator { get; set; }
+        public Applications.Tomography.Tasks.AcquireImage.IDynamicFocusFactory DynamicFocusFactory { get; set; }
     }
 }
