@@ -23,5 +23,21 @@ namespace Rendario
 
             return first < second ? -1 : 1;
         }
+
+        /// <summary>
+        /// As Compare, where values that differ by less than one unit in their given significant digit count as equal
+        /// (to 3 digits 0.9995 equals 1); difference is first less second.
+        /// </summary>
+        public static int Compare(double first, double second, int significantDigits, out double difference)
+        {
+            difference = first - second;
+            double tolerance = Math.Pow(10, -significantDigits) * Math.Max(Math.Abs(first), Math.Abs(second));
+            if (Math.Abs(difference) < tolerance)
+            {
+                return 0;
+            }
+
+            return difference < 0 ? -1 : 1;
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace Applications.Tomography.Tasks.AcquireImage
 {
     public interface ITiltAxisMetadataCalculator
     {
-        /// <summary>Writes the tilt axis of the image's acquisition into the image's metadata.</summary>
+        /// <summary>Writes the tilt axis of the image's acquisition into the image's metadata (its angle under TiltAxisMetadataExtensions.TiltAxisAngleImodConventionKey).</summary>
         void AddTiltAxisMetadata(MicroscopeImage image);
     }
 
