@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Applications.SciencesAppsShared.Sequencer.Core;
 using Applications.SciencesAppsShared.Types.Extensions;
-using Applications.SciencesAppsShared.Types.FileNaming;
 using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.Tomography.Tasks.Data;
 using Applications.Tomography.Tasks.TaskScheduling;
