@@ -5,5 +5,6 @@ namespace Rendario.Applications.Common.Omp.Interface
         Normal,
         Exposure1,
         PreIlluminate,
+        EXPOSURE_SequentialCds,
     }
 }

@@ -4,5 +4,6 @@ namespace Rendario.Applications.Common.Omp.Interface
     {
         Highspeed,
         Highquality,
+        AREA,
     }
 }

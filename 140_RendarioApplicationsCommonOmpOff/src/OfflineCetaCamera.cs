@@ -79,6 +79,7 @@ namespace Rendario.Applications.Common.Omp.Offline
                 {
                     Thread.Sleep(frameTime);
                     UpdateLiveImage();
+                    _liveImage.RaiseImageUpdate();
                 }
             }
             finally

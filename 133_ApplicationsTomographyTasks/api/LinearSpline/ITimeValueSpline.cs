@@ -3,5 +3,7 @@ namespace Applications.Tomography.Tasks.LinearSpline
 {
     public interface ITimeValueSpline<T>
     {
+        /// <summary>The mean of the values between two Stopwatch timestamps.</summary>
+        T GetAverage(long fromTimestamp, long toTimestamp);
     }
 }
