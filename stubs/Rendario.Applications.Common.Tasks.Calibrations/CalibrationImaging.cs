@@ -1,6 +1,7 @@
 // Stand-in helper of the outside Rendario.Applications.Common.Tasks library's calibration tasks: sets a preset's optics
-// on the instrument that OmpFactory holds, acquires with the preset's camera settings (the image gets the stage position
-// and the pixel size on the specimen: camera pixel times binning over the magnification), and reads pixel values.
+// on the instrument that OmpFactory holds (its mode, then SetOpticsTask), acquires with the preset's camera settings
+// (the image gets the stage position and the pixel size on the specimen: camera pixel times binning over the
+// magnification), and reads pixel values.
 using System;
 using System.Linq;
 using Rendario.Applications.Common.Omp.Interface;
@@ -14,22 +15,8 @@ namespace Rendario.Applications.Common.Tasks
     {
         public static void SetOptics(Optics optics)
         {
-            var column = OmpFactory.Instrument.Column;
-            column.SetMode(optics);
-            if (optics.SpotIndex.HasValue)
-            {
-                column.Optics.Illumination.SpotSizeIndex = (uint)optics.SpotIndex.Value;
-            }
-
-            if (optics.Intensity.HasValue)
-            {
-                column.Optics.Illumination.Intensity = optics.Intensity.Value;
-            }
-
-            if (optics.TemMagnification != null && optics.TemMagnification.NominalMagnification > 0)
-            {
-                column.Optics.Projection.Magnification = optics.TemMagnification.NominalMagnification;
-            }
+            OmpFactory.Instrument.Column.SetMode(optics);
+            new SetOpticsTask(null) { OpticsSettings = optics }.Execute();
         }
 
         public static MicroscopeImage Acquire(MicroscopeSettings settings, out double exposureTime)
