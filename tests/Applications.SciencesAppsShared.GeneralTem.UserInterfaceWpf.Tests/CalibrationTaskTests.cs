@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Collections.Generic;
@@ -102,6 +103,8 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             Assert.Same(ended, await Task.WhenAny(ended, Task.Delay(Timeout)));
 
             Assert.All(new[] { "Hole", "Data" }, p => Assert.True(presets.GetSettingsForPreset(p).DirectCalibrations.I0.Value > 0));
+            // The status is refreshed on the task's thread right after the running task is cleared.
+            SpinWait.SpinUntil(() => viewModel.Task.Status.StartsWith("calibrated "), Timeout);
             Assert.StartsWith("calibrated " + DateTime.Now.ToString("yyyy-MM-dd"), viewModel.Task.Status);
             Assert.NotNull(viewModel.Task.ImageData.MicroscopeImage);
             Assert.True(viewModel.Task.CircleDiameter > 0);
