@@ -31,17 +31,19 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.Acq
         /// </summary>
         private readonly double[] predefinedExpTimeValues = { 0.1, 0.2, 0.5, 1, 2, 5, 10, 20, 40, 60 };
 
+        private static T ThrowWhenNull<T>(T instance, string name) where T : class => instance.ThrowWhenNull(name);
+
         protected CameraModelBase(
             ICameraDetector cameraDetector,
             IMicroscopeConfigRepository configRepository,
             IMicroscopeService microscopeService,
             IStatusUpdateService statusUpdateService)
         {
-            CameraDetector = cameraDetector.ThrowWhenNull(nameof(cameraDetector));
-            ConfigRepository = configRepository.ThrowWhenNull(nameof(configRepository));
-            MicroscopeService = microscopeService.ThrowWhenNull(nameof(microscopeService));
+            CameraDetector = ThrowWhenNull(cameraDetector, nameof(cameraDetector));
+            ConfigRepository = ThrowWhenNull(configRepository, nameof(configRepository));
+            MicroscopeService = ThrowWhenNull(microscopeService, nameof(microscopeService));
             // Status updates go through a cache so HandleSelected can batch them.
-            cachedStatusUpdateService = new CachedStatusUpdateService(statusUpdateService.ThrowWhenNull(nameof(statusUpdateService)));
+            cachedStatusUpdateService = new CachedStatusUpdateService(ThrowWhenNull(statusUpdateService, nameof(statusUpdateService)));
             Log = new LogMessage("GeneralTem.UserInterfaceWpf", GetType());
 
             // Both handlers are removed in Dispose; the repository would otherwise keep this model
