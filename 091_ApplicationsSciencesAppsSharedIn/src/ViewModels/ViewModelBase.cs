@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -39,6 +40,20 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         }
 
         /// <summary>
+        /// The stored value, or the default of the calling property's type while none is stored.
+        /// </summary>
+        protected dynamic GetProperty([CallerMemberName] string propertyName = null)
+        {
+            if (properties.TryGetValue(propertyName, out var value))
+            {
+                return value;
+            }
+
+            var type = GetType().GetProperty(propertyName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.PropertyType;
+            return type != null && type.IsValueType ? Activator.CreateInstance(type) : null;
+        }
+
+        /// <summary>
         /// Forgets the stored value, so the property reads its default again, and tells listeners.
         /// </summary>
         protected void ResetProperty(string propertyName)
@@ -60,9 +75,10 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
         /// <summary>
         /// Stores the value and raises PropertyChanged when it differs from the stored one;
         /// <paramref name="onValueChanging"/> gets the old and the new value before the event, <paramref name="afterAction"/>
-        /// (which callers also name <paramref name="afterChange"/>) after it.
+        /// (which callers also name <paramref name="afterChange"/>, <paramref name="changed"/> or <paramref name="postAction"/>) after it.
         /// </summary>
-        protected bool SetProperty<T>(T value, Action<(T oldValue, T newValue)> onValueChanging = null, Action<(T oldValue, T newValue)> afterAction = null, [CallerMemberName] string propertyName = null, Action<(T oldValue, T newValue)> afterChange = null)
+        protected bool SetProperty<T>(T value, Action<(T oldValue, T newValue)> onValueChanging = null, Action<(T OldValue, T NewValue)> afterAction = null, [CallerMemberName] string propertyName = null, Action<(T oldValue, T newValue)> afterChange = null,
+            Action<(T oldValue, T newValue)> changed = null, Action<(T Old, T New)> postAction = null)
         {
             var oldValue = GetProperty<T>(propertyName);
             if (properties.ContainsKey(propertyName) && EqualityComparer<T>.Default.Equals(oldValue, value))
@@ -75,6 +91,8 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.ViewModels
             RaisePropertyChanged(propertyName);
             afterAction?.Invoke((oldValue, value));
             afterChange?.Invoke((oldValue, value));
+            changed?.Invoke((oldValue, value));
+            postAction?.Invoke((oldValue, value));
             return true;
         }
 

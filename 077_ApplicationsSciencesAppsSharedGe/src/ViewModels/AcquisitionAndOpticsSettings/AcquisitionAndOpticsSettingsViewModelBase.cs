@@ -67,11 +67,11 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
         public IMicroscopeService MicroscopeService { get; }
         public IStatusUpdateService StatusUpdateService { get; }
 
-        public bool IsImageCenterLocationEnabled { get => GetProperty<bool>(); set => SetProperty(value); }
+        public bool IsImageCenterLocationEnabled { get => GetProperty(); set => SetProperty(value); }
 
-        public bool IsInstrumentLocked { get => GetProperty<bool>(); set => SetProperty(value); }
+        public bool IsInstrumentLocked { get => GetProperty(); set => SetProperty(value); }
 
-        public bool IsAcquisitionInProgress { get => GetProperty<bool>(); private set => SetProperty(value); }
+        public bool IsAcquisitionInProgress { get => GetProperty(); private set => SetProperty(value); }
         /// <summary>
         /// Exposure time is locked while plasmon imaging is on, because its value is derived from a
         /// factor applied when the mode toggles.

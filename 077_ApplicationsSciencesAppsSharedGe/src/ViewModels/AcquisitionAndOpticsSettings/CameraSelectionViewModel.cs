@@ -30,7 +30,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
             // The old camera's popup is closed before the switch; afterwards the new camera is
             // told it was selected, the typed camera properties are re-raised, and its popup may
             // open.
-            set { SetProperty(value, args => { args.Item1?.ClosePopup(); }, args => { OnCameraSelectionChanged(args.newValue); RefreshSelectedCamera(); args.newValue?.OpenPopupIfNecessary(); }); }
+            set { SetProperty(value, args => { args.Item1?.ClosePopup(); }, args => { OnCameraSelectionChanged(args.NewValue); RefreshSelectedCamera(); args.NewValue?.OpenPopupIfNecessary(); }); }
         }
 
         /// <summary>

@@ -113,7 +113,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
             // The value is kept locally, starting from the model, so an invalid entry stays
             // visible with its error without reaching the model.
             get => GetProperty(() => CameraModel.ExposureTime);
-            set { SetProperty(value, null, args => OnExposureTimeChanged(args.newValue)); }
+            set { SetProperty(value, null, args => OnExposureTimeChanged(args.NewValue)); }
         }
 
         public virtual DirectDetectionCameraMode SelectedCameraMode

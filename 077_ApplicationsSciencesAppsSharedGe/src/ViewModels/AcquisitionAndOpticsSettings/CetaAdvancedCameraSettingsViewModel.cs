@@ -36,7 +36,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
         {
             // The local value starts from the model and holds unvalidated input until it passes.
             get => GetProperty<int?>(() => _cameraModel.FramesSummed);
-            set { SetProperty(value, null, args => OnFramesSummedChanged(args.newValue)); }
+            set { SetProperty(value, null, args => OnFramesSummedChanged(args.NewValue)); }
         }
 
         public void Reload()

@@ -82,7 +82,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
             // earlier shows up again after reload.
             get => GetProperty(() => CameraModel.MeasuredDoseRate);
             set => SetProperty(value,
-                               afterAction: args => OnMeasuredDoseRateValueUpdated(args.newValue));
+                               postAction: args => OnMeasuredDoseRateValueUpdated(args.New));
         }
 
         public DoseInformationDataModel DoseInformationDataModel

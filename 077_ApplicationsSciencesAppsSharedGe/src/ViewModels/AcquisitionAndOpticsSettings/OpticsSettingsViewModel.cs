@@ -25,10 +25,10 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
 
         internal bool IsBioQuantumCameraActive
         {
-            get => GetProperty<bool>();
+            get => GetProperty();
             // Plasmon imaging depends on whether this camera is active, so bindings to it must
             // refresh whenever this flag flips.
-            set => SetProperty(value, afterAction: _ => RaisePropertyChanged(nameof(IsPlasmonImaging)));
+            set => SetProperty(value, changed: _ => RaisePropertyChanged(nameof(IsPlasmonImaging)));
         }
 
         #endregion

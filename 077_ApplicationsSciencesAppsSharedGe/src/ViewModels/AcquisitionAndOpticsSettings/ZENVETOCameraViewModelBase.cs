@@ -66,10 +66,10 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
 
         public ZENVETOCameraState CameraState
         {
-            get => GetProperty<ZENVETOCameraState>();
+            get => GetProperty();
             // The setter is internal so other code in the assembly can force a state. The
             // placements are raised again only when the value actually changes.
-            internal set => SetProperty(value, afterAction: _ => OnStateChanged());
+            internal set => SetProperty(value, changed: _ => OnStateChanged());
         }
 
         public override void Reload()
