@@ -11,6 +11,7 @@ using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
+using Applications.SciencesAppsShared.HealthMonitoring;
 using Applications.SciencesAppsShared.HealthMonitoring.Events;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.Infrastructure.Common.Services;
@@ -132,10 +133,10 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             Assert.False(_locks.IsLocked());
         }
 
-        private CalibrateImageShiftsTaskViewModel CalibrateImageShifts(MicroscopeConfigRepository presets, Mock<IHealthMonitorExecutionEvents> healthMonitor)
+        private CalibrateImageShiftsTaskViewModel CalibrateImageShifts(MicroscopeConfigRepository presets, IHealthMonitorExecutionEvents healthMonitor)
         {
             var task = new CalibrateImageShiftsTask(presets, new ImageShiftsPresetService(presets), _locks, _status, null, new ImageDataModelFactory(),
-                new AcquireImageTaskFactory(), Mock.Of<IHealthMonitorPreparationEvents>(), healthMonitor.Object);
+                new AcquireImageTaskFactory(), new ApplicationHealthMonitorEvents(), healthMonitor);
             return new CalibrateImageShiftsTaskViewModel(null, task, _locks, new ImageExporter());
         }
 
@@ -160,7 +161,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
         {
             var presets = Presets(("Atlas", 115), ("Hole", 1300));
             var healthMonitor = new Mock<IHealthMonitorExecutionEvents>();
-            var viewModel = CalibrateImageShifts(presets, healthMonitor);
+            var viewModel = CalibrateImageShifts(presets, healthMonitor.Object);
             var task = viewModel.Task;
             var asked = Until(task, () => task.CanProceed && task.LmPoint.HasValue);
 
@@ -189,7 +190,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
         public async Task Calibrate_image_shifts_stopped_while_it_waits_for_the_user_stores_nothing()
         {
             var presets = Presets(("Atlas", 115), ("Hole", 1300));
-            var viewModel = CalibrateImageShifts(presets, new Mock<IHealthMonitorExecutionEvents>());
+            var viewModel = CalibrateImageShifts(presets, new ApplicationHealthMonitorEvents());
             var task = viewModel.Task;
             var asked = Until(task, () => task.CanProceed && task.LmPoint.HasValue);
             viewModel.StartCalibrationCommand.Execute(null);
@@ -286,7 +287,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             configuration.Get("Default").AddHanningWindow = true;
             var filters = new ImageFiltersConfigRepository(configuration);
             var task = new ImageFiltersSettingsTask(filters, presets, _status, new ImageFiltersSettingsFactory(filters), _locks, new ImageDataModelFactory(), new TaskExecutionService(_offline.Provider),
-                new CrossCorrelationHelper(), new ColumnValvesOperator(_offline.Microscope, _offline.Instrument.Vacuum, _status), new AcquireImageTaskFactory(), Mock.Of<IHealthMonitorPreparationEvents>());
+                new CrossCorrelationHelper(), new ColumnValvesOperator(_offline.Microscope, _offline.Instrument.Vacuum, _status), new AcquireImageTaskFactory(), new ApplicationHealthMonitorEvents());
             var presetService = new ImageFiltersPresetService<ImageFiltersSettings>(configuration);
             var viewModel = new ImageFiltersSettingsTaskViewModel(new System.Threading.SynchronizationContext(), task, presetService, _locks, new ImageExporter(),
                 new ImageFilterSettingsViewModel(new System.Threading.SynchronizationContext(), new ImageFilterSettingsService(filters), presetService, filters));

@@ -12,7 +12,7 @@ using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.AcquisitionAndOpticsSettings;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Utilities;
-using Applications.SciencesAppsShared.HealthMonitoring.Events;
+using Applications.SciencesAppsShared.HealthMonitoring;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
@@ -94,11 +94,11 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             var inputOptions = new MicroscopeSettingsInputOptionsService(presets);
             var (opticsViewModel, optics) = Create(presets, locks);
             var valves = new ColumnValvesOperator(_offline.Microscope, _offline.Instrument.Vacuum, status);
-            var healthMonitor = Mock.Of<IHealthMonitorPreparationEvents>();
+            var healthMonitor = new ApplicationHealthMonitorEvents();
             var selector = new AcquireImageSelector(new FractionationImageAcquisitionService(execution, status, presets, locks, healthMonitor, new AcquireImageTaskFactory()),
                 new ImageAcquisitionService(execution, status, presets, locks, new DirectoryHelper(), _offline.Microscope, healthMonitor, valves, new AcquireImageTaskFactory()),
                 new DiffractionImageAcquisitionService(execution, status, presets, locks, null, valves, new AcquireImageTaskFactory()));
-            var doseRate = new DoseRateService(repository, status, locks, _offline.Microscope, Mock.Of<ICalibrationService>(), execution, valves);
+            var doseRate = new DoseRateService(repository, status, locks, _offline.Microscope, new CalibrationService(), execution, valves);
             var fractionation = Mock.Of<IFractionationConfiguration>();
             var cameraModels = new CameraModelFactory(_offline.Microscope, repository, status, new FractionCalculator(status, fractionation), new FalconECRevisorService(repository, _offline.Microscope),
                 new CetaExposureTimeRevisorService(), new CetaFRevisorService(repository, _offline.Microscope), new ConfigHelper());
