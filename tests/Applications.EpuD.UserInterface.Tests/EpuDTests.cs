@@ -107,9 +107,9 @@ namespace Applications.EpuD.UserInterface.Tests
                 var input = new BatchSetupInputViewModel(new InlineContext(), new AcquisitionNameValidator(dataService), lockService);
                 // The screening, the rings, the ruler and the image display are handed in by the screen's host, in no part.
                 var batch = new BatchSetupViewModel(new InlineContext(), session, new BatchSetupTask(stage, lockService),
-                    lockService, Mock.Of<IDiffractionScreeningTask>(), new StatusUpdateService(), new LogService(), Mock.Of<IImageExporter>(), input,
+                    lockService, Mock.Of<IDiffractionScreeningTask>(), new StatusUpdateService(), new LogService(), new ImageExporter(), input,
                     new MicroscopeImageCache(new DirectoryHelper(), new MicroscopeImageReaderFactory(), null, null),
-                    Mock.Of<IImageDataModelFactory>(f => f.CreateImageDataModel() == Mock.Of<IImageDataModel>()), new ResolutionRingsDataModel(),
+                    new ImageDataModelFactory(), new ResolutionRingsDataModel(),
                     Mock.Of<IDiffractionRingGenerator>(), Mock.Of<IRulerDefaultValueCalculator>(), new MoviePlayerViewModel(), new VideoExportDialogFactory());
 
                 // Positions are refused outside a batch session.
