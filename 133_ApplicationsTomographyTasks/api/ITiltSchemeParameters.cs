@@ -16,7 +16,7 @@ namespace Applications.Tomography.Tasks.Data
         double MaxPositiveAngleInRadians { get; }
         double MaxNegativeAngleInRadians { get; }
         /// <summary>The tilt angles of each branch of the scheme.</summary>
-        IList<IList<double>> TiltSchemeAngles { get; }
+        IDictionary<int, IList<double>> TiltSchemeAngles { get; }
         BackLashADirection BackLashADirection { get; }
         double Dose { get; }
 

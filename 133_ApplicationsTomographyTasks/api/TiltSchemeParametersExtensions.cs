@@ -15,7 +15,7 @@ namespace Applications.Tomography.Tasks.Data
                     : 0;
 
             /// <summary>The number of tilts of the scheme, over all its branches.</summary>
-            public int TotalNumberOfTilts => parameters.TiltSchemeAngles.Sum(branch => branch.Count);
+            public int TotalNumberOfTilts => parameters.TiltSchemeAngles.Sum(branch => branch.Value.Count);
         }
     }
 }

@@ -201,7 +201,7 @@ namespace Applications.Tomography.Tasks
                     .Distinct().OrderBy(x => x).ToArray();
 
             double[] tiltSchemeAngles =
-                tiltSchemeParameters.TiltSchemeAngles.SelectMany(x => x).Distinct().OrderBy(x => x).ToArray();
+                tiltSchemeParameters.TiltSchemeAngles.SelectMany(x => x.Value).Distinct().OrderBy(x => x).ToArray();
 
             bool isEmptyTilSchemeAngles = tiltSchemeAngles.Length == 0;
             bool isEmptyHolderCalibrationScheme = holderCalibrationAngles.Length == 0;

@@ -72,7 +72,7 @@ namespace Applications.Tomography.Sequencer.Tests
                 {
                     BatchParameters = new BatchParameters(positions),
                     SessionParameters = new Session(),
-                    TiltSchemeParameters = new TiltScheme { TiltSchemeAngles = new List<IList<double>> { new List<double> { 0, 3 }, new List<double> { -3 } } },
+                    TiltSchemeParameters = new TiltScheme { TiltSchemeAngles = new Dictionary<int, IList<double>> { [0] = new List<double> { 0, 3 }, [1] = new List<double> { -3 } } },
                     OutputParameters = new OutputParameters(_folder),
                     LastTiltData = new LastTiltData(),
                     TomoSequencerSettings = new SequencerSettings { MicroscopeSettingsService = presets }
@@ -144,7 +144,7 @@ namespace Applications.Tomography.Sequencer.Tests
             public double StartAngleInRadians => 0;
             public double MaxPositiveAngleInRadians => 0;
             public double MaxNegativeAngleInRadians => 0;
-            public IList<IList<double>> TiltSchemeAngles { get; set; }
+            public IDictionary<int, IList<double>> TiltSchemeAngles { get; set; }
             public BackLashADirection BackLashADirection => BackLashADirection.Off;
             public double Dose => 0;
             public double CurrentTiltAngle { get; set; }

@@ -29,7 +29,7 @@ namespace Applications.Tomography.Tasks.Tests
             public double StartAngleInRadians { get; set; }
             public double MaxPositiveAngleInRadians { get; set; }
             public double MaxNegativeAngleInRadians { get; set; }
-            public IList<IList<double>> TiltSchemeAngles { get; set; }
+            public IDictionary<int, IList<double>> TiltSchemeAngles { get; set; }
             public BackLashADirection BackLashADirection { get; set; }
             public double Dose { get; set; }
             public double CurrentTiltAngle { get; set; }

@@ -43,7 +43,7 @@ namespace Applications.Tomography.Sequencer.TomographyRecipeBuilder
                 }),
                 _recipeLibrary.CreateActivity<ResetExecutionStepActivityBuilder>()
             };
-            var numberOfTilts = tiltScheme.TiltSchemeAngles.Sum(branch => branch.Count);
+            var numberOfTilts = tiltScheme.TiltSchemeAngles.Sum(branch => branch.Value.Count);
             for (var tiltId = 0; tiltId < numberOfTilts; tiltId++)
             {
                 var id = tiltId;
