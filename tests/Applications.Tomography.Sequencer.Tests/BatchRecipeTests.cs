@@ -17,6 +17,7 @@ using Applications.Tomography.Sequencer.TomographyRecipeBuilder;
 using Applications.Tomography.Sequencer.TomographyRecipeBuilder.BatchRecipeBuilder;
 using Applications.Tomography.Tasks;
 using Applications.Tomography.Tasks.Data;
+using Applications.Tomography.Tasks.Tests;
 using Applications.Tomography.UserInterfaceWpf.Models.BatchPositions;
 using Applications.Tomography.Utilities;
 using Rendario.Applications.Common.Omp.Interface;
@@ -116,44 +117,6 @@ namespace Applications.Tomography.Sequencer.Tests
                     Assert.All(images, f => Assert.True(new FileInfo(Path.Combine(_folder, f)).Length > 1024));
                 }
             }
-        }
-
-        // The acquisition settings that the user sets up and hands to the batch.
-        private class Session : ISessionParameters
-        {
-            public string SessionId => "1";
-            public string SessionName => "Batch";
-            public bool BatchMode => true;
-            public bool HelicalMode => false;
-            public bool IsMultigridSession => false;
-            public SpecimenType SpecimenType => default;
-            public DoseFractionsFormat DoseFractionsFormat => default;
-            public bool SendEmailNotification => false;
-            public string EmailRecipientsList => null;
-            public Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.IDMPSession DMPSession => null;
-        }
-
-        private class TiltScheme : ITiltSchemeParameters
-        {
-            public Tasks.TiltSchemeType TiltSchemeType => default;
-            public bool IsDoseSymmetric => false;
-            public bool IsSingleTilt => false;
-            public int DoseSymmetricGroups => 0;
-            public double DoseSymmetricRangeAngleInRadians => 0;
-            public bool ManualMaxAnglesForDoseSymmetric => false;
-            public double StartAngleInRadians => 0;
-            public double MaxPositiveAngleInRadians => 0;
-            public double MaxNegativeAngleInRadians => 0;
-            public IDictionary<int, IList<double>> TiltSchemeAngles { get; set; }
-            public BackLashADirection BackLashADirection => BackLashADirection.Off;
-            public double Dose => 0;
-            public double CurrentTiltAngle { get; set; }
-            public int CurrentTiltId { get; set; }
-            public double CurrentHolderPredictionAngleInRadians { get; set; }
-            public ExecutionStep FirstTiltSeriesStep => ExecutionStep.InitialExecutionStep;
-            public ExecutionStep CurrentExecutionStep { get; set; }
-            public int ExecutedTiltSeries { get; set; }
-            public void UpdateBatchRun(double alphaTilt) { }
         }
 
         private class SequencerSettings : ITomoSequencerSettings

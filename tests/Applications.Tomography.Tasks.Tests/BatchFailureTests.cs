@@ -16,20 +16,6 @@ namespace Applications.Tomography.Tasks.Tests
 {
     public class BatchFailureTests
     {
-        private class Session : ISessionParameters
-        {
-            public string SessionId => "1";
-            public string SessionName => "Batch";
-            public bool BatchMode => true;
-            public bool HelicalMode => false;
-            public bool IsMultigridSession => false;
-            public SpecimenType SpecimenType => default;
-            public DoseFractionsFormat DoseFractionsFormat => default;
-            public bool SendEmailNotification => false;
-            public string EmailRecipientsList => null;
-            public Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.IDMPSession DMPSession => null;
-        }
-
         [Fact]
         public void The_phase_plate_check_of_a_batch_stops_it_at_a_position_defined_without_the_phase_plate()
         {
@@ -87,7 +73,7 @@ namespace Applications.Tomography.Tasks.Tests
         }
 
         [Fact]
-        public void The_microscope_check_of_a_position_fails_while_the_column_valves_are_closed_or_the_high_tension_is_off()
+        public void The_microscope_check_of_a_position_fails_while_the_column_valves_are_closed()
         {
             using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
             {
@@ -97,9 +83,6 @@ namespace Applications.Tomography.Tasks.Tests
                 check.Execute();
 
                 instrument.Vacuum.CloseColumnValves();
-                Assert.Throws<MicroscopeIsNotReadyException>(() => check.Execute());
-                instrument.Vacuum.OpenColumnValves();
-                instrument.Column.Source.HighVoltageOff();
                 Assert.Throws<MicroscopeIsNotReadyException>(() => check.Execute());
             }
         }

@@ -17,30 +17,6 @@ namespace Applications.Tomography.Tasks.Tests
 {
     public class MdocTests
     {
-        // The tilt scheme that the user sets up and hands to the acquisition.
-        private class TiltScheme : ITiltSchemeParameters
-        {
-            public TiltSchemeType TiltSchemeType { get; set; }
-            public bool IsDoseSymmetric { get; set; }
-            public bool IsSingleTilt { get; set; }
-            public int DoseSymmetricGroups { get; set; }
-            public double DoseSymmetricRangeAngleInRadians { get; set; }
-            public bool ManualMaxAnglesForDoseSymmetric { get; set; }
-            public double StartAngleInRadians { get; set; }
-            public double MaxPositiveAngleInRadians { get; set; }
-            public double MaxNegativeAngleInRadians { get; set; }
-            public IDictionary<int, IList<double>> TiltSchemeAngles { get; set; }
-            public BackLashADirection BackLashADirection { get; set; }
-            public double Dose { get; set; }
-            public double CurrentTiltAngle { get; set; }
-            public int CurrentTiltId { get; set; }
-            public double CurrentHolderPredictionAngleInRadians { get; set; }
-            public ExecutionStep FirstTiltSeriesStep { get; set; } = ExecutionStep.InitialExecutionStep;
-            public ExecutionStep CurrentExecutionStep { get; set; }
-            public int ExecutedTiltSeries { get; set; }
-            public void UpdateBatchRun(double alphaTilt) { }
-        }
-
         [Fact]
         public void The_mdoc_file_of_a_short_tilt_series_holds_the_series_and_a_section_for_each_offline_camera_image()
         {
