@@ -79,7 +79,6 @@ namespace Rendario.Applications.Common.Omp.Offline
                 {
                     Thread.Sleep(frameTime);
                     UpdateLiveImage();
-                    _liveImage.RaiseImageUpdate();
                 }
             }
             finally

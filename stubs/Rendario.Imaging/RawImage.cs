@@ -232,20 +232,19 @@ namespace Rendario.Imaging
         /// </summary>
         internal IntPtr Address => buffer != null ? handle.AddrOfPinnedObject() : throw new ObjectDisposedException(nameof(RawImage));
 
-        /// <summary>A copy of the image with its own pixels, open for the given access.</summary>
-        /// <summary>Raised by a live image each time the camera has written a new frame into it.</summary>
+        /// <summary>Raised each time a writer has invalidated the image's pixels and released its write access (a live image's new frame).</summary>
         public event EventHandler<ImageUpdateEventArgs> ImageUpdate;
 
         public class ImageUpdateEventArgs : EventArgs
         {
         }
 
-        /// <summary>Tells the live image's listeners that its writer has put a new frame into it.</summary>
-        public void RaiseImageUpdate()
+        internal void RaiseImageUpdate()
         {
             ImageUpdate?.Invoke(this, new ImageUpdateEventArgs());
         }
 
+        /// <summary>A copy of the image with its own pixels, open for the given access.</summary>
         public RawImage Clone(Access access)
         {
             var copy = new RawImage(Size, Descriptor.Encoding, Descriptor.Bits, Descriptor.Offset, Descriptor.StrideX, Descriptor.StrideY, access);

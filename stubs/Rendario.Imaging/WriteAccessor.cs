@@ -6,6 +6,7 @@ namespace Rendario.Imaging
     public class WriteAccessor<T> : IDisposable where T : struct
     {
         private readonly RawImage image;
+        private bool invalidated;
 
         internal WriteAccessor(RawImage image)
         {
@@ -29,10 +30,12 @@ namespace Rendario.Imaging
         }
 
         /// <summary>
-        /// Tells that the pixels changed; the writes are already in the image's buffer.
+        /// Tells that the pixels changed; the writes are already in the image's buffer, and the image's listeners are
+        /// told once the access is released.
         /// </summary>
         public void Invalidate()
         {
+            invalidated = true;
         }
 
         /// <summary>
@@ -45,6 +48,11 @@ namespace Rendario.Imaging
 
         public void Dispose()
         {
+            if (invalidated)
+            {
+                invalidated = false;
+                image.RaiseImageUpdate();
+            }
         }
     }
 }
