@@ -24,6 +24,7 @@ namespace Applications.Tomography.UserInterfaceWpf.Tests
         {
             // Beam diameters are set by hand only on a three-lens condenser (a server below 7.13).
             var offlineConfig = Path.Combine(Path.GetTempPath(), "OfflineOmp-" + Guid.NewGuid().ToString("N") + ".config");
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             File.WriteAllText(offlineConfig, "<OfflineOmpConfiguration><InitialCurrentCamera>BM-Ceta,Ceta 16M</InitialCurrentCamera><AvailableCameras><string>BM-Ceta,Ceta 16M</string></AvailableCameras>"
                 + "<AvailableStemDetectors><string>HAADF</string></AvailableStemDetectors><ShowInstrumentSettingsForm>false</ShowInstrumentSettingsForm><CondenserLensSystem>ThreeCondenserLenses</CondenserLensSystem></OfflineOmpConfiguration>");
             var configHelper = Mock.Of<IConfigHelper>(c => c.GetStringFromAppSettings("OmpOfflineConfigurationFile") == offlineConfig);
@@ -31,19 +32,15 @@ namespace Applications.Tomography.UserInterfaceWpf.Tests
             {
                 provider.CreateInstrument();
                 File.Delete(offlineConfig);
-                var presets = new Mock<IPresetModeManager>();
-                presets.Setup(p => p.GetPresetName(It.IsAny<CommonPresetEnum>())).Returns((CommonPresetEnum p) => p.ToString());
-                var config = new Mock<IMicroscopeConfigRepository>();
-                var diameters = new[] { ("Exposure", 2e-6, 1.0), ("Focus", 3e-6, 1.0), ("Tracking", (double?)null, 0.5) };
-                foreach (var (preset, diameter, intensity) in diameters)
+                var config = new MicroscopeConfigRepository(new ModuleConfigurationService<MicroscopeSettings>(file, "Exposure", "Focus", "Tracking"));
+                foreach (var (preset, diameter, intensity) in new[] { ("Exposure", 2e-6, 1.0), ("Focus", 3e-6, 1.0), ("Tracking", (double?)null, 0.5) })
                 {
-                    config.Setup(c => c.GetMicroscopeSetting<double?>(preset, MicroscopeConfigPropertyKeys.OpticsBeamDiameter)).Returns(diameter);
-                    var settings = new MicroscopeSettings();
-                    settings.Optics.Intensity = intensity;
-                    config.Setup(c => c.GetSettingsForPreset(preset)).Returns(settings);
+                    config.SetMicroscopeSetting(preset, MicroscopeConfigPropertyKeys.OpticsBeamDiameter, diameter);
+                    config.GetSettingsForPreset(preset).Optics.Intensity = intensity;
                 }
+                // The offline instrument's server version is fixed at 7.14, which hides the diameters.
                 var service = Mock.Of<IMicroscopeService>(s => s.GetTemServerVersion() == new Version(7, 12));
-                var controller = new BeamDiameterController(config.Object, presets.Object, service, Mock.Of<IInstrumentSettings>(s => s.IsInstrumentInTemMode()),
+                var controller = new BeamDiameterController(config, new PresetModeManager(config), service, InstrumentSettings.Instance,
                     Mock.Of<ISessionSetupModel>(s => s.LowDose), Mock.Of<IPhasePlateModel>());
 
                 Assert.True(controller.CanSetBeamDiameters);
@@ -54,8 +51,9 @@ namespace Applications.Tomography.UserInterfaceWpf.Tests
 
                 Assert.Equal(5e-6, controller.GetBeamDiameterValue(TemplateAreaTypeCommon.Focus).Value, 12);
                 Assert.Null(controller.GetBeamDiameterValue(TemplateAreaTypeCommon.Tracking));
-                config.Verify(c => c.SetMicroscopeSetting<double?>("Exposure", MicroscopeConfigPropertyKeys.OpticsBeamDiameter, It.Is<double?>(d => Math.Abs(d.Value - 5e-6) < 1e-12)), Times.Once);
-                config.Verify(c => c.SetMicroscopeSetting<double?>("Focus", MicroscopeConfigPropertyKeys.OpticsBeamDiameter, It.IsAny<double?>()), Times.Never);
+                Assert.Equal(5e-6, config.GetMicroscopeSetting<double?>("Exposure", MicroscopeConfigPropertyKeys.OpticsBeamDiameter).Value, 12);
+                Assert.Equal(5e-6, config.GetMicroscopeSetting<double?>("Focus", MicroscopeConfigPropertyKeys.OpticsBeamDiameter).Value, 12);
+                Assert.Null(config.GetMicroscopeSetting<double?>("Tracking", MicroscopeConfigPropertyKeys.OpticsBeamDiameter));
             }
         }
     }
