@@ -10,7 +10,6 @@ using Core.Shared.Utilities.Extensions;
 using Core.Shared.Utilities.FileAndDisk;
 using Core.Shared.Utilities.Middleware;
 using Microsoft.AspNetCore.Mvc;
-using DMPConstants = Core.Shared.DMPProxies.Constants;
 
 namespace CameraOffloadService.Host
 {
@@ -54,8 +53,8 @@ namespace CameraOffloadService.Host
             RootStoragePath = Configuration.CameraOffloading.RootStoragePath,
             DMPUrls = new Dictionary<string, string>
             {
-                { DMPConstants.DMPImportService, Configuration.DMPOffloadServiceUrl },
-                { DMPConstants.DMPEntityService, Configuration.DMPEntityServiceUrl }
+                { "AggregatorURL", Configuration.DMPOffloadServiceUrl },
+                { "ActivitiesURL", Configuration.DMPEntityServiceUrl }
             }
         });
 

@@ -219,6 +219,58 @@ namespace CameraOffloadService.Tests
             }
         }
 
+        [Fact]
+        public void WithoutItsStorageRootTheServiceIsUnavailableAndItsCheckFails()
+        {
+            using (var service = new Service())
+            {
+                Directory.Delete(service.Storage);
+                var proxy = new CameraOffloadProxy(service.Client, "127.0.0.1", service.Port);
+
+                var error = Record.Exception(() => proxy.GetCameraOffloadInfoAsync().GetAwaiter().GetResult());
+                Assert.IsType<InvalidOperationException>(error);
+                Assert.Contains("ServiceUnavailable", error.Message);
+                Assert.Contains($"{service.Storage} does not exist.", error.Message);
+                Assert.False(proxy.CheckRootStoragePathsAsync(false).GetAwaiter().GetResult().Passed);
+            }
+        }
+
+        /// <summary>
+        /// The keys are those that the DMP module's start-up check (COSStartupCheckHelper.AreDMPUrlsAvailable) reads;
+        /// the helper itself does not load under Mono, as its log reads the module's WPF constants.
+        /// </summary>
+        [Fact]
+        public void ConfigurationHoldsTheDMPAddressesUnderTheKeysTheStartupCheckReads()
+        {
+            using (var service = new Service())
+            {
+                var urls = new CameraOffloadProxy(service.Client, "127.0.0.1", service.Port).GetConfigurationAsync().GetAwaiter().GetResult().DMPUrls;
+
+                Assert.Equal(service.Dmp.BaseUrl + "/offload", urls["AggregatorURL"]);
+                Assert.Equal(service.Dmp.BaseUrl + "/api/entity", urls["ActivitiesURL"]);
+            }
+        }
+
+        [Fact]
+        public void EmptyBodyIsAnsweredWithTheServicesOwnError()
+        {
+            using (var service = new Service())
+            using (var client = new System.Net.Http.HttpClient())
+            {
+                foreach (var url in new[]
+                {
+                    Constants.GetStartAcquisitionRunRequestURL(service.Url), Constants.GetStartAcquisitionRunActivityURL(service.Url),
+                    Constants.GetStartCameraOffloadJobRequestURL(service.Url)
+                })
+                {
+                    var response = client.PostAsync(url, new System.Net.Http.StringContent(string.Empty, System.Text.Encoding.UTF8, "application/json")).GetAwaiter().GetResult();
+
+                    Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+                    Assert.Equal("The parameters are missing.", JsonConvert.DeserializeObject<Core.Shared.Utilities.Middleware.ErrorResponse>(response.Content.ReadAsStringAsync().GetAwaiter().GetResult()).ErrorMessage);
+                }
+            }
+        }
+
         /// <summary>
         /// The host program, started as the README starts it, with its configuration, camera folder,
         /// storage and log in a temporary folder; it stops when its input closes.
