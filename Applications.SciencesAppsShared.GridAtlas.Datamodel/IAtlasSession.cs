@@ -1,9 +1,11 @@
 using System;
+using Applications.SciencesAppsShared.Types.Sessions;
 
 namespace Applications.SciencesAppsShared.GridAtlas.Datamodel
 {
     /// <summary>
-    /// An atlas session: its name, the folder it is stored under, when it started, and its atlas.
+    /// An atlas session: its name, the folder it is stored under, when it started, its description,
+    /// the format of its images, and its atlas.
     /// </summary>
     public interface IAtlasSession
     {
@@ -12,6 +14,10 @@ namespace Applications.SciencesAppsShared.GridAtlas.Datamodel
         string StorageFolder { get; }
 
         DateTime StartDateTime { get; }
+
+        string Description { get; }
+
+        ImageFileFormat ImageFileFormat { get; }
 
         IAtlas Atlas { get; }
     }

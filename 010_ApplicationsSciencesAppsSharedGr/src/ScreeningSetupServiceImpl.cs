@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Applications.SciencesAppsShared.GridAtlas.Datamodel;
+using Applications.SciencesAppsShared.GridAtlas.Persistence;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared;
 using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.SciencesAppsShared.Types.Sessions;
@@ -52,7 +53,9 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc
         }
 
         /// <summary>
-        /// Creates the session when there is none, otherwise renames or moves the current one.
+        /// Creates the session when there is none, otherwise renames or moves the current one; then
+        /// writes the session with its description and image format, and keeps its folder as the
+        /// default when asked.
         /// </summary>
         public override Task<ScreeningSessionResultMessage> SaveScreeningSession(ScreeningSessionMessage request, ServerCallContext context)
         {
@@ -65,6 +68,15 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc
                 else
                 {
                     _atlasDataService.EditSession(request.Name, request.StorageFolder);
+                }
+                ((AtlasSessionXml)_atlasDataService.CurrentSession).Transaction<AtlasSessionXml>(session =>
+                {
+                    session.Description = request.Description;
+                    session.ImageFileFormat = Enum.TryParse(request.ImageFileFormat, out ImageFileFormat format) ? format : ImageFileFormat.Jpeg;
+                });
+                if (request.IsDefaultFolder)
+                {
+                    _atlasDataService.SetDefaultStorageFolder(request.StorageFolder);
                 }
                 return Task.FromResult(new ScreeningSessionResultMessage { Success = true, Session = ToMessage(_atlasDataService.CurrentSession) });
             }
@@ -105,7 +117,8 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc
             {
                 Name = session.Name ?? string.Empty,
                 StorageFolder = session.StorageFolder ?? string.Empty,
-                ImageFileFormat = ImageFileFormat.Jpeg.ToString(),
+                Description = session.Description ?? string.Empty,
+                ImageFileFormat = session.ImageFileFormat.ToString(),
                 CanEdit = _atlasDataService.CanChangeSessionName(),
                 IsDefaultFolder = session.StorageFolder == _atlasDataService.GetDefaultStorageFolder()
             };

@@ -89,7 +89,8 @@ namespace Applications.SciencesAppsShared.GridAtlas.Persistence
       GetNameOfCurrentSessionAsAtlasSessionXml(name);
       GetStorageFolderOfCurrentSessionAsAtlasSessionXml(storageFolder);
 
-      AtlasDirectoryHelper.DirectoryCopy(fromFolder, toFolder);
+      if (fromFolder != toFolder)
+        AtlasDirectoryHelper.DirectoryCopy(fromFolder, toFolder);
       StoreConfiguration(AtlasDirectoryHelper.CombinePath(toFolder, "Atlas.dm"));
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using Applications.SciencesAppsShared.GridAtlas.Datamodel;
+using Applications.SciencesAppsShared.Types.Sessions;
 using Rendario.Applications.Common.Types;
 
 namespace Applications.SciencesAppsShared.GridAtlas.Persistence
@@ -28,6 +29,10 @@ namespace Applications.SciencesAppsShared.GridAtlas.Persistence
         public string StorageFolder { get; set; }
 
         public DateTime StartDateTime { get; set; }
+
+        public string Description { get; set; }
+
+        public ImageFileFormat ImageFileFormat { get; set; }
 
         [XmlElement("Atlas")]
         public AtlasXml AtlasData { get; set; }

@@ -19,15 +19,26 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc.Tests
     public sealed class GridAtlasServiceTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "GridAtlasServiceTests_" + Guid.NewGuid().ToString("N"));
-        private readonly GridAtlasServiceHost _host;
-        private readonly Channel _channel;
+        private GridAtlasServiceHost _host;
+        private Channel _channel;
 
         public GridAtlasServiceTests()
         {
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_folder, "userdata"));
+            Start();
+        }
+
+        private void Start()
+        {
             // An absolute client folder puts the default session storage in the temporary folder.
             _host = GridAtlasServiceHost.Start(new[] { "UseOffline", "ClientId=" + _folder, "IpAddress=127.0.0.1", "Port=0" });
             _channel = new Channel("127.0.0.1", _host.Port, ChannelCredentials.Insecure);
+        }
+
+        private void Stop()
+        {
+            _channel.ShutdownAsync().Wait();
+            _host.Dispose();
         }
 
         [Fact]
@@ -49,6 +60,33 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc.Tests
             Assert.False(dataCheck.CanAccessSessionContent(Path.Combine(_folder, "Unknown", "Atlas.dm")));
             Assert.True(dataCheck.ResetScreeningSession());
             Assert.Null(setup.GetCurrentScreeningSession());
+        }
+
+        [Fact]
+        public void A_session_renamed_and_moved_is_the_new_one_after_a_restart_and_after_a_load_from_disk()
+        {
+            var folder2 = Path.Combine(_folder, "2");
+            var setup = new ScreeningSessionSetupClientProxy(new ScreeningSetupSvc.ScreeningSetupSvcClient(_channel));
+            Assert.True(new ScreeningDataCheckClientProxy(new ScreeningDataCheckSvc.ScreeningDataCheckSvcClient(_channel)).InitializeScreeningSession().IsInitialized);
+            var session = setup.CreateDefaultScreeningSession();
+            session.Name = "A";
+            session.StorageFolder = Path.Combine(_folder, "1");
+            Assert.True(setup.SaveScreeningSession(session));
+            session.Name = "B";
+            session.StorageFolder = folder2;
+            Assert.True(setup.SaveScreeningSession(session));
+
+            Stop();
+            Start();
+
+            setup = new ScreeningSessionSetupClientProxy(new ScreeningSetupSvc.ScreeningSetupSvcClient(_channel));
+            Assert.True(new ScreeningDataCheckClientProxy(new ScreeningDataCheckSvc.ScreeningDataCheckSvcClient(_channel)).InitializeScreeningSession().IsInitialized);
+            var current = setup.GetCurrentScreeningSession();
+            Assert.Equal("B", current.Name);
+            Assert.Equal(folder2, current.StorageFolder);
+            var loaded = setup.LoadScreeningSessionFromDisk(Path.Combine(folder2, "B", "Atlas.dm"));
+            Assert.Equal("B", loaded.Name);
+            Assert.Equal(folder2, loaded.StorageFolder);
         }
 
         [Fact]
@@ -86,19 +124,18 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc.Tests
         {
             var proxy = new SampleTestImageServiceProxy(new SampleTestImageServiceSvc.SampleTestImageServiceSvcClient(_channel));
 
-            proxy.SetCurrentSample(new GeneratedSampleDto { SlotId = 3, SampleType = GeneratedSampleType.Quantifoil, SampleRotation = 0.02, SampleShiftX = 1e-6 });
+            proxy.SetCurrentSample(new GeneratedSampleDto { SlotId = 3, SampleType = GeneratedSampleType.Grid, SampleRotation = 0.02, SampleShiftX = 1e-6 });
 
             var sample = _host.SampleTestImageService.CurrentSample;
             Assert.Equal(3, sample.SlotId);
-            Assert.Equal(GeneratedSampleType.Quantifoil, sample.SampleType);
+            Assert.Equal(GeneratedSampleType.Grid, sample.SampleType);
             Assert.Equal(0.02, sample.SampleRotation);
             Assert.Equal(1e-6, sample.SampleShiftX);
         }
 
         public void Dispose()
         {
-            _channel.ShutdownAsync().Wait();
-            _host.Dispose();
+            Stop();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
             if (Directory.Exists(_folder))
             {

@@ -29,7 +29,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf.Tests
         }
 
         [Fact]
-        public void A_new_default_session_is_applied_at_the_service_and_can_be_applied_again_only_after_a_change()
+        public void A_new_default_session_is_applied_at_the_service_and_a_changed_description_and_image_format_are_applied_again()
         {
             // The start-up check initializes the service's screening session first, as the program does.
             Assert.True(new ScreeningDataCheckClientProxy(new ScreeningDataCheckSvc.ScreeningDataCheckSvcClient(_channel)).InitializeScreeningSession().IsInitialized);
@@ -52,6 +52,30 @@ namespace Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf.Tests
             Assert.False(viewModel.ApplyCommand.CanExecute(null));
             viewModel.CurrentSession.Description = "changed";
             Assert.True(viewModel.ApplyCommand.CanExecute(null));
+
+            viewModel.CurrentSession.ImageFileFormat = "Tiff";
+            viewModel.ApplyCommand.Execute(null);
+
+            Assert.True(ready);
+            var read = service.GetCurrentScreeningSession();
+            Assert.Equal("changed", read.Description);
+            Assert.Equal("Tiff", read.ImageFileFormat);
+        }
+
+        [Fact]
+        public void A_folder_applied_as_the_default_is_the_folder_of_the_next_new_session()
+        {
+            Assert.True(new ScreeningDataCheckClientProxy(new ScreeningDataCheckSvc.ScreeningDataCheckSvcClient(_channel)).InitializeScreeningSession().IsInitialized);
+            var service = new ScreeningSessionSetupServiceRemote(new ScreeningSessionSetupClientProxy(new ScreeningSetupSvc.ScreeningSetupSvcClient(_channel)));
+            var viewModel = new SessionSetupTaskViewModel(null, service, new StatusUpdateService(), new ScreeningSessionViewModelFactory(), new InstrumentLockService());
+            viewModel.TaskLoadedCommand.Execute(null);
+            var folder = Path.Combine(_folder, "Default");
+            viewModel.CurrentSession.StorageFolder = folder;
+            viewModel.IsDefaultFolder = true;
+
+            viewModel.ApplyCommand.Execute(null);
+
+            Assert.Equal(folder, service.CreateDefaultScreeningSession().StorageFolder);
         }
 
         public void Dispose()

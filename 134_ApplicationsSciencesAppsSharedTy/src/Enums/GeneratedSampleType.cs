@@ -7,6 +7,10 @@ namespace Applications.SciencesAppsShared.Types.Enums
     {
         Default,
         Quantifoil,
-        Grid
+
+        /// <summary>
+        /// A plain grid: the default sample.
+        /// </summary>
+        Grid = Default
     }
 }
