@@ -4,5 +4,6 @@ namespace Rendario.Applications.SAL.AutoFunctions
     /// <summary>Implemented by AutoFunctionsFunctionGroup.</summary>
     public interface IAutoFunctions
     {
+        IAutoContrastBrightness AutoContrastBrightness { get; }
     }
 }

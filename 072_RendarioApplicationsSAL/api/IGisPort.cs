@@ -15,5 +15,9 @@ namespace Rendario.Applications.SAL
         GisValveState State { get; }
         void Open();
         void Close();
+        void EnableTemperatureControl();
+        void DisableTemperatureControl();
+        bool IsTemperatureAtSetPoint { get; }
+        Temperature Temperature { get; }
     }
 }

@@ -6,6 +6,10 @@ namespace Rendario.Applications.SAL
         BeamShutter,
         Compustage,
         Stem4,
+        BSE,
+        SICD,
+        STEM3,
+        CLD,
         Unknown
     }
 }

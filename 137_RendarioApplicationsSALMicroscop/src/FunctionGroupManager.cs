@@ -544,7 +544,7 @@ namespace Rendario.Applications.SAL.Microscope
                         {
 
                             specimenExchange = SalLogger.Create<Rendario.Applications.SAL.SpecimenExchange.SpecimenExchangeFunctionGroup, 
-                                Rendario.Applications.SAL.SpecimenExchange.ISpecimenExchange>(configuration, this.serverConnection.SessionInfo);
+                                Rendario.Applications.SAL.SpecimenExchange.ISpecimenExchange>(configuration, this.serverConnection.SessionInfo, this.Vacuum);
                         }
                         catch (Exception e)
                         {

@@ -1,5 +1,5 @@
 // Stands in for the dual-beam data source of a view of the xT server's view server: the beams that the view can show
-// (none until one is added) and the active one.
+// (none until one is added; the plain instrument adds the electron beam to quad 1) and the active one.
 using Rendario.XT.ViewServer.gen;
 
 namespace Rendario.XT.ObjectModel

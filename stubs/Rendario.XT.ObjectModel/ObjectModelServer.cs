@@ -1,6 +1,7 @@
 // Stands in for the xT microscope server, which hands a client its object model when the client connects to it at the
-// server's address. There is no server here: each address gets one in-memory object model, empty until objects are
-// added to it, and every client that connects to that address shares it.
+// server's address. There is no server here: each address gets one in-memory object model, which holds the plain
+// instrument (PlainInstrument) from the start and takes the objects added to it, and every client that connects to
+// that address shares it.
 using System;
 using System.Collections.Generic;
 using Rendario.XT.Common.gen;
@@ -19,6 +20,7 @@ namespace Rendario.XT.ObjectModel
                 if (!objectModels.TryGetValue(serverAddress, out var objectModel))
                 {
                     objectModel = new ObjectModelNode(string.Empty);
+                    PlainInstrument.Install(objectModel, ViewServerObject.Connect(serverAddress));
                     objectModels.Add(serverAddress, objectModel);
                 }
 

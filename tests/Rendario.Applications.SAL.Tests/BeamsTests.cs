@@ -1,13 +1,11 @@
 extern alias microscope;
 
-// Jobs of the microscope access layer's beams, alignments, auto functions and gas injection over the in-memory
-// object model of the instrument server, through the function groups as the microscope implementation makes them.
+// Jobs of the microscope access layer's beams, auto functions and gas injection, through the function groups that the
+// microscope implementation hands out over the plain instrument of the in-memory instrument server, and of its
+// electron optics alignment made as the alignments function group makes it.
 using System;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Alignments;
-using Rendario.Applications.SAL.AutoFunctions;
-using Rendario.Applications.SAL.Beams;
-using Rendario.Applications.SAL.GasInjection;
 using Rendario.Applications.SAL.Imaging;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Metadata;
@@ -23,21 +21,16 @@ namespace Rendario.Applications.SAL.Tests
     public class BeamsTests
     {
         private readonly ObjectModelNode objectModel = ObjectModelServer.Connect("beams");
+        private readonly ObjectModelNode localhost = ObjectModelServer.Connect("localhost");
         private readonly SessionInformation session = new SessionInformation("beams", string.Empty, string.Empty);
-
-        private TInterface Create<TGroup, TInterface>()
-        {
-            return SalLogger.Create<TGroup, TInterface>(SALConfiguration.CreateDefault(), session);
-        }
 
         [Fact]
         public void BeamsSwitchTheBeamAndSetHighVoltageSpotAndCurrentWithinTheirLimits()
         {
-            objectModel.Add("Instrument.Beams.ElectronBeam", new ElectronBeamObject("ElectronBeam"));
-            var omBeamIsOn = objectModel.Add("Instrument.Beams.ElectronBeam.BeamIsOn", new ControlItemBooleanObject(false));
-            var omHighVoltage = objectModel.Add("Instrument.Beams.ElectronBeam.HV", new ControlItemFloatObject(2000, 200, 30000));
-            var omSpot = objectModel.Add("Instrument.Beams.ElectronBeam.Spot", new ControlItemFloatObject(1, 1, 8));
-            var beams = Create<BeamsFunctionGroup, IBeams>();
+            var omBeamIsOn = (ControlItemBooleanObject)localhost.GetObject("Instrument.Beams.ElectronBeam.BeamIsOn");
+            var omHighVoltage = (ControlItemFloatObject)localhost.GetObject("Instrument.Beams.ElectronBeam.HV");
+            var omSpot = (ControlItemFloatObject)localhost.GetObject("Instrument.Beams.ElectronBeam.Spot");
+            var beams = new MicroscopeImpl().Beams;
             var electronBeam = beams.ElectronBeam;
 
             electronBeam.BeamIsOn.TargetValue = true;
@@ -57,6 +50,7 @@ namespace Rendario.Applications.SAL.Tests
             Assert.Equal(3, omSpot.TargetValue);
 
             // 16 pA is the current of spot 5 in the server's probe model, so the beam takes that spot.
+            Assert.Equal(16, (double)electronBeam.GetExpectedBeamCurrent(new Voltage(5000), 5, new Length(0)) * 1e12, 9);
             electronBeam.BeamCurrent.TargetValue = new Current(15e-12);
             Assert.Equal(5, omSpot.TargetValue);
             Assert.Throws<ArgumentOutOfRangeException>(() => electronBeam.BeamCurrent.TargetValue = new Current(0));
@@ -87,18 +81,15 @@ namespace Rendario.Applications.SAL.Tests
         [Fact]
         public void AutoContrastBrightnessScansTheSourceSetsTheDetectorToTheTargetsAndStopsTheScanAgain()
         {
-            var source = ImagingTests.ElectronScanningSource();
-            var omAction = ObjectModelServer.Connect("localhost").Add("Instrument.AutoFunctions.AutoGainOffsets.ACB1", new AutoContrastBrightnessActionObject("ACB1", source));
-            var microscope = Microscope.GetMicroscopeInterface();
+            var source = (ImageDataSourceObject)localhost.GetObject("Instrument.DataSources.DataSource1");
+            var omAction = (AutoContrastBrightnessActionObject)localhost.GetObject("Instrument.AutoFunctions.AutoGainOffsets.ACB1");
+            var microscope = new MicroscopeImpl();
             microscope.Imaging.DetectorManager.SetDetector(BeamType.ELECTRON, new DetectorVCD { Detectormode = DetectorMode.Et_Sem });
             var acquisition = microscope.Imaging.ImageDataSourceManager.GetDefaultImageDataSource(BeamType.ELECTRON).AdornedImageAcquisition;
             var settings = new ImageGrabSettings(new ScanResolution(100, 60), new Time(2e-6));
             acquisition.AcquireImage(settings);
-            // The auto function's own (internal) class holds its start.
-            var autoFunctions = ((MicroscopeImpl)microscope).AutoFunctions;
-            var autoContrastBrightness = ((AutoFunctionsFunctionGroup)SalLogger.GetTarget(autoFunctions)).AutoContrastBrightness;
 
-            autoContrastBrightness.GetType().GetMethod("Start", new[] { typeof(BeamType) }).Invoke(autoContrastBrightness, new object[] { BeamType.ELECTRON });
+            microscope.AutoFunctions.AutoContrastBrightness.Start(BeamType.ELECTRON);
 
             Assert.Equal(enActionState.as_Finished, omAction.State);
             Assert.Equal(enDataSourceState.enDataSourceState_Stopped, source.State);
@@ -111,11 +102,10 @@ namespace Rendario.Applications.SAL.Tests
         }
 
         [Fact]
-        public void GasInjectionInsertsAndRetractsTheNeedleAndOpensAndClosesTheValve()
+        public void GasInjectionInsertsTheNeedleOpensTheValveAndHeatsThePort()
         {
-            var omPort = objectModel.Add("Instrument.GIS.Port1", new GisPortObject("Port1", "Pt dep"));
-            objectModel.Add("Instrument.GIS.Port1.Needle", new GisNeedleObject());
-            var gis = Create<GasInjectionFunctionGroup, IGasInjection>().Gis;
+            var omPort = (GisPortObject)localhost.GetObject("Instrument.GIS.Port1");
+            var gis = new MicroscopeImpl().GasInjection.Gis;
             var port = gis.GetPortByGasType("Pt dep");
 
             port.Needle.Insert();
@@ -127,9 +117,23 @@ namespace Rendario.Applications.SAL.Tests
             Assert.Equal(GisValveState.Open, port.State);
             port.Close();
             Assert.Equal(GisValveState.Close, port.State);
+
+            port.EnableTemperatureControl();
+            Assert.True(port.IsTemperatureAtSetPoint);
+            Assert.Equal(omPort.TemperatureItem.Value, (double)port.Temperature);
+            port.DisableTemperatureControl();
+            Assert.False(port.IsTemperatureAtSetPoint);
+
             omPort.ValveItem.IsControllable = false;
-            Assert.Throws<SALGasInjectionException>(() => port.Open());
-            Assert.Equal(GisValveState.Close, port.State);
+            try
+            {
+                Assert.Throws<SALGasInjectionException>(() => port.Open());
+                Assert.Equal(GisValveState.Close, port.State);
+            }
+            finally
+            {
+                omPort.ValveItem.IsControllable = true;
+            }
         }
     }
 }

@@ -1,50 +1,33 @@
-// Jobs of the microscope access layer's imaging: an image acquired through the imaging function group of the
-// microscope, over the scanning source of the in-memory instrument server, and an image written as TIFF through the
-// layer's writer and read back.
+// Jobs of the microscope access layer's imaging: images acquired through the imaging function group of the
+// microscope, over the scanning source of the plain instrument of the in-memory instrument server, and an image
+// written as TIFF through the layer's writer and read back.
 using System.IO;
 using BitMiracle.LibTiff.Classic;
 using Rendario.Applications.SAL.Imaging;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
 using Rendario.Imaging.IO;
-using Rendario.XT.Instrument.gen;
-using Rendario.XT.ObjectModel;
 using Xunit;
 
 namespace Rendario.Applications.SAL.Tests
 {
     public class ImagingTests
     {
-        /// <summary>The electron beam's scanning source in quad 1 of the microscope's server, with one VCD detector.</summary>
-        internal static ImageDataSourceObject ElectronScanningSource()
-        {
-            var objectModel = ObjectModelServer.Connect("localhost");
-            if (objectModel.TryGetObject("Instrument.DataSources.DataSource1", out var existing))
-            {
-                return (ImageDataSourceObject)existing;
-            }
-
-            objectModel.Add("Instrument.Beams.ElectronBeam", new ElectronBeamObject("ElectronBeam"));
-            var source = objectModel.Add("Instrument.DataSources.DataSource1", new ImageDataSourceObject("DataSource1", enDBBeamType.dbbtElectron, 1e-4));
-            var detector = new DetectorTypeObject(enDetectorType.edtVCD, new DetectorModeObject(enDetectorMode.Et_SEM, new DetectorObject(enDetectorType.edtVCD, "VCD")));
-            var dualBeam = ViewServerObject.Connect("localhost").DualBeam(1);
-            dualBeam.ActiveBeam = dualBeam.ElectronBeam = new ViewBeamObject(enDBBeamType.dbbtElectron, source, detector);
-            return source;
-        }
-
         [Fact]
-        public void ImagingSetsTheDetectorAndAcquiresAnImageAtTheScanSettingsWithItsMetadata()
+        public void ImagingSetsTheDetectorAndAcquiresImagesAtTheScanSettingsWithTheirMetadata()
         {
-            ElectronScanningSource();
             var imaging = Microscope.GetMicroscopeInterface().Imaging;
             imaging.DetectorManager.SetDetector(BeamType.ELECTRON, new DetectorVCD { Detectormode = DetectorMode.Et_Sem, Gain = 80, Offset = 50 });
+            var acquisition = imaging.ImageDataSourceManager.GetDefaultImageDataSource(BeamType.ELECTRON).AdornedImageAcquisition;
 
-            var image = imaging.ImageDataSourceManager.GetDefaultImageDataSource(BeamType.ELECTRON).AdornedImageAcquisition
-                .AcquireImage(new ImageGrabSettings(new ScanResolution(100, 60), new Time(3e-6)));
+            var image = acquisition.AcquireImage(new ImageGrabSettings(new ScanResolution(100, 60), new Time(3e-6)));
+            var half = acquisition.AcquireImage(new ImageGrabSettings(new ScanResolution(50, 30), new Time(3e-6)));
 
             Assert.Equal(DetectorType.VCD, imaging.DetectorManager.GetAttachedDetector(BeamType.ELECTRON).DetType);
             Assert.Equal(100, image.Image.Size.Width);
             Assert.Equal(60, image.Image.Size.Height);
+            Assert.Equal(50, half.Image.Size.Width);
+            Assert.Equal(30, half.Image.Size.Height);
             using (var pixels = image.Image.GetReadAccess<byte>())
             {
                 // 95 % of the signal is collected in 3 µs: a particle centre reads 0.5 + 1.6 * (0.95 - 0.5), clipped to
@@ -56,6 +39,7 @@ namespace Rendario.Applications.SAL.Tests
             Assert.Equal(new System.Drawing.Size(100, 60), image.Metadata.ScanSettings.ScanSize);
             Assert.Equal(3e-6, (double)image.Metadata.ScanSettings.DwellTime, 12);
             Assert.Equal(1e-6, (double)image.Metadata.BinaryResult.PixelSize.Value.X, 12);
+            Assert.Equal(2e-6, (double)half.Metadata.BinaryResult.PixelSize.Value.X, 12);
             Assert.Equal("VCD", image.Metadata.Detectors.GetFirstScanningDetector().DetectorName);
         }
 

@@ -25,13 +25,6 @@ namespace Rendario.Applications.SAL.Tests
         [Fact]
         public void PatternsRunForTheirTimeAndStopAndPatternsOutsideTheFieldOrDisabledAreRefused()
         {
-            var objectModel = ObjectModelServer.Connect("localhost");
-            if (!objectModel.TryGetObject("Instrument.Beams.ElectronBeam", out _))
-            {
-                objectModel.Add("Instrument.Beams.ElectronBeam", new ElectronBeamObject("ElectronBeam"));
-            }
-
-            objectModel.Add("Instrument.Beams.ElectronBeam.HorizontalFieldWidth", new ControlItemFloatObject(100e-6, 1e-6, 1e-3));
             var server = (IPatternDataSource)ViewServerObject.Connect("localhost").Views["View 2"].Datasources["Patterning"];
             var patterning = new MicroscopeImpl().Patterning;
             var engine = patterning.PatterningEngine;

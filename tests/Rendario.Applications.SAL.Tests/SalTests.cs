@@ -1,15 +1,18 @@
+extern alias microscope;
+
 // Jobs of the microscope access layer over the in-memory object model of the instrument server: a session made from
-// the server address, and the function groups made from it as the microscope implementation makes them.
+// the server address, the function groups made from it as the microscope implementation makes them, and the
+// instrument services that the microscope implementation hands out over the plain instrument.
 using System;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.ExtendedControl;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.Instrument;
-using Rendario.Applications.SAL.InstrumentServices;
 using Rendario.Common.Quantities;
 using Rendario.XT.Instrument.gen;
 using Rendario.XT.ObjectModel;
 using Xunit;
+using MicroscopeImpl = microscope::Rendario.Applications.SAL.Microscope.MicroscopeImpl;
 
 namespace Rendario.Applications.SAL.Tests
 {
@@ -83,10 +86,9 @@ namespace Rendario.Applications.SAL.Tests
         [Fact]
         public void InstrumentServicesReportWhatTheObjectModelHolds()
         {
-            var messages = objectModel.Add("Instrument.Service.MessageList", new MessageListObject());
-            objectModel.Add("Instrument.Service.Session", new SessionObject()).LogIn("operator", "User");
-            objectModel.Add("Instrument.Service.InstrumentInfo", new InstrumentInfoObject { SystemType = "DualBeam", StageType = "150mm", InstrumentServerVersion = "7.6.1" });
-            var services = Create<InstrumentServiceFunctionGroup, IInstrumentServices>();
+            var messages = (MessageListObject)objectModel.GetObject("Instrument.Service.MessageList");
+            ((SessionObject)objectModel.GetObject("Instrument.Service.Session")).LogIn("operator", "User");
+            var services = new MicroscopeImpl().InstrumentServices;
             Rendario.Applications.SAL.MessageEntry alarm = null;
             services.AlarmService.AlarmAdded += (sender, e) => alarm = e.Data;
 

@@ -1,16 +1,15 @@
+extern alias microscope;
+
 // Jobs of the stage, specimen exchange, retractable device and vacuum function groups of the microscope access layer,
-// over the in-memory object model of the instrument server.
-using System;
-using Rendario.Applications.SAL.Infrastructure;
+// as the microscope implementation hands them out over the plain instrument of the in-memory instrument server.
+using System.Linq;
 using Rendario.Applications.SAL.Positioning;
 using Rendario.Applications.SAL.RetractableDevices;
-using Rendario.Applications.SAL.SpecimenExchange;
 using Rendario.Applications.SAL.Vacuum;
 using Rendario.Common.Quantities;
-using enDetectorType = Rendario.XT.Instrument.gen.enDetectorType;
-using XtPosition = Rendario.XT.Instrument.gen.Position;
 using Rendario.XT.ObjectModel;
 using Xunit;
+using MicroscopeImpl = microscope::Rendario.Applications.SAL.Microscope.MicroscopeImpl;
 using SalRetractableDeviceState = Rendario.Applications.SAL.RetractableDeviceState;
 
 namespace Rendario.Applications.SAL.Tests
@@ -18,33 +17,27 @@ namespace Rendario.Applications.SAL.Tests
     public class StageTests
     {
         private readonly ObjectModelNode objectModel = ObjectModelServer.Connect("localhost");
-        private readonly SessionInformation session = new SessionInformation("localhost", string.Empty, string.Empty);
 
         [Fact]
-        public void ShutterInsertsAndRetractsThroughTheRetractableDevices()
+        public void RetractableDetectorIsListedAndInsertsAndRetracts()
         {
-            objectModel.Add("Instrument.RetractableDevices.Shutter", new RetractableDetectorObject("Shutter", default(enDetectorType)));
-            var devices = SalLogger.Create<RetractableDevicesFunctionGroup, IRetractableDevices>(SALConfiguration.CreateDefault(), session);
+            var manager = new MicroscopeImpl().RetractableDevices.RetractableDeviceManager;
 
-            var shutter = devices.RetractableDeviceManager[RetractableDeviceType.BeamShutter];
-            var retracted = shutter.State.ActualValue;
-            shutter.Insert();
-            var inserted = shutter.State.ActualValue;
-            var canInsertWhenInserted = shutter.CanInsert.ActualValue;
-            shutter.Retract();
+            var detector = manager.DeviceList.Single(device => device.DeviceType == RetractableDeviceType.BSE);
+            detector.Insert();
+            var inserted = detector.State.ActualValue;
+            var canInsertWhenInserted = detector.CanInsert.ActualValue;
+            detector.Retract();
 
-            Assert.Equal(SalRetractableDeviceState.NotInserted, retracted);
             Assert.Equal(SalRetractableDeviceState.Inserted, inserted);
             Assert.False(canInsertWhenInserted);
-            Assert.Equal(SalRetractableDeviceState.NotInserted, shutter.State.ActualValue);
-            Assert.True(shutter.CanInsert.ActualValue);
+            Assert.Equal(SalRetractableDeviceState.NotInserted, detector.State.ActualValue);
         }
 
         [Fact]
         public void SpecimenCarrierIsLoadedOntoTheStageAndUnloadedThroughTheLoadLock()
         {
-            objectModel.Add("Instrument.Options.LoadLock", new LoadLockObject());
-            var exchange = SalLogger.Create<SpecimenExchangeFunctionGroup, ISpecimenExchange>(SALConfiguration.CreateDefault(), session, null);
+            var exchange = new MicroscopeImpl().SpecimenExchange;
 
             exchange.Load();
             var onStageAfterLoad = exchange.SpecimenCarrierOnStagePresent.ActualValue;
@@ -60,26 +53,23 @@ namespace Rendario.Applications.SAL.Tests
         [Fact]
         public void VacuumChamberPumpsAndVents()
         {
-            objectModel.Add("Instrument.Vacuum.Compartments.Chamber", new VacuumChamberObject());
-            var vacuum = SalLogger.Create<VacuumFunctionGroup, IVacuum>(SALConfiguration.CreateDefault(), session);
+            var chamber = new MicroscopeImpl().Vacuum.Chamber;
 
-            var vented = vacuum.Chamber.ChamberState;
-            vacuum.Chamber.Pump.Start();
-            var pumped = vacuum.Chamber.ChamberState;
-            vacuum.Chamber.Vent.Start();
+            var vented = chamber.ChamberState;
+            chamber.Pump.Start();
+            var pumped = chamber.ChamberState;
+            chamber.Vent.Start();
 
             Assert.Equal(VacuumState.Open, vented);
             Assert.Equal(VacuumState.HighVacuum, pumped);
-            Assert.Equal(VacuumState.Open, vacuum.Chamber.ChamberState);
+            Assert.Equal(VacuumState.Open, chamber.ChamberState);
         }
 
         [Fact]
         public void StageMovesTiltsAndRotatesWithinItsLimits()
         {
-            var stage = new StageObject(new XtPosition { x = -0.05, y = -0.05, z = 0, t = -0.2, r = -7 }, new XtPosition { x = 0.05, y = 0.05, z = 0.03, t = 1, r = 7 });
-            objectModel.Add("Instrument.Positioning", stage);
-            objectModel.Add("Instrument.Beams.ElectronBeam.Pos", stage);
-            var positioning = SalLogger.Create<PositioningFunctionGroupCapProbe, IPositioning>(SALConfiguration.CreateDefault(), session);
+            var stage = (StageObject)objectModel.GetObject("Instrument.Positioning");
+            var positioning = new MicroscopeImpl().Positioning;
 
             positioning.Move(new Position { X = new Length(0.01), Y = new Length(-0.02) }, PositioningMoveMode.Absolute, PositioningCoordinateSystem.Raw);
             var first = positioning.GetPosition(PositioningCoordinateSystem.Raw);

@@ -16,5 +16,6 @@ namespace Rendario.Applications.SAL.Beams
         IMagnificationCorrectionIsOn MagnificationCorrectionIsOn { get; }
         IElectronBeamLensModeControl LensModeControl { get; }
         ITiltCorrection TiltCorrection { get; }
+        Current GetExpectedBeamCurrent(Voltage voltage, double spot, Length apertureDiameter);
     }
 }

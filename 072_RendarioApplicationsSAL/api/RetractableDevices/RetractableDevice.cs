@@ -24,6 +24,14 @@ namespace Rendario.Applications.SAL.RetractableDevices
                     return RetractableDeviceType.BeamShutter;
                 case "CompustagePort":
                     return RetractableDeviceType.Compustage;
+                case "BsdPort":
+                    return RetractableDeviceType.BSE;
+                case "SicdPort":
+                    return RetractableDeviceType.SICD;
+                case "Stem3Port":
+                    return RetractableDeviceType.STEM3;
+                case "CldPort":
+                    return RetractableDeviceType.CLD;
                 default:
                     return RetractableDeviceType.Unknown;
             }
