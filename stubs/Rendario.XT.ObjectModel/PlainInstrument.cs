@@ -1,6 +1,6 @@
 // Stands in for the instrument that the xT server describes in its object model and view server: a plain scanning
 // electron microscope, which the server at every address holds from the start. It has the electron beam (beam on,
-// high voltage, spot, horizontal field width) with its scanning source in quad 1 (a VCD detector in SEM mode) and an
+// high voltage, spot, horizontal field width) with its scanning source in quad 1 (a VCD detector in SEM mode, attached) and an
 // auto contrast/brightness action on that source; the stage with its limits; the vacuum chamber; the load lock; one
 // gas injection port (Pt deposition) with its needle and heater; the beam shutter and a backscatter detector port
 // under the retractable devices; and the server's instrument info, message list and user session.
@@ -24,9 +24,11 @@ namespace Rendario.XT.ObjectModel
             objectModel.Add("Instrument.Beams.ElectronBeam.Pos", stage);
 
             var source = objectModel.Add("Instrument.DataSources.DataSource1", new ImageDataSourceObject("DataSource1", enDBBeamType.dbbtElectron, 100e-6));
-            var detector = new DetectorTypeObject(enDetectorType.edtVCD, new DetectorModeObject(enDetectorMode.Et_SEM, new DetectorObject(enDetectorType.edtVCD, "VCD")));
+            var vcd = new DetectorObject(enDetectorType.edtVCD, "VCD");
+            var beam = new ViewBeamObject(enDBBeamType.dbbtElectron, source, new DetectorTypeObject(enDetectorType.edtVCD, new DetectorModeObject(enDetectorMode.Et_SEM, vcd)));
             var dualBeam = viewServer.DualBeam(1);
-            dualBeam.ActiveBeam = dualBeam.ElectronBeam = new ViewBeamObject(enDBBeamType.dbbtElectron, source, detector);
+            dualBeam.ActiveBeam = dualBeam.ElectronBeam = beam;
+            source.AttachDetector(beam.ActiveDetectorList.State, vcd);
             objectModel.Add("Instrument.AutoFunctions.AutoGainOffsets.ACB1", new AutoContrastBrightnessActionObject("ACB1", source));
 
             objectModel.Add("Instrument.Vacuum.Compartments.Chamber", new VacuumChamberObject());

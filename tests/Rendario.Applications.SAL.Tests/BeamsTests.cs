@@ -84,7 +84,6 @@ namespace Rendario.Applications.SAL.Tests
             var source = (ImageDataSourceObject)localhost.GetObject("Instrument.DataSources.DataSource1");
             var omAction = (AutoContrastBrightnessActionObject)localhost.GetObject("Instrument.AutoFunctions.AutoGainOffsets.ACB1");
             var microscope = new MicroscopeImpl();
-            microscope.Imaging.DetectorManager.SetDetector(BeamType.ELECTRON, new DetectorVCD { Detectormode = DetectorMode.Et_Sem });
             var acquisition = microscope.Imaging.ImageDataSourceManager.GetDefaultImageDataSource(BeamType.ELECTRON).AdornedImageAcquisition;
             var settings = new ImageGrabSettings(new ScanResolution(100, 60), new Time(2e-6));
             acquisition.AcquireImage(settings);
