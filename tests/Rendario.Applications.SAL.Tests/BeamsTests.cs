@@ -119,7 +119,7 @@ namespace Rendario.Applications.SAL.Tests
 
             port.EnableTemperatureControl();
             Assert.True(port.IsTemperatureAtSetPoint);
-            Assert.Equal(omPort.TemperatureItem.Value, (double)port.Temperature);
+            Assert.Equal(40, (double)port.Temperature);
             port.DisableTemperatureControl();
             Assert.False(port.IsTemperatureAtSetPoint);
 
