@@ -1,31 +1,33 @@
 using System.Collections.Specialized;
+using System.Linq;
 using System.Windows.Controls.Ribbon;
 using Prism.Regions;
 
 namespace Applications.SciencesAppsShared.UserInterfaceWpf.Common.Models
 {
     /// <summary>
-    /// Makes a region of a ribbon: the views added to the region (the modules' ribbon tabs) are the ribbon's items,
-    /// in the order they were added.
+    /// Makes a region of a ribbon: the views added to the region (the modules' ribbon tabs) are the ribbon's items. A tab
+    /// that tells its order (<see cref="IRibbonTabOrder"/>) stands before the tabs of a later order; the others stand in
+    /// the order they were added.
     /// </summary>
-    public class RibbonRegionAdapter : IRegionAdapter
+    public class RibbonRegionAdapter : RegionAdapterBase<Ribbon>
     {
-        public IRegion Initialize(object regionTarget, string regionName)
+        protected override void Adapt(IRegion region, Ribbon regionTarget)
         {
-            var ribbon = (Ribbon)regionTarget;
-            var region = new Region { Name = regionName };
             ((INotifyCollectionChanged)region.Views).CollectionChanged += (sender, e) =>
             {
                 foreach (var view in e.OldItems ?? new object[0])
                 {
-                    ribbon.Items.Remove(view);
+                    regionTarget.Items.Remove(view);
                 }
                 foreach (var view in e.NewItems ?? new object[0])
                 {
-                    ribbon.Items.Add(view);
+                    var later = view is IRibbonTabOrder tab
+                        ? regionTarget.Items.OfType<IRibbonTabOrder>().FirstOrDefault(other => other.Order > tab.Order)
+                        : null;
+                    regionTarget.Items.Insert(later == null ? regionTarget.Items.Count : regionTarget.Items.IndexOf(later), view);
                 }
             };
-            return region;
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Prism.Regions.Region (Prism library): a named region that keeps its views in order.
 using System.Collections.ObjectModel;
+using System.Threading;
 
 namespace Prism.Regions
 {
@@ -13,6 +14,12 @@ namespace Prism.Regions
         }
 
         public string Name { get; set; }
+
+        /// <summary>
+        /// The context on whose thread the region manager creates and adds this region's views: that of the element's
+        /// dispatcher for a region of a WPF element; none, the views are created on the calling thread.
+        /// </summary>
+        public SynchronizationContext SynchronizationContext { get; set; }
 
         public ReadOnlyObservableCollection<object> Views { get; }
 

@@ -1,7 +1,7 @@
 // Stand-in for Prism.Regions.RegionManager (Prism library): keeps regions by name and the view
 // types registered with them. A view is created through the service locator, so that its
 // constructor gets its dependencies, when its type is registered with a region that exists, or
-// when the region is added.
+// when the region is added, on the thread of the region's synchronization context where it has one.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,9 +32,33 @@ namespace Prism.Regions
 
             if (Regions.ContainsRegionWithName(regionName))
             {
-                Regions[regionName].Add(serviceLocator.GetInstance(viewType));
+                AddView(Regions[regionName], viewType);
             }
             return this;
+        }
+
+        /// <summary>
+        /// Makes the region of a shell element through the region adapter mapped for the element's type (the mappings
+        /// that the bootstrapper registers) and adds it; the WPF part calls it for each element named with
+        /// RegionManager.RegionName.
+        /// </summary>
+        public IRegion CreateRegion(object regionTarget, string regionName)
+        {
+            var adapter = serviceLocator.GetInstance<RegionAdapterMappings>().GetMapping(regionTarget.GetType());
+            var region = adapter.Initialize(regionTarget, regionName);
+            Regions.Add(region);
+            return region;
+        }
+
+        private void AddView(IRegion region, Type viewType)
+        {
+            var context = (region as Region)?.SynchronizationContext;
+            if (context == null)
+            {
+                region.Add(serviceLocator.GetInstance(viewType));
+                return;
+            }
+            context.Send(state => region.Add(serviceLocator.GetInstance(viewType)), null);
         }
 
         private void OnRegionAdded(IRegion region)
@@ -47,7 +71,7 @@ namespace Prism.Regions
             {
                 foreach (var viewType in viewTypes)
                 {
-                    region.Add(serviceLocator.GetInstance(viewType));
+                    AddView(region, viewType);
                 }
             }
         }

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Controls;
 using Applications.SciencesAppsShared.GridAtlas.ServiceGrpc;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using CommonServiceLocator;
@@ -138,9 +139,15 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 		Container.RegisterInstance(typeof(IEnumerable<string>), AtlasServiceCommandLineArgsName, GetAtlasServiceCommandLineArgs().ToArray(), new ContainerControlledLifetimeManager());
 	}
 
+	/// <summary>
+	///     Prism's default region adapters: a content control shows one view of its region, an items control all of them.
+	/// </summary>
 	protected virtual RegionAdapterMappings ConfigureRegionAdapterMappings()
 	{
-		return new RegionAdapterMappings();
+		var mappings = new RegionAdapterMappings();
+		mappings.RegisterMapping(typeof(ContentControl), new ContentControlRegionAdapter());
+		mappings.RegisterMapping(typeof(ItemsControl), new ItemsControlRegionAdapter());
+		return mappings;
 	}
 
 	/// <summary>
