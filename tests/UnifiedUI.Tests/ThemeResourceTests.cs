@@ -77,7 +77,7 @@ namespace UnifiedUI.Tests
             foreach (var source in sources)
             {
                 string text = Regex.Replace(source.Value, @"^\s*//.*$", "", RegexOptions.Multiline);
-                foreach (Match call in Regex.Matches(text, @"(?<!Try)FindResource\(([^()]*(?:\([^()]*\))?[^()]*)\)"))
+                foreach (Match call in Regex.Matches(text, @"FindResource\(([^()]*(?:\([^()]*\))?[^()]*)\)"))
                 {
                     string argument = call.Groups[1].Value.Trim();
                     string name = argument.Split('.').Last();
@@ -86,7 +86,7 @@ namespace UnifiedUI.Tests
                         keys = new[] { argument.Trim('"') };
                     else if (argument.StartsWith("typeof("))
                         keys = ownTypes.Contains(argument.Substring(7, argument.Length - 8)) ? new[] { "type:" + argument.Substring(7, argument.Length - 8) } : new string[0];
-                    else if (argument.EndsWith("Size.GetDescription()"))
+                    else if (argument.EndsWith(".GetDescription()"))
                         keys = sizes;
                     else if (constants.ContainsKey(name))
                     {
@@ -94,8 +94,12 @@ namespace UnifiedUI.Tests
                         Match local = Regex.Match(text, @"(?:const|static)\s+string\s+" + name + @"\s*=\s*""([^""]*)""");
                         keys = local.Success ? new[] { local.Groups[1].Value } : constants[name];
                     }
-                    else if (argument == "color")
-                        continue; // ColorButton: names that GetBrushes has already found with TryFindResource.
+                    else if (argument == "color" || argument == "field.Name")
+                        continue; // ColorButton: the brushes of UnifiedUIBrushes that GetBrushes finds with TryFindResource.
+                    else if (argument.EndsWith(".Image"))
+                        continue; // StepControl, NodeControl: the image that the step or node names.
+                    else if (sources.Values.Select(other => Regex.Match(other, @"\b" + name + @"\s*=\s*""([^""]*)""")).FirstOrDefault(match => match.Success) is Match field)
+                        keys = new[] { field.Groups[1].Value }; // a field that a derived control sets (Stepper's tag style)
                     else
                         keys = new[] { "unresolved:" + argument };
                     missing.AddRange(keys.Where(key => !style.Contains(key) && !palettes.All(palette => palette.Contains(key)))
