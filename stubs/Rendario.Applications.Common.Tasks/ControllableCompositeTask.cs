@@ -1,7 +1,7 @@
 // Stand-in for ControllableCompositeTask of the outside Rendario.Applications.Common.Tasks library: Execute runs the task's
 // OnExecute; its steps call CheckExecutionStatus, which waits while the task is paused and ends the run with a
 // TaskStoppedException once it is stopped. Each change of state is told through ExecutionStatusChange, and the task
-// posts its notifications as a feedback source.
+// posts its notifications as a feedback source; a TaskFailedException is posted as its error before it goes on.
 using System;
 using System.Threading;
 
@@ -37,8 +37,13 @@ namespace Rendario.Applications.Common.Tasks
                 OnExecutionStatusChange(TaskExecutionStatus.Stopped);
                 throw;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                if (e is TaskFailedException)
+                {
+                    ErrorPosted?.Invoke(this, new FeedbackSourceEventArgs(e.Message, null));
+                }
+
                 OnExecutionStatusChange(TaskExecutionStatus.Faulted);
                 throw;
             }

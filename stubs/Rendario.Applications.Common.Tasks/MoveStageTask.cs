@@ -1,7 +1,8 @@
 // Stand-in for MoveStageTask of the outside Rendario.Applications.Common.Tasks library: moves the stage of the instrument
 // that OmpFactory holds, then runs the delay task when one is given. It always moves the main stage, piezo stage or not.
 // With backlash on, an alpha move first goes one degree past the target on the side opposite to the approach direction;
-// after the move the stage is left to settle for the relaxation time, told in steps of at most one second.
+// after the move the stage is left to settle for the relaxation time, told in steps of at most one second. A stage that
+// is not ready to move (the only move failure the instrument tells) fails the task with "Stage is not ready.".
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.SharedObjects;
 
@@ -51,7 +52,7 @@ namespace Rendario.Applications.Common.Tasks
             }
             catch (StageMoveException ex)
             {
-                throw new TaskFailedException("The stage move failed: " + ex.Message, ex);
+                throw new TaskFailedException("Stage is not ready.", ex);
             }
             Settle();
             _delayTask?.Execute();

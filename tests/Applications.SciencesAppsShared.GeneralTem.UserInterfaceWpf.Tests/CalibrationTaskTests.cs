@@ -210,6 +210,36 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
 
 
         [Fact]
+        public async Task A_failed_I0_and_a_failed_image_shift_calibration_tell_the_user_why()
+        {
+            var errors = new List<string>();
+            _status.MessageReported += (s, e) =>
+            {
+                if (e.Severity == MessageSeverity.Error)
+                {
+                    errors.Add(e.Message);
+                }
+            };
+            // An I0 preset whose camera the instrument does not have.
+            var presets = Presets(("Hole", 940));
+            presets.GetSettingsForPreset("Hole").Acquisition.Camera.Name = "No such camera";
+            var i0 = CalibrateI0(presets);
+            var ended = Ended(i0.Task);
+            i0.CalibrateAllCommand.Execute(null);
+            Assert.Same(ended, await Task.WhenAny(ended, Task.Delay(Timeout)));
+            Assert.Equal(0, presets.GetSettingsForPreset("Hole").DirectCalibrations.I0.Value);
+            Assert.Equal(new[] { "No camera 'No such camera' to acquire with." }, errors);
+
+            // The reference preset is the only one, so it is the one to calibrate.
+            errors.Clear();
+            var shifts = CalibrateImageShifts(Presets(("Atlas", 115)), new ApplicationHealthMonitorEvents()).Task;
+            var shiftEnded = Until(shifts, () => shifts.CanStart && !_locks.IsLocked());
+            shifts.CalibrateImageShiftStart();
+            Assert.Same(shiftEnded, await Task.WhenAny(shiftEnded, Task.Delay(Timeout)));
+            Assert.Equal(new[] { "An image shift calibration needs a reference preset and a preset to calibrate." }, errors);
+        }
+
+        [Fact]
         public async Task Preview_acquisition_selector_acquires_with_the_selected_service_and_the_current_preset()
         {
             var configuration = new ModuleConfigurationService<MicroscopeSettings>(_offline.PathOf(Guid.NewGuid().ToString("N")), "Hole");

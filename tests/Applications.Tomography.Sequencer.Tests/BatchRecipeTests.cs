@@ -39,7 +39,7 @@ namespace Applications.Tomography.Sequencer.Tests
         public void Dispose() => Directory.Delete(_folder, true);
 
         [Fact]
-        public void A_batch_of_two_positions_moves_the_stage_to_each_and_writes_a_short_tilt_series_there()
+        public void A_batch_of_two_positions_moves_the_stage_to_each_and_writes_a_short_tilt_series_there_and_fails_a_position_whose_stage_is_kept_busy()
         {
             using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
             {
@@ -116,6 +116,15 @@ namespace Applications.Tomography.Sequencer.Tests
                     Assert.Equal(new[] { "_000_0.00_", "_001_3.00_", "_002_-3.00_" }, images.Select(f => f.Substring(position.Name.Length, f.IndexOf('_', position.Name.Length + 5) - position.Name.Length + 1)));
                     Assert.All(images, f => Assert.True(new FileInfo(Path.Combine(_folder, f)).Length > 1024));
                 }
+
+                // The first position chosen again while the stage is kept busy: its revisit fails the recipe before anything is acquired.
+                data.BatchParameters.SetCurrentBatchRun(-1);
+                stage.StartJogging(StageAxisMask.Z, 1e-9);
+                var failure = Assert.Throws<TaskFailedException>(() => builder.BuildRecipe().Execute());
+                stage.StopJogging(StageAxisMask.Z);
+                Assert.StartsWith("Error when trying to move stage: ", failure.Message);
+                Assert.Equal(BatchPositionRecipeExecutionStatus.PreparationFailed, data.BatchParameters.CurrentBatchPositionRecipeExecutionStatus);
+                Assert.Equal(-3e-6, stage.Position.X, 12);
             }
         }
 
