@@ -8,8 +8,8 @@ using Prism.Modularity;
 namespace Applications.Epu.AutoFunctions.UserInterfaceWpf
 {
     /// <summary>
-    /// The optics optimization: its gain reference acquisition, task and task view model, one each. EPU's preset
-    /// names for it (<see cref="IOptimizeOpticsParameters"/>) are in no part.
+    /// The optics optimization: EPU's preset names for it (<see cref="EpuOptimizeOpticsParameters"/>), its gain
+    /// reference acquisition, task and task view model, one each.
     /// </summary>
     public class EpuOptimizeOpticsModule : IModule
     {
@@ -22,6 +22,7 @@ namespace Applications.Epu.AutoFunctions.UserInterfaceWpf
 
         public void Initialize()
         {
+            Container.RegisterType<IOptimizeOpticsParameters, EpuOptimizeOpticsParameters>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IGainReferenceAcquisition, GainReferenceAcquisition>(new ContainerControlledLifetimeManager());
             Container.RegisterType<OptimizeOpticsAutoFunctionTask>(new ContainerControlledLifetimeManager());
             Container.RegisterType<OptimizeOpticsAutoFunctionTaskViewModel>(new ContainerControlledLifetimeManager());

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Applications.SciencesAppsShared.General.UserInterface.Models;
 using Applications.SciencesAppsShared.General.UserInterface.ViewModels.AcquisitionAndOpticsSettings;
 using Applications.SciencesAppsShared.GeneralTem.Common.Services;
@@ -9,8 +10,7 @@ using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels.AcquisitionAndOpticsSettings;
 using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Views;
-using Applications.SciencesAppsShared.HealthMonitoring;
-using Applications.SciencesAppsShared.HealthMonitoring.Events;
+using Applications.SciencesAppsShared.GeneralTem.UseCases;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
@@ -28,7 +28,7 @@ using IAutomateColumnValvesService = Rendario.Applications.Common.Tasks.IAutomat
 namespace Applications.Epu.GeneralTem.UserInterfaceWpf
 {
     /// <summary>
-    /// The general TEM services that EPU's screens use, one each: camera, dose rate, the cameras' settings revisors,
+    /// The general TEM services that EPU's screens use, one each: camera, dose rate, the fractionation configuration, the cameras' settings revisors,
     /// the I0 preset, the projection mode switch and the presets' optics settings, the camera models and their view models' factories; and the general TEM tab (its ribbon tab, task list and task
     /// view over one tab view model) in the shell's top, left and middle regions, as the tools tab stands there; the
     /// screens of the calibrations, the atlas optics alignment, the acquisition and optics settings, the image filters
@@ -69,11 +69,12 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
         public void Initialize()
         {
             Container.RegisterType<ICameraService, CameraService>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<Rendario.Applications.Common.CalibrationsAccess.ICalibrationService, Rendario.Applications.Common.CalibrationsAccess.CalibrationService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IDoseRateService, DoseRateService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.Types.Services.IMicroscopeOpticsService, SciencesAppsShared.Types.Services.MicroscopeOpticsService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.Types.Services.IMicroscopeSettingsInputOptionsService, SciencesAppsShared.Types.Services.MicroscopeSettingsInputOptionsService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.Types.Services.IOpticsSettingsService, OpticsSettingsService>(new ContainerControlledLifetimeManager());
+            // The dose per pixel of one fraction; no part gives the cameras' dose ranges, so the dose bounds keep theirs.
+            Container.RegisterInstance<IFractionationConfiguration>(new FractionationConfiguration(1.0, new Dictionary<string, FractionationCameraConfiguration>()));
             Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Utilities.IFractionCalculator, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Utilities.FractionCalculator>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.IDoseInformationBoundaryValueCalculator, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.DoseInformationBoundaryValueCalculator>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.ICameraModelFactory, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Factories.CameraModelFactory>(new ContainerControlledLifetimeManager());
@@ -85,10 +86,7 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<IProjectionModeSwitchRunner, ProjectionModeSwitchRunner>(new ContainerControlledLifetimeManager());
 
             // The calibration tasks (I0, image shifts), the atlas optics alignment, the preview acquisitions and what they stand on; the column
-            // valves open through the instrument's vacuum; the health monitoring events go to its log.
-            var healthMonitorEvents = new ApplicationHealthMonitorEvents();
-            Container.RegisterInstance<IHealthMonitorPreparationEvents>(healthMonitorEvents);
-            Container.RegisterInstance<IHealthMonitorExecutionEvents>(healthMonitorEvents);
+            // valves open through the instrument's vacuum. The calibration service and the health monitoring events are the infrastructure's.
             Container.RegisterInstance<IDirectoryHelper>(new DirectoryHelper());
             Container.RegisterType<IImageDataModelFactory, ImageDataModelFactory>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IStagePositionDataModelFactory, StagePositionDataModelFactory>(new ContainerControlledLifetimeManager());
@@ -140,7 +138,6 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             // The reference correction: its store of corrections, the presets allowed with the corrections each gets, the
             // measurements' factory and the task model over them; the auto-functions that its screen runs, at the selected preset.
             Container.RegisterType<SciencesAppsShared.Types.Services.IReferenceCorrectionService, SciencesAppsShared.Types.Services.ReferenceCorrectionService>(new ContainerControlledLifetimeManager());
-            Container.RegisterType<Rendario.Applications.Common.CalibrationsAccess.IMicroscopeImagingContextProxy, Rendario.Applications.Common.CalibrationsAccess.MicroscopeImagingContextProxy>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Services.IAllowedReferenceCorrections, SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Services.AllowedReferenceCorrections>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.AutoFunctions.BusinessLogic.ReferenceCorrection.IReferenceCorrectionTaskFactory, SciencesAppsShared.AutoFunctions.BusinessLogic.ReferenceCorrection.ReferenceCorrectionTaskFactory>(new ContainerControlledLifetimeManager());
             Container.RegisterType<SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.ReferenceCorrection.IReferenceCorrectionTaskModel, SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.ReferenceCorrection.ReferenceCorrectionTaskModel>(new ContainerControlledLifetimeManager());

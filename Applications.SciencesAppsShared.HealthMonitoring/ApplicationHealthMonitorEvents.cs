@@ -6,10 +6,10 @@ using Rendario.Applications.Common.Tasks;
 namespace Applications.SciencesAppsShared.HealthMonitoring
 {
     /// <summary>
-    /// The health monitoring events of the preparation and of the calibrations, written to the application's
-    /// health monitoring log.
+    /// The health monitoring events of the preparation, of the calibrations and of the instrument's configuration,
+    /// written to the application's health monitoring log.
     /// </summary>
-    public class ApplicationHealthMonitorEvents : IHealthMonitorPreparationEvents, IHealthMonitorExecutionEvents
+    public class ApplicationHealthMonitorEvents : IHealthMonitorPreparationEvents, IHealthMonitorExecutionEvents, IHealthMonitorInstrumentConfigurationEvents
     {
         private static readonly LogMessage Log = new LogMessage("HealthMonitoring", typeof(ApplicationHealthMonitorEvents));
 
@@ -28,5 +28,8 @@ namespace Applications.SciencesAppsShared.HealthMonitoring
         public void RaiseImageShiftCalibrationCalculated(ImageShiftCalibrationEventArgs imageShiftCalibration) =>
             Log.Notification.Information(nameof(RaiseImageShiftCalibrationCalculated), "Image shift of {0} against {1}: {2}",
                 imageShiftCalibration.PresetName, imageShiftCalibration.ReferencePresetName, imageShiftCalibration.ImageShift);
+
+        public void OnConfigurationLogged() =>
+            Log.Notification.Information(nameof(OnConfigurationLogged), "Instrument configuration logged");
     }
 }

@@ -143,6 +143,24 @@ namespace Applications.Epu.ShellWpf
 			EPUTestAdapter.TryDispose();
 		}
 
+		/// <summary>
+		/// The start-up checks initialize the last screening session through the atlas service: when none runs, the
+		/// service (with its sequencer) starts before them, after the modules that it depends on.
+		/// </summary>
+		protected override Task BeforeStartupChecks()
+		{
+			return Task.Run(
+				() =>
+				{
+					if (!IsAtlasServiceRunning())
+					{
+						var moduleManager = ContainerProxy.GetModuleManager();
+						moduleManager.LoadModule(nameof(AtlasServiceModule));
+						moduleManager.LoadModule(nameof(AtlasSequencerModule));
+					}
+				});
+		}
+
 		protected override async Task LoadModulesAfterStartupChecks()
 		{
 			// Runs on a thread-pool thread so the UI thread is not blocked. Module initializers

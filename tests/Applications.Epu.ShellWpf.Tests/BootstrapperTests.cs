@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -8,11 +9,18 @@ using Applications.Epu.Businesslogic.License;
 using Applications.Epu.LandingPage.BusinessLogic;
 using Applications.SciencesAppsShared.DecisionService.Connection;
 using Applications.SciencesAppsShared.DecisionService.Offline;
-using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels;
-using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Interfaces;
+using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Interfaces;
+using Applications.SciencesAppsShared.InfrastructureWpf.Controller;
+using Applications.SciencesAppsShared.StartupChecks.BusinessLogic;
+using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks;
+using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks.Helpers;
+using Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.Model;
+using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using CommonServiceLocator;
 using Microsoft.Practices.Unity;
+using Moq;
 using Prism.Modularity;
+using Rendario.Applications.Common.CalibrationsAccess;
 using Rendario.Applications.Common.Services;
 using Xunit;
 
@@ -31,8 +39,30 @@ namespace Applications.Epu.ShellWpf.Tests
 
             public IEpuContainer Proxy => ContainerProxy;
 
-            public Task LoadModulesAfterTheStartupChecks() => LoadModulesAfterStartupChecks();
+            public IExecutorChecks Executor { get; private set; }
+
+            public IFolderBrowserRequestService Folders { get; private set; }
+
+            public Task RunTheStartupChecks() => RunStartupChecksAsync();
+
+            public Task Initialized => Initialization;
+
+            // The checks' window does not load here: the checks are loaded as its view model loads them, and a run that
+            // passes tells the controller, as the view model does. Where WPF does not run, the DMP module's checks,
+            // whose helpers name WPF types, are not loaded.
+            protected override void StartStartupChecks(IGlobalRegionController globalRegionController, IExecutorChecks startupChecksExecutor,
+                IFolderBrowserRequestService folderBrowserRequestService)
+            {
+                Executor = startupChecksExecutor;
+                Folders = folderBrowserRequestService;
+                startupChecksExecutor.ChecksPassed += (sender, e) => globalRegionController.ChecksPassed();
+                var loadError = Record.Exception(startupChecksExecutor.LoadStartupChecks);
+                Assert.True(loadError == null || NeedsWpf(loadError), loadError?.ToString());
+            }
         }
+
+        private static bool NeedsWpf(Exception e) =>
+            Type.GetType("Mono.Runtime") != null && (e is FileNotFoundException || e is TypeLoadException || e.InnerException != null && NeedsWpf(e.InnerException));
 
         // Initializes the modules through the Prism module initializer and keeps their order. Where WPF does not run, a
         // module that registers its views stops at the first view type (what it registered before stays): it is noted.
@@ -52,7 +82,7 @@ namespace Applications.Epu.ShellWpf.Tests
                 {
                     initializer.Initialize(moduleInfo);
                 }
-                catch (Exception e) when (Type.GetType("Mono.Runtime") != null && (e is FileNotFoundException || e is TypeLoadException))
+                catch (Exception e) when (NeedsWpf(e))
                 {
                     NeedWpf.Add(moduleInfo.ModuleName);
                 }
@@ -105,51 +135,95 @@ namespace Applications.Epu.ShellWpf.Tests
         }
 
         [Fact]
-        public async Task StartupModulesThenTheModulesAfterTheStartupChecksLoadAfterTheirDependencies()
+        public async Task StartRunsTheStartupChecksThenLoadsTheModulesWhoseRegistrationsResolve()
         {
+            // The offline instrument's root storage path is TEMP: point it at a folder that is not there.
+            var temp = Environment.GetEnvironmentVariable("TEMP");
+            var missing = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable("TEMP", missing);
+            // The calibration server here holds no calibrations: the cameras' pixel sizes are those of a calibrated system.
+            var cameraCalibration = Mock.Of<ICameraCalibration>(c => c.GetCameraPixelSize(It.IsAny<string>()) == new SizeF(1e-5f, 1e-5f));
+            CalibrationService.SetCalibrationService(Mock.Of<ICalibrationService>(c => c.CameraCalibration == cameraCalibration));
             using (var shell = new ShellStart())
             {
-                var recorder = new RecordingInitializer(new ModuleInitializer(shell.UnityContainer.Resolve<IServiceLocator>()));
-                var manager = new ModuleManager(recorder, shell.Catalog);
-                shell.UnityContainer.RegisterInstance<IModuleManager>(manager);
-
-                manager.Run();
-                await shell.LoadModulesAfterTheStartupChecks();
-                // The atlas service program that AtlasServiceModule started beside the shell.
-                using (var atlasService = shell.UnityContainer.Resolve<Process>())
+                Process atlasService = null;
+                try
                 {
-                    if (!atlasService.HasExited)
+                    var recorder = new RecordingInitializer(new ModuleInitializer(shell.UnityContainer.Resolve<IServiceLocator>()));
+                    var manager = new ModuleManager(recorder, shell.Catalog);
+                    shell.UnityContainer.RegisterInstance<IModuleManager>(manager);
+                    manager.Run();
+                    // The user has given the data acquisition preset its camera, which the optics optimization reads.
+                    shell.UnityContainer.Resolve<IMicroscopeConfigRepository>().SetMicroscopeSetting("Data Acquisition", MicroscopeConfigPropertyKeys.CameraName, "BM-Falcon");
+
+                    await shell.RunTheStartupChecks();
+                    // The atlas service program that AtlasServiceModule started beside the shell before the checks.
+                    atlasService = shell.UnityContainer.Resolve<Process>();
+                    StartupCheckEventArgs shown = null;
+                    var passed = 0;
+                    shell.Executor.CheckExecuted += (s, e) => shown = e;
+                    shell.Executor.ChecksPassed += (s, e) => passed++;
+
+                    Assert.False(shell.Executor.ExecuteStartupChecks());
+                    var failed = Assert.Single(shown.Results);
+                    Assert.Equal(nameof(RootStoragePathCheckWpf), failed.Name);
+                    Assert.Contains(missing, failed.Description);
+                    Assert.Null(shell.Initialized);
+
+                    shell.Folders.FolderPathRequested += (s, e) => e.Path = Path.GetTempPath();
+                    Assert.True(shell.Executor.ExecuteStartupChecks());
+                    Assert.Equal(1, passed);
+                    // The modules load, then the runtime checks and health monitoring start.
+                    await shell.Initialized;
+                    Assert.True(shell.IsInitializationDone);
+
+                    Assert.Equal(new[]
+                    {
+                        "EpuInfrastructureModule", "RuntimeChecksModule", "EpuOptimizeOpticsModule", "StartupChecksModule",
+                        "GeneralTemModule", "AtlasServiceModule", "SequencerFrameworkModule", "AtlasSequencerModule", "EpuAutoFunctionsTemModule",
+                        "AtlasModule", "EpuModule", "DMPModule", "DecisionServiceModule", "TrafficLightModule", "EpuSequencerModule",
+                        "EpuLandingPageModule", "ToolsModule"
+                    }, recorder.Initialized);
+                    Assert.Empty(recorder.NeedWpf.Except(new[] { "GeneralTemModule", "DMPModule", "TrafficLightModule", "ToolsModule" }));
+
+                    // Every type that the modules registered resolves, but for those whose WPF types do not load here.
+                    var container = shell.UnityContainer;
+                    var unresolved = new List<string>();
+                    foreach (var registration in container.Registrations.ToList())
+                    {
+                        try
+                        {
+                            container.Resolve(registration.RegisteredType, registration.Name);
+                        }
+                        catch (Exception e) when (!NeedsWpf(e))
+                        {
+                            unresolved.Add($"{registration.RegisteredType}: {e}");
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
+                    Assert.True(unresolved.Count == 0, string.Join(Environment.NewLine, unresolved));
+
+                    // The program's services are shared single instances; offline, the decision service answers through its offline source.
+                    Assert.Same(container.Resolve<IMicroscopeService>(), container.Resolve<IMicroscopeService>());
+                    Assert.IsType<OfflineDecisionServiceConnectionSource>(container.Resolve<IDecisionServiceConnectionSource>());
+                    Assert.True(((EpuLandingPageDataService)shell.Proxy.GetEpuLandingPageDataService()).IsInitialized);
+                    // The session check initialized the last screening session: the atlas module's default session is made.
+                    Assert.False(string.IsNullOrEmpty(container.Resolve<IScreeningSessionSetupService>().CreateDefaultScreeningSession().Name));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("TEMP", temp);
+                    CalibrationService.SetCalibrationService(null);
+                    if (atlasService != null && !atlasService.HasExited)
                     {
                         atlasService.Kill();
+                        atlasService.WaitForExit();
                     }
+                    atlasService?.Dispose();
+                    shell.Shutdown();
                 }
-
-                Assert.Equal(new[]
-                {
-                    "EpuInfrastructureModule", "RuntimeChecksModule", "EpuOptimizeOpticsModule", "StartupChecksModule",
-                    "GeneralTemModule", "EpuAutoFunctionsTemModule", "AtlasServiceModule", "SequencerFrameworkModule", "AtlasSequencerModule",
-                    "AtlasModule", "EpuModule", "DMPModule", "DecisionServiceModule", "TrafficLightModule", "EpuSequencerModule",
-                    "EpuLandingPageModule", "ToolsModule"
-                }, recorder.Initialized);
-                Assert.Empty(recorder.NeedWpf.Except(new[] { "GeneralTemModule", "DMPModule", "TrafficLightModule", "ToolsModule" }));
-
-                // The program's services are shared single instances on the offline instrument; offline, the decision
-                // service answers through its offline source.
-                var container = shell.UnityContainer;
-                Assert.Same(container.Resolve<IMicroscopeService>(), container.Resolve<IMicroscopeService>());
-                Assert.Same(container.Resolve<IStatusUpdateService>(), container.Resolve<IStatusUpdateService>());
-                Assert.NotNull(container.Resolve<IStartupChecksRunner>());
-                // The general TEM module's calibration screens resolve over those services.
-                Assert.NotNull(container.Resolve<CalibrateI0TaskViewModel>());
-                Assert.NotNull(container.Resolve<CalibrateImageShiftsTaskViewModel>());
-                Assert.NotNull(container.Resolve<AtlasOpticsAlignmentTaskViewModel>());
-                Assert.NotNull(container.Resolve<Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Services.IDoseRateService>());
-                Assert.NotNull(container.Resolve<ImageFiltersSettingsTaskViewModel>());
-                Assert.NotNull(container.Resolve<ActivatePhasePlateTaskViewModel>());
-                Assert.IsType<OfflineDecisionServiceConnectionSource>(container.Resolve<IDecisionServiceConnectionSource>());
-                Assert.NotNull(shell.Proxy.GetRuntimeChecksManager());
-                Assert.True(((EpuLandingPageDataService)shell.Proxy.GetEpuLandingPageDataService()).IsInitialized);
-                shell.Shutdown();
             }
         }
     }

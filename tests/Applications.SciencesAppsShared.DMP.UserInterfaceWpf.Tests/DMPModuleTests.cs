@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
+using Applications.Epu.InfrastructureWpf;
 using Applications.SciencesAppsShared.DMP.BusinessLogic.Extensions;
 using Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces;
 using Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces.Activities;
@@ -14,9 +14,6 @@ using Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Offline;
 using Applications.SciencesAppsShared.DMP.UserInterfaceWpf.ViewModels;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.Infrastructure.Common.Services;
-using JalsaFen.Core.Utilities.Interfaces;
-using JalsaFen.Core.Utilities.Process;
-using JalsaFen.Core.Utilities.Tasks;
 using Microsoft.Practices.Unity;
 using Prism.Regions;
 using Rendario.Applications.Common.Omp.Interface;
@@ -27,19 +24,6 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Tests
 {
     public sealed class DMPModuleTests : IDisposable
     {
-        // The application's dataset types, which it hands to the DMP module: single particle runs.
-        private sealed class DatasetTypes : IDMPDatasetTypeProvider
-        {
-            public System.Collections.Generic.IReadOnlyCollection<string> InstantiableElementsTypeNames { get; } = new[] { "spa.eqm.epu.run" };
-            public System.Collections.Generic.IReadOnlyCollection<string> SelectableElementTypeNames => InstantiableElementsTypeNames;
-            public System.Collections.Generic.IReadOnlyCollection<string> RecentElementTypeNames => InstantiableElementsTypeNames;
-            public string GetTypeName(IDMPEntity parent) => "spa.eqm.epu.run";
-            public Result IsDatasetAllowed(BusinessLogic.Interfaces.Datasets.IDMPDataset dataset)
-                => InstantiableElementsTypeNames.Contains(dataset.TypeName) ? Result.Ok() : Result.Failed("not a single particle run");
-            public Task UpdateDmpSessionFromSelectionAsync(IDMPSession dmpSession, DmpLibraryAthenaAppConnect.Models.Selection selection)
-                => throw new NotSupportedException();
-        }
-
         // The application's session, which keeps its DMP session.
         private sealed class SessionData : IDMPSessionDataModel
         {
@@ -61,12 +45,9 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Tests
 
         public DMPModuleTests()
         {
-            // What the shell registers before it loads the module.
-            container.RegisterInstance(new SynchronizationContext());
-            container.RegisterInstance<IInstrumentLockService>(new InstrumentLockService());
-            container.RegisterInstance<IStatusUpdateService>(new StatusUpdateService());
-            container.RegisterInstance<IProcessHelper>(new ProcessHelper());
-            container.RegisterInstance<IDMPDatasetTypeProvider>(new DatasetTypes());
+            // What the shell registers before it loads the module: the program's services, with EPU's dataset types.
+            container.RegisterInstance<IOmpInstrumentProvider>(provider);
+            new EpuInfrastructureModule(container).Initialize();
 
             var module = new DMPModule(container, new RegionManager(new UnityServiceLocator(container)), new MicroscopeService(provider), null);
             // The logged-in view is a WPF control, which does not load under Mono; all that is registered before it does.

@@ -2,10 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using Applications.SciencesAppsShared.GridAtlas.ServiceGrpc;
 using Applications.SciencesAppsShared.Infrastructure.Common;
+using Applications.SciencesAppsShared.InfrastructureWpf.Controller;
+using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks.Helpers;
+using Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.Model;
 using CommonServiceLocator;
 using JalsaFen.Core.Utilities.Dispose;
 using Microsoft.Practices.Unity;
@@ -18,9 +22,10 @@ namespace Applications.SciencesAppsShared.ShellWpf.Common;
 
 /// <summary>
 ///     Starts a science app's shell: its container, module catalog, instrument provider (the offline instrument when
-///     the app runs offline), region adapters, main window and startup modules; once the shell shows, it loads the
-///     modules that wait for the startup checks. An app derives from it, adds its modules and registrations, and hands
-///     out its container proxy.
+///     the app runs offline), region adapters, main window and startup modules; once the shell shows, it runs the
+///     app's start-up checks (the <see cref="IExecutorChecks" /> that its modules register) and, once they pass, loads
+///     the modules that wait for them. An app derives from it, adds its modules and registrations, and hands out its
+///     container proxy.
 /// </summary>
 public abstract class BootstrapperBase<TContainerProxy, TAppResources> : DisposableObjectBase, IBootstrapper
 	where TContainerProxy : class
@@ -71,6 +76,17 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 	///     Set once the modules that wait for the startup checks have loaded.
 	/// </summary>
 	public bool IsInitializationDone { get; private set; }
+
+	/// <summary>
+	///     Set when the start-up checks have passed: the load of the modules that wait for them and the app's last steps.
+	/// </summary>
+	protected Task Initialization { get; private set; }
+
+	/// <summary>
+	///     Where the modules load once the checks have passed: the thread that started the checks (the shell's), else
+	///     the thread pool.
+	/// </summary>
+	private TaskScheduler InitializationScheduler { get; set; }
 
 	public void Run()
 	{
@@ -195,13 +211,71 @@ public abstract class BootstrapperBase<TContainerProxy, TAppResources> : Disposa
 	{
 		try
 		{
+			await RunStartupChecksAsync();
+		}
+		catch (Exception e)
+		{
+			Log.Developer1.Error(nameof(OnShellShownAsync), "Starting the start-up checks failed: {0}", e.ToString());
+		}
+	}
+
+	/// <summary>
+	///     Runs the app's start-up checks: once they pass, or the user goes on without them, the modules that wait for
+	///     them load; when the user quits, the app ends.
+	/// </summary>
+	protected async Task RunStartupChecksAsync()
+	{
+		await BeforeStartupChecks();
+		InitializationScheduler = SynchronizationContext.Current != null ? TaskScheduler.FromCurrentSynchronizationContext() : TaskScheduler.Default;
+		var globalRegionController = new GlobalRegionController();
+		globalRegionController.OnInitializationDoneChanged += OnStartupChecksPassed;
+		globalRegionController.OnInitializationAborteChanged += (sender, e) => OnStartupChecksAborted();
+		StartStartupChecks(globalRegionController, Container.Resolve<IExecutorChecks>(), Container.Resolve<IFolderBrowserRequestService>());
+	}
+
+	/// <summary>
+	///     What the checks need before they run.
+	/// </summary>
+	protected virtual Task BeforeStartupChecks()
+	{
+		return Task.CompletedTask;
+	}
+
+	/// <summary>
+	///     Starts the checks off the user-interface thread and shows their window over the shell until they pass.
+	/// </summary>
+	protected virtual void StartStartupChecks(IGlobalRegionController globalRegionController, IExecutorChecks startupChecksExecutor,
+		IFolderBrowserRequestService folderBrowserRequestService)
+	{
+		var startupChecks = new StartupChecks.UserInterfaceWpf.Model.StartupChecks((Window)MainWindow);
+		globalRegionController.OnInitializationDoneChanged += (sender, e) => startupChecks.HideDialog();
+		startupChecks.StartAsync(globalRegionController, startupChecksExecutor, folderBrowserRequestService, ConfigHelper);
+		startupChecks.ShowDialog();
+	}
+
+	private void OnStartupChecksAborted()
+	{
+		Log.Developer2.Information("The start-up checks did not pass: quitting");
+		Application.Current.Dispatcher.BeginInvoke(new Action(Application.Current.Shutdown));
+	}
+
+	private void OnStartupChecksPassed(object sender, EventArgs e)
+	{
+		Initialization = Task.Factory.StartNew(LoadModulesAfterStartupChecksAsync, CancellationToken.None, TaskCreationOptions.None, InitializationScheduler).Unwrap();
+	}
+
+	private async Task LoadModulesAfterStartupChecksAsync()
+	{
+		try
+		{
 			await LoadModulesAfterStartupChecks();
 			IsInitializationDone = true;
 			await OnIsInitializationDoneChangedExtra();
 		}
 		catch (Exception e)
 		{
-			Log.Developer1.Error(nameof(OnShellShownAsync), "Loading the modules failed: {0}", e.ToString());
+			Log.Developer1.Error(nameof(LoadModulesAfterStartupChecksAsync), "Loading the modules failed: {0}", e.ToString());
+			throw;
 		}
 	}
 }
