@@ -1,6 +1,6 @@
 // Stands in for the heater of a gas injection port in the xT server's object model (<port>.Heater): it starts in
 // standby; made active, it brings its port to the set point (the port reports its heater at the set point and the
-// set-point temperature), and put back to standby it lets the port cool to the temperature it had before.
+// set-point temperature), and put back to standby it lets the port cool to the temperature it had at the start.
 using Rendario.XT.Common.gen;
 using Rendario.XT.Instrument.gen;
 
