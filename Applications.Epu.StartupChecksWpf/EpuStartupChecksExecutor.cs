@@ -23,7 +23,7 @@ namespace Applications.Epu.StartupChecksWpf
     /// <summary>
     /// EPU's start-up checks: the common ones, then the decision service, the initialization of the last screening
     /// session through the grid atlas service (at the app setting AtlasServiceAddress, the address that the atlas module
-    /// joins), which runs once that service answers, and the camera offload service and DMP (which set the DMP mode
+    /// joins), once that service answers or a minute has passed, and the camera offload service and DMP (which set the DMP mode
     /// that the DMP module loads in).
     /// </summary>
     public class EpuStartupChecksExecutor : StartupChecksExecutor

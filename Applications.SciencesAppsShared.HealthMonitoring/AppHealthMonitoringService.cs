@@ -4,8 +4,8 @@ using Rendario.Applications.Common.Logging;
 namespace Applications.SciencesAppsShared.HealthMonitoring
 {
     /// <summary>
-    /// The application's health monitoring: once started, the events that the application raises go to the health
-    /// monitoring log (<see cref="ApplicationHealthMonitorEvents"/>).
+    /// The application's health monitoring: its start is written to the health monitoring log, to which
+    /// <see cref="ApplicationHealthMonitorEvents"/> writes the events that the application raises.
     /// </summary>
     public class AppHealthMonitoringService : IAppHealthMonitoringService
     {

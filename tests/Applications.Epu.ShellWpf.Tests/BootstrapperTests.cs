@@ -15,6 +15,7 @@ using Applications.SciencesAppsShared.StartupChecks.BusinessLogic;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks.Helpers;
 using Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.Model;
+using Applications.SciencesAppsShared.Tools.UserInterfaceWpf.ViewModels;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using CommonServiceLocator;
 using Microsoft.Practices.Unity;
@@ -204,6 +205,9 @@ namespace Applications.Epu.ShellWpf.Tests
                         }
                     }
                     Assert.True(unresolved.Count == 0, string.Join(Environment.NewLine, unresolved));
+                    // Here the tools module stops at its tab's views: the task view models that it registers after them resolve all the same.
+                    container.Resolve<DMPTaskViewModel>();
+                    container.Resolve<OfflineInstrumentViewModel>();
 
                     // The program's services are shared single instances; offline, the decision service answers through its offline source.
                     Assert.Same(container.Resolve<IMicroscopeService>(), container.Resolve<IMicroscopeService>());
