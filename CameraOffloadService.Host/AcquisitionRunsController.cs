@@ -10,9 +10,9 @@ namespace CameraOffloadService.Host
     /// <summary>
     /// Acquisition runs, their activities and their camera offload jobs, at the routes that
     /// CameraOffloadService.Interfaces.Constants builds, each version handed to its interface of the
-    /// offloading.
+    /// offloading. Not an API controller, so that an empty body reaches the offloading's own
+    /// parameter check.
     /// </summary>
-    [ApiController]
     public sealed class AcquisitionRunsController : BaseController
     {
         private readonly Service _service;

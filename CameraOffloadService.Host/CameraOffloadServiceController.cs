@@ -53,8 +53,8 @@ namespace CameraOffloadService.Host
             RootStoragePath = Configuration.CameraOffloading.RootStoragePath,
             DMPUrls = new Dictionary<string, string>
             {
-                { "AggregatorURL", Configuration.DMPOffloadServiceUrl },
-                { "ActivitiesURL", Configuration.DMPEntityServiceUrl }
+                { "AggregatorURL", Configuration.DMPAggregatorUrl },
+                { "ActivitiesURL", Configuration.DMPActivitiesUrl }
             }
         });
 

@@ -21,6 +21,16 @@ namespace CameraOffloadService.Host
         /// </summary>
         public string DMPEntityServiceUrl { get; set; }
 
+        /// <summary>
+        /// The DMP aggregator, whose folders DMP's clients list; configuration answers it as AggregatorURL.
+        /// </summary>
+        public string DMPAggregatorUrl { get; set; }
+
+        /// <summary>
+        /// The DMP activity service; configuration answers it as ActivitiesURL.
+        /// </summary>
+        public string DMPActivitiesUrl { get; set; }
+
         public bool LogMetadata { get; set; }
 
         public LoggingConfiguration Logging { get; set; } = new LoggingConfiguration();

@@ -27,7 +27,7 @@ namespace CameraOffloadService.Host
             using (var host = new WebHostBuilder()
                 .UseKestrel()
                 .UseUrls(Core.Shared.Utilities.Constants.GetServiceURL("127.0.0.1", configuration.PortNumber))
-                .ConfigureServices(x => x.AddSingleton(service).AddMvcCore(options => options.AllowEmptyInputInBodyModelBinding = true).AddJsonFormatters(settings => settings.Converters.Add(new StringEnumConverter())))
+                .ConfigureServices(x => x.AddSingleton(service).AddMvcCore().AddJsonFormatters(settings => settings.Converters.Add(new StringEnumConverter())))
                 .Configure(x => x.UseMiddleware<ExceptionMiddleware>().UseMvc())
                 .Build())
             {

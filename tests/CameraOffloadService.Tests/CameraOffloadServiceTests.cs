@@ -246,8 +246,8 @@ namespace CameraOffloadService.Tests
             {
                 var urls = new CameraOffloadProxy(service.Client, "127.0.0.1", service.Port).GetConfigurationAsync().GetAwaiter().GetResult().DMPUrls;
 
-                Assert.Equal(service.Dmp.BaseUrl + "/offload", urls["AggregatorURL"]);
-                Assert.Equal(service.Dmp.BaseUrl + "/api/entity", urls["ActivitiesURL"]);
+                Assert.Equal(service.Dmp.BaseUrl + "/aggregator", urls["AggregatorURL"]);
+                Assert.Equal(service.Dmp.BaseUrl + "/activities", urls["ActivitiesURL"]);
             }
         }
 
@@ -301,6 +301,8 @@ namespace CameraOffloadService.Tests
                     PortNumber = Port,
                     DMPOffloadServiceUrl = Dmp.BaseUrl + "/offload",
                     DMPEntityServiceUrl = Dmp.BaseUrl + "/api/entity",
+                    DMPAggregatorUrl = Dmp.BaseUrl + "/aggregator",
+                    DMPActivitiesUrl = Dmp.BaseUrl + "/activities",
                     LogMetadata = true,
                     Logging = new LoggingConfiguration { LogFolder = Path.Combine(Root, "log") },
                     CameraOffloading = new CameraOffloadingConfiguration { RootStoragePath = Storage, PublishMetadataAtDMP = publishMetadata },
