@@ -29,6 +29,8 @@ namespace Rendario.Applications.Common.Tasks
 
         public List<MicroscopeSettings> MicroscopeSettingsList { get; set; } = new List<MicroscopeSettings>();
 
+        protected override bool PostsFailures => true;
+
         protected override void OnExecute()
         {
             foreach (var settings in MicroscopeSettingsList)

@@ -89,6 +89,8 @@ namespace Rendario.Applications.Common.Tasks
             _pendingReply?.Answered.Set();
         }
 
+        protected override bool PostsFailures => true;
+
         protected override void OnExecute()
         {
             if (MicroscopeSettingsList.Count < 2)

@@ -1,7 +1,8 @@
 // Stand-in for ControllableCompositeTask of the outside Rendario.Applications.Common.Tasks library: Execute runs the task's
 // OnExecute; its steps call CheckExecutionStatus, which waits while the task is paused and ends the run with a
 // TaskStoppedException once it is stopped. Each change of state is told through ExecutionStatusChange, and the task
-// posts its notifications as a feedback source; a TaskFailedException is posted as its error before it goes on.
+// posts its notifications as a feedback source; a task that posts its failures has a TaskFailedException posted as its
+// error before it goes on (the library's calibration tasks do; its other tasks leave the failure to their callers).
 using System;
 using System.Threading;
 
@@ -39,7 +40,7 @@ namespace Rendario.Applications.Common.Tasks
             }
             catch (Exception e)
             {
-                if (e is TaskFailedException)
+                if (e is TaskFailedException && PostsFailures)
                 {
                     ErrorPosted?.Invoke(this, new FeedbackSourceEventArgs(e.Message, null));
                 }
@@ -73,6 +74,8 @@ namespace Rendario.Applications.Common.Tasks
             _notPaused.Set();
             OnExecutionStatusChange(TaskExecutionStatus.Running);
         }
+
+        protected virtual bool PostsFailures => false;
 
         protected abstract void OnExecute();
 

@@ -73,10 +73,6 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.AutoFuncti
                 catch (TaskStoppedException)
                 {
                 }
-                catch (TaskFailedException)
-                {
-                    // The task has posted its error already.
-                }
                 catch (Exception e)
                 {
                     _statusUpdateService.ReportError($"Optimized position failed: {e.Message}", null, true);
