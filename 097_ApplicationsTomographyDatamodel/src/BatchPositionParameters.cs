@@ -9,7 +9,7 @@ namespace Applications.Tomography.Datamodel
     /// <summary>
     /// One position of a batch as the batch positions list file stores it.
     /// </summary>
-    [DataContract]
+    [DataContract(Namespace = BatchPositionsList.ContractNamespace)]
     public class BatchPositionParameters : IBatchPositionParameters
     {
         [DataMember]

@@ -8,10 +8,15 @@ namespace Applications.Tomography.Datamodel
     /// The ordered positions of a batch. Positions are found by name; a name that is not in the
     /// list, or a move past either end, changes nothing.
     /// </summary>
-    [DataContract]
+    [DataContract(Namespace = ContractNamespace)]
     public class BatchPositionsList : IBatchPositionsList
     {
-        [DataMember]
+        /// <summary>
+        /// The namespace of every contract in the batch positions list file, as its readers name it.
+        /// </summary>
+        public const string ContractNamespace = "Applications.Tomography.BatchPositionsList.Version.1";
+
+        [DataMember(Name = "BatchPositions")]
         public List<BatchPositionParameters> Positions { get; set; } = new List<BatchPositionParameters>();
 
         public IEnumerable<IBatchPositionParameters> BatchPositions => Positions;

@@ -3,10 +3,12 @@ using System.Runtime.Serialization;
 namespace Applications.Tomography.Datamodel
 {
     /// <summary>
-    /// An exposure area of a batch position, beside its primary one.
+    /// An exposure area of a batch position, beside its primary one. It holds its own offset rather
+    /// than deriving from TemplateAreaParameters: a base contract's members are written first, out
+    /// of the order in which the file's readers take them.
     /// </summary>
-    [DataContract]
-    public class ExposureTemplateAreaParameters : TemplateAreaParameters, IExposureTemplateAreaParameters
+    [DataContract(Namespace = BatchPositionsList.ContractNamespace)]
+    public class ExposureTemplateAreaParameters : IExposureTemplateAreaParameters
     {
         public ExposureTemplateAreaParameters()
         {
@@ -20,6 +22,12 @@ namespace Applications.Tomography.Datamodel
             Comment = other.Comment;
             Defocus = other.Defocus;
         }
+
+        [DataMember]
+        public double? PositionX { get; set; }
+
+        [DataMember]
+        public double? PositionY { get; set; }
 
         [DataMember]
         public string Name { get; set; }

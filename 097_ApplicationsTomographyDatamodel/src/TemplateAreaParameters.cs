@@ -6,7 +6,7 @@ namespace Applications.Tomography.Datamodel
     /// <summary>
     /// A template area of a batch position: its offset from the position, null where the area is not set.
     /// </summary>
-    [DataContract]
+    [DataContract(Namespace = BatchPositionsList.ContractNamespace)]
     public class TemplateAreaParameters
     {
         [DataMember]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Text;
@@ -8,6 +9,7 @@ using Maps.Grpc.Monitor.Models;
 using Maps.Grpc.Monitor.Services;
 using Maps.Grpc.Monitor.ViewModels;
 using Xunit;
+using Tomo = Applications.Tomography.Datamodel;
 
 namespace Maps.Grpc.Monitor.Tests
 {
@@ -47,6 +49,58 @@ namespace Maps.Grpc.Monitor.Tests
             Assert.Equal(Common.TemplateAreaType.Condition, position.ConditionTemplateAreaParameters.TemplateAreaType);
             var extra = Assert.Single(position.AdditionalExposureTemplateAreas);
             Assert.Equal(("extra", -2.0, 5.0), (extra.Name, extra.Defocus, extra.PositionX));
+        }
+
+        [Fact]
+        public void ABatchPositionsListSavedByTheTomographySessionIsImported()
+        {
+            var session = Path.Combine(Path.GetTempPath(), "monitor-import-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(session);
+            try
+            {
+                Tomo.TemplateAreaParameters Area(Applications.SciencesAppsShared.InfrastructureWpf.Utils.TemplateAreaTypeCommon type) =>
+                    new Tomo.TemplateAreaParameters { TemplateAreaType = type, PositionX = 1e-6, PositionY = -2e-6 };
+                var accessor = new Applications.Tomography.BusinessLogic.Persistence.ParameterAccessor(session, new Tomo.BatchPositionFileHandlerFactory(
+                    new Tomo.DataContractToXml<Tomo.IBatchPositionsList>(typeof(Tomo.BatchPositionsList)), new Applications.SciencesAppsShared.Types.Helpers.DirectoryHelper()));
+                var handler = accessor.GetBatchPositionsListFileHandler();
+                handler.CreateDefaultFileIfItDoesNotExist(() => new Tomo.BatchPositionsList());
+                handler.AddXmlFileParameter(new Tomo.BatchPositionParameters
+                {
+                    Name = "Grid_P1", Comment = "thin ice", Defocus = -2e-6, StagePositionX = 1e-5, StagePositionA = 0.1,
+                    BatchPositionStatus = Tomo.BatchPositionStatus.Refined,
+                    OperatingMode = Applications.SciencesAppsShared.Types.Enums.OperatingMode.Stem,
+                    ExposureTemplateAreaParameters = Area(Applications.SciencesAppsShared.InfrastructureWpf.Utils.TemplateAreaTypeCommon.Exposure),
+                    TrackingTemplateAreaParameters = Area(Applications.SciencesAppsShared.InfrastructureWpf.Utils.TemplateAreaTypeCommon.Tracking),
+                    FocusTemplateAreaParameters = Area(Applications.SciencesAppsShared.InfrastructureWpf.Utils.TemplateAreaTypeCommon.Focus),
+                    ConditionTemplateAreaParameters = Area(Applications.SciencesAppsShared.InfrastructureWpf.Utils.TemplateAreaTypeCommon.Condition),
+                    AdditionalExposureTemplateAreas = new List<Tomo.ExposureTemplateAreaParameters>
+                    {
+                        new Tomo.ExposureTemplateAreaParameters { PositionX = -1e-6, PositionY = 0, Name = "Grid_P1_2", Comment = "edge", Defocus = -3e-6 },
+                    },
+                });
+
+                // Read as the monitor's import reads the chosen file.
+                BatchPositionsList loaded;
+                using (var stream = new FileStream(handler.XmlFilePath, FileMode.Open))
+                {
+                    var reader = XmlDictionaryReader.CreateTextReader(stream, new XmlDictionaryReaderQuotas());
+                    loaded = (BatchPositionsList)new DataContractSerializer(typeof(BatchPositionsList)).ReadObject(reader);
+                }
+                var position = new TomoToGrpcParametersConverter().ConvertToBatchPositionParameters(Assert.Single(loaded.BatchPositions));
+
+                Assert.Equal(("Grid_P1", "thin ice", -2e-6, 1e-5, 0.1), (position.Name, position.Comment, position.Defocus, position.StagePositionX, position.StagePositionA));
+                Assert.Equal((Common.BatchPositionStatus.Refined, Common.OperatingMode.Stem), (position.BatchPositionStatus, position.OperatingMode));
+                Assert.Equal((Common.TemplateAreaType.Exposure, 1e-6), (position.ExposureTemplateAreaParameters.TemplateAreaType, position.ExposureTemplateAreaParameters.PositionX));
+                Assert.Equal(Common.TemplateAreaType.Tracking, position.TrackingTemplateAreaParameters.TemplateAreaType);
+                Assert.Equal(Common.TemplateAreaType.Focus, position.FocusTemplateAreaParameters.TemplateAreaType);
+                Assert.Equal(Common.TemplateAreaType.Condition, position.ConditionTemplateAreaParameters.TemplateAreaType);
+                var extra = Assert.Single(position.AdditionalExposureTemplateAreas);
+                Assert.Equal(("Grid_P1_2", "edge", -3e-6, -1e-6), (extra.Name, extra.Comment, extra.Defocus, extra.PositionX));
+            }
+            finally
+            {
+                Directory.Delete(session, true);
+            }
         }
 
         [Fact]
