@@ -18,10 +18,10 @@ namespace Applications.Tomography.Tasks
             return configHelper.GetBoolFromAppSettings("HighTempFlashingAllowed") ?? false;
         }
 
-        /// <summary>Whether the zero-loss peak is tuned by the Iliad task: appSettings key AutoZeroLossIliadTaskEnabled (off when missing).</summary>
+        /// <summary>Whether the zero-loss peak is tuned by the Iliad task: appSettings key AppSettingsKeys.AutoZeroLossIliadTaskEnabled (off when missing).</summary>
         public static bool IsAutoZeroLossIliadTaskEnabled(this IConfigHelper configHelper)
         {
-            return configHelper.GetBoolFromAppSettings("AutoZeroLossIliadTaskEnabled") ?? false;
+            return configHelper.GetBoolFromAppSettings(Applications.SciencesAppsShared.Types.AppSettingsKeys.AutoZeroLossIliadTaskEnabled) ?? false;
         }
 
         /// <summary>Whether a dark image is acquired before a tilt series: appSettings key EnabledDarkImageAcquisitionBeforeTiltSeries (off when missing).</summary>
