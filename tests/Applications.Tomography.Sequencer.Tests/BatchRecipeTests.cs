@@ -128,13 +128,6 @@ namespace Applications.Tomography.Sequencer.Tests
             }
         }
 
-        private class SequencerSettings : ITomoSequencerSettings
-        {
-            public IMicroscopeConfigRepository MicroscopeSettingsService { get; set; }
-            public Applications.Tomography.Tasks.Data.IAutoFunctionParametersSetting AutoFunctionParameters => null;
-            public Applications.Tomography.Tasks.Data.IMeasureShiftSettingsCalculator MeasureShiftSettingsCalculator => null;
-        }
-
         // The health monitor is a program of its own.
         private class HealthMonitor : IHealthMonitorTomographyEvents
         {

@@ -16,13 +16,6 @@ namespace Applications.Tomography.Tasks.Tests
 {
     public class BackUpRestoreTests
     {
-        private class SequencerSettings : ITomoSequencerSettings
-        {
-            public IMicroscopeConfigRepository MicroscopeSettingsService { get; set; }
-            public Applications.Tomography.Tasks.Data.IAutoFunctionParametersSetting AutoFunctionParameters => null;
-            public Applications.Tomography.Tasks.Data.IMeasureShiftSettingsCalculator MeasureShiftSettingsCalculator => null;
-        }
-
         [Fact]
         public void The_back_up_activities_keep_the_focus_exposure_time_and_exposure_defocus_of_a_running_batch_and_the_restore_activities_bring_them_back()
         {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using Applications.Tomography.Datamodel;
 using Applications.Tomography.Tasks.Data;
 using Rendario.Applications.Common.Tasks;
@@ -42,5 +43,13 @@ namespace Applications.Tomography.Tasks.Tests
         public ExecutionStep CurrentExecutionStep { get; set; }
         public int ExecutedTiltSeries { get; set; }
         public void UpdateBatchRun(double alphaTilt) { }
+    }
+
+    // The presets that the batch's sequencer hands to its activities.
+    internal class SequencerSettings : ITomoSequencerSettings
+    {
+        public IMicroscopeConfigRepository MicroscopeSettingsService { get; set; }
+        public IAutoFunctionParametersSetting AutoFunctionParameters => null;
+        public IMeasureShiftSettingsCalculator MeasureShiftSettingsCalculator => null;
     }
 }
