@@ -208,7 +208,6 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             Assert.Null(task.LmImage.MicroscopeImage);
         }
 
-
         [Fact]
         public async Task A_failed_I0_and_a_failed_image_shift_calibration_tell_the_user_why()
         {
@@ -277,7 +276,6 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             }
         }
 
-
         [Fact]
         public async Task Atlas_optics_alignment_shifts_the_image_to_the_marker_and_keeps_the_accepted_shift_in_the_atlas_preset()
         {
@@ -325,7 +323,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             var viewModel = new ImageFiltersSettingsTaskViewModel(new System.Threading.SynchronizationContext(), task, presetService, _locks, new ImageExporter(),
                 new ImageFilterSettingsViewModel(new System.Threading.SynchronizationContext(), new ImageFilterSettingsService(filters), presetService, filters));
 
-                        await viewModel.AcquireFirstCommand.ExecuteAsync();
+            await viewModel.AcquireFirstCommand.ExecuteAsync();
             Assert.False(viewModel.CompareCommand.CanExecute(null));
             await viewModel.AcquireSecondCommand.ExecuteAsync();
             await viewModel.CompareCommand.ExecuteAsync();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Threading.Tasks;
@@ -63,10 +64,13 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             presets.SetMicroscopeSetting(MicroscopeConfigPropertyKeys.ElectronCountingEnabled, true);
             var cameraCalibration = Mock.Of<ICameraCalibration>(c => c.GetPhysicalPixelSize(It.IsAny<IMicroscopeImagingContext>()) == new SizeF(1e-10f, 1e-10f));
             var calibrations = Mock.Of<ICalibrationService>(c => c.CameraCalibration == cameraCalibration);
-            var fractionation = Mock.Of<IFractionationConfiguration>(f => f.OptimalDosePerFraction == 1 && f.GetCameraConfiguration(It.IsAny<ICameraDetector>()) == new FractionationCameraConfiguration
+            var fractionation = new FractionationConfiguration(1, new Dictionary<string, FractionationCameraConfiguration>
             {
-                CountedModeBelowOptimalRange = new UseCases.Range(1, 2),
-                CountedModeAboveOptimalRange = new UseCases.Range(8, 9)
+                ["BM-Falcon"] = new FractionationCameraConfiguration
+                {
+                    CountedModeBelowOptimalRange = new UseCases.Range(1, 2),
+                    CountedModeAboveOptimalRange = new UseCases.Range(8, 9)
+                }
             });
             var status = new StatusUpdateService();
             var locks = new InstrumentLockService();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -18,7 +19,6 @@ using Applications.SciencesAppsShared.InfrastructureWpf.Models;
 using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
-using Moq;
 using Rendario.Applications.Common.CalibrationsAccess;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Tasks;
@@ -99,7 +99,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
                 new ImageAcquisitionService(execution, status, presets, locks, new DirectoryHelper(), _offline.Microscope, healthMonitor, valves, new AcquireImageTaskFactory()),
                 new DiffractionImageAcquisitionService(execution, status, presets, locks, null, valves, new AcquireImageTaskFactory()));
             var doseRate = new DoseRateService(repository, status, locks, _offline.Microscope, new CalibrationService(), execution, valves);
-            var fractionation = Mock.Of<IFractionationConfiguration>();
+            var fractionation = new FractionationConfiguration(1.0, new Dictionary<string, FractionationCameraConfiguration>());
             var cameraModels = new CameraModelFactory(_offline.Microscope, repository, status, new FractionCalculator(status, fractionation), new FalconECRevisorService(repository, _offline.Microscope),
                 new CetaExposureTimeRevisorService(), new CetaFRevisorService(repository, _offline.Microscope), new ConfigHelper());
             var context = new SynchronizationContext();
