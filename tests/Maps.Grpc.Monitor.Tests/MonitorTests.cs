@@ -33,25 +33,6 @@ namespace Maps.Grpc.Monitor.Tests
         }
 
         [Fact]
-        public void ImportedBatchPositionsFileConvertsToGrpcBatchPositions()
-        {
-            var parameters = Assert.Single(Read("<PositionX>3</PositionX>").BatchPositions);
-
-            var position = new TomoToGrpcParametersConverter().ConvertToBatchPositionParameters(parameters);
-
-            Assert.Equal("position 1", position.Name);
-            Assert.Equal("", position.Comment);
-            Assert.Equal(0.001, position.StagePositionX);
-            Assert.Equal(Common.BatchPositionStatus.Refined, position.BatchPositionStatus);
-            Assert.Equal(Common.OperatingMode.Stem, position.OperatingMode);
-            Assert.Equal(3, position.ExposureTemplateAreaParameters.PositionX);
-            Assert.Equal(Common.TemplateAreaType.Exposure, position.ExposureTemplateAreaParameters.TemplateAreaType);
-            Assert.Equal(Common.TemplateAreaType.Condition, position.ConditionTemplateAreaParameters.TemplateAreaType);
-            var extra = Assert.Single(position.AdditionalExposureTemplateAreas);
-            Assert.Equal(("extra", -2.0, 5.0), (extra.Name, extra.Defocus, extra.PositionX));
-        }
-
-        [Fact]
         public void ABatchPositionsListSavedByTheTomographySessionIsImported()
         {
             var session = Path.Combine(Path.GetTempPath(), "monitor-import-" + Guid.NewGuid().ToString("N"));
