@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using Microsoft.Practices.Unity;
 using Prism.Commands;
 using Prism.Interactivity.InteractionRequest;
 using Prism.Modularity;
+using Prism.Regions;
 using Xunit;
 
 namespace Prism.Tests
@@ -86,6 +91,76 @@ namespace Prism.Tests
 
             Assert.Same(confirmation, answered);
             Assert.True(answered.Confirmed);
+        }
+
+        // An element of the shell with the context of its thread; its region adapter keeps it showing the region's views.
+        public class Panel
+        {
+            public SynchronizationContext Context { get; } = new ElementContext();
+
+            public List<object> Children { get; } = new List<object>();
+        }
+
+        public class DockPanel : Panel
+        {
+        }
+
+        public class PanelRegionAdapter : IRegionAdapter
+        {
+            public IRegion Initialize(object regionTarget, string regionName)
+            {
+                var panel = (Panel)regionTarget;
+                var region = new Region { Name = regionName, SynchronizationContext = panel.Context };
+                ((INotifyCollectionChanged)region.Views).CollectionChanged += (s, e) => panel.Children.AddRange(e.NewItems.Cast<object>());
+                return region;
+            }
+        }
+
+        // Runs what is sent to it as the current context, as a dispatcher runs it on its thread.
+        public class ElementContext : SynchronizationContext
+        {
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                var previous = Current;
+                SetSynchronizationContext(this);
+                try
+                {
+                    d(state);
+                }
+                finally
+                {
+                    SetSynchronizationContext(previous);
+                }
+            }
+        }
+
+        public class TasksView
+        {
+            public SynchronizationContext CreatedIn { get; } = SynchronizationContext.Current;
+        }
+
+        public class TaskItemView : TasksView
+        {
+        }
+
+        [Fact]
+        public void RegisteredViewsAreCreatedInTheContextOfTheElementWhoseRegionItsMappedAdapterMade()
+        {
+            var container = new UnityContainer();
+            var mappings = new RegionAdapterMappings();
+            mappings.RegisterMapping(typeof(Panel), new PanelRegionAdapter());
+            container.RegisterInstance(mappings);
+            var regionManager = new RegionManager(new UnityServiceLocator(container));
+            var panel = new DockPanel();
+
+            regionManager.RegisterViewWithRegion("LeftRegion", typeof(TasksView));
+            var region = regionManager.CreateRegion(panel, "LeftRegion");
+            // Modules load on a thread of their own.
+            Task.Run(() => regionManager.RegisterViewWithRegion("LeftRegion", typeof(TaskItemView))).Wait();
+
+            Assert.Same(region, regionManager.Regions["LeftRegion"]);
+            Assert.Equal(new[] { typeof(TasksView), typeof(TaskItemView) }, panel.Children.Select(view => view.GetType()));
+            Assert.All(panel.Children, view => Assert.Same(panel.Context, ((TasksView)view).CreatedIn));
         }
     }
 }
