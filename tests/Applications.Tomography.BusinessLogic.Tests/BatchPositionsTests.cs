@@ -19,31 +19,6 @@ namespace Applications.Tomography.BusinessLogic.Tests
 {
     public class BatchPositionsTests
     {
-        // The session layer that hands the session folder to the business logic is in no part.
-        private class Session : IParameterAccessor
-        {
-            public string Folder;
-            public string GetSessionDataDirectory() => Folder;
-            public IBatchPositionsListXmlFileHandler GetBatchPositionsListFileHandler() => throw new NotSupportedException();
-        }
-
-        // The low dose server is in no part: this one records what it is asked.
-        private class LowDose : ILowDoseServer
-        {
-            public readonly List<string> Calls = new List<string>();
-            public void AddReferenceImageShift(SizeD shift) => Calls.Add($"add {shift.Width} {shift.Height}");
-            public void ApplyTotalShift() => Calls.Add("apply");
-            public SizeD GetReferenceImageShift() => throw new NotSupportedException();
-            public void SetReferenceImageShift(SizeD shift) => throw new NotSupportedException();
-            public SizeD GetImageShift() => throw new NotSupportedException();
-            public void SetImageShift(SizeD shift) => throw new NotSupportedException();
-            public double GetDefocus() => throw new NotSupportedException();
-            public void SetDefocus(double defocus) => throw new NotSupportedException();
-            public double GetFocus() => throw new NotSupportedException();
-            public void SetFocus(double focus) => throw new NotSupportedException();
-            public bool SetTemplateArea(ITemplateArea templateArea) => throw new NotSupportedException();
-        }
-
         [Fact]
         public void Stage_shifts_move_the_offline_stage_against_each_shift_and_image_shifts_go_to_the_low_dose_server()
         {
@@ -52,7 +27,7 @@ namespace Applications.Tomography.BusinessLogic.Tests
             {
                 var stage = provider.CreateInstrument().Column.Stage;
                 stage.Move(new StagePosition(0, 0, 1e-5, 0, 0), false, StageAxisMask.AXIS_MASK_ALL);
-                var lowDose = new LowDose();
+                var lowDose = new LowDoseServer();
                 var factory = new ShiftSetterFactory(lowDose);
 
                 var setter = factory.Create(ShiftSetterType.StageMove);
@@ -62,9 +37,11 @@ namespace Applications.Tomography.BusinessLogic.Tests
                 var position = stage.Position;
                 Assert.Equal((-3e-6, 2e-6, 1e-5), (Math.Round(position.X, 12), Math.Round(position.Y, 12), position.Z));
 
-                factory.Create(ShiftSetterType.ImageShift).AddReferenceShift(new PointD(1, 2));
-                factory.Create(ShiftSetterType.ScheduledImageShift).AddReferenceShift(new PointD(3, 4));
-                Assert.Equal(new[] { "add 1 2", "apply", "add 3 4" }, lowDose.Calls);
+                // An image shift is applied at once; a scheduled one only joins the reference shift.
+                factory.Create(ShiftSetterType.ImageShift).AddReferenceShift(new PointD(1e-7, 2e-7));
+                factory.Create(ShiftSetterType.ScheduledImageShift).AddReferenceShift(new PointD(3e-7, 4e-7));
+                Assert.Equal((4e-7, 6e-7), (Math.Round(lowDose.GetReferenceImageShift().Width, 12), Math.Round(lowDose.GetReferenceImageShift().Height, 12)));
+                Assert.Equal((1e-7, 2e-7), (Math.Round(lowDose.GetImageShift().Width, 12), Math.Round(lowDose.GetImageShift().Height, 12)));
                 Assert.Throws<ArgumentOutOfRangeException>(() => factory.Create((ShiftSetterType)7));
             }
         }
@@ -72,19 +49,20 @@ namespace Applications.Tomography.BusinessLogic.Tests
         [Fact]
         public void Batch_images_of_each_position_lie_in_the_batch_folder_which_must_exist()
         {
-            var session = new Session { Folder = Path.Combine(Path.GetTempPath(), "tomo-" + Guid.NewGuid().ToString("N")) };
+            var folder = Path.Combine(Path.GetTempPath(), "tomo-" + Guid.NewGuid().ToString("N"));
+            var session = new ParameterAccessor(folder, new BatchPositionFileHandlerFactory(new DataContractToXml<IBatchPositionsList>(typeof(BatchPositionsList)), new DirectoryHelper()));
             var status = new StatusUpdateService();
             var messages = new List<string>();
             status.StatusUpdatePosted += (s, e) => messages.Add(e.Message);
             var helper = new BatchDirectoryHelper(session, status, new DirectoryHelper());
 
             Assert.Throws<DirectoryNotFoundException>(() => helper.GetBatchImagePath(BatchImageType.Search, "S_P1"));
-            Assert.Contains(Path.Combine(session.Folder, "Batch") + " does not exist.", messages);
+            Assert.Contains(Path.Combine(folder, "Batch") + " does not exist.", messages);
 
-            Directory.CreateDirectory(Path.Combine(session.Folder, "Batch"));
+            Directory.CreateDirectory(Path.Combine(folder, "Batch"));
             try
             {
-                var batch = Path.Combine(session.Folder, "Batch");
+                var batch = Path.Combine(folder, "Batch");
                 Assert.Equal(Path.Combine(batch, "S_P1_Search.mrc"), helper.GetBatchImagePath(BatchImageType.Search, "S_P1"));
                 Assert.Equal(Path.Combine(batch, "S_P2_Tracking.mrc"), helper.GetBatchImagePath(BatchImageType.Tracking, "S_P2"));
                 Assert.Equal(Path.Combine(batch, "S_P2_Exposure.mrc"), helper.GetBatchImagePath(BatchImageType.Exposure, "S_P2"));
@@ -93,7 +71,7 @@ namespace Applications.Tomography.BusinessLogic.Tests
             }
             finally
             {
-                Directory.Delete(session.Folder, true);
+                Directory.Delete(folder, true);
             }
         }
     }
