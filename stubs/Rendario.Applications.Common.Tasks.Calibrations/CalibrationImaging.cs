@@ -1,7 +1,6 @@
 // Stand-in helper of the outside Rendario.Applications.Common.Tasks library's calibration tasks: sets a preset's optics
 // on the instrument that OmpFactory holds (its mode, then SetOpticsTask), acquires with the preset's camera settings
-// (the image gets the stage position and the pixel size on the specimen: camera pixel times binning over the
-// magnification), and reads pixel values.
+// through AcquireImageTask, and reads pixel values.
 using System;
 using System.Linq;
 using Rendario.Applications.Common.Omp.Interface;
@@ -21,25 +20,14 @@ namespace Rendario.Applications.Common.Tasks
 
         public static MicroscopeImage Acquire(MicroscopeSettings settings, out double exposureTime)
         {
-            var instrument = OmpFactory.Instrument;
-            var camera = instrument.Acquisition.AvailableCameras.FirstOrDefault(c => c.Name == settings.Acquisition.Camera?.Name)
+            var camera = OmpFactory.Instrument.Acquisition.AvailableCameras.FirstOrDefault(c => c.Name == settings.Acquisition.Camera?.Name)
                          ?? throw new TaskFailedException($"No camera '{settings.Acquisition.Camera?.Name}' to acquire with.");
             var parameters = camera.GetDefaultAcqParams();
             parameters.FromSharedAcquisition(settings.Acquisition);
             exposureTime = parameters.Exposure.ExposureTime;
-            var image = new MicroscopeImage(camera.AcquireImage(parameters).RawImage);
-            image.MicroscopeData.Stage.Position = instrument.Column.Stage.Position;
-            double magnification = instrument.Column.Optics.Projection.Magnification;
-            if (magnification > 0)
-            {
-                int binning = parameters.Readout.Binning?.X ?? 1;
-                image.SpatialScale = new SpatialScale(
-                    new PhysicalPoint(new PhysicalValue(camera.Properties.PixelSize.X * binning / magnification, Unit.Meter),
-                        new PhysicalValue(camera.Properties.PixelSize.Y * binning / magnification, Unit.Meter)),
-                    new PhysicalPoint(new PhysicalValue(0, Unit.Meter), new PhysicalValue(0, Unit.Meter)));
-            }
-
-            return image;
+            var acquisition = new AcquireImageTask { AcquisitionSettings = settings.Acquisition };
+            acquisition.Execute();
+            return acquisition.Result;
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 // Stand-in for AcquireImageTask of the outside Rendario.Applications.Common.Tasks library: acquires one image with the
 // current camera of the instrument that OmpFactory holds (the first camera when none is current), with that camera's
-// default parameters, or with the camera and settings of the acquisition handed in. The image's pixel size is the camera's pixel size over the projection's magnification; its
+// default parameters, or with the camera and settings of the acquisition handed in. The image's pixel size is the camera's pixel size times the binning over the projection's magnification; its
 // microscope data hold the stage position, magnification, defocus and image shift at the acquisition, and the camera.
 using System.Linq;
 using Rendario.Applications.Common.Omp.Interface;
@@ -37,22 +37,25 @@ namespace Rendario.Applications.Common.Tasks
             }
 
             var result = instrument.Acquisition.AcquireCcdImage(new CameraSetting(camera, parameters));
-            var magnification = instrument.Column.Optics.Projection.Magnification;
-            var pixelSize = camera.Properties.PixelSize;
             var projection = instrument.Column.Optics.Projection;
+            var magnification = projection.Magnification;
             var microscopeData = new MicroscopeData();
             microscopeData.Stage.Position = instrument.Column.Stage.Position;
             microscopeData.Optics.TemMagnification.NominalMagnification = magnification;
             microscopeData.Optics.Defocus = projection.Defocus;
             microscopeData.Optics.ImageShift = new Rendario.Drawing.PointD(projection.ImageShift.Width, projection.ImageShift.Height);
             microscopeData.Acquisition.Camera = new Camera { Name = camera.Name };
-            Result = new MicroscopeImage(result.RawImage)
+            var image = new MicroscopeImage(result.RawImage) { MicroscopeData = microscopeData };
+            if (magnification > 0)
             {
-                MicroscopeData = microscopeData,
-                SpatialScale = new SpatialScale(
-                    new PhysicalPoint(new PhysicalValue(pixelSize.X / magnification, Unit.Meter), new PhysicalValue(pixelSize.Y / magnification, Unit.Meter)),
-                    new PhysicalPoint(new PhysicalValue(0, Unit.Meter), new PhysicalValue(0, Unit.Meter)))
-            };
+                int binning = parameters.Readout.Binning?.X ?? 1;
+                var pixelSize = camera.Properties.PixelSize;
+                image.SpatialScale = new SpatialScale(
+                    new PhysicalPoint(new PhysicalValue(pixelSize.X * binning / magnification, Unit.Meter), new PhysicalValue(pixelSize.Y * binning / magnification, Unit.Meter)),
+                    new PhysicalPoint(new PhysicalValue(0, Unit.Meter), new PhysicalValue(0, Unit.Meter)));
+            }
+
+            Result = image;
         }
 
         public MicroscopeImage WaitForResult() => Result;
