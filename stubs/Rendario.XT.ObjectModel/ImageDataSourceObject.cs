@@ -1,8 +1,8 @@
 // Stands in for an image data source of the xT server's object model, the scanning source of a beam: a grab scans
 // the specimen at the requested resolution, bit depth and dwell time and reads it through the attached detector.
-// The specimen here is a fixed pattern: a square lattice of round particles, ten across the field of view (each 0.6
-// of the pitch wide), so a scan at any resolution shows the same field at that scale; a particle yields the full
-// signal and the ground between them a fifth of it. The signal that a pixel collects grows with the dwell time (1 - e^(-dwell / 1 µs)); the detector's gain (contrast) and offset (brightness)
+// The specimen here is a fixed pattern: a square lattice of round particles 10 µm apart (each 0.6 of the pitch wide),
+// scanned over the beam's horizontal field width, so a scan at any resolution shows the same field at that scale; a
+// particle yields the full signal and the ground between them a fifth of it. The signal that a pixel collects grows with the dwell time (1 - e^(-dwell / 1 µs)); the detector's gain (contrast) and offset (brightness)
 // map it to grey levels: grey = offset + 2 * gain * (signal - 0.5), clipped to the bit depth's range. Its image
 // source hands out the last scan and a memento of the settings that made it; its grab-frame action is its child.
 using System;
@@ -15,22 +15,24 @@ namespace Rendario.XT.ObjectModel
     public class ImageDataSourceObject : ObjectModelNode, ImageDataSource, ImageSource, CompositeImage
     {
         private const double SignalDwellTime = 1e-6;
+        private const double ParticlePitch = 10e-6;
+        private readonly ControlItemFloat horizontalFieldWidth;
         private readonly GrabFrameActionObject grabFrame;
         private ScannedImageObject lastImage;
         private double lastDwellTime = SignalDwellTime;
 
-        public ImageDataSourceObject(string name, enDBBeamType beamType, double fieldOfView)
+        public ImageDataSourceObject(string name, enDBBeamType beamType, ControlItemFloat horizontalFieldWidth)
             : base(name)
         {
             BeamType = beamType;
-            FieldOfView = fieldOfView;
+            this.horizontalFieldWidth = horizontalFieldWidth;
             grabFrame = Add("GrabFrame", new GrabFrameActionObject(this));
         }
 
         public enDBBeamType BeamType { get; }
 
-        /// <summary>The width of the scanned field in metres.</summary>
-        public double FieldOfView { get; set; }
+        /// <summary>The width of the scanned field in metres, the beam's horizontal field width.</summary>
+        public double FieldOfView => horizontalFieldWidth.Value;
 
         public enDataSourceState State { get; private set; } = enDataSourceState.enDataSourceState_Stopped;
 
@@ -105,12 +107,13 @@ namespace Rendario.XT.ObjectModel
             lastDwellTime = dwellTime;
             double collected = Collected(dwellTime);
             int maxGrey = (1 << depth) - 1;
+            double pitches = FieldOfView / ParticlePitch;
             var pixels = new ushort[width * height];
             for (int y = 0; y < height; y++)
             {
                 for (int x = 0; x < width; x++)
                 {
-                    double signal = Specimen(10.0 * x / width, 10.0 * y / width) * collected;
+                    double signal = Specimen(pitches * x / width, pitches * y / width) * collected;
                     double grey = Math.Max(0, Math.Min(1, offset + 2 * gain * (signal - 0.5)));
                     pixels[y * width + x] = (ushort)Math.Round(grey * maxGrey);
                 }

@@ -17,13 +17,13 @@ namespace Rendario.XT.ObjectModel
             objectModel.Add("Instrument.Beams.ElectronBeam.BeamIsOn", new ControlItemBooleanObject(false));
             objectModel.Add("Instrument.Beams.ElectronBeam.HV", new ControlItemFloatObject(2000, 200, 30000));
             objectModel.Add("Instrument.Beams.ElectronBeam.Spot", new ControlItemFloatObject(1, 1, 8));
-            objectModel.Add("Instrument.Beams.ElectronBeam.HorizontalFieldWidth", new ControlItemFloatObject(100e-6, 1e-6, 1e-3));
+            var horizontalFieldWidth = objectModel.Add("Instrument.Beams.ElectronBeam.HorizontalFieldWidth", new ControlItemFloatObject(100e-6, 1e-6, 1e-3));
 
             var stage = new StageObject(new Position { x = -0.05, y = -0.05, z = 0, t = -0.2, r = -7 }, new Position { x = 0.05, y = 0.05, z = 0.03, t = 1, r = 7 });
             objectModel.Add("Instrument.Positioning", stage);
             objectModel.Add("Instrument.Beams.ElectronBeam.Pos", stage);
 
-            var source = objectModel.Add("Instrument.DataSources.DataSource1", new ImageDataSourceObject("DataSource1", enDBBeamType.dbbtElectron, 100e-6));
+            var source = objectModel.Add("Instrument.DataSources.DataSource1", new ImageDataSourceObject("DataSource1", enDBBeamType.dbbtElectron, horizontalFieldWidth));
             var vcd = new DetectorObject(enDetectorType.edtVCD, "VCD");
             var beam = new ViewBeamObject(enDBBeamType.dbbtElectron, source, new DetectorTypeObject(enDetectorType.edtVCD, new DetectorModeObject(enDetectorMode.Et_SEM, vcd)));
             var dualBeam = viewServer.DualBeam(1);
