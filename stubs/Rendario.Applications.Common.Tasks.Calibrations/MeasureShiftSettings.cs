@@ -5,15 +5,19 @@ namespace Rendario.Applications.Common.Tasks
     public class MeasureShiftSettings
     {
         /// <summary>
-        /// The part of the first image (from its centre) that is correlated; 0 or 1 takes all of it.
+        /// The part of the first image (from its centre) that is correlated; the stand-in correlates all of it, as its
+        /// callers' 0 asks.
         /// </summary>
         public double RelativeFrameSizeImage1 { get; set; }
 
         /// <summary>
-        /// The scale of a Laplacian of Gaussian applied first; 0 applies none.
+        /// The scale of a Laplacian of Gaussian applied first; the stand-in applies none, as its callers' 0 asks.
         /// </summary>
         public double GaussianLaplacianScale { get; set; }
 
+        /// <summary>
+        /// The stand-in pads no image, as its callers' false asks.
+        /// </summary>
         public bool PadToDoubleSize { get; set; }
 
         /// <summary>
