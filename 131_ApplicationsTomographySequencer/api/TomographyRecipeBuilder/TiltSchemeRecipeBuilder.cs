@@ -2,7 +2,6 @@
 // and the tilt series activities of Applications.Tomography.Tasks.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Applications.Tomography.Sequencer.CompositeActivity;
 using Applications.Tomography.Tasks;
 using Applications.Tomography.Tasks.AcquireImage;
@@ -43,7 +42,7 @@ namespace Applications.Tomography.Sequencer.TomographyRecipeBuilder
                 }),
                 _recipeLibrary.CreateActivity<ResetExecutionStepActivityBuilder>()
             };
-            var numberOfTilts = tiltScheme.TiltSchemeAngles.Sum(branch => branch.Value.Count);
+            var numberOfTilts = tiltScheme.TotalNumberOfTilts;
             for (var tiltId = 0; tiltId < numberOfTilts; tiltId++)
             {
                 var id = tiltId;

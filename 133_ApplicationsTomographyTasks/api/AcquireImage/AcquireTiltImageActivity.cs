@@ -60,7 +60,7 @@ namespace Applications.Tomography.Tasks.AcquireImage
         {
             return new AcquireTiltImageActivity(TomoActivityData, TomoActivityServices.StatusUpdateService,
                 TomoActivityData.TomoSequencerSettings.MicroscopeSettingsService, TomoActivityServices.PresetManager,
-                new AcquireImageWithDefocusHelper(TomoActivityServices.HealthMonitorTomographyEvents), task as IAcquireImageTask);
+                TomoActivityServices.AcquireImageWithDefocusHelper, task as IAcquireImageTask);
         }
     }
 }
