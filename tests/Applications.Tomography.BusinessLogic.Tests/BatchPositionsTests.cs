@@ -27,23 +27,6 @@ namespace Applications.Tomography.BusinessLogic.Tests
             public IBatchPositionsListXmlFileHandler GetBatchPositionsListFileHandler() => throw new NotSupportedException();
         }
 
-        // The low dose server is in no part: this one records what it is asked.
-        private class LowDose : ILowDoseServer
-        {
-            public readonly List<string> Calls = new List<string>();
-            public void AddReferenceImageShift(SizeD shift) => Calls.Add($"add {shift.Width} {shift.Height}");
-            public void ApplyTotalShift() => Calls.Add("apply");
-            public SizeD GetReferenceImageShift() => throw new NotSupportedException();
-            public void SetReferenceImageShift(SizeD shift) => throw new NotSupportedException();
-            public SizeD GetImageShift() => throw new NotSupportedException();
-            public void SetImageShift(SizeD shift) => throw new NotSupportedException();
-            public double GetDefocus() => throw new NotSupportedException();
-            public void SetDefocus(double defocus) => throw new NotSupportedException();
-            public double GetFocus() => throw new NotSupportedException();
-            public void SetFocus(double focus) => throw new NotSupportedException();
-            public bool SetTemplateArea(ITemplateArea templateArea) => throw new NotSupportedException();
-        }
-
         [Fact]
         public void Stage_shifts_move_the_offline_stage_against_each_shift_and_image_shifts_go_to_the_low_dose_server()
         {
@@ -52,7 +35,7 @@ namespace Applications.Tomography.BusinessLogic.Tests
             {
                 var stage = provider.CreateInstrument().Column.Stage;
                 stage.Move(new StagePosition(0, 0, 1e-5, 0, 0), false, StageAxisMask.AXIS_MASK_ALL);
-                var lowDose = new LowDose();
+                var lowDose = new LowDoseServer();
                 var factory = new ShiftSetterFactory(lowDose);
 
                 var setter = factory.Create(ShiftSetterType.StageMove);
@@ -62,9 +45,11 @@ namespace Applications.Tomography.BusinessLogic.Tests
                 var position = stage.Position;
                 Assert.Equal((-3e-6, 2e-6, 1e-5), (Math.Round(position.X, 12), Math.Round(position.Y, 12), position.Z));
 
+                // An image shift is applied at once; a scheduled one only joins the reference shift.
                 factory.Create(ShiftSetterType.ImageShift).AddReferenceShift(new PointD(1, 2));
                 factory.Create(ShiftSetterType.ScheduledImageShift).AddReferenceShift(new PointD(3, 4));
-                Assert.Equal(new[] { "add 1 2", "apply", "add 3 4" }, lowDose.Calls);
+                Assert.Equal(new SizeD(4, 6), lowDose.GetReferenceImageShift());
+                Assert.Equal(new SizeD(1, 2), lowDose.GetImageShift());
                 Assert.Throws<ArgumentOutOfRangeException>(() => factory.Create((ShiftSetterType)7));
             }
         }
