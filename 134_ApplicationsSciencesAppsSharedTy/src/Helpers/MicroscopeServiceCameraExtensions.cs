@@ -9,7 +9,7 @@ using Rendario.SharedObjects;
 namespace Applications.SciencesAppsShared.Types.Helpers
 {
     /// <summary>
-    /// What the microscope's cameras offer for an acquisition: binnings, readout areas, and the server's version.
+    /// What the microscope's cameras offer for an acquisition: binnings and readout areas.
     /// </summary>
     public static class MicroscopeServiceCameraExtensions
     {
@@ -45,11 +45,6 @@ namespace Applications.SciencesAppsShared.Types.Helpers
             var width = maxArea.Width / binning;
             var height = maxArea.Height / binning;
             return new Rectangle((width - width / divisor) / 2, (height - height / divisor) / 2, width / divisor, height / divisor);
-        }
-
-        public static Version GetTemServerVersion(this IMicroscopeService microscopeService)
-        {
-            return OmpFactory.Instrument.Configuration.TemServerVersion;
         }
     }
 }

@@ -11,6 +11,5 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         public const string FixedReadoutArea = nameof(FixedReadoutArea);
         public const string CetaNoiseReductionEnabled = nameof(CetaNoiseReductionEnabled);
         public const string CetaFramesSummed = nameof(CetaFramesSummed);
-        public const string ImageFiltersSettingsRemoveXRays = nameof(ImageFiltersSettingsRemoveXRays);
     }
 }

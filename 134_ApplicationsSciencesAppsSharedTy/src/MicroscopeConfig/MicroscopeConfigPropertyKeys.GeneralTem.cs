@@ -24,6 +24,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         public const string ImageFiltersSettingsAddMedianFilter = nameof(ImageFiltersSettingsAddMedianFilter);
         public const string ImageFiltersSettingsTapering = nameof(ImageFiltersSettingsTapering);
         public const string ImageFiltersSettingsSuppressPeakAtZero = nameof(ImageFiltersSettingsSuppressPeakAtZero);
+        public const string ImageFiltersSettingsRemoveXRays = nameof(ImageFiltersSettingsRemoveXRays);
         public const string ConditionPhasePlateSettingsActivationTimeInSeconds = nameof(ConditionPhasePlateSettingsActivationTimeInSeconds);
         public const string ConditionPhasePlateSettingsIsAccelerateEnabled = nameof(ConditionPhasePlateSettingsIsAccelerateEnabled);
         public const string ImageFiltersSettingsDefaultAssociatedMicroscopeSetting = nameof(ImageFiltersSettingsDefaultAssociatedMicroscopeSetting);
