@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Threading.Tasks;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using Rendario.Applications.Common.Omp.Interface;
@@ -93,10 +92,8 @@ namespace Applications.SciencesAppsShared.GeneralTem.UseCases.AtlasOpticsAlignme
                         Projection.ImageShift = new SizeF((float)atlas.Optics.ImageShift.X, (float)atlas.Optics.ImageShift.Y);
                     }
 
-                    var acquired = _taskExecutionService.AcquireCcdImage(atlas.Optics, atlas.Acquisition, "Atlas optics alignment", _acquireImageTaskFactory, false,
+                    return _taskExecutionService.AcquireCcdImage(atlas.Optics, atlas.Acquisition, "Atlas optics alignment", _acquireImageTaskFactory, false,
                         AcquireCcdImageOptions.AcquireInitialImageOnly, _statusUpdateService);
-                    acquired.SpatialScale = acquired.SpatialScale ?? SpecimenScale(atlas.Acquisition);
-                    return acquired;
                 }
                 catch (Exception e)
                 {
@@ -154,26 +151,6 @@ namespace Applications.SciencesAppsShared.GeneralTem.UseCases.AtlasOpticsAlignme
             _presets.Save();
             _statusUpdateService?.ReportStatus("Atlas optics alignment reset.");
             CurrentStatus = AtlasOpticsAlignmentStatus.NotAligned;
-        }
-
-        /// <summary>
-        /// The pixel size on the specimen of the acquisition's camera at the projection's magnification.
-        /// </summary>
-        private SpatialScale? SpecimenScale(Acquisition acquisition)
-        {
-            var instrument = OmpFactory.Instrument;
-            var camera = instrument.Acquisition.AvailableCameras.FirstOrDefault(c => c.Name == acquisition.Camera?.Name);
-            double magnification = instrument.Column.Optics.Projection.Magnification;
-            if (camera == null || magnification <= 0)
-            {
-                return null;
-            }
-
-            int binning = Math.Max(1, acquisition.Camera.Binning.X);
-            return new SpatialScale(
-                new PhysicalPoint(new PhysicalValue(camera.Properties.PixelSize.X * binning / magnification, Unit.Meter),
-                    new PhysicalValue(camera.Properties.PixelSize.Y * binning / magnification, Unit.Meter)),
-                new PhysicalPoint(new PhysicalValue(0, Unit.Meter), new PhysicalValue(0, Unit.Meter)));
         }
     }
 }

@@ -174,9 +174,7 @@ namespace Applications.SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Models
             MiddleImage.ImageGraphicData = _crossCorrelationHelper.GetCorrelationData(correlation.CustomData, left.Size, correlation.Size);
             CheckStopped();
 
-            double pixelSize = left.SpatialScale.HasValue
-                ? left.SpatialScale.Value.PixelSize.X
-                : CameraPixelSize() / Instrument.Column.Optics.Projection.Magnification;
+            double pixelSize = left.SpatialScale.Value.PixelSize.X;
             Correct(Convert.ToDouble(correlation.CustomData[MeasureShiftTask.ShiftXKey]) * pixelSize,
                 Convert.ToDouble(correlation.CustomData[MeasureShiftTask.ShiftYKey]) * pixelSize);
         }
@@ -190,19 +188,6 @@ namespace Applications.SciencesAppsShared.AutoFunctions.UserInterfaceWpf.Models
             display.MicroscopeImage = image;
             CheckStopped();
             return image;
-        }
-
-        private double CameraPixelSize()
-        {
-            foreach (var camera in Instrument.Acquisition.AvailableCameras)
-            {
-                if (camera.Name == Settings.Acquisition.Camera?.Name)
-                {
-                    return camera.Properties.PixelSize.X * Math.Max(1, Settings.Acquisition.Camera.Binning.X);
-                }
-            }
-
-            return Instrument.Acquisition.AvailableCameras[0].Properties.PixelSize.X;
         }
 
         private void CheckStopped()

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Media;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using Applications.SciencesAppsShared.Types.Services;
@@ -75,7 +74,7 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.ReferenceC
             ExecuteSubTask(() => Send(left, "LeftImage"));
 
             // A quarter of the field of view away, then back (with the correction when one is verified).
-            double distance = PixelSize(left, settings.Acquisition) * left.Size.Width / 4;
+            double distance = left.SpatialScale.Value.PixelSize.X * left.Size.Width / 4;
             ShowMessage($"Moving {distance * 1e6:0.###} um away and back");
             ExecuteSubTask(() => MoveAway(distance));
             UpdateProgress(33);
@@ -89,7 +88,7 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.ReferenceC
             ExecuteSubTask(measurement);
             var crossCorrelation = measurement.CrossCorrelationImage;
             Send(crossCorrelation, "CrossCorrelationImage");
-            double pixelSize = PixelSize(right, settings.Acquisition);
+            double pixelSize = right.SpatialScale.Value.PixelSize.X;
             double errorX = Convert.ToDouble(crossCorrelation.CustomData[MeasureShiftTask.ShiftXKey]) * pixelSize;
             double errorY = Convert.ToDouble(crossCorrelation.CustomData[MeasureShiftTask.ShiftYKey]) * pixelSize;
 
@@ -175,21 +174,6 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.ReferenceC
                 Instrument.Column.Optics.Projection.ImageShift = new System.Drawing.SizeF((float)(start.Width + correctionX), (float)(start.Height + correctionY));
                 _imageShiftStart = null;
             }
-        }
-
-        /// <summary>
-        /// The image's pixel size on the specimen, else the camera's pixel over the magnification.
-        /// </summary>
-        private static double PixelSize(MicroscopeImage image, Acquisition acquisition)
-        {
-            if (image.SpatialScale.HasValue)
-            {
-                return image.SpatialScale.Value.PixelSize.X;
-            }
-
-            var camera = Instrument.Acquisition.AvailableCameras.FirstOrDefault(c => c.Name == acquisition.Camera?.Name) ?? Instrument.Acquisition.AvailableCameras.First();
-            int binning = Math.Max(1, acquisition.Camera?.Binning.X ?? 1);
-            return camera.Properties.PixelSize.X * binning / Instrument.Column.Optics.Projection.Magnification;
         }
     }
 }
