@@ -110,7 +110,8 @@ public class TaskExecutionService : ITaskExecutionService
 
     /// <summary>
     /// Sets the optics (the preset's diffraction mode and camera length among them) and acquires
-    /// as <see cref="AcquireCcdImage"/> does; the offline shutters need no care.
+    /// as <see cref="AcquireCcdImage"/> does; the shutter flag and the test image service change
+    /// nothing here, as its options don't.
     /// </summary>
     public MicroscopeImage AcquireCcdImageDiffraction(Optics optics, Acquisition acquisition, string description, Rendario.Applications.Common.Tasks.IAcquireImageTaskFactory acquireImageTaskFactory,
         bool ensureLowDoseShutters, IAcquireTestImageService acquireTestImageService = null, IStatusUpdateService progressReportingService = null,
