@@ -13,7 +13,7 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Controls.ImageDispla
     /// Shows the microscope image of an image data model, stretched to fit, its grey levels spread from the image's
     /// minimum to its maximum; the image is shown again whenever the model's image changes.
     /// </summary>
-    public class ImageDisplayControl : Border
+    public class ImageDisplayControl : ImageDisplayControlBase
     {
         public static readonly DependencyProperty ImageDataProperty =
             DependencyProperty.Register(nameof(ImageData), typeof(IImageDataModel), typeof(ImageDisplayControl), new PropertyMetadata(null, OnImageDataChanged));
@@ -22,7 +22,7 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Controls.ImageDispla
 
         public ImageDisplayControl()
         {
-            Child = _image;
+            Content = _image;
         }
 
         public IImageDataModel ImageData
@@ -30,8 +30,6 @@ namespace Applications.SciencesAppsShared.InfrastructureWpf.Controls.ImageDispla
             get => (IImageDataModel)GetValue(ImageDataProperty);
             set => SetValue(ImageDataProperty, value);
         }
-
-        public PanZoomData PanZoomData { get; } = new PanZoomData();
 
         private static void OnImageDataChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
