@@ -6,6 +6,7 @@ using Common;
 using Common.Imaging;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.Imaging;
+using Rendario.Applications.SAL.Imaging.Interfaces;
 using Rendario.Common.Metadata;
 using Rendario.Imaging;
 using Rendario.ImageProcessing;

@@ -12,6 +12,7 @@ using Rendario.Common.Metadata.Interfaces.Quantified;
 using Rendario.Common.Quantities;
 using Rendario.Common.Types;
 using Rendario.Applications.SAL.Imaging;
+using Rendario.Applications.SAL.OM;
 using Rendario.Imaging;
 using BeamType = Rendario.Common.Metadata.BeamType;
 using Size = System.Drawing.Size;

@@ -1,4 +1,5 @@
 
+using Rendario.Applications.SAL.OM;
 namespace Rendario.Applications.SAL.Infrastructure
 {
     /// <summary>

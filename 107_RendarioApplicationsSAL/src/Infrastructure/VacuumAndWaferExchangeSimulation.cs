@@ -1,4 +1,5 @@
 
+using Rendario.Applications.SAL.INT1;
 namespace Rendario.Applications.SAL.Infrastructure
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Rendario.EventArgs;
 using Rendario.Common.Quantities;
 
 namespace Rendario.Applications.SAL.SpecimenExchange

@@ -1,3 +1,4 @@
+using Rendario.EventArgs;
 using System;
 
 namespace Rendario.Applications.SAL.SpecimenExchange

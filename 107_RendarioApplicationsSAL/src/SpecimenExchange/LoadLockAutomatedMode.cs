@@ -1,3 +1,4 @@
+using Rendario.EventArgs;
 using Rendario.Applications.SAL.Infrastructure;
 
 namespace Rendario.Applications.SAL.SpecimenExchange

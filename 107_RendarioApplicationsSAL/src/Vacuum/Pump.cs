@@ -1,5 +1,6 @@
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.Vacuum.ServiceView;
+using Rendario.Machines.Extensions;
 
 namespace Rendario.Applications.SAL.Vacuum
 {

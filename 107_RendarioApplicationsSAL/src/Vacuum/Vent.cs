@@ -1,4 +1,5 @@
 using Rendario.Applications.SAL.Infrastructure;
+using Rendario.Machines.Extensions;
 
 namespace Rendario.Applications.SAL.Vacuum
 {
