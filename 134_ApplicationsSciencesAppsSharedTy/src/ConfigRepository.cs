@@ -20,7 +20,7 @@ namespace Applications.SciencesAppsShared.Types
         /// </summary>
         protected abstract IDictionary<string, (Func<TSettings, object> Get, Action<TSettings, object> Set)> Accessors { get; }
 
-        private readonly IModuleConfigurationService<TSettings> _configuration;
+        protected readonly IModuleConfigurationService<TSettings> _configuration;
 
         protected ConfigRepository(IModuleConfigurationService<TSettings> configuration)
         {
@@ -52,8 +52,10 @@ namespace Applications.SciencesAppsShared.Types
                 accessor.Set(_configuration.Get(presetKey), value);
             }
 
-            SettingChanged?.Invoke(this, new SettingChangedEventArgs(settingKey, value));
+            OnSettingChanged(settingKey, value);
         }
+
+        protected void OnSettingChanged(string settingKey, object value) => SettingChanged?.Invoke(this, new SettingChangedEventArgs(settingKey, value));
 
         public bool HasMicroscopeSetting(string settingKey) => HasMicroscopeSetting(_configuration.CurrentKey, settingKey);
 
@@ -71,7 +73,7 @@ namespace Applications.SciencesAppsShared.Types
         /// <summary>
         /// Takes the settings of each preset that the file and this configuration both hold.
         /// </summary>
-        public void ImportSettings(string sourcePath)
+        public virtual void ImportSettings(string sourcePath)
         {
             var presets = JsonConvert.DeserializeObject<Dictionary<string, JObject>>(File.ReadAllText(sourcePath));
             foreach (var preset in presets.Where(p => _configuration.GetAvailableItems().Contains(p.Key)))

@@ -13,9 +13,9 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
     /// Reads and writes single microscope settings, by the keys of <see cref="MicroscopeConfigPropertyKeys"/>,
     /// in the presets of the microscope configuration service; without a preset the current one is meant.
     /// </summary>
-    public class MicroscopeConfigRepository : IMicroscopeConfigRepository
+    public class MicroscopeConfigRepository : ConfigRepository<MicroscopeSettings>, IMicroscopeConfigRepository
     {
-        private static readonly Dictionary<string, (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set)> Accessors =
+        protected override IDictionary<string, (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set)> Accessors { get; } =
             new Dictionary<string, (Func<MicroscopeSettings, object>, Action<MicroscopeSettings, object>)>
             {
                 [MicroscopeConfigPropertyKeys.CameraBinning] = (s => s.Acquisition?.Camera?.Binning, (s, v) => GetCamera(s).Binning = (System.Drawing.Point)v),
@@ -39,15 +39,10 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
                 [MicroscopeConfigPropertyKeys.DirectCalibrationsI0Value] = (s => s.DirectCalibrations?.I0?.Value, (s, v) => s.DirectCalibrations.I0.Value = (double)v)
             };
 
-        private readonly IModuleConfigurationService<MicroscopeSettings> _configuration;
-
-        public MicroscopeConfigRepository(IModuleConfigurationService<MicroscopeSettings> configuration)
+        public MicroscopeConfigRepository(IModuleConfigurationService<MicroscopeSettings> configuration) : base(configuration)
         {
-            _configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
             _configuration.ConfigurationChanged += (s, e) => CurrentPresetChanged?.Invoke(this, _configuration.CurrentKey);
         }
-
-        public event EventHandler<SettingChangedEventArgs> SettingChanged;
 
         public event EventHandler<string> CurrentPresetChanged;
 
@@ -55,7 +50,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
 
         public void RaiseCameraSpecificSettingChanged(string settingKey)
         {
-            SettingChanged?.Invoke(this, new SettingChangedEventArgs(settingKey, GetMicroscopeSetting<object>(settingKey)));
+            OnSettingChanged(settingKey, GetMicroscopeSetting<object>(settingKey));
         }
 
         public string GetCurrentPreset()
@@ -63,59 +58,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             return _configuration.CurrentKey;
         }
 
-        public T GetMicroscopeSetting<T>(string settingKey)
-        {
-            return GetMicroscopeSetting<T>(GetCurrentPreset(), settingKey);
-        }
-
-        public T GetMicroscopeSetting<T>(string presetKey, string settingKey)
-        {
-            return (T)GetAccessor(settingKey).Get(_configuration.Get(presetKey));
-        }
-
-        public void SetMicroscopeSetting<T>(string settingKey, T value)
-        {
-            SetMicroscopeSetting(GetCurrentPreset(), settingKey, value);
-        }
-
-        public void SetMicroscopeSetting<T>(string presetKey, string settingKey, T value)
-        {
-            SetMicroscopeSetting(new[] { presetKey }, settingKey, value);
-        }
-
-        public void SetMicroscopeSetting<T>(IEnumerable<string> presetKeys, string settingKey, T value)
-        {
-            var accessor = GetAccessor(settingKey);
-            foreach (var presetKey in presetKeys)
-            {
-                accessor.Set(_configuration.Get(presetKey), value);
-            }
-
-            SettingChanged?.Invoke(this, new SettingChangedEventArgs(settingKey, value));
-        }
-
-        public bool HasMicroscopeSetting(string settingKey)
-        {
-            return HasMicroscopeSetting(GetCurrentPreset(), settingKey);
-        }
-
-        public bool HasMicroscopeSetting(string presetKey, string settingKey)
-        {
-            return Accessors.TryGetValue(settingKey, out var accessor) && accessor.Get(_configuration.Get(presetKey)) != null;
-        }
-
-        public void Save()
-        {
-            _configuration.Persist();
-        }
-
-        public void ExportSettings(string targetPath)
-        {
-            var presets = _configuration.GetAvailableItems().ToDictionary(name => name, name => _configuration.Get(name));
-            File.WriteAllText(targetPath, JsonConvert.SerializeObject(presets, Formatting.Indented));
-        }
-
-        public void ImportSettings(string sourcePath)
+        public override void ImportSettings(string sourcePath)
         {
             var presets = JsonConvert.DeserializeObject<Dictionary<string, MicroscopeSettings>>(File.ReadAllText(sourcePath));
             var assigner = new MicroscopeSettingsAssigner();
@@ -125,16 +68,6 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             }
 
             PresetsChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        private static (Func<MicroscopeSettings, object> Get, Action<MicroscopeSettings, object> Set) GetAccessor(string settingKey)
-        {
-            if (settingKey == null || !Accessors.TryGetValue(settingKey, out var accessor))
-            {
-                throw new KeyNotFoundException($"Unknown microscope setting '{settingKey}'");
-            }
-
-            return accessor;
         }
 
         /// <summary>
@@ -151,10 +84,6 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
             return _configuration.GetAvailableItems().ToDictionary(key => key, key => _configuration.Get(key).DisplayName ?? key);
         }
 
-        public MicroscopeSettings GetSettingsForPreset(string presetKey)
-        {
-            return _configuration.Get(presetKey);
-        }
         private static Camera GetCamera(MicroscopeSettings settings)
         {
             settings.Acquisition = settings.Acquisition ?? new Acquisition();
