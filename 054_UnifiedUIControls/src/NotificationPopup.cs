@@ -9,6 +9,7 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using UnifiedUI.Controls.Behaviors;
+using UnifiedUI.Controls.Props;
 using Media = System.Media;
 using Microsoft.Xaml.Behaviors;
 using UnifiedUI.Utils;

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace UnifiedUI.Controls
+namespace UnifiedUI.Controls.Props
 {
     /// <summary>
     /// How long a notification popup stays open; the description is the time in seconds (Always is the longest a timer takes).

@@ -1,4 +1,4 @@
-namespace UnifiedUI.Controls
+namespace UnifiedUI.Controls.Props
 {
     /// <summary>
     /// Size of a notification popup.
