@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Omp.Interface.SampleLoading;
+using Rendario.Applications.Common.Omp.Interface.Simulation;
 using Rendario.Applications.Common.Omp.Interface.VibrationManagement;
 using JalsaFen.Core.Utilities.Dispose;
 using System.Runtime.Remoting;

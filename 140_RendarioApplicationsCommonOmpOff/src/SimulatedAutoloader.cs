@@ -1,6 +1,6 @@
 using Rendario.Applications.Common.Omp.Interface;
 
-namespace Rendario.Applications.Common.Omp.Offline
+namespace Rendario.Applications.Common.Omp.Interface.Simulation
 {
     /// <summary>
     /// The autoloader of the offline instrument when no remote autoloader simulator is used.
