@@ -1,6 +1,6 @@
 using System;
 
-namespace Rendario.Applications.Common.Omp.Interface
+namespace Rendario.Applications.Common.Omp.Interface.Exceptions
 {
     public class MonochromatorException : Exception
     {

@@ -1,4 +1,5 @@
 using Rendario.Applications.Common.Omp.Interface;
+using Rendario.Applications.Common.Omp.Interface.Exceptions;
 using Rendario.SharedObjects;
 using SourceType = Rendario.Applications.Common.Omp.Interface.SourceType;
 using Rendario.Types;
