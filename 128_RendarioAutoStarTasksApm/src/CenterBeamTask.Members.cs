@@ -10,7 +10,8 @@ namespace Rendario.AutoStar.Tasks.Apm
     {
         public CameraAcquisitionSettings CameraAcquisitionSettings { get; set; }
 
-        public CenterBeamTaskSettings Settings { get; set; }
+        public unsafe CenterBeamTaskSettings Settings { get; set; } = new CenterBeamTaskSettings(
+            (Rendario.AutoStar.Tasks.Shared.Unmanaged.ICenterBeamTask.Settings*)Unmanaged.NativeHeap.New(48));
 
         public DiagnosticDataSettings DiagnosticDataSettings { get; set; }
 

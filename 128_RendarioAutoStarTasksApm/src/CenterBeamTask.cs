@@ -147,6 +147,7 @@ namespace Rendario.AutoStar.Tasks.Apm
                     {
                         Unmanaged.CenterBeamTaskEventHandler.Delete(m_pEventHandler);
                     }
+                    Settings.Dispose();
                 }
                 finally
                 {

@@ -15,5 +15,17 @@ namespace Rendario.AutoStar.Tasks.Apm.Tests
 
             Assert.Throws<ObjectDisposedException>(() => task.Execute());
         }
+
+        [Fact]
+        public void TaskHandsOutItsSettingsAndFreesThemOnDispose()
+        {
+            var task = new CenterBeamTask();
+            task.Settings.UseAlignBeamShift = true;
+            Assert.True(task.Settings.UseAlignBeamShift);
+
+            task.Dispose();
+
+            Assert.Throws<InvalidOperationException>(() => task.Settings.Dispose());
+        }
     }
 }
