@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Applications.SciencesAppsShared.DMP.BusinessLogic.Interfaces;
 using Applications.SciencesAppsShared.HealthMonitoring;
@@ -66,7 +67,17 @@ namespace Applications.Epu.InfrastructureWpf
             Container.RegisterType<ITaskExecutionService, TaskExecutionService>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IMicroscopeSettingsRevisor, MicroscopeSettingsRevisor>(new ContainerControlledLifetimeManager());
             Container.RegisterInstance<IModuleConfigurationService<MicroscopeSettings>>(new ModuleConfigurationService<MicroscopeSettings>(MicroscopeSettingsFilePath, PresetNames));
-            Container.RegisterType<IMicroscopeConfigRepository, MicroscopeConfigRepository>(new ContainerControlledLifetimeManager());
+            // EPU's presets are made without a camera: when the presets are first asked for, each without one takes the first
+            // camera that the instrument has and EPU allows, set as the acquisition and optics screen sets it.
+            Container.RegisterType<IMicroscopeConfigRepository>(new ContainerControlledLifetimeManager(), new InjectionFactory(c =>
+            {
+                var presets = c.Resolve<MicroscopeConfigRepository>();
+                var camera = c.Resolve<IMicroscopeService>().GetAvailableCameraDetectorNames(null, MagnificationSeries.Regular)
+                    .FirstOrDefault(c.Resolve<IAllowedCamerasHelper>().CheckIfTheCameraIsAllowed);
+                presets.SetMicroscopeSetting(PresetNames.Where(preset => !presets.HasMicroscopeSetting(preset, MicroscopeConfigPropertyKeys.CameraName)),
+                    MicroscopeConfigPropertyKeys.CameraName, camera);
+                return presets;
+            }));
             Container.RegisterType<IMicroscopeSettingsValidator<MicroscopeSettings>, MicroscopeSettingsValidator<MicroscopeSettings>>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IBusyStatusController, BusyStatusController>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IDirectoryAccessChecker, DirectoryAccessChecker>(new ContainerControlledLifetimeManager());

@@ -1,12 +1,25 @@
 ' Stands in for the Calibrations class of the calibration server's (calgetter.exe) type library,
-' CalGetterRCW. The server and the microscope's calibration store aren't here: this is a plain
-' stand-in of a connected server that holds no calibration. Queries report "not calibrated" and an
-' empty magnification list; a request for calibrated data fails as the server does without one.
+' CalGetterRCW. The server isn't here: this is a plain stand-in of a connected server over its
+' calibration store, CalibrationStore.xml beside this assembly, which holds each camera's pixel size
+' (read on creation and by ReadCalibrations). A camera the store does not hold, and every other
+' calibration, fails as the server does without one; queries report "not calibrated" and an empty
+' magnification list.
+Imports System.Globalization
+Imports System.IO
 Imports System.Runtime.InteropServices
 
 Namespace CalGetterRCW
     Public Class Calibrations
         Implements ICalibrations
+
+        Private Shared ReadOnly StorePath As String = Path.Combine(Path.GetDirectoryName(GetType(Calibrations).Assembly.Location), "CalibrationStore.xml")
+
+        ' Each camera's pixel size (x, y) in metres, by camera name.
+        Private cameraPixelSizes As Dictionary(Of String, Double())
+
+        Public Sub New()
+            ReadCalibrations()
+        End Sub
 
         Private Shared Function NoCalibration() As Exception
             Return New COMException("No calibration is stored for this request.")
@@ -96,7 +109,12 @@ Namespace CalGetterRCW
         End Sub
 
         Public Sub GetCameraPixelSize(cameraName As String, ByRef x As Double, ByRef y As Double) Implements ICalibrations.GetCameraPixelSize
-            Throw NoCalibration()
+            Dim size As Double() = Nothing
+            If cameraName Is Nothing OrElse Not cameraPixelSizes.TryGetValue(cameraName, size) Then
+                Throw NoCalibration()
+            End If
+            x = size(0)
+            y = size(1)
         End Sub
 
         Public Sub GetCameraPosition(cameraName As String, ByRef x As Double, ByRef y As Double) Implements ICalibrations.GetCameraPosition
@@ -122,6 +140,10 @@ Namespace CalGetterRCW
         End Sub
 
         Public Sub ReadCalibrations() Implements ICalibrations.ReadCalibrations
+            cameraPixelSizes = XElement.Load(StorePath).Elements("Camera").ToDictionary(
+                Function(camera) camera.Attribute("Name").Value,
+                Function(camera) {Double.Parse(camera.Attribute("PixelSizeX").Value, CultureInfo.InvariantCulture),
+                                  Double.Parse(camera.Attribute("PixelSizeY").Value, CultureInfo.InvariantCulture)})
         End Sub
 
         Public Sub Transform(type As TransformTypes, vInX As Double, vInY As Double, ByRef vOutX As Double, ByRef vOutY As Double, refX As Double,

@@ -1,14 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Applications.Epu.Businesslogic.License;
+using Applications.Epu.InfrastructureWpf;
 using Applications.Epu.LandingPage.BusinessLogic;
+using Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.OptimizeOptics;
 using Applications.SciencesAppsShared.DecisionService.Connection;
 using Applications.SciencesAppsShared.DecisionService.Offline;
+using Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels.AcquisitionAndOpticsSettings;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Interfaces;
 using Applications.SciencesAppsShared.InfrastructureWpf.Controller;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic;
@@ -16,12 +18,12 @@ using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks;
 using Applications.SciencesAppsShared.StartupChecks.BusinessLogic.Checks.Helpers;
 using Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.Model;
 using Applications.SciencesAppsShared.Tools.UserInterfaceWpf.ViewModels;
-using Applications.SciencesAppsShared.Types.MicroscopeConfig;
 using CommonServiceLocator;
 using Microsoft.Practices.Unity;
 using Moq;
 using Prism.Modularity;
 using Rendario.Applications.Common.CalibrationsAccess;
+using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
 using Xunit;
 
@@ -142,9 +144,6 @@ namespace Applications.Epu.ShellWpf.Tests
             var temp = Environment.GetEnvironmentVariable("TEMP");
             var missing = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("TEMP", missing);
-            // The calibration server here holds no calibrations: the cameras' pixel sizes are those of a calibrated system.
-            var cameraCalibration = Mock.Of<ICameraCalibration>(c => c.GetCameraPixelSize(It.IsAny<string>()) == new SizeF(1e-5f, 1e-5f));
-            CalibrationService.SetCalibrationService(Mock.Of<ICalibrationService>(c => c.CameraCalibration == cameraCalibration));
             using (var shell = new ShellStart())
             {
                 Process atlasService = null;
@@ -154,8 +153,6 @@ namespace Applications.Epu.ShellWpf.Tests
                     var manager = new ModuleManager(recorder, shell.Catalog);
                     shell.UnityContainer.RegisterInstance<IModuleManager>(manager);
                     manager.Run();
-                    // The user has given the data acquisition preset its camera, which the optics optimization reads.
-                    shell.UnityContainer.Resolve<IMicroscopeConfigRepository>().SetMicroscopeSetting("Data Acquisition", MicroscopeConfigPropertyKeys.CameraName, "BM-Falcon");
 
                     await shell.RunTheStartupChecks();
                     // The atlas service program that AtlasServiceModule started beside the shell before the checks.
@@ -208,6 +205,19 @@ namespace Applications.Epu.ShellWpf.Tests
                     // Here the tools module stops at its tab's views: the task view models that it registers after them resolve all the same.
                     container.Resolve<DMPTaskViewModel>();
                     container.Resolve<OfflineInstrumentViewModel>();
+                    container.Resolve<IGainReferenceAcquisition>();
+
+                    // Each of EPU's presets, made current on the acquisition and optics screen, selects the camera it was made with.
+                    var acquisitionAndOptics = container.Resolve<AcquisitionAndOpticsSettingsTaskViewModel>();
+                    foreach (var preset in Enumerable.Reverse(EpuInfrastructureModule.PresetNames))
+                    {
+                        acquisitionAndOptics.PresetSelection.SelectedPreset = preset;
+                        Assert.Equal("BM-Ceta", acquisitionAndOptics.CameraSelection.SelectedCamera.CameraName);
+                    }
+
+                    // A camera that the calibration server does not hold fails the calibrations check.
+                    var efFalcon = Mock.Of<IMicroscopeService>(m => m.GetAvailableCameraDetectorNames(null, MagnificationSeries.Regular) == new[] { "EF-Falcon" });
+                    Assert.Throws<CalibrationsAccessException>(() => container.Resolve<CalibrationsCheck>(new DependencyOverride<IMicroscopeService>(efFalcon)).Perform());
 
                     // The program's services are shared single instances; offline, the decision service answers through its offline source.
                     Assert.Same(container.Resolve<IMicroscopeService>(), container.Resolve<IMicroscopeService>());
@@ -219,7 +229,6 @@ namespace Applications.Epu.ShellWpf.Tests
                 finally
                 {
                     Environment.SetEnvironmentVariable("TEMP", temp);
-                    CalibrationService.SetCalibrationService(null);
                     if (atlasService != null && !atlasService.HasExited)
                     {
                         atlasService.Kill();
