@@ -7,7 +7,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
     public interface IMicroscopeImagingContextProxy
     {
         /// <summary>
-        /// The imaging context of the current instrument for the given optics and acquisition (camera).
+        /// The imaging context of the given optics and acquisition (camera), on the current instrument.
         /// </summary>
         MicroscopeImagingContext GetContext(Rendario.SharedObjects.Optics optics, Rendario.SharedObjects.Acquisition acquisition);
     }

@@ -7,18 +7,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
     {
         public MicroscopeImagingContext GetContext(Rendario.SharedObjects.Optics optics, Rendario.SharedObjects.Acquisition acquisition)
         {
-            var context = MicroscopeImagingContext.GetCurrentContext(acquisition?.Camera?.Name == null);
-            if (acquisition?.Camera?.Name != null)
-            {
-                context.CameraName = acquisition.Camera.Name;
-            }
-
-            if (optics?.SpotIndex != null)
-            {
-                context.SpotSizeIndex = (uint)optics.SpotIndex.Value;
-            }
-
-            return context;
+            return MicroscopeImagingContext.GetContext(optics, acquisition);
         }
     }
 }

@@ -34,7 +34,10 @@ namespace Applications.SciencesAppsShared.Types
         /// </summary>
         public event EventHandler FilterSettingsChanged;
 
-        public TSettings GetSettingsForPreset(string presetName) => _configuration.Get(presetName);
+        /// <summary>
+        /// The settings of the named preset; null when the configuration holds no such preset.
+        /// </summary>
+        public TSettings GetSettingsForPreset(string presetName) => _configuration.GetAvailableItems().Contains(presetName) ? _configuration.Get(presetName) : null;
 
         public T GetMicroscopeSetting<T>(string settingKey) => GetMicroscopeSetting<T>(_configuration.CurrentKey, settingKey);
 

@@ -27,20 +27,23 @@ namespace Applications.Tomography.GeneralTem.UserInterfaceWpf.Tests
         private static readonly TimeSpan Timeout = TimeSpan.FromMinutes(2);
 
         [Fact]
-        public void Reference_correction_view_model_calibrates_a_preset_and_runs_the_autofocus_to_the_end_on_the_offline_camera()
+        public void Reference_correction_view_model_calibrates_each_preset_for_itself_and_runs_the_autofocus_to_the_end_on_the_offline_camera()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
             {
                 var stage = provider.CreateInstrument().Column.Stage;
-                var configuration = new ModuleConfigurationService<MicroscopeSettings>(file, "Data");
-                var data = configuration.Get("Data");
-                data.DisplayName = "Data";
-                data.Acquisition.Camera = new Rendario.SharedObjects.Camera
+                var configuration = new ModuleConfigurationService<MicroscopeSettings>(file, "Hole", "Data");
+                foreach (var (name, magnification) in new[] { ("Hole", 1300.0), ("Data", 2300.0) })
                 {
-                    Name = "BM-Ceta", ExposureTime = 0.5, Binning = new System.Drawing.Point(1, 1), ReadoutArea = new System.Drawing.Rectangle(0, 0, 512, 512),
-                };
-                data.Optics.TemMagnification.NominalMagnification = 2300;
+                    var preset = configuration.Get(name);
+                    preset.DisplayName = name;
+                    preset.Acquisition.Camera = new Rendario.SharedObjects.Camera
+                    {
+                        Name = "BM-Ceta", ExposureTime = 0.5, Binning = new System.Drawing.Point(1, 1), ReadoutArea = new System.Drawing.Rectangle(0, 0, 512, 512),
+                    };
+                    preset.Optics.TemMagnification.NominalMagnification = magnification;
+                }
                 var presets = new MicroscopeConfigRepository(configuration);
                 var status = new StatusUpdateService();
                 var errors = new System.Collections.Generic.List<string>();
@@ -58,13 +61,24 @@ namespace Applications.Tomography.GeneralTem.UserInterfaceWpf.Tests
                     autofocus, new AutoEucentricStageTiltAutoFunctionTask(execution, acquisitions, images, correlation, locks, status),
                     new AutoFunctionDefaultPresetService(presets), new ApplicationHealthMonitorEvents());
                 var start = stage.Position;
-                var status0 = viewModel.Corrections.Single();
+                var hole = viewModel.Corrections.Single(c => c.PresetName == "Hole");
+                var status0 = viewModel.Corrections.Single(c => c.PresetName == "Data");
                 Assert.Equal("Not Calibrated", status0.Status);
 
+                // Each preset keeps its own correction, also once the other preset is calibrated.
                 var ended = new ManualResetEventSlim();
                 model.IsRunningChanged += (s, e) => { if (!model.IsRunning) ended.Set(); };
+                viewModel.CalibrateCommand.Execute("Hole");
+                Assert.True(ended.Wait(Timeout));
+                var holeContext = contexts.GetContext(configuration.Get("Hole").Optics, configuration.Get("Hole").Acquisition);
+                Assert.True(store.TryGetCorrection(holeContext, CoordinateSystem.ImagingCoordinateSystem, out var holeCorrection));
+                Assert.Equal("Not Calibrated", status0.Status);
+                ended.Reset();
                 viewModel.CalibrateCommand.Execute("Data");
                 Assert.True(ended.Wait(Timeout));
+                Assert.True(hole.IsCalibrated);
+                Assert.True(store.TryGetCorrection(holeContext, CoordinateSystem.ImagingCoordinateSystem, out var holeCorrectionAfter));
+                Assert.Equal(holeCorrection, holeCorrectionAfter);
 
                 Assert.Empty(errors);
                 Assert.True(status0.IsCalibrated);
@@ -88,6 +102,7 @@ namespace Applications.Tomography.GeneralTem.UserInterfaceWpf.Tests
 
                 viewModel.ResetCommand.Execute("Data");
                 Assert.False(status0.IsCalibrated);
+                Assert.True(hole.IsCalibrated);
             }
 
             File.Delete(file);

@@ -26,6 +26,7 @@ namespace Applications.Tomography.UserInterfaceWpf.Tests
                             pixels[y, x] = (ushort)(x + 10 * y);
                 var tileImage = new MicroscopeImage(raw);
                 tileImage.MicroscopeData.Stage.Position = new StagePosition(1e-5, 2e-5, 0);
+                tileImage.MicroscopeData.Acquisition.Camera = new Camera { Name = "BM-Ceta" };
                 // The calibration server's answer (a host): the stage position under a pixel.
                 var basic = new Mock<IBasicCalibration>();
                 basic.Setup(c => c.GetStagePosition(It.IsAny<MicroscopeImagingContext>(), It.IsAny<MicroscopeImage>(), It.IsAny<PointF>()))

@@ -67,7 +67,7 @@ namespace Applications.SciencesAppsShared.AutoFunctions.BusinessLogic.ReferenceC
             ShowMessage($"Acquiring the reference image at {PresetName}");
             var left = Acquire(settings, true);
 
-            // The context is the instrument's, now at the preset's optics.
+            // The context of the preset's optics and camera.
             var context = _imagingContextProxy.GetContext(settings.Optics, settings.Acquisition);
             var correction = new Matrix();
             bool correct = VerifyExisting && _referenceCorrectionService.TryGetCorrection(context, CorrectionSystem, out correction);

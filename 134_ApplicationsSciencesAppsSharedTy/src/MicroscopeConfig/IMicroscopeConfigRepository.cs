@@ -27,7 +27,7 @@ namespace Applications.SciencesAppsShared.Types.MicroscopeConfig
         /// </summary>
         System.Collections.Generic.IDictionary<string, string> GetAvailablePresets();
         /// <summary>
-        /// The settings of the preset with the given key.
+        /// The settings of the preset with the given key; null when there is no such preset.
         /// </summary>
         Rendario.Applications.Common.Services.MicroscopeSettings GetSettingsForPreset(string presetKey);
     }
