@@ -117,8 +117,11 @@ namespace Applications.Epu.GeneralTem.UserInterfaceWpf
             Container.RegisterType<IAcquisitionAndOpticsSettingsViewModel>(new ContainerControlledLifetimeManager(), new InjectionFactory(c => c.Resolve<AcquisitionAndOpticsSettingsTaskViewModel>()));
 
             // The image filters screen: its presets in the user's EPU folder (a default one when the file holds none), the
-            // comparison task acquiring with the preset that they name.
-            Container.RegisterInstance<IModuleConfigurationService<ImageFiltersSettings>>(new ModuleConfigurationService<ImageFiltersSettings>(ImageFiltersSettingsFilePath, "Default"));
+            // comparison task acquiring with the preset that they name; the default one names EPU's data acquisition preset
+            // until its file names another.
+            var imageFiltersConfiguration = new ModuleConfigurationService<ImageFiltersSettings>(ImageFiltersSettingsFilePath, "Default");
+            imageFiltersConfiguration.Get("Default").DefaultAssociatedMicroscopeSetting ??= "Data Acquisition";
+            Container.RegisterInstance<IModuleConfigurationService<ImageFiltersSettings>>(imageFiltersConfiguration);
             Container.RegisterType<IImageFiltersConfigRepository, ImageFiltersConfigRepository>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IImageFiltersPresetService, ImageFiltersPresetService<ImageFiltersSettings>>(new ContainerControlledLifetimeManager());
             Container.RegisterType<IImageFilterSettingsService, ImageFilterSettingsService>(new ContainerControlledLifetimeManager());

@@ -7,7 +7,8 @@ namespace Applications.SciencesAppsShared.Types
 {
     /// <summary>
     /// The image filter presets by name, over the module's configuration: each setting key reads and writes its value
-    /// in the current preset (or the one named), and the presets are saved, exported and imported as a whole.
+    /// in the current preset (or the one named), and the presets are saved, exported and imported as a whole. The
+    /// screen sets the filters and never saves them, so each change and each import is written to the file at once.
     /// </summary>
     public class ImageFiltersConfigRepository : ConfigRepository<ImageFiltersSettings>, IImageFiltersConfigRepository
     {
@@ -29,6 +30,8 @@ namespace Applications.SciencesAppsShared.Types
 
         public ImageFiltersConfigRepository(IModuleConfigurationService<ImageFiltersSettings> configuration) : base(configuration)
         {
+            SettingChanged += (s, e) => Save();
+            FilterSettingsChanged += (s, e) => Save();
         }
     }
 }

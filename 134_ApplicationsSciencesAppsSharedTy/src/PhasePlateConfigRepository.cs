@@ -7,7 +7,7 @@ namespace Applications.SciencesAppsShared.Types
 {
     /// <summary>
     /// The phase plate's settings over the module's configuration: the activation time and whether the activation is
-    /// accelerated.
+    /// accelerated. The activation screen sets them and never saves them, so each change is written to the file at once.
     /// </summary>
     public class PhasePlateConfigRepository : ConfigRepository<PhasePlateSettings>, IPhasePlateConfigRepository
     {
@@ -20,6 +20,7 @@ namespace Applications.SciencesAppsShared.Types
 
         public PhasePlateConfigRepository(IModuleConfigurationService<PhasePlateSettings> configuration) : base(configuration)
         {
+            SettingChanged += (s, e) => Save();
         }
     }
 }

@@ -21,7 +21,10 @@ using Applications.SciencesAppsShared.InfrastructureWpf.Utils;
 using Applications.SciencesAppsShared.Types;
 using Applications.SciencesAppsShared.Types.Helpers;
 using Applications.SciencesAppsShared.Types.MicroscopeConfig;
+using Applications.Epu.GeneralTem.UserInterfaceWpf;
+using Microsoft.Practices.Unity;
 using Moq;
+using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Services;
 using Rendario.Applications.Common.Tasks;
 using Xunit;
@@ -333,6 +336,73 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Tests
             Assert.NotNull(task.CcFilteredImageDataModel.MicroscopeImage);
             Assert.Contains(CrossCorrelationHelper.PeakKey, task.CcFilteredImageDataModel.ImageGraphicData.Keys);
             Assert.False(_locks.IsLocked());
+        }
+
+        /// <summary>
+        /// EPU's general TEM module in a container of its own over the offline instrument and the given presets, with
+        /// the services that the infrastructure gives it, its files in the given folder (the user's folder, where Mono runs).
+        /// </summary>
+        private IUnityContainer Start(MicroscopeConfigRepository presets, string folder)
+        {
+            var container = new UnityContainer();
+            container.RegisterInstance(new SynchronizationContext());
+            container.RegisterInstance<IStatusUpdateService>(_status);
+            container.RegisterInstance<IInstrumentLockService>(_locks);
+            container.RegisterInstance<IMicroscopeService>(_offline.Microscope);
+            container.RegisterInstance<IOmpInstrumentProvider>(_offline.Provider);
+            container.RegisterInstance<ITaskExecutionService>(new TaskExecutionService(_offline.Provider));
+            container.RegisterInstance<IMicroscopeConfigRepository>(presets);
+            container.RegisterInstance<IHealthMonitorPreparationEvents>(new ApplicationHealthMonitorEvents());
+            var userFolder = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _offline.PathOf(folder));
+            // Where WPF does not run, the module stops at its views, after its services.
+            Record.Exception(new GeneralTemModule(container, new Prism.Regions.RegionManager(new UnityServiceLocator(container))).Initialize);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", userFolder);
+            return container;
+        }
+
+        [Fact]
+        public void Image_filter_and_phase_plate_settings_set_on_their_screens_are_kept_in_their_files_for_the_next_start()
+        {
+            var presets = Presets(("Data Acquisition", 2300));
+            var first = Start(presets, "settings");
+            var filters = first.Resolve<ImageFiltersSettingsTaskViewModel>().ImageFilterSettingsViewModel;
+            filters.LongestWaveLength = 200;
+            filters.LongestWaveSigma = 20;
+            filters.ShortestWaveLength = 8;
+            filters.ShortestWaveSigma = 2;
+            filters.HanningWindow = filters.MedianFilter = filters.SuppressZero = true;
+            filters.Tapering = ImageFiltersSettings.TaperWidth.Fifteen;
+            var phasePlate = first.Resolve<ActivatePhasePlateTaskViewModel>().Task;
+            phasePlate.ActivationTime = 45;
+            phasePlate.PhasePlateAccelerateEnabled = true;
+
+            var next = Start(presets, "settings");
+            filters = next.Resolve<ImageFiltersSettingsTaskViewModel>().ImageFilterSettingsViewModel;
+            Assert.Equal((200d, 20d, 8d, 2d), (filters.LongestWaveLength, filters.LongestWaveSigma, filters.ShortestWaveLength, filters.ShortestWaveSigma));
+            Assert.True(filters.HanningWindow && filters.MedianFilter && filters.SuppressZero);
+            Assert.Equal(ImageFiltersSettings.TaperWidth.Fifteen, filters.Tapering);
+            phasePlate = next.Resolve<ActivatePhasePlateTaskViewModel>().Task;
+            Assert.Equal(45, phasePlate.ActivationTime);
+            Assert.True(phasePlate.PhasePlateAccelerateEnabled);
+        }
+
+        [Fact]
+        public async Task Image_filters_comparison_acquires_with_the_data_acquisition_preset_that_the_module_gives_its_filters()
+        {
+            var errors = new List<string>();
+            _status.MessageReported += (s, e) => { if (e.Severity == MessageSeverity.Error) errors.Add(e.Message); };
+            var presets = Presets(("Atlas", 115), ("Hole/Eucentric", 1300), ("Data Acquisition", 2300));
+            presets.GetSettingsForPreset("Data Acquisition").Acquisition.Camera.ReadoutArea = new System.Drawing.Rectangle(0, 0, 256, 256);
+            var viewModel = Start(presets, "filters").Resolve<ImageFiltersSettingsTaskViewModel>();
+
+            await viewModel.AcquireFirstCommand.ExecuteAsync();
+            await viewModel.AcquireSecondCommand.ExecuteAsync();
+            await viewModel.CompareCommand.ExecuteAsync();
+
+            Assert.True(errors.Count == 0, string.Join(" / ", errors));
+            Assert.Equal(new System.Drawing.Size(256, 256), viewModel.ImageFiltersSettingsTask.RightTopImageDataModel.MicroscopeImage.Size);
+            Assert.NotNull(viewModel.ImageFiltersSettingsTask.CcFilteredImageDataModel.MicroscopeImage);
         }
     }
 }

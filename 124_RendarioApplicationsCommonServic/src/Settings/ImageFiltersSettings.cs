@@ -47,9 +47,9 @@ namespace Rendario.Applications.Common.Services
 
         public bool AddMutualCorrelationFilter { get; set; }
 
-        public FilterSettings HighPassFilter { get; } = new FilterSettings();
+        public FilterSettings HighPassFilter { get; set; } = new FilterSettings();
 
-        public FilterSettings LowPassFilter { get; } = new FilterSettings();
+        public FilterSettings LowPassFilter { get; set; } = new FilterSettings();
 
         public TaperWidth Tapering { get; set; }
     }
