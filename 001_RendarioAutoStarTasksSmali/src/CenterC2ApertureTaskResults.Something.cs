@@ -12,6 +12,7 @@ namespace Rendario.AutoStar.Tasks.Smali{
 			if (pResults != null)
 			{
 				global::Module1.cmi(pResults, 1u);
+				m_pUnmanaged = null;
 			}
 		}
 
