@@ -169,9 +169,12 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc
             if (arg.IsInstrumentLocked)
             {
                 // The owner token is kept so the matching Unlock can hand it back. A second locked
-                // event replaces the stored owner.
-                InstrumentLockService.Lock(out var lockOwner);
-                _lockOwner = lockOwner;
+                // event while an owner is stored is ignored.
+                if (_lockOwner == null)
+                {
+                    InstrumentLockService.Lock(out var lockOwner);
+                    _lockOwner = lockOwner;
+                }
             }
             else if(_lockOwner != null)
             {

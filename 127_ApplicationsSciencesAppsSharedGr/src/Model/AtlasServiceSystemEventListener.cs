@@ -134,8 +134,10 @@ namespace Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf.Model {
                 /// </summary>
                 private Task OnInstrumentLockStateChanged(GridAtlas.ServiceShared.InstrumentLockStateChangedResponse arg) {
                         if (arg.IsInstrumentLocked) {
-                                InstrumentLockService.Lock(out var lockOwner);
-                                _lockOwner = lockOwner;
+                                if (_lockOwner == null) {
+                                        InstrumentLockService.Lock(out var lockOwner);
+                                        _lockOwner = lockOwner;
+                                }
                         } else {
                                 // Passed by ref so the lock service can replace or clear the
                                 // stored owner.
