@@ -169,8 +169,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
                     throw new SALException("Holder OM is not available");
                 }
 
-                // A negative ID creates no new holder, so whatever holder was built on an earlier
-                // call is returned again; null only if none was ever built.
+                // A negative ID creates no new holder, so null is returned.
+                currentHolder = null;
                 if (holderID.ActualValue >= 0)
                 {
                     currentHolder = SalLogger.Create<MultiSampleHolder, IMultiSampleHolder2>(savedSessionInfo, OmHolderConfig, holderID.ActualValue);

@@ -53,8 +53,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 					throw new SALException("Holder OM is not available");
 				}
 
-				// A negative ID means no holder is selected. The last holder built is then
-				// returned again, or null if none was ever built.
+				// A negative ID means no holder is selected, so null is returned.
+				currentHolder = null;
 				if (holderID.ActualValue >= 0)
 				{
 					currentHolder = SalLogger.Create<MultiSampleHolder, IMultiSampleHolder2>(savedSessionInfo, OmHolderConfig, holderID.ActualValue);

@@ -49,8 +49,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             get
             {
                 if (!IsAvailable) { throw new SALException(@"Holder OM is not available"); }
-                // A negative ID keeps the previously built holder, so a stale holder can be
-                // returned; it is null until the first non-negative ID.
+                // A negative ID creates no new holder, so null is returned.
+                currentHolder = null;
                 if (holderID.ActualValue >= 0)
                 {
                     // Only try to reconstruct a holder if its ID is >= 0. NOTE: IDs are NOT persistent!
