@@ -244,8 +244,8 @@ namespace Core.Shared.Utilities.Dispatcher
       }
 
       /// <summary>
-      /// Blocks until the dispatcher thread sees the flag while items are queued, and then sets
-      /// Suspended.
+      /// Blocks until the dispatcher thread sees the flag and sets Suspended. On the dispatcher
+      /// thread itself it returns at once; the flag is seen after the current item.
       /// </summary>
       public void Suspend()
       {
@@ -254,7 +254,10 @@ namespace Core.Shared.Utilities.Dispatcher
             SuspendProcessing = true;
          }
 
-         Suspended.Wait();
+         if(!AmIOnYourThread())
+         {
+            Suspended.Wait();
+         }
       }
 
       public void Resume()
@@ -307,16 +310,16 @@ namespace Core.Shared.Utilities.Dispatcher
 
       private void Enqueue(DispatcherItem dispatcherItem)
       {
+         // Synchronous calls from the dispatcher thread run inline. Queuing them would make the
+         // thread wait on itself forever.
+         if(Thread.CurrentThread.ManagedThreadId == DispatcherThread.ManagedThreadId && !dispatcherItem.IsPost)
+         {
+            Execute(dispatcherItem);
+            return;
+         }
+
          lock(Synchronization)
          {
-            // Synchronous calls from the dispatcher thread run inline. Queuing them would make the
-            // thread wait on itself forever.
-            if(Thread.CurrentThread.ManagedThreadId == DispatcherThread.ManagedThreadId && !dispatcherItem.IsPost)
-            {
-               Execute(dispatcherItem);
-               return;
-            }
-
             DispatcherItems[dispatcherItem.Priority].Enqueue(dispatcherItem);
 
             // The thread waits only when all queues are empty, so only the first item needs to
@@ -340,7 +343,7 @@ namespace Core.Shared.Utilities.Dispatcher
                Monitor.Wait(Synchronization, HundredMs);
             }
 
-            if(!AreThereNoDispatcherItems())
+            if(!AreThereNoDispatcherItems() || SuspendProcessing)
             {
                result = DeQueuePriorityBased();
             }
@@ -387,6 +390,17 @@ namespace Core.Shared.Utilities.Dispatcher
             }
 
             Execute(dequeued);
+         }
+
+         List<DispatcherItem> remaining;
+         lock(Synchronization)
+         {
+            remaining = DispatcherItems.OrderBy(x => x.Key).SelectMany(x => x.Value).Where(x => !x.IsPost).ToList();
+         }
+
+         foreach(var dispatcherItem in remaining)
+         {
+            dispatcherItem.Invoke();
          }
       }
 
