@@ -58,9 +58,10 @@ namespace Core.Shared.Utilities.Dispatcher
 
       public void Invoke()
       {
-         // A cancelled item returns before the try, so its event is not set.
+         // A cancelled item returns before the try, but still sets its event so a waiting caller wakes.
          if(IsCancelled)
          {
+            InvokedEvent?.Set();
             return;
          }
 
