@@ -28,10 +28,11 @@ namespace Rendario.Applications.Common.Types
 
         static public string ToDescriptionString(this Enum enumValue)
         {
-            var results = enumValue.GetType().GetField(enumValue.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false) as DescriptionAttribute[];
+            var results = enumValue.GetType().GetField(enumValue.ToString())?.GetCustomAttributes(typeof(DescriptionAttribute), false) as DescriptionAttribute[];
             // Falls back to the member name, so a value without a DescriptionAttribute still
-            // round-trips through DescriptionStringToEnum by its name.
-            return (results.Length > 0) ? results[0].Description : enumValue.ToString();
+            // round-trips through DescriptionStringToEnum by its name. Combined flags or
+            // undefined values have no field and give their name as well.
+            return (results?.Length > 0) ? results[0].Description : enumValue.ToString();
         }
 
         static public T DescriptionStringToEnum<T>(this string str)

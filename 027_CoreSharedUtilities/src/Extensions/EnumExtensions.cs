@@ -13,9 +13,9 @@ namespace Core.Shared.Utilities.Extensions
         {
             var attributes =
                 (DescriptionAttribute[]) value.GetType().GetField(value.ToString())
-                    .GetCustomAttributes(typeof(DescriptionAttribute), false);
+                    ?.GetCustomAttributes(typeof(DescriptionAttribute), false);
 
-            if (attributes.Length == 0)
+            if (attributes == null || attributes.Length == 0)
             {
                 return value.ToString();
             }
