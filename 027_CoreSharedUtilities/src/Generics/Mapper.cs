@@ -190,10 +190,12 @@ namespace Core.Shared.Utilities.Generics
                     {
                         throw new ArgumentException("Source and Target property types are different");
                     }
+
+                    continue;
                 }
 
-                // This also runs after TryCloneArray succeeds, so the target is set again by
-                // CloneProperty.
+                // Only reached when the types match, so arrays handled by TryCloneArray are not
+                // set again by CloneProperty.
                 CloneProperty(level, source, target, sourceProperty, targetProperty, copyProperty);
             }
         }
@@ -245,6 +247,11 @@ namespace Core.Shared.Utilities.Generics
             PropertyInfo targetProperty,
             Func<(int level, string propertyName), bool> copyProperty)
         {
+            if (sourceProperty.GetIndexParameters().Length > 0)
+            {
+                return;
+            }
+
             object sourceValue = sourceProperty.GetValue(source);
             object clonedValue = sourceValue;
 
@@ -280,9 +287,10 @@ namespace Core.Shared.Utilities.Generics
                 // Dynamic value
                 Type actualSourcePropertyType = sourceValue.GetType();
                 // A value held in an object-typed property is cloned by its runtime type, but only
-                // when that type is a class with a parameterless constructor. Otherwise the
-                // reference is shared.
+                // when that type is a class with a parameterless constructor and not a list.
+                // Otherwise the reference is shared.
                 if (actualSourcePropertyType.IsClass &&
+                    !(sourceValue is IList) &&
                     !copyProperty((level, sourceProperty.Name)) &&
                     actualSourcePropertyType.GetConstructor(Type.EmptyTypes) != null)
                 {
@@ -412,11 +420,10 @@ namespace Core.Shared.Utilities.Generics
             {
                 object sourceElement = sourceArray.GetValue(i);
                 object targetElement = sourceElement;
-                if (targetElementType.IsClass && targetElementType != typeof(string))
+                if (sourceElement != null && targetElementType.IsClass && targetElementType != typeof(string))
                 {
                     // The level is not increased here; CloneClass adds one itself. A null element
-                    // reaches CloneProperties with a null source and fails when properties are
-                    // read.
+                    // is copied as null.
                     targetElement = CloneClass(
                         level,
                         sourceElementType,
@@ -445,8 +452,8 @@ namespace Core.Shared.Utilities.Generics
 
             var sourceList = (IList)sourceValue;
 
-            var list = (IList)Activator.CreateInstance(
-                sourceType.GetGenericTypeDefinition().MakeGenericType(sourceElementType));
+            Type listType = sourceType.IsInterface ? typeof(List<>) : sourceType.GetGenericTypeDefinition();
+            var list = (IList)Activator.CreateInstance(listType.MakeGenericType(sourceElementType));
             CopyList(level, sourceList, list, sourceElementType, copyProperty);
             return list;
         }
@@ -469,7 +476,7 @@ namespace Core.Shared.Utilities.Generics
             foreach (object sourceElement in sourceList)
             {
                 object targetElement = sourceElement;
-                if (elementType.IsClass && elementType != typeof(string))
+                if (sourceElement != null && elementType.IsClass && elementType != typeof(string))
                 {
                     targetElement = CloneClass(level, elementType, elementType, sourceElement, copyProperty);
                 }
