@@ -90,9 +90,8 @@ namespace Core.Shared.Utilities.Offloading
             // CopyFinished before the event and token source are disposed.
             CancellationTokenSource.Cancel();
 
-            // A job that was never started never sets CopyFinished, so disposing it always waits
-            // the full 30 seconds and logs the warning.
-            if (!CopyFinished.Wait(TimeSpan.FromSeconds(30)))
+            // A job that was never started never sets CopyFinished, so the wait is skipped for it.
+            if (LatencyMeasurement != null && !CopyFinished.Wait(TimeSpan.FromSeconds(30)))
             {
                Log.Warning(Messages.CanNotAbortFileCopy.FormatInvariant(AbsoluteTargetLocation));
             }
@@ -365,9 +364,9 @@ namespace Core.Shared.Utilities.Offloading
                AbsoluteSourceLocation, AbsoluteTargetLocation,
                Environment.NewLine, exception.ToString()));
 
-            // A partial target is removed only if bytes were written, and only while the source
+            // A partial target is removed only if it exists, and only while the source
             // can be opened.
-            if (bytesCopied > 0)
+            if (File.Exists(AbsoluteTargetLocation))
             {
                DeleteFileSafe(AbsoluteTargetLocation, AbsoluteSourceLocation);
             }
