@@ -64,6 +64,11 @@ namespace Core.Shared.Utilities.Performance
         {
             // First and last are chosen by start time, best and worst by duration, so one run can
             // fill several slots.
+            if (measurement == null)
+            {
+                return;
+            }
+
             if (FirstMeasurement == null ||
                 measurement.StartedAtInUTC < FirstMeasurement.StartedAtInUTC)
             {
@@ -107,6 +112,11 @@ namespace Core.Shared.Utilities.Performance
             // already in its average carries over.
             CumulatedPerformanceInTicks = CumulatedPerformanceInTicks +  performanceMeasurement.AveragePerformance.Ticks * performanceMeasurement.NumberOfMeasurements;
             CumulatedMemoryUsageInBytes +=  performanceMeasurement.AverageMemoryUsageInBytes * (ulong) performanceMeasurement.NumberOfMeasurements;
+            if (NumberOfMeasurements == 0)
+            {
+                return;
+            }
+
             AveragePerformance = TimeSpan.FromTicks(CumulatedPerformanceInTicks / NumberOfMeasurements);
             AverageMemoryUsageInBytes = (ulong) (CumulatedMemoryUsageInBytes / (double) NumberOfMeasurements);
         }
