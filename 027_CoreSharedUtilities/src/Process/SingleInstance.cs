@@ -125,6 +125,13 @@ namespace Core.Shared.Utilities.Process
                 ProcessMutex.ReleaseMutex();
                 return false;
             }
+            catch (AbandonedMutexException)
+            {
+                // The wait still acquired the mutex; let it go again. The client that held it had
+                // asked to stop before it exited.
+                ProcessMutex.ReleaseMutex();
+                return true;
+            }
             catch
             {
                 return false;
