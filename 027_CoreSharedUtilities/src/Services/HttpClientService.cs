@@ -20,9 +20,9 @@ namespace Core.Shared.Utilities.Services
     public sealed class HttpClientService : IHttpClientService
     {
         /// <summary>
-        /// Static field: each new instance replaces the client used by every instance.
+        /// Instance field: each instance keeps the client it was created with.
         /// </summary>
-        static HttpClient _httpClient;
+        readonly HttpClient _httpClient;
 
 
 
