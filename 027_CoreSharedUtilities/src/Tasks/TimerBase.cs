@@ -37,7 +37,7 @@ namespace Core.Shared.Utilities.Tasks
             if (disposing)
             {
                 // dispose-only, i.e. non-finalizable logic
-                IsStarted = false;
+                Stop();
             }
 
             base.Dispose(disposing);
