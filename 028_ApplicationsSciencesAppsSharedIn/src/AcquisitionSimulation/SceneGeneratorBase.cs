@@ -290,11 +290,11 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimul
             CreateTriangle(p0, p2, p1, shade);
             CreateTriangle(p3, p5, p4, shade);
             CreateTriangle(p0, p2, p3, shade);
-            CreateTriangle(p0, p2, p5, shade);
-            CreateTriangle(p2, p1, p5, shade);
+            CreateTriangle(p2, p5, p3, shade);
+            CreateTriangle(p2, p4, p5, shade);
             CreateTriangle(p2, p1, p4, shade);
             CreateTriangle(p1, p0, p3, shade);
-            CreateTriangle(p1, p0, p4, shade);
+            CreateTriangle(p1, p3, p4, shade);
         }
 
         protected void CreateMesh(byte shade, Vector3[] positions, Vector3[] normals = null, Vector2[] textureCoordinates = null, int[] indices = null)
@@ -396,10 +396,9 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimul
             // RandomBool/RandomDouble/RandomInt calls on one hash is part of the layout. Inserting
             // or reordering a draw changes every later decision for that cell.
             hashCode = (hashCode, 1).GetHashCode();
-            // Maps the int to [0,1]. Random.Next is non-negative, so values stay at or below about
-            // 0.5. A probability of 0.1 therefore comes true roughly 20% of the time, and 0.5 or
-            // more always comes true.
-            var valueDouble = value / (double) uint.MaxValue;
+            // Maps the int to [0,1). Random.Next is non-negative and below int.MaxValue, so a
+            // probability of 0.1 comes true about 10% of the time.
+            var valueDouble = value / (double) int.MaxValue;
             return valueDouble <= trueProbability;
         }
 
@@ -407,7 +406,7 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimul
         {
             var value = (uint)_randomArray[(uint)hashCode % _randomArray.Length];
             hashCode = (hashCode, 1).GetHashCode();
-            var valueDouble = value / (double) uint.MaxValue;
+            var valueDouble = value / (double) int.MaxValue;
             return minValue + valueDouble * (maxValue - minValue);
         }
 
