@@ -37,8 +37,9 @@ public static class SafeFireAndForgetExtensions
             // LOG
             Log.Debug($"{nameof(SafeFireAndForget)} failed with [{ex.GetType().Name}]: {ex.Message}", ex);
 
-            // When the exception is not a TException, the callback receives null.
-            onException?.Invoke((ex as TException)!);
+            // The callback is only invoked when the exception is a TException.
+            if (ex is TException typedException)
+                onException?.Invoke(typedException);
         }
     }
 }
