@@ -17,8 +17,8 @@ public static class TaskExecutionExtensions
     }
 
     /// <summary>
-    /// Unlike the method above, a timeout does not throw. The action runs, and Result then waits
-    /// for the task to finish.
+    /// Unlike the method above, a timeout does not throw. The action runs, and the task is then
+    /// awaited until it finishes.
     /// </summary>
     public static async Task<TResult> ExecuteTaskAsyncWithActionAfterTimeout<TResult>(Task<TResult> task, int millisecondsTimeout, Action? actionAfterTimeout)
     {
@@ -27,7 +27,7 @@ public static class TaskExecutionExtensions
         if (result != task)
             actionAfterTimeout?.Invoke();
 
-        return task.Result;
+        return await task;
     }
 
     public static bool IsFaultedOrCancelled(this Task task)
