@@ -121,6 +121,32 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common
         /// <returns>A <see cref="BitmapSource"/> representing the provided <see cref="RawImage"/>.</returns>
         public static BitmapSource ToBitmapSource(this RawImage image)
         {
+            if (image.Descriptor.Encoding == RawImage.Encoding.R8G8B8A8_Uint && image.Descriptor.Bits == 32)
+            {
+                var pixels = image.ToBytes();
+                for (var row = 0; row < image.Size.Height; row++)
+                {
+                    for (var col = 0; col < image.Size.Width; col++)
+                    {
+                        var i = row * image.Descriptor.StrideY + col * 4;
+                        var red = pixels[i];
+                        pixels[i] = pixels[i + 2];
+                        pixels[i + 2] = red;
+                    }
+                }
+
+                var swapped = BitmapSource.Create(image.Size.Width,
+                    image.Size.Height,
+                    DefaultDpi,
+                    DefaultDpi,
+                    image.PixelFormat(),
+                    null,
+                    pixels,
+                    image.Descriptor.StrideY);
+                swapped.Freeze();
+                return swapped;
+            }
+
             // The buffer size is rows times row stride, e.g. 512 rows × 1024 bytes = 524288 bytes,
             // so padding at the end of each row is included.
             var bitmapSource = BitmapSource.Create(image.Size.Width,
@@ -303,7 +329,7 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common
                         default:
                             throw new NotSupportedException("Image format not supported");
                     }
-                // R8G8B8A8 data is given to WPF as Bgra32.
+                // R8G8B8A8 data is given to WPF as Bgra32 after ToBitmapSource swaps red and blue.
                 case RawImage.Encoding.R8G8B8A8_Uint when image.Descriptor.Bits == 32:
                     return System.Windows.Media.PixelFormats.Bgra32;
                 case RawImage.Encoding.Unorm:
