@@ -127,7 +127,12 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common
             // An exit seen here was not requested through StopService, so it is logged as an
             // error.
             _log.Developer1.Error("Process " + process.Info.ProcessName + " exited.");
-            Process.Object.Exited -= ProcessOnExited;
+            process.Exited -= ProcessOnExited;
+            if (Process == null || !ReferenceEquals(Process.Object, process))
+            {
+                return;
+            }
+
             Process.Dispose();
             Process = null;
             ProcessOnExit?.Invoke(this, EventArgs.Empty);
