@@ -226,6 +226,8 @@ public sealed class CachedStatusUpdateService : DisposableObjectBase, ICachedSta
     /// </summary>
     private void StopCaching()
     {
+        lock (this.StatusUpdates)
+        {
         // Returns early when caching is not active, so a second stop reports nothing again.
         if (!CacheStatusUpdates) return;
 
@@ -240,6 +242,7 @@ public sealed class CachedStatusUpdateService : DisposableObjectBase, ICachedSta
         // Clear the list, and start passing along the messages direct again.
         this.StatusUpdates.Clear();
         CacheStatusUpdates = false;
+        }
     }
 
     /// <summary>
