@@ -52,6 +52,12 @@ public class UnityContainerProxy : IUnityContainerProxy
         }
 
         var baseMappedType = registration.MappedToType;
+        // When the previous mapping is itself a decorator, it is also registered under its own
+        // name, and that name is used to resolve it.
+        var previousDecoratorName = container.Registrations
+            .Where(x => x.RegisteredType == typeof(TInterface) && x.MappedToType == baseMappedType && x.Name != null)
+            .Select(x => x.Name)
+            .LastOrDefault(n => container.Registrations.Any(r => r.RegisteredType != typeof(TInterface) && r.Name == n));
         // The random name keeps the decorator's own registration from clashing with the unnamed
         // TInterface mapping.
         var uniqueId = Guid.NewGuid().ToString();
@@ -60,14 +66,19 @@ public class UnityContainerProxy : IUnityContainerProxy
 
         // This replaces the unnamed TInterface mapping. The factory resolves the previous concrete
         // type and passes it in as the TInterface dependency of the decorator.
-        container.RegisterType<TInterface, TDecorator>(
-            new InjectionFactory(c =>
+        Func<IUnityContainer, object> build = c =>
             {
-                // The previous type is resolved by its concrete type and not through TInterface.
-                // Resolving through TInterface would run this same factory again and recurse.
-                var untypedPrevious = c.Resolve(baseMappedType);
+                // The previous type is resolved by its concrete type, or by the name of the
+                // previous decorator, and not through the unnamed TInterface mapping. Resolving
+                // through that mapping would run this same factory again and recurse.
+                var untypedPrevious = previousDecoratorName != null
+                    ? (object)c.Resolve<TInterface>(previousDecoratorName)
+                    : c.Resolve(baseMappedType);
                 return c.Resolve<TDecorator>(uniqueId, new DependencyOverride<TInterface>(untypedPrevious));
-            }));
+            };
+        container.RegisterType<TInterface, TDecorator>(uniqueId, null, new InjectionFactory(build));
+        container.RegisterType<TInterface, TDecorator>(
+            new InjectionFactory(build));
         return this;
     }
 
@@ -224,7 +235,7 @@ public class UnityContainerProxy : IUnityContainerProxy
 
     private bool IsInterfaceRegistered<TInterface>(string name)
     {
-        return Container.Registrations.Any(x => x.RegisteredType == typeof(TInterface) && x.Name.Equals(name));
+        return Container.Registrations.Any(x => x.RegisteredType == typeof(TInterface) && string.Equals(x.Name, name));
     }
 
     private static string GetCurrentStackTraceString()
