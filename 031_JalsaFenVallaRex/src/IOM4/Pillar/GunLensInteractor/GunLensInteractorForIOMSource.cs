@@ -42,8 +42,8 @@ namespace JalsaFen.VallaRex.IOM4.Pillar.GunLensInteractor
             // Example: 4.3 gives main index 4 and fine index 3; a second decimal digit is dropped.
             return new GunLens
             {
-                MainIndex= (int)Math.Floor(feg1Index),
-                FineIndex = (int)(feg1Index * 10) % 10
+                MainIndex= (int)Math.Floor((decimal)feg1Index),
+                FineIndex = (int)((decimal)feg1Index * 10) % 10
             };
         }
 
