@@ -114,7 +114,7 @@ namespace Rendario.Applications.NanoMineral.BasicTypes
         {
             // See if the point is contained within the bounds
             //  then if it is also contained within one of our FountImage area
-            return Bounds.Contains(position) && IncludedAreas.Any(r => r.Bounds.Contains(position));
+            return Bounds.Contains(position) && IncludedAreas.Any(r => r.Bounds.Contains(position) && r[position.X - r.Location.X, position.Y - r.Location.Y] != 0);
         }
 
         /// <summary>
