@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace Rendario.Applications.NanoMineral.BasicTypes
 {
     /// <summary>
-    /// Equals allows some difference in voltage, but GetHashCode hashes the exact voltage, so
-    /// nearly equal setups may hash apart and not match in hashed collections.
+    /// Equals allows some difference in voltage, so GetHashCode leaves the voltage out and
+    /// nearly equal setups hash alike and match in hashed collections.
     /// </summary>
     public class SemConfigurationComparer : IEqualityComparer<ISemConfiguration>
     {
@@ -18,7 +18,7 @@ namespace Rendario.Applications.NanoMineral.BasicTypes
             unchecked
             {
                 // Throws if SemType or XrayDetector is null.
-                return sc.BeamVoltageKV.GetHashCode() ^ sc.SemType.GetHashCode() ^ sc.XrayDetector.GetHashCode();
+                return sc.SemType.GetHashCode() ^ sc.XrayDetector.GetHashCode();
             }
         }
     }
