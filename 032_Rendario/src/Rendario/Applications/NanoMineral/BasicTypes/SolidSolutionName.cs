@@ -59,10 +59,12 @@ namespace Rendario.Applications.NanoMineral.BasicTypes
         public static SolidSolutionName Background { get { return new SolidSolutionName("Background"); } }
         
         /// <summary>
-        /// Dereferences both sides, so comparing with null throws.
+        /// Null compares equal only to null.
         /// </summary>
         public static bool operator == (SolidSolutionName obj1, SolidSolutionName obj2)
         {
+            if(ReferenceEquals(obj1, obj2)) return true;
+            if(ReferenceEquals(obj1, null) || ReferenceEquals(obj2, null)) return false;
             if(obj1.AsString != obj2.AsString) return false;
             if(obj1.AsString == Unclassified.AsString) return true;
 
@@ -76,6 +78,7 @@ namespace Rendario.Applications.NanoMineral.BasicTypes
 
         public bool Equals(SolidSolutionName other)
         {
+            if(ReferenceEquals(other, null)) return false;
             if(AsString.Equals(other.AsString) == false) return false;
             if(AsString == Unclassified.AsString) return true;
             return Id.Equals(other.Id);
