@@ -41,7 +41,7 @@ namespace Rendario.Applications.NanoMineral.BasicTypes
             if(desiredEnergyKv <= minEnergy) return 0;
             if(desiredEnergyKv >= maxEnergy) return channelCount - 1;
 
-            return (int)Math.Floor((desiredEnergyKv - minEnergy)/(maxEnergy - minEnergy)*channelCount);
+            return (int)Math.Round((desiredEnergyKv - minEnergy)/(maxEnergy - minEnergy)*(channelCount - 1));
         }
     }
 }
