@@ -89,14 +89,16 @@ namespace Rendario.Applications.SAL.Alignments
         /// </summary>
         public void Reload()
         {
-            // A missing or unreadable file gives null, which becomes an empty table; a bad file
-            // therefore discards the values held in memory.
-            magCalTable = GetDictionaryFromFile();
+            // A missing file gives null, which becomes an empty table; an unreadable file keeps
+            // the values held in memory.
+            var loadedTable = GetDictionaryFromFile();
 
-            if (magCalTable == null)
+            if (loadedTable == null)
             {
-                magCalTable = new SerializableDictionary<MagCalConditions, MagCalCorrectionValues>();
+                loadedTable = new SerializableDictionary<MagCalConditions, MagCalCorrectionValues>();
             }
+
+            magCalTable = loadedTable;
         }
 
         /// <summary>
@@ -300,6 +302,7 @@ namespace Rendario.Applications.SAL.Alignments
             catch (Exception e)
             {
                 SalLogger.LogException(e, "Cannot load mag cal correction values from disk.");
+                serializedTable = magCalTable;
             }
 
             return serializedTable;
