@@ -74,8 +74,9 @@ namespace Rendario.Applications.SAL.Infrastructure
                     // reflective call reach the caller unchanged.
                     clear.Invoke(this.OMObject, new object[] { path });
                 }
-            catch (COMException ce)
+            catch (TargetInvocationException tie) when (tie.InnerException is COMException)
             {
+                COMException ce = (COMException)tie.InnerException;
                 // The COM message is copied into the text and the COMException kept as the inner
                 // exception, so the HRESULT is still available to callers.
                 SALException innerException = new SALException(string.Format("Could not clear the memory table of: {0}. The error occurred was: {1}", this.GetType().Name, ce.Message), ce);
@@ -100,8 +101,9 @@ namespace Rendario.Applications.SAL.Infrastructure
                 {
                     load.Invoke(this.OMObject, new object[] { path });
                 }
-                catch (COMException ce)
+                catch (TargetInvocationException tie) when (tie.InnerException is COMException)
                 {
+                    COMException ce = (COMException)tie.InnerException;
                     SALException innerException = new SALException(string.Format("Could not load the memory table of: {0}. The error occurred was: {1}", this.GetType().Name, ce.Message), ce);
                     SalLogger.LogException(innerException, "");
                     throw innerException;
@@ -124,8 +126,9 @@ namespace Rendario.Applications.SAL.Infrastructure
                 {
                     save.Invoke(this.OMObject, new object[] { path });
                 }
-                catch (COMException ce)
+                catch (TargetInvocationException tie) when (tie.InnerException is COMException)
                 {
+                    COMException ce = (COMException)tie.InnerException;
                     SALException innerException = new SALException(string.Format("Could not save the memory table of: {0}. The error occurred was: {1}", this.GetType().Name, ce.Message), ce);
                     SalLogger.LogException(innerException, "");
                     throw innerException;
