@@ -44,11 +44,11 @@ namespace Rendario.Applications.SAL.Infrastructure
             {
                 try
                 {
-                    // Converting through double and then to int truncates toward zero, so 2.9
-                    // becomes 2 and -2.9 becomes -2; a value outside the int range does not
-                    // convert to a meaningful number.
+                    // Converting through double and then to int rounds to the nearest whole number
+                    // (halves to even), so 2.9 becomes 3 and -2.9 becomes -3; a value outside the
+                    // int range throws an OverflowException.
                     var valueAsDouble = (Double) value;
-                    ((IParameterInteger) OMObject).Value = (int) valueAsDouble;
+                    ((IParameterInteger) OMObject).Value = Convert.ToInt32(valueAsDouble);
                 }
                 catch (ArgumentException e)
                 {

@@ -61,10 +61,10 @@ namespace Rendario.Applications.SAL.Infrastructure
             {
                 try
                 {
-                    // The cast to int drops the fraction toward zero, so 2.9 is sent as 2 and -2.9
-                    // as -2.
+                    // Rounded to the nearest whole number, so 2.9 is sent as 3 and -2.9 as -3; a
+                    // value outside the int range throws an OverflowException.
                     double d = (double)(Quantity)value;
-                    ((IParameterInteger) (ParameterInteger) OMObject).Value = (int) d;
+                    ((IParameterInteger) (ParameterInteger) OMObject).Value = Convert.ToInt32(d);
                 }
                 catch (ArgumentException e)
                 {
