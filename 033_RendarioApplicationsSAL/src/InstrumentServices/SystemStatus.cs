@@ -67,10 +67,9 @@ namespace Rendario.Applications.SAL.InstrumentServices
     {
         private const string instrumentInfoObjectModelName = "Instrument.Service.SystemStatus";
         /// <summary>
-        /// This field is static, so every new SystemStatus replaces the shared object for all
-        /// instances. Each instance subscribes its own handler to the new object.
+        /// Each SystemStatus owns its own object and subscribes its own handler to it.
         /// </summary>
-        static private OMObjectSystemStatus systemStatus;
+        private OMObjectSystemStatus systemStatus;
 
         public SystemStatus(ISessionInformation sessionInfo)
         {

@@ -90,8 +90,7 @@ namespace Rendario.Applications.SAL.InstrumentServices
     {
         private const string instrumentInfoObjectModelName = "Instrument.Service.SystemStatus";
 
-        // Static, so each new SystemStatus replaces the object used by every instance.
-        private static OMObjectSystemStatus systemStatus;
+        private OMObjectSystemStatus systemStatus;
 
         public SystemStatus(ISessionInformation sessionInfo)
         {

@@ -11,10 +11,9 @@ namespace Rendario.Applications.SAL.InstrumentServices
     {
         private const string instrumentInfoObjectModelName  = "Instrument.Service.SystemStatus";
         /// <summary>
-        /// The field is static, so each new SystemStatus replaces the object that every instance
-        /// uses.
+        /// Each SystemStatus owns its own object.
         /// </summary>
-        private static OMObjectSystemStatus systemStatus;
+        private OMObjectSystemStatus systemStatus;
 
         public SystemStatus(ISessionInformation sessionInfo)
         {
