@@ -21,6 +21,12 @@ namespace Rendario.Applications.SAL
         {
             var turnOnNameName = string.Format("{0}.{1}", objectModelObjectName, turnOnName);
             this.turnOn = new ObjectModelControlItemBoolean(sessionInfo, turnOnNameName);
+            // The item's events can only be subscribed when it exists on this system.
+            if (this.turnOn.IsAvailable)
+            {
+                this.turnOn.TargetValueChanged += (sender, e) => OnTargetValueChanged(e);
+                this.turnOn.ControllableChanged += (sender, e) => OnControllableChanged(e);
+            }
 
             var autoMetrologyModeName = string.Format("{0}.{1}", objectModelObjectName, autoMetrologyModeControlObjectModelName);
             // The auto metrology item reuses the electron auto beam mode type, only on a different
