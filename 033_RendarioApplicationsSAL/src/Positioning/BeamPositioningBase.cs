@@ -91,12 +91,17 @@ namespace Rendario.Applications.SAL.Positioning
             }
             #endregion
 
+            try
+            {
             ((IDBBeamPositioning)OMObject).Move(
                 ref positionXT, // in/out : Only those coordinates that are marked in lMoveMask are notably used
                 lMoveMask, 
                 ref lReachedPosition,
                 ref lUsedSpeed,
                 ref lReachedAxes);
+            }
+            finally
+            {
 
 
             #region CapProbe Moves
@@ -125,6 +130,8 @@ namespace Rendario.Applications.SAL.Positioning
             }
             #endregion
 
+
+            }
 
             // Reports which axes the server actually reached, which can be fewer than requested.
             return StageAxisHelper.GetAxisMask(lReachedAxes);

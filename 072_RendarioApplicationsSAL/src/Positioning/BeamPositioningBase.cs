@@ -92,12 +92,17 @@ namespace Rendario.Applications.SAL.Positioning
             }
 
             // xt server will move also the stage to the capprobe position
+            try
+            {
             ((IDBBeamPositioning)OMObject).Move(
                   ref serverPosition
                 , moveFlags
                 , out movedToPosition
                 , out reachedTolerance
                 , out stageAxes);
+            }
+            finally
+            {
 
             // This must repeat the same flag lookup as before the move, so the restore runs only
             // on the path where the value was changed.
@@ -121,6 +126,7 @@ namespace Rendario.Applications.SAL.Positioning
                     // set again the actual value
                     capProbePositioning.MovesEnabled.ActualValue = cpChangedValue;
                 }
+            }
             }
 
 

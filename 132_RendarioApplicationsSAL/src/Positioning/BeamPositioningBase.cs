@@ -136,7 +136,12 @@ namespace Rendario.Applications.SAL.Positioning
 			}
 
 			// Move
+			try
+			{
 			((xT.IDBBeamPositioning)OMObject).Move(ref serverPosition, flags, ref actuallyMovedAxis, ref positionReached, ref remaining);
+			}
+			finally
+			{
 
 			// Must mirror the branches above so the value saved there is written back only when it
 			// was saved.
@@ -160,6 +165,7 @@ namespace Rendario.Applications.SAL.Positioning
 				{
 					capProbePositioning.MovesEnabled.ActualValue = movesCurrentlyEnabled;
 				}
+			}
 			}
 
             // For example, a remaining value of 0 gives a mask with no axes left to reach.
