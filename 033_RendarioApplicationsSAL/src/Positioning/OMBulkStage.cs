@@ -205,14 +205,14 @@ namespace Rendario.Applications.SAL.Positioning
         /// </summary>
         public Coordinates CoordinatesForPosition(Position position)
         {
-            // ry is always 0 here even when the position has BT.
+            // ry carries BT when the position has it.
             return new Coordinates
             {
                 x = position.HasX ? (double)position.X : 0,
                 y = position.HasY ? (double)position.Y : 0,
                 z = position.HasZ ? (double)position.Z : 0,
                 rx = position.HasAT ? (double)position.AT : 0,    // Rx on server = AT in SAL coordinate system
-                ry = 0,
+                ry = position.HasBT ? (double)position.BT : 0,    // Ry on server = BT in SAL coordinate system
                 rz = position.HasR ? (double)position.R : 0,   // Rz on server = r in SAL coordinate system
             };
         }
