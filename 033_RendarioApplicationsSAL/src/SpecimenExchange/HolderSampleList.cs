@@ -193,9 +193,9 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         {
             get
             {
-                // Throws NullReferenceException through sample.Name when ActiveSample is null
-                // because the sample list is empty.
-                return this.GetSelectablePostLoadAction(this.ActiveSample);
+                // Returns None when ActiveSample is null because the sample list is empty.
+                IHolderSample sample = this.ActiveSample;
+                return sample == null ? PostLoadAction.None : this.GetSelectablePostLoadAction(sample);
             }
         }
 
