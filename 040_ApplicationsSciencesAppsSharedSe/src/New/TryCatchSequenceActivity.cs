@@ -61,9 +61,8 @@ namespace Applications.SciencesAppsShared.Sequencer.Core.New
                 }
                 else
                 {
-                    // On this path rethrow activities get no CaughtException, so they throw with a
-                    // null exception.
-                    ActivityHelpers.ExecuteSequence(CatchSequence, cancellationToken);
+                    // On this path rethrow activities also receive the caught exception.
+                    ExecuteSequence(CatchSequence, ex, cancellationToken);
                 }
             }
         }
