@@ -82,8 +82,11 @@ namespace JalsaFen.Core.Utilities.Extensions
 			if (collection.Count != otherCollection.Count)
 				return false;
 
-			var collectionDistinctCounts = collection.GroupBy(x => x).ToDictionary(x => x.Key, x => x.Count());
-			var otherCollectionDistinctCounts = otherCollection.GroupBy(x => x).ToDictionary(x => x.Key, x => x.Count());
+			if (collection.Count(x => x == null) != otherCollection.Count(x => x == null))
+				return false;
+
+			var collectionDistinctCounts = collection.Where(x => x != null).GroupBy(x => x).ToDictionary(x => x.Key, x => x.Count());
+			var otherCollectionDistinctCounts = otherCollection.Where(x => x != null).GroupBy(x => x).ToDictionary(x => x.Key, x => x.Count());
 
 			// {a,a,b} and {a,b,b} pass both size checks but fail on the counts below.
 			if (collectionDistinctCounts.Count != otherCollectionDistinctCounts.Count)
