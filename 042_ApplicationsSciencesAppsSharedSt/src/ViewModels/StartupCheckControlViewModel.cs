@@ -66,8 +66,8 @@ namespace Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.ViewMod
         }
 
         /// <summary>
-        /// Recreated on every ExecuteAsync call, so a view bound to an earlier instance will not
-        /// see later folder requests.
+        /// Created on the first ExecuteAsync call and kept afterwards, so the view stays bound to
+        /// the same instance for later folder requests.
         /// </summary>
         public InteractionRequest<FolderBrowseConfirmation> RootStoragePathInteractionRequest { get; private set; }
 
@@ -184,7 +184,10 @@ namespace Applications.SciencesAppsShared.StartupChecks.UserInterfaceWpf.ViewMod
         /// </summary>
         public Task<bool> ExecuteAsync(bool loadStartupChecks = false)
         {
-            RootStoragePathInteractionRequest = new InteractionRequest<FolderBrowseConfirmation>();
+            if (RootStoragePathInteractionRequest == null)
+            {
+                RootStoragePathInteractionRequest = new InteractionRequest<FolderBrowseConfirmation>();
+            }
             // Runs on a thread-pool thread, so the event handlers below fire off the UI thread.
             return Task.Run(() =>
             {
