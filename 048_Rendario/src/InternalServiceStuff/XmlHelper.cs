@@ -60,6 +60,10 @@ namespace InternalServiceStuff
             if (ContainSpecialCharacter(node))
             {
                 string item = RemoveSpecialCharacters(node);
+                if (!Regex.IsMatch(item, "^[a-zA-Z_]"))
+                {
+                    item = "_" + item;
+                }
 
                 element.Add(new XElement(item, new XAttribute(attributeTitle, node), value));
                 return;
@@ -69,7 +73,7 @@ namespace InternalServiceStuff
 
         private static bool ContainSpecialCharacter(string item)
         {
-            Regex capitalsAndLowercaseAndDigits = new Regex("^[a-zA-Z0-9_.]*$");
+            Regex capitalsAndLowercaseAndDigits = new Regex("^[a-zA-Z_][a-zA-Z0-9_.]*$");
             return !capitalsAndLowercaseAndDigits.IsMatch(item);
         }
 
