@@ -53,6 +53,12 @@ namespace Rendario.AccountManagerService
         {
             IFeaturePolice featurePolice = GetFeaturePolice(featureName);
 
+            if (featurePolice == null)
+            {
+                errorMessage = "Feature Police '" + featureName + "' does not exist";
+                return false;
+            }
+
             switch (featurePolice.Protection)
             {
                 case FeatureProtectionType.NameAndPassword:
