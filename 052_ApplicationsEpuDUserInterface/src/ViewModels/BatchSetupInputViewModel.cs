@@ -12,6 +12,7 @@ namespace Applications.EpuD.UserInterface.ViewModels
     {
         private string _error;
         private string _name;
+        private string _enteredName;
         private readonly IAcquisitionNameValidator _acquisitionNameValidator;
 
         public BatchSetupInputViewModel(SynchronizationContext synchronizationContext, [NotNull] IAcquisitionNameValidator acquisitionNameValidator,
@@ -34,6 +35,7 @@ namespace Applications.EpuD.UserInterface.ViewModels
             {
                 // A rejected name returns before assignment, so _name keeps the last valid value
                 // and no change notification is raised.
+                _enteredName = value;
                 if (!ValidateName(value))
                 {
                     return;
@@ -56,8 +58,12 @@ namespace Applications.EpuD.UserInterface.ViewModels
 
         private void OnLockStateChanged(object sender, EventArgs e)
         {
-            // Any lock state change drops every validation error, whatever the current name.
+            // Any lock state change drops every validation error, then the last entered name is checked again.
             ClearAllErrors();
+            if (_enteredName != null)
+            {
+                Name = _enteredName;
+            }
         }
     }
 }
