@@ -396,7 +396,8 @@ namespace UnifiedUI.Controls
             // null Command is skipped.
             if (e.Key == Key.Return)
             {
-                Command?.Execute(CommandParameter);
+                if (Command != null && Command.CanExecute(CommandParameter))
+                    Command.Execute(CommandParameter);
 
                 if (ClickEvent != null)
                 {
