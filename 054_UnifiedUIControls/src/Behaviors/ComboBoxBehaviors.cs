@@ -52,9 +52,8 @@ namespace UnifiedUI.Controls.Behaviors
                     else
                     {
                         comboBox.SizeChanged -= ComboBox_SizeChanged;
-                        // oldWidth is a single static field, so with several combo boxes the width
-                        // restored here is whichever box was measured last.
-                        comboBox.Width = oldWidth;
+                        // The width restored here is the one last recorded for this combo box.
+                        comboBox.Width = (double)comboBox.GetValue(OldWidthProperty);
                     }
                 }
             }
@@ -83,9 +82,9 @@ namespace UnifiedUI.Controls.Behaviors
             // so NaN is stored, which restores automatic sizing.
             if (comboBox.ActualWidth != recommendedComboBoxMinWidth) 
             {
-                oldWidth = comboBox.ActualWidth == 0
+                comboBox.SetValue(OldWidthProperty, comboBox.ActualWidth == 0
                     ? double.NaN
-                    : comboBox.ActualWidth;
+                    : comboBox.ActualWidth);
             }
 
             // Only MinWidth is raised, so a box narrower than 48 px grows to 48 px while wider
@@ -99,6 +98,8 @@ namespace UnifiedUI.Controls.Behaviors
 
         private const double recommendedComboBoxMinWidth = 48.0;
 
-        private static double oldWidth;
+        private static readonly DependencyProperty OldWidthProperty =
+            DependencyProperty.RegisterAttached("OldWidth", typeof(double), typeof(ComboBoxBehaviors),
+            new PropertyMetadata(0.0));
     }
 }
