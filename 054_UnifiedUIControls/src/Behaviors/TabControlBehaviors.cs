@@ -53,9 +53,12 @@ namespace UnifiedUI.Controls.Behaviors
         {
             foreach (var tabItem in tabControl.Items)
             {
-                // The cast assumes Items holds TabItem instances; data-bound items of another type
-                // would throw here.
-                TabItemBehaviors.SetIsHighlighted((TabItem)tabItem, isHighlighted);
+                // Data-bound items are mapped to their generated TabItem containers.
+                var container = tabItem as TabItem ?? tabControl.ItemContainerGenerator.ContainerFromItem(tabItem) as TabItem;
+                if (container != null)
+                {
+                    TabItemBehaviors.SetIsHighlighted(container, isHighlighted);
+                }
             }
         }
 
