@@ -80,10 +80,8 @@ namespace UnifiedUI.Controls.Behaviors
                 if (border.TemplatedParent is TabItem tabItem)
                 {
 
-                    // One IsSelected binding object is reused for every text element, and its
-                    // converter is replaced on each pass. Each SetBinding call captures the
-                    // binding's current state, so the one-binding-per-element setup depends on
-                    // that.
+                    // Each text element gets its own IsSelected binding with its own converter,
+                    // because a binding that is already in use cannot be changed.
                     Binding isSelectedBinding = new Binding("IsSelected");
                     isSelectedBinding.Source = tabItem;
                     isSelectedBinding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
@@ -103,7 +101,7 @@ namespace UnifiedUI.Controls.Behaviors
                         textBlock.FontWeight = defaultFontWeight;
 
                         IValueConverter converter = new BooleanToFontWeightConverter { DefaultFontWeight = defaultFontWeight, IsTabHighlighted = GetIsHighlighted(tabItem) };
-                        isSelectedBinding.Converter = converter;
+                        isSelectedBinding = new Binding("IsSelected") { Source = tabItem, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged, Converter = converter };
 
                         textBlock.SetBinding(TextBlock.FontWeightProperty, isSelectedBinding);
                     }
@@ -119,7 +117,7 @@ namespace UnifiedUI.Controls.Behaviors
                         tabItemTextBox.FontWeight = defaultFontWeight;
 
                         IValueConverter converter = new BooleanToFontWeightConverter { DefaultFontWeight = defaultFontWeight, IsTabHighlighted = GetIsHighlighted(tabItem) };
-                        isSelectedBinding.Converter = converter;
+                        isSelectedBinding = new Binding("IsSelected") { Source = tabItem, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged, Converter = converter };
 
                         tabItemTextBox.SetBinding(Control.FontWeightProperty, isSelectedBinding);
                     }
