@@ -286,11 +286,11 @@ namespace UnifiedUI.Controls
                 // The new channel comes through ToString and byte.Parse, so a value outside 0–255
                 // throws OverflowException instead of being clamped.
                 if (e.Property == RValueProperty)
-                    color = Color.FromRgb(byte.Parse(e.NewValue.ToString()), senderControl.SelectedColor.G, senderControl.SelectedColor.B);
+                    color = Color.FromArgb(senderControl.SelectedColor.A, byte.Parse(e.NewValue.ToString()), senderControl.SelectedColor.G, senderControl.SelectedColor.B);
                 else if (e.Property == GValueProperty)
-                    color = Color.FromRgb(senderControl.SelectedColor.R, byte.Parse(e.NewValue.ToString()), senderControl.SelectedColor.B);
+                    color = Color.FromArgb(senderControl.SelectedColor.A, senderControl.SelectedColor.R, byte.Parse(e.NewValue.ToString()), senderControl.SelectedColor.B);
                 else if (e.Property == BValueProperty)
-                    color = Color.FromRgb(senderControl.SelectedColor.R, senderControl.SelectedColor.G, byte.Parse(e.NewValue.ToString()));
+                    color = Color.FromArgb(senderControl.SelectedColor.A, senderControl.SelectedColor.R, senderControl.SelectedColor.G, byte.Parse(e.NewValue.ToString()));
                 else
                     return;
 
