@@ -37,20 +37,20 @@ namespace UnifiedUI.Controls.Converters
             // falls through to the largest result.
             if ((double)value == (double)Application.Current.FindResource("SmallFontSize"))
             {
-                return 8;
+                return 8.0;
             }
             else if ((double)value == (double)Application.Current.FindResource("BaseFontSize"))
             {
-                return 10;
+                return 10.0;
             }
             else if ((double)value == (double)Application.Current.FindResource("MediumFontSize"))
             {
-                return 13;
+                return 13.0;
             }
             else
             {
                 // Any size not matching the three named sizes, including the large one, gets 25.
-                return 25;
+                return 25.0;
             }
         }
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) =>
