@@ -33,7 +33,7 @@ namespace UnifiedUI.Controls.Converters
                 throw new InvalidOperationException("The target must be a double");
 
             // Small and base share 1; medium 2; everything else 3.
-            int returnvalue;
+            double returnvalue;
 
             if ((double)value == (double)Application.Current.FindResource("SmallFontSize"))
             {
@@ -52,7 +52,7 @@ namespace UnifiedUI.Controls.Converters
                 returnvalue = 3;
             }
 
-            // Boxed as int while the target is double; the binding engine must convert it.
+            // Boxed as double to match the target type.
             return returnvalue;
         }
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) =>
