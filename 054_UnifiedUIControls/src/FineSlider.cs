@@ -185,7 +185,7 @@ namespace UnifiedUI.Controls
             // FindResource throws if "FineSliderStyle" is not in scope. The template is applied
             // right after so the parts exist before tracking and positioning use them.
             Style = (Style)FindResource("FineSliderStyle");
-            OnApplyTemplate();
+            ApplyTemplate();
             UpdateTracking();
 
             if (textbox != null)
@@ -404,7 +404,9 @@ namespace UnifiedUI.Controls
                     {
                         labelFlow.HorizontalContentAlignment = HorizontalAlignment.Right;
                         labelFlow.VerticalContentAlignment = VerticalAlignment.Center;
-                        var topValue = (thickValue - Minimum) * topTickNumberingCanvas.ActualHeight / (Maximum - Minimum) - (labelFlow.Height / 2);
+                        var topValue = TickBarOffsetReverted
+                            ? (thickValue - Minimum) * topTickNumberingCanvas.ActualHeight / (Maximum - Minimum) - (labelFlow.Height / 2)
+                            : topTickNumberingCanvas.ActualHeight - (thickValue - Minimum) * topTickNumberingCanvas.ActualHeight / (Maximum - Minimum) - (labelFlow.Height / 2);
                         // A label is placed only if it is more than one label height from the last
                         // placed one. On a 100-pixel canvas with Max 10, the label for 9 sits 10
                         // pixels from the label for 10 and is skipped; the label for 6 is kept.
@@ -479,6 +481,12 @@ namespace UnifiedUI.Controls
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
+            textbox = null;
+            track = null;
+            stackpanel = null;
+            tickBar = null;
+            topTickNumberingCanvas = null;
+            bottomTickNumberingCanvas = null;
             InitializeProperties();
         }
         #endregion
