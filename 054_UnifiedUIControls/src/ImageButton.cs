@@ -32,7 +32,7 @@ namespace UnifiedUI.Controls {
 
         internal static readonly DependencyProperty HorizontalMarginProperty = DependencyProperty.Register("HorizontalMargin", typeof(int), typeof(ImageButton), new PropertyMetadata(0));
 
-        internal static readonly DependencyProperty ImageScaleProperty = DependencyProperty.Register("ImageScale", typeof(double), typeof(ImageButton));
+        internal static readonly DependencyProperty ImageScaleProperty = DependencyProperty.Register("ImageScale", typeof(double), typeof(ImageButton), new PropertyMetadata(1.0));
 
         /// <summary>
         /// Gets or sets the text, which will be shown at the right side of the <see cref="ImageButton"/>.
@@ -86,7 +86,7 @@ namespace UnifiedUI.Controls {
             bool isInActionTextBox = TreeHelper.FindAncestor<ActionTextBox>(imageButton) != null;
 
             // With no current theme fonts nothing below runs, so padding, height and ImageScale
-            // keep their last values. ImageScale has no registered default and starts at 0.
+            // keep their last values. ImageScale starts at its registered default of 1.
             if (UnifiedUIStyle.GetCurrentFonts(Application.Current) != null) {
                 double fontSize = imageButton.FontSize;
 
