@@ -242,9 +242,13 @@ namespace UnifiedUI.Controls
             double arrowCurve = 1)
         {
             // Rounding the length to whole units keeps the far end of the path on an integer
-            // coordinate; the remaining values are written with the current culture's ToString.
+            // coordinate; the remaining values are written with the invariant culture's ToString.
             var l = Convert.ToInt32(length);
             var pathData = "";
+            var previousCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
             switch (orientation)
             {
                 // Vertical loops run down the y axis and bulge to the right by loopDepth. The path
@@ -299,6 +303,11 @@ namespace UnifiedUI.Controls
                 // null before adding the container to the grid.
                 default:
                     return null;
+            }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = previousCulture;
             }
             return new System.Windows.Shapes.Path() {
                 Data = Geometry.Parse(pathData),
