@@ -120,6 +120,7 @@ namespace UnifiedUI.Controls
                     var path = TreeHelper.FindVisualChildren<System.Windows.Shapes.Path>(loopContainer)?.First();
                     if (path != null)
                     {
+                        tag.Loaded -= LoopTag_Loaded;
                         if (Orientation == Orientation.Vertical)
                         {
                             tag.Margin = new Thickness(0, tag.Margin.Top - tag.ActualHeight / 2, 0 ,0);
@@ -143,8 +144,8 @@ namespace UnifiedUI.Controls
             {
                 // Collapsing the grid when there are no loops frees the space it would take;
                 // otherwise every loop is redrawn from scratch after clearing.
-                _loopsGrid.Visibility = (Loops.Count == 0) ? Visibility.Collapsed : Visibility.Visible;
-                if (Loops.Count > 0)
+                _loopsGrid.Visibility = (Loops == null || Loops.Count == 0) ? Visibility.Collapsed : Visibility.Visible;
+                if (Loops != null && Loops.Count > 0)
                 {
                     _loopsGrid.Children.Clear();
                     this.DrawLoops();
