@@ -264,9 +264,13 @@ namespace UnifiedUI.Controls
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            // Requires a WorkflowControl ancestor. The highlight is set first so that the
-            // following call passes it to the toggle button.
-            IsToggleMenuHighlighted = this.ParentWorkflow.NodesContextualMenuHighLighted;
+            // Without a WorkflowControl ancestor the current highlight is kept. The highlight is
+            // set first so that the following call passes it to the toggle button.
+            var parentWorkflow = this.ParentWorkflow;
+            if (parentWorkflow != null)
+            {
+                IsToggleMenuHighlighted = parentWorkflow.NodesContextualMenuHighLighted;
+            }
             Assign_NodeMenuToggleButton_TemplateChild_ToProperty();
         }
     }
