@@ -50,6 +50,11 @@ namespace UnifiedUI.Controls
         private bool IsClickInit = false;
 
         /// <summary>
+        /// Number of Click handlers currently attached.
+        /// </summary>
+        private int clickHandlerCount = 0;
+
+        /// <summary>
         /// Seconds, shared by the fade-in in OnApplyTemplate and by the height and opacity
         /// animations in CloseNotification.
         /// </summary>
@@ -82,16 +87,27 @@ namespace UnifiedUI.Controls
                 // closeButton.IsMouseOver on the first mouse down.
                 OnApplyTemplate();
                 AddHandler(ClickEvent, value);
-                Interaction.GetBehaviors(this).Add(new CursorBehaviors());
-                CursorBehaviors.SetCursor(this, Cursors.Hand.ToString());
-                // The card has no click of its own, so a mouse down anywhere on it is turned into
-                // the routed Click event.
-                MouseDown += Notification_Click;
+                if (clickHandlerCount++ == 0)
+                {
+                    Interaction.GetBehaviors(this).Add(new CursorBehaviors());
+                    CursorBehaviors.SetCursor(this, Cursors.Hand.ToString());
+                    // The card has no click of its own, so a mouse down anywhere on it is turned into
+                    // the routed Click event.
+                    MouseDown += Notification_Click;
+                }
                 IsClickInit = true;
             }
             remove
             {
                 RemoveHandler(ClickEvent, value);
+                if (clickHandlerCount > 0)
+                {
+                    clickHandlerCount--;
+                }
+                if (clickHandlerCount > 0)
+                {
+                    return;
+                }
                 
                 // Iterates over a copy so behaviors can be removed from the live collection inside
                 // the loop. Every CursorBehaviors is removed, not just one.
@@ -453,13 +469,14 @@ namespace UnifiedUI.Controls
 
         /// <summary>
         /// Size and FontSize changes land here. Re-applying the template re-finds the parts,
-        /// refreshes the date and tooltip text and replays the fade-in.
+        /// refreshes the date and tooltip text and replays the fade-in; the size is then applied.
         /// </summary>
         private static void PropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             if (d is Notification notif)
             {
                 notif.OnApplyTemplate();
+                notif.SetSize(notif.Size);
             }
         }
 
