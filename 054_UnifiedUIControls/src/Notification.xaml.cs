@@ -271,8 +271,8 @@ namespace UnifiedUI.Controls
             // Bubble routing lets the Click raised here, or forwarded from the popup, reach
             // handlers on ancestors such as the panel.
             ClickEvent = EventManager.RegisterRoutedEvent(nameof(Click), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(Notification));
-            // The default is evaluated once, when the type is initialized, so every card that
-            // never sets Date shows that same moment.
+            // The default is evaluated once, when the type is initialized, so each card takes the
+            // time it was created in its constructor unless Date is set.
             DateProperty = DependencyProperty.Register(nameof(Date), typeof(DateTime), typeof(Notification), new PropertyMetadata(DateTime.Now));
             // Auto is the default, so SetSize derives the layout from the inherited FontSize
             // unless a fixed size is chosen.
@@ -306,6 +306,7 @@ namespace UnifiedUI.Controls
             // Initialized fires once, after the properties set at creation. DisplaysPopup is only
             // read there.
             Initialized += Notification_Initialized;
+            SetCurrentValue(DateProperty, DateTime.Now);
             System.Windows.Automation.Peers.UIElementAutomationPeer.CreatePeerForElement(this);
         }
 

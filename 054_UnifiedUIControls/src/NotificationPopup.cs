@@ -33,6 +33,11 @@ namespace UnifiedUI.Controls
         private DispatcherTimer autoCloseTimer;
         
         /// <summary>
+        /// Number of Click handlers currently attached.
+        /// </summary>
+        private int clickHandlerCount = 0;
+        
+        /// <summary>
         /// Represent the date when the <see cref="NotificationPopup"/> was opened
         /// </summary>
         private TextBlock dateMessage;
@@ -143,17 +148,27 @@ namespace UnifiedUI.Controls
                 // check.
                 this.OnApplyTemplate();
                 this.AddHandler(ClickEvent, value);
-                // Every added handler adds another CursorBehaviors instance and another MouseDown
-                // subscription. The remove accessor strips all CursorBehaviors at once but only
-                // one MouseDown subscription.
+                clickHandlerCount++;
+                // Every added handler adds another CursorBehaviors instance, while MouseDown is
+                // subscribed only once. Removing the last handler strips all CursorBehaviors and
+                // the MouseDown subscription at once.
                 Interaction.GetBehaviors(this).Add(new CursorBehaviors());
                 CursorBehaviors.SetCursor(this, Cursors.Hand.ToString());
+                this.MouseDown -= NotificationPopup_Click;
                 this.MouseDown += NotificationPopup_Click;
             }
 
             remove
             {
                 this.RemoveHandler(ClickEvent, value);
+                if (clickHandlerCount > 0)
+                {
+                    clickHandlerCount--;
+                }
+                if (clickHandlerCount > 0)
+                {
+                    return;
+                }
                 // The list is copied with ToList so that items can be removed while it is being
                 // iterated.
                 foreach (Behavior b in Interaction.GetBehaviors(this).ToList())
@@ -439,6 +454,9 @@ namespace UnifiedUI.Controls
             Closing += Window_Closing;
             AllowsTransparency = true;
             WindowStyle = WindowStyle.None;
+            // The registered default is captured once at type initialization, so each popup
+            // takes the time it was created unless Date is set.
+            SetCurrentValue(DateProperty, DateTime.Now);
             // The constructor subscribes to the owner's moves. Any move of the main window
             // therefore closes every popup, and the handler is removed in Window_Closing.
             Owner.LocationChanged += NotificationPopup_OwnerLocationChanged;
@@ -565,12 +583,11 @@ namespace UnifiedUI.Controls
 
             };
 
-            // Every popup in the same mode moves down by the height of the closed one, and that
-            // includes popups that were stacked below it. Their Top animation starts from their
-            // current Top.
+            // Every popup in the same mode that was stacked above the closed one moves down by
+            // its height. Their Top animation starts from their current Top.
             foreach (Window w in System.Windows.Application.Current.MainWindow.OwnedWindows)
             {
-                if (w is NotificationPopup popup && popup.IsAttachedToApplication == this.IsAttachedToApplication)
+                if (w is NotificationPopup popup && popup.IsAttachedToApplication == this.IsAttachedToApplication && w.Top < this.Top)
                 {
                     DoubleAnimation anim = new DoubleAnimation(w.Top, w.Top + sizeComponentToMove, TimeSpan.FromSeconds(animationDuration))
                     {
@@ -798,8 +815,7 @@ namespace UnifiedUI.Controls
             this.dateMessage = (TextBlock)this.Template.FindName(dateTextBoxName, this);
             if (this.dateMessage != null)
             {
-                // The default Date is the single DateTime.Now captured when the property was
-                // registered, so every popup that does not set Date shows that same time.
+                // A popup that does not set Date shows the time the constructor stored.
                 this.dateMessage.Text = this.Date.ToString();
             }
 
