@@ -133,6 +133,10 @@ namespace UnifiedUI.Controls
             }
             // A fresh host on every load. It carries the bindings below, so PopUpContent and
             // PopUpStyle changes reach the popup without reassigning Popup.Child.
+            if (content != null)
+            {
+                BindingOperations.ClearBinding(content, ContentControl.ContentProperty);
+            }
             content = new UserControl();
             // The popup opens in its own window, so it takes the font size from the application's
             // main window when there is one. With no main window it keeps the default size.
