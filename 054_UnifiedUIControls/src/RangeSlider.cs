@@ -616,8 +616,8 @@ namespace UnifiedUI.Controls
         void progressBorder_MouseWheel(object sender, MouseWheelEventArgs e)
         {
             double step = e.Delta / defaultDelta;
-            if (step >= 0) IncreaseRangeValue(-step);
-            else DecreaseRangeValue(step);
+            if (step >= 0) IncreaseRangeValue(step);
+            else DecreaseRangeValue(-step);
         }
 
         /// <summary>
@@ -950,6 +950,7 @@ namespace UnifiedUI.Controls
                     var increaseRepeatButton = this.FindChild<RepeatButton>("IncreaseRepeatButton");
                     if (increaseRepeatButton != null)
                     {
+                        increaseRepeatButton.Click -= RepeatButton_Click;
                         increaseRepeatButton.Click += RepeatButton_Click;
                         increaseRepeatButton.MouseEnter += RepeatButton_MouseEnter;
                         increaseRepeatButton.MouseLeave += RepeatButton_MouseLeave;
@@ -958,6 +959,7 @@ namespace UnifiedUI.Controls
                     var decreaseRepeatButton = this.FindChild<RepeatButton>("DecreaseRepeatButton");
                     if (decreaseRepeatButton != null)
                     {
+                        decreaseRepeatButton.Click -= RepeatButton_Click;
                         decreaseRepeatButton.Click += RepeatButton_Click;
                         decreaseRepeatButton.MouseEnter += RepeatButton_MouseEnter;
                         decreaseRepeatButton.MouseLeave += RepeatButton_MouseLeave;
