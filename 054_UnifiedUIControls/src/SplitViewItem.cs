@@ -80,15 +80,18 @@ namespace UnifiedUI.Controls
 
             var cmdBinding = new Binding("Command");
             cmdBinding.Source = this;
-            SetBinding(ButtonBase.CommandProperty, cmdBinding);
+            if (DependencyPropertyHelper.GetValueSource(this, ButtonBase.CommandProperty).BaseValueSource == BaseValueSource.Default)
+                SetBinding(ButtonBase.CommandProperty, cmdBinding);
 
             var cmdParamBinding = new Binding("CommandParameter");
             cmdParamBinding.Source = this;
-            SetBinding(ButtonBase.CommandParameterProperty, cmdParamBinding);
+            if (DependencyPropertyHelper.GetValueSource(this, ButtonBase.CommandParameterProperty).BaseValueSource == BaseValueSource.Default)
+                SetBinding(ButtonBase.CommandParameterProperty, cmdParamBinding);
 
             var cmdTargetBinding = new Binding("CommandTarget");
             cmdTargetBinding.Source = this;
-            SetBinding(ButtonBase.CommandTargetProperty, cmdTargetBinding);
+            if (DependencyPropertyHelper.GetValueSource(this, ButtonBase.CommandTargetProperty).BaseValueSource == BaseValueSource.Default)
+                SetBinding(ButtonBase.CommandTargetProperty, cmdTargetBinding);
         }
 
         /// <summary>
