@@ -68,8 +68,8 @@ namespace UnifiedUI.Controls
             // the tree to resolve "tool.zoom".
             GroupName = "SearchItem";
             Icon = (ControlTemplate)FindResource("tool.zoom");
-            // The child lookup only succeeds after the template is applied, so action stays null
-            // until the first Loaded; OnApplyTemplate binds only if it is already set.
+            // The child lookup only succeeds after the template is applied; OnApplyTemplate looks
+            // it up too and binds it.
             action = this.FindChild<ActionTextBox>("ActionTextBox");
 
             if (action != null)
@@ -112,25 +112,26 @@ namespace UnifiedUI.Controls
         {
             base.OnApplyTemplate();
 
-            // On the first template pass action is still null, so these bindings are applied only
-            // on later template applications after Loaded.
+            // The template has just been applied, so the child lookup can resolve action here.
+            if (action == null)
+                action = this.FindChild<ActionTextBox>("ActionTextBox");
             if (action != null)
             {
                 action.Watermark = "Search...";
 
-                // Each binding uses this item as Source, so the inner button's Command, parameter
+                // Each binding uses this item as Source, so the inner box's Command, parameter
                 // and target follow the item's properties.
                 Binding binding1 = new Binding("SearchCommand");
                 binding1.Source = this;
-                action.SetBinding(ButtonBase.CommandProperty, binding1);
+                action.SetBinding(ActionTextBox.CommandProperty, binding1);
 
                 Binding binding2 = new Binding("SearchCommandParameter");
                 binding2.Source = this;
-                action.SetBinding(ButtonBase.CommandParameterProperty, binding2);
+                action.SetBinding(ActionTextBox.CommandParameterProperty, binding2);
 
                 Binding binding3 = new Binding("SearchCommandTarget");
                 binding3.Source = this;
-                action.SetBinding(ButtonBase.CommandTargetProperty, binding3);
+                action.SetBinding(ActionTextBox.CommandTargetProperty, binding3);
             }
         }
 
@@ -152,8 +153,8 @@ namespace UnifiedUI.Controls
             if (sender is SplitViewSearchItem search)
             {
                 TextBox input = search.FindChild<TextBox>("PART_TextBox");
-                // Adds a handler on every call, so repeated use attaches Input_GotFocus again each
-                // time.
+                // Detaches first so repeated use keeps a single Input_GotFocus handler.
+                input.GotFocus -= Input_GotFocus;
                 input.GotFocus += Input_GotFocus;
                 input.Focus();
 
@@ -168,6 +169,7 @@ namespace UnifiedUI.Controls
             else if (sender is ActionTextBox actionTextBox)
             {
                 TextBox input = actionTextBox.FindChild<TextBox>("PART_TextBox");
+                input.GotFocus -= Input_GotFocus;
                 input.GotFocus += Input_GotFocus;
                 input.Focus();
 
