@@ -209,6 +209,10 @@ namespace UnifiedUI.Controls
             base.OnApplyTemplate();
 
             _starsPanel = GetTemplateChild("StarsPanel") as StackPanel;
+            if (_starsPanel != null)
+            {
+                _starsPanel.IsEnabled = !_isRatingAverageVisualization;
+            }
         }
     }
 }
