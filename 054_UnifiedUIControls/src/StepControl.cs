@@ -390,8 +390,14 @@ namespace UnifiedUI.Controls
                 }
                 if (string.IsNullOrEmpty(control.Name))
                 {
-                    // Spaces are removed from Text, so "Load Data" gives the name "LoadData".
-                    control.Name = control.Text.Replace(" ",string.Empty); 
+                    // Characters not allowed in a name, such as spaces, are removed from Text, so
+                    // "Load Data" gives the name "LoadData". A leading digit gets an underscore.
+                    var name = new string(control.Text.Where(c => char.IsLetterOrDigit(c) || c == '_').ToArray());
+                    if (name.Length > 0 && char.IsDigit(name[0]))
+                    {
+                        name = "_" + name;
+                    }
+                    control.Name = name; 
                 }
                 // Reattaches the border handlers removed on Unloaded and rebuilds Content from the
                 // current image.
@@ -517,10 +523,13 @@ namespace UnifiedUI.Controls
         {
             imageForced = true;
 
-            // lastImage is overwritten on every call, so it holds whatever Image was in place at
-            // the latest call.
-            lastImage = Image;
+            // lastImage is overwritten on every call where Image is not already the spinner, so
+            // it holds the latest image shown before the spinner.
             var spinner = TryFindResource(ExtraSmallSpinnerResourceKey) as ControlTemplate;
+            if (spinner == null || Image != spinner)
+            {
+                lastImage = Image;
+            }
             // If the spinner resource is not found, the current image stays and no spinner is
             // shown even though DisplaysSpinner is true.
             if (spinner != null)
