@@ -127,7 +127,7 @@ namespace UnifiedUI.Controls
             if (ItemsSource != null)
             {
                 bool isFirstPassed = false;
-                foreach (Step step in ItemsSource)
+                foreach (Step step in ItemsSource.ToList())
                 {
                     // Only the first step in ItemsSource order gets IsFirstStepControl set to
                     // true; every later step gets false.
@@ -403,10 +403,12 @@ namespace UnifiedUI.Controls
                 return new Tuple<ILoopItem, double>(null, double.NaN);
             }
 
-            // .Result blocks the calling thread on a task that may await Task.Delay on that same
-            // thread. The cast to double throws when the property value is not a double or is
-            // null.
-            return new Tuple<ILoopItem, double>(loopItem, (double)GetControlPropertyAsync(step, property).Result);
+            // The step control is looked up in the visual tree directly, without waiting. The cast
+            // to double throws when the property value is not a double or is null.
+            int stepIndex = ItemsSource.IndexOf(step);
+            var stepControls = TreeHelper.FindVisualChildren<StepControl>(this);
+            StepControl stepControl = stepIndex != -1 && stepControls.Count() > stepIndex ? stepControls.ElementAt(stepIndex) : null;
+            return new Tuple<ILoopItem, double>(loopItem, (double)stepControl?.GetValue(property));
         }
     }
 }
