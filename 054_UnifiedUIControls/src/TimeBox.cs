@@ -461,7 +461,7 @@ namespace UnifiedUI.Controls
                         e.Handled = false;
                     }
                 }
-                else if (editingHour || editingMinutes || editingSeconds)
+                else if (editingHour || (editingMinutes && Format != TimeBoxFormat.Short) || (editingSeconds && Format == TimeBoxFormat.Full))
                 {
                     e.Handled = true;
                     // Tab moves forward one part by the same three characters. For example, 3
@@ -471,8 +471,8 @@ namespace UnifiedUI.Controls
                 }
                 else
                 {
-                    // Tab from the milliseconds part is left unhandled, so focus moves on to the
-                    // next control.
+                    // Tab from the last part of the format is left unhandled, so focus moves on to
+                    // the next control.
                     e.Handled = false;
                 }
             }
