@@ -112,8 +112,8 @@ namespace UnifiedUI.Controls
 
         /// <summary>
         /// The button flags are applied only once all four template buttons exist; a value set
-        /// before OnApplyTemplate, as Show does in its initializer, is stored but no button is made
-        /// default.
+        /// before OnApplyTemplate, as Show does in its initializer, is stored and applied once
+        /// OnApplyTemplate has found the buttons.
         /// </summary>
         public MessageBoxResult DefaultResult
         {
@@ -479,8 +479,8 @@ namespace UnifiedUI.Controls
         public static MessageBoxResult Show(Window owner, string messageBoxText, string caption, MessageBoxButton button = MessageBoxButton.OK,
             MessageBoxImage image = MessageBoxImage.None, MessageBoxResult defaultResult = MessageBoxResult.None, string uid = null)
         {
-            // DefaultResult is assigned before the template exists, so the default-button switch
-            // in its setter does not run from here.
+            // DefaultResult is assigned before the template exists; OnApplyTemplate applies it
+            // once the buttons are found.
             var messageBox = new UUIMessageBox { Caption = caption, DefaultResult = defaultResult };
             // An explicit owner takes priority; otherwise the active window is used so the box
             // centres over it and stays modal to it.
@@ -514,6 +514,7 @@ namespace UnifiedUI.Controls
             yesButton = GetTemplateChild(yesButtonName) as Button;
             noButton = GetTemplateChild(noButtonName) as Button;
             cancelButton = GetTemplateChild(cancelButtonName) as Button;
+            DefaultResult = DefaultResult;
 
             if (okButton != null)
             {
