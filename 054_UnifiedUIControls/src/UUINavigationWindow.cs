@@ -155,11 +155,10 @@ namespace UnifiedUI.Controls
                     }
                     else
                     {
-                        // Here the centre comes from WPF units, yet the result is still divided by
-                        // the scale factor, so above 100% scaling the window lands nearer the
-                        // top-left corner.
-                        Top = (center.Y - (ActualHeight / 2)) / dpiY;
-                        Left = (center.X - (ActualWidth / 2)) / dpiX;
+                        // Here the centre comes from WPF units, so the result is used without
+                        // scaling.
+                        Top = center.Y - (ActualHeight / 2);
+                        Left = center.X - (ActualWidth / 2);
                     }
                 }));
         }
