@@ -124,8 +124,8 @@ namespace UnifiedUI.Controls
                 }
                 else
                 {
-                    this.Top = (parentCenterPoint.Y - this.ActualHeight / 2) / dpiY;
-                    this.Left = (parentCenterPoint.X - this.ActualWidth / 2) / dpiX;
+                    this.Top = parentCenterPoint.Y - this.ActualHeight / 2;
+                    this.Left = parentCenterPoint.X - this.ActualWidth / 2;
                 }
 
             }));
