@@ -14,8 +14,8 @@ namespace UnifiedUI.Theme
     public static class UnifiedUIStyle
     {
         /// <summary>
-        /// Cached for the whole process. Once it is set, LoadStyle never adds the style dictionary
-        /// again, even for a different Application.
+        /// Cached for the whole process. LoadStyle adds it to an Application that does not
+        /// already contain it.
         /// </summary>
         private static ResourceDictionary styleDictionary;
 
@@ -74,10 +74,10 @@ namespace UnifiedUI.Theme
             }
 
             /// Styles
-            if (styleDictionary == null)
+            var style = GetStyle();
+            if (!application.Resources.MergedDictionaries.Contains(style))
             {
-                styleDictionary = ResourceHelper.LoadResource(defaultStyle);
-                application.Resources.MergedDictionaries.Add(styleDictionary);
+                application.Resources.MergedDictionaries.Add(style);
             }
 
             /// Palette
@@ -114,8 +114,7 @@ namespace UnifiedUI.Theme
         }
 
         /// <summary>
-        /// Loads the style lazily and shares the same cache as LoadStyle. Calling this first means
-        /// LoadStyle will not merge the style.
+        /// Loads the style lazily and shares the same cache as LoadStyle.
         /// </summary>
         public static ResourceDictionary GetStyle()
         {
