@@ -497,6 +497,10 @@ namespace UnifiedUI.Controls
             SwitchMenuItem = (MenuItem)Template.FindName("PART_SwitchUserMenu", this);
             if (SwitchMenuItem != null)
                 SwitchMenuItem.Click += SwitchMenuItem_Click;
+
+            AttachLogInCommand(this, default(DependencyPropertyChangedEventArgs));
+            AttachLogOutCommand(this, default(DependencyPropertyChangedEventArgs));
+            AttachSwitchCommand(this, default(DependencyPropertyChangedEventArgs));
         }
     }
 }
