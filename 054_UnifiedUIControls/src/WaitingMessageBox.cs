@@ -84,7 +84,7 @@ namespace UnifiedUI.Controls
         }
 
         public static readonly DependencyProperty MinimumProperty = DependencyProperty.Register("Minimum",
-            typeof(double), typeof(WaitingMessageBox), new PropertyMetadata(null));
+            typeof(double), typeof(WaitingMessageBox), new PropertyMetadata(default(double)));
 
         public double Maximum
         {
@@ -93,7 +93,7 @@ namespace UnifiedUI.Controls
         }
 
         public static readonly DependencyProperty MaximumProperty = DependencyProperty.Register("Maximum",
-            typeof(double), typeof(WaitingMessageBox), new PropertyMetadata(null));
+            typeof(double), typeof(WaitingMessageBox), new PropertyMetadata(default(double)));
 
         public double Value
         {
@@ -102,7 +102,7 @@ namespace UnifiedUI.Controls
         }
 
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value",
-            typeof(double), typeof(WaitingMessageBox), new PropertyMetadata(null));
+            typeof(double), typeof(WaitingMessageBox), new PropertyMetadata(default(double)));
 
         public WaitingMessageBox()
         {
