@@ -91,14 +91,19 @@ namespace UnifiedUI.Controls
         public static readonly DependencyProperty NodesContextualMenuHighLightedProperty =
             DependencyProperty.Register(nameof(NodesContextualMenuHighLighted), typeof(bool), typeof(WorkflowControl), new PropertyMetadata(false, NodesContextualMenuHighLightedChanged));
 
+        private SelectionChangedEventHandler? _selectionChanged;
+
         /// <inheritdoc />
         public event SelectionChangedEventHandler SelectionChanged
         {
-            // Handlers are attached to the inner ListBox, so subscribing before the template is
-            // applied silently drops the handler.
-            add { NodeContainer?.AddHandler(Selector.SelectionChangedEvent, value); }
-            remove { NodeContainer?.RemoveHandler(Selector.SelectionChangedEvent, value); }
+            // Handlers are kept here and invoked from the inner ListBox's SelectionChanged, so
+            // subscribing before the template is applied still works.
+            add { _selectionChanged += value; }
+            remove { _selectionChanged -= value; }
         }
+
+        private void NodeContainer_SelectionChanged(object sender, SelectionChangedEventArgs e) =>
+            _selectionChanged?.Invoke(sender, e);
 
         /// <inheritdoc />
         public IList SelectedItems => NodeContainer?.SelectedItems;
@@ -379,10 +384,13 @@ namespace UnifiedUI.Controls
             // Cleared each pass so stale NodeControls from an earlier template do not linger.
             _nodeControls.Clear();
 
+            if (NodeContainer != null)
+                NodeContainer.SelectionChanged -= NodeContainer_SelectionChanged;
             NodeContainer = GetTemplateChild(NodeContainerName) as ListBox;
             var convert = new NodeControlStyleConverter();
             if (NodeContainer != null)
             {
+                NodeContainer.SelectionChanged += NodeContainer_SelectionChanged;
                 // Items without a realized container, for example under virtualization, are
                 // skipped and get no wiring or style.
                 for (int i = 0; i < NodeContainer.Items.Count; i++)
