@@ -34,6 +34,7 @@ namespace CameraOffloadService.Metadata
         /// service stops.
         /// </summary>
         private CancellationTokenSource RetryPreDelayCancellationTokenSource { get; set; }
+        private readonly object retryPreDelayLock = new object();
         public IMetadataSetterEvents Events { get { return this; } }
 
         public event Action<MetadataEventArgs> MetadataSaved;
@@ -56,7 +57,10 @@ namespace CameraOffloadService.Metadata
 
         protected override bool ConcreteStart()
         {
-            RetryPreDelayCancellationTokenSource = new CancellationTokenSource();
+            lock (retryPreDelayLock)
+            {
+                RetryPreDelayCancellationTokenSource = new CancellationTokenSource();
+            }
             return true;
         }
 
@@ -64,8 +68,11 @@ namespace CameraOffloadService.Metadata
         {
             // Cancel before Dispose so pending retry delays wake up; the token is then unusable
             // until the next start creates a new source.
-            RetryPreDelayCancellationTokenSource.Cancel();
-            RetryPreDelayCancellationTokenSource.Dispose();
+            lock (retryPreDelayLock)
+            {
+                RetryPreDelayCancellationTokenSource.Cancel();
+                RetryPreDelayCancellationTokenSource.Dispose();
+            }
             return true;
         }
 
@@ -223,7 +230,7 @@ namespace CameraOffloadService.Metadata
                         MetadataSaveRetryNeeded?.Invoke((acquisitionRunModel, cameraOffloadJobModel, parameters.EntityType, parameters.EntityId));
                     }
                 })
-                .WithRetryPreDelay(Dependencies.TimingConfiguration.DMPRetryInternal, RetryPreDelayCancellationTokenSource.Token)
+                .WithRetryPreDelay(Dependencies.TimingConfiguration.DMPRetryInternal, GetRetryPreDelayToken())
                 .WithFailedAction(_ =>
                 {
                     Log.Warning(Resources.Messages.MetadataSetFailed.FormatInvariant(metadata.Length, parameters.EntityType, parameters.EntityId));
@@ -233,6 +240,24 @@ namespace CameraOffloadService.Metadata
                     }
                 })
                 .Execute();
+        }
+
+        /// <summary>
+        /// Returns the current retry delay token, or an already cancelled one once the source is disposed.
+        /// </summary>
+        private CancellationToken GetRetryPreDelayToken()
+        {
+            lock (retryPreDelayLock)
+            {
+                try
+                {
+                    return RetryPreDelayCancellationTokenSource.Token;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return new CancellationToken(true);
+                }
+            }
         }
 
         /// <summary>
