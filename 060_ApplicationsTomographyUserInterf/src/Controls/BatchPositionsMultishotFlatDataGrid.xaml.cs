@@ -231,7 +231,7 @@ namespace Applications.Tomography.UserInterfaceWpf.Controls
         /// </summary>
         private void UpdateSelectedItem()
         {
-            SelectedItem = ItemsSource
+            SelectedItem = ItemsSource?
                 .Cast<IBatchPositionExposureAreaDataModel>()
                 .FirstOrDefault(x =>
                     x.PositionDataModel == SelectedPosition
