@@ -24,10 +24,10 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto
         public bool IsCategorizationPending { get; set; }
         public bool IsCategorizationInProgress { get; set; }
         /// <summary>
-        /// Get-only with no initializer, so both lists stay null unless a constructor is added;
+        /// Both lists stay null unless assigned;
         /// callers must check for null.
         /// </summary>
-        public IList<NodeDto> NodeDtos { get; }
-        public IList<NodeCategoryDto> NodeCategoryDtos { get; }
+        public IList<NodeDto> NodeDtos { get; set; }
+        public IList<NodeCategoryDto> NodeCategoryDtos { get; set; }
     }
 }
