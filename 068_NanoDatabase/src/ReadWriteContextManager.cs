@@ -292,15 +292,20 @@ namespace Nano.Database
                 _shutdownEvent.Set();
                 _threadContext.Values.ToList().ForEach(t => t.WaitToShutdown());
 
-                databaseWriteAction.Invoke();
-
-                // Reset before new contexts are created so that contexts made afterwards do not
-                // see a stale shutdown signal.
-                _shutdownEvent.Reset();
-                // Old contexts stay shut down, so a fresh ThreadLocal is built; each reader thread
-                // lazily gets a new context on its next read. If the write action throws, this
-                // reset and recreation is skipped while the lock is still released.
-                _threadContext = CreateThreadLocalContexts();
+                try
+                {
+                    databaseWriteAction.Invoke();
+                }
+                finally
+                {
+                    // Reset before new contexts are created so that contexts made afterwards do not
+                    // see a stale shutdown signal.
+                    _shutdownEvent.Reset();
+                    // Old contexts stay shut down, so a fresh ThreadLocal is built; each reader thread
+                    // lazily gets a new context on its next read. If the write action throws, this
+                    // reset and recreation still runs before the lock is released.
+                    _threadContext = CreateThreadLocalContexts();
+                }
             }
         }
 
@@ -309,11 +314,12 @@ namespace Nano.Database
             ParticleWeightFactory particleWeightFactory,
             ref ConcurrentBag<ParticleSizeMetrics> newParticleSizeMetrics)
         {
-            // Lambdas cannot capture ref parameters, so the bags are copied to locals, passed by
-            // ref into the write, and copied back afterwards.
-            var grainsToWriteLocalCopy = grainsToWrite;
-            var particleMineralPropertiesLocalCopy = particleMineralProperties;
-            var newParticleSizeMetricsLocalCopy = newParticleSizeMetrics;
+            // Lambdas cannot capture ref parameters, so the caller's bags are swapped for empty
+            // ones, the taken bags are passed by ref into the write, and anything left unwritten
+            // is added back afterwards.
+            var grainsToWriteLocalCopy = Interlocked.Exchange(ref grainsToWrite, new ConcurrentBag<Grain>());
+            var particleMineralPropertiesLocalCopy = Interlocked.Exchange(ref particleMineralProperties, new ConcurrentBag<ParticleMineralProperty>());
+            var newParticleSizeMetricsLocalCopy = Interlocked.Exchange(ref newParticleSizeMetrics, new ConcurrentBag<ParticleSizeMetrics>());
 
             void BulkSaveAction()
             {
@@ -322,12 +328,11 @@ namespace Nano.Database
 
             ShutDownReadThreadsAndPerformWriteAction(BulkSaveAction);
 
-            // The save swaps each non-empty bag for a new empty one; writing the locals back hands
-            // the caller the fresh bags, so items added after the swap are kept for the next
-            // write.
-            grainsToWrite = grainsToWriteLocalCopy;
-            particleMineralProperties = particleMineralPropertiesLocalCopy;
-            newParticleSizeMetrics = newParticleSizeMetricsLocalCopy;
+            // Items the save did not take stay in the local bags; adding them back to the caller's
+            // bags keeps them, along with items added during the write, for the next write.
+            foreach (var g in grainsToWriteLocalCopy) grainsToWrite.Add(g);
+            foreach (var p in particleMineralPropertiesLocalCopy) particleMineralProperties.Add(p);
+            foreach (var m in newParticleSizeMetricsLocalCopy) newParticleSizeMetrics.Add(m);
         }
 
         /// <summary>
