@@ -63,8 +63,9 @@ namespace Core.Shared.DMPProxies.DMPv1.Models
                 case EntityTypes.Project: ProjectId = parentId; break;
                 case EntityTypes.Step: StepId = parentId; break;
                 case EntityTypes.Workflow: WorkflowId = parentId; break;
-                // Sample, Grid and all other types are rejected, although the model has SampleId
-                // and GridId.
+                case EntityTypes.Sample: SampleId = parentId; break;
+                case EntityTypes.Grid: GridId = parentId; break;
+                // All other types are rejected.
                 default: throw new System.ArgumentException("Invalid entity type");
             }
         }
