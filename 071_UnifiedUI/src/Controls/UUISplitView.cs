@@ -20,7 +20,7 @@ namespace UnifiedUI.Controls
 
         private void UUISplitView_Loaded(object sender, RoutedEventArgs e)
         {
-            CollapsePanel();
+            UpdateView(IsExpandedMode);
         }
 
         /// <summary>
@@ -40,8 +40,8 @@ namespace UnifiedUI.Controls
             if (Children != null)
                 Children.Insert(0, MainSplitItem);
 
-            // IsExpandedMode is read only here. If it becomes true later, the main item stays
-            // clickable and the collapsed MinWidth stays in place.
+            // Later changes to IsExpandedMode update the MinWidth and the main item click wiring
+            // in OnIsExpandedModeChanged.
             if (!IsExpandedMode)
             {
                 MinWidth = defaultItemSize;
@@ -83,22 +83,40 @@ namespace UnifiedUI.Controls
         }
 
         /// <summary>
-        /// The owner type given here is PopOverButton, not UUISplitView.
+        /// The owner type given here is UUISplitView.
         /// </summary>
         public static readonly DependencyProperty PanelPlacementProperty = DependencyProperty.Register("PanelPlacement",
-          typeof(PanelPlacementMode), typeof(PopOverButton), new PropertyMetadata(PanelPlacementMode.Right));
+          typeof(PanelPlacementMode), typeof(UUISplitView), new PropertyMetadata(PanelPlacementMode.Right));
         public PanelPlacementMode PanelPlacement
         {
             get { return (PanelPlacementMode)GetValue(PanelPlacementProperty); }
             set { SetValue(PanelPlacementProperty, value); }
         }
 
-        public static readonly DependencyProperty IsExpandedModeProperty = DependencyProperty.Register("IsExpandedMode", typeof(bool), typeof(UUISplitView), new PropertyMetadata(false));
+        public static readonly DependencyProperty IsExpandedModeProperty = DependencyProperty.Register("IsExpandedMode", typeof(bool), typeof(UUISplitView), new PropertyMetadata(false, OnIsExpandedModeChanged));
+
+        private static void OnIsExpandedModeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            UUISplitView view = (UUISplitView)d;
+            bool value = (bool)e.NewValue;
+            if (view.MainSplitItem != null)
+            {
+                view.MainSplitItem.Click -= view.MainSplitItem_Click;
+                if (value)
+                    view.ClearValue(MinWidthProperty);
+                else
+                {
+                    view.MinWidth = view.defaultItemSize;
+                    view.MainSplitItem.Click += view.MainSplitItem_Click;
+                }
+            }
+            view.UpdateView(value);
+        }
         public bool IsExpandedMode
         {
             get { return (bool)GetValue(IsExpandedModeProperty); }
-            // Callers that set IsExpandedMode through a binding or a style go through SetValue and
-            // skip UpdateView, so the panel is updated only when the CLR setter is called.
+            // Callers that set IsExpandedMode through a binding or a style go through SetValue;
+            // the property-changed callback updates the panel in that case.
             set
             {
                 SetValue(IsExpandedModeProperty, value);
