@@ -85,8 +85,8 @@ namespace Rendario.Applications.SAL.Alignments
         /// </summary>
         public void Reload()
         {
-            // A missing or unreadable file yields null, which is replaced by an empty table so
-            // that the lookups further down never see null.
+            // A missing file yields null, which is replaced by an empty table so that the lookups
+            // further down never see null. An unreadable file keeps the current table.
             magCalTable = GetDictionaryFromFile();
             if (magCalTable == null)
             {
@@ -253,9 +253,10 @@ namespace Rendario.Applications.SAL.Alignments
             }
             catch (Exception ex)
             {
-                // Any read or parse failure is logged and null is returned, which Reload turns
-                // into an empty table.
+                // Any read or parse failure is logged and the current in-memory table is returned,
+                // so Reload keeps it.
                 SalLogger.LogException(ex, "Cannot load mag cal correction values from disk.");
+                tableFromFile = magCalTable;
             }
             return tableFromFile;
         }
