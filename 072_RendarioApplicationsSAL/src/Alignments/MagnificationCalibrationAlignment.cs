@@ -177,14 +177,13 @@ namespace Rendario.Applications.SAL.Alignments
         }
 
         /// <summary>
-        /// Unlike LensCurrent, the getter does not check for a missing item, although the alias
-        /// list can return null for Focus.
+        /// Like LensCurrent, the getter returns null when the alias list has no item for Focus.
         /// </summary>
         public double? Focus
         {
             get
             {
-                return focus.Value;
+                return focus == null ? (double?)null : focus.Value;
             }
             set
             {
