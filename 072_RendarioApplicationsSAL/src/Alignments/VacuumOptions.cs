@@ -121,6 +121,18 @@ namespace Rendario.Applications.SAL.Alignments
             }
         }
 
+        /// <summary>
+        /// Blocks while the executed action is still startable; it returns once the subsystem is
+        /// busy or the cycle has already completed.
+        /// </summary>
+        void WaitWhileStartable(ObjectModelAction executed)
+        {
+            while (executed.IsStartable)
+            {
+                Sleeping.Sleep(1000);  //s
+            }
+        }
+
         void ThrowIfNotAvailable()
         {
             if (!IsAvailable)
@@ -161,7 +173,7 @@ namespace Rendario.Applications.SAL.Alignments
                     {
                         disableBufferCycle.Execute();
                         //don't know why, but the vacuum system blocks EnableCycle for a short while after disabling one
-                        WaitForBusy();   
+                        WaitWhileStartable(disableBufferCycle);
                         // The return value is ignored, so a 20 second timeout here does not raise
                         // an error.
                         WaitForOneActionStartable(20); 
@@ -194,7 +206,7 @@ namespace Rendario.Applications.SAL.Alignments
                     try
                     {
                         enableBufferCycle.Execute();
-                        WaitForBusy();   
+                        WaitWhileStartable(enableBufferCycle);
                         WaitForOneActionStartable(20); 
                     }
                     catch (Exception e)
