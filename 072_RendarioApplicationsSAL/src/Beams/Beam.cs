@@ -511,6 +511,14 @@ namespace Rendario.Applications.SAL.Beams
       else
       {
         DoSetBeamCurrent(beamCurrent);
+
+        if (hvWaitTime != null)
+        {
+          // a HV move has occured along with the beam current change, wait for the HV settling time
+          WaitSettlingTime((double) hvWaitTime);
+          // nullify HV wait time
+          hvWaitTime = null;
+        }
       }
     }
 
