@@ -345,8 +345,8 @@ namespace Rendario.Applications.SAL.Beams
                     lensLowerEnd = lensTargetV - lensUpperEnd;
                     lensHigherEnd = lensTargetV + lensUpperEnd;
                 }
-                //Log and throw after we tried 5 times.
-                if (tries == 5)
+                //Log and throw if still out of range after we tried 5 times.
+                if (tries == 5 && (source.LensC2Voltage.ActualValue < lensLowerEnd || source.LensC2Voltage.ActualValue > lensHigherEnd))
                 {
                     var s = "Could not get the LensC2Voltage(" + source.LensC2Voltage.ActualValue + ") to within the target range of: " +
                         lensLowerEnd + " < LensC2Voltage < " + lensHigherEnd;
