@@ -35,6 +35,7 @@ namespace Rendario.Applications.SAL.GasInjection
         private readonly OMObjectMultiGisPort objectModelMultiGisPort;
         private readonly OMObjectMultiGisGas[] gases;
         private readonly string application = string.Empty;
+        private readonly string portObjectModelName;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MultiGisPort"/> class.
@@ -44,6 +45,7 @@ namespace Rendario.Applications.SAL.GasInjection
             _sessionInfo = sessionInfo;
             application = appName;
             string objectModelName = "Instrument.MultiGIS.Port" + portNumber;
+            this.portObjectModelName = objectModelName;
             this.objectModelMultiGisPort = new OMObjectMultiGisPort(this._sessionInfo, objectModelName);
             // Only gases belonging to appName are wrapped. If the application has no gases the
             // array is empty, so waits pass at once and the Temperature property fails on
@@ -324,7 +326,9 @@ namespace Rendario.Applications.SAL.GasInjection
         {
             objectModelMultiGisPort.Application = gasApplication;
             this.VerifyGasDutyCycles();
-            OpenInternal();
+            OpenInternal(this.objectModelMultiGisPort.GetGasOMNamesInApplication(gasApplication)
+                .Select(gasName => new OMObjectMultiGisGas(this._sessionInfo, this.portObjectModelName + ".Gases." + gasName))
+                .ToArray());
         }
 
         /// <summary>
@@ -332,6 +336,11 @@ namespace Rendario.Applications.SAL.GasInjection
         /// opening are already checked.
         /// </summary>
         private void OpenInternal()
+        {
+            this.OpenInternal(this.gases);
+        }
+
+        private void OpenInternal(OMObjectMultiGisGas[] openingGases)
         {
             this.portIsOpenOrOpening = true;
             this.objectModelMultiGisPort.MultiGisGasesStateChanged += this.ObjectModelMultiGisPort_MultiGisGasesStateChanged;
@@ -341,14 +350,14 @@ namespace Rendario.Applications.SAL.GasInjection
 
             // If any gas fails to reach Injecting in time, an exception is thrown while the flag
             // and subscription stay in place. Call Close to undo them.
-            for (int i = 0; i < this.gases.Length; ++i)
+            for (int i = 0; i < openingGases.Length; ++i)
             {
-                MultiGisGasState singleGasState = this.gases[i].WaitForState(MultiGisGasState.Injecting, injectTimeoutMs);
+                MultiGisGasState singleGasState = openingGases[i].WaitForState(MultiGisGasState.Injecting, injectTimeoutMs);
                 if (singleGasState != MultiGisGasState.Injecting)
                 {
                     throw new SALGasInjectionException(string.Format(
                         "MultiGIS gas {0}is not injecting. Gas state = {1}",
-                        this.gases[i].Name,
+                        openingGases[i].Name,
                         singleGasState.ToString()));
                 }
             }
