@@ -61,11 +61,15 @@ namespace Rendario.Applications.SAL.GasInjection
                 catch (COMException e)
                 {
                     // A server timeout on insert counts as success. Any other COMException is
-                    // swallowed and the method returns false.
+                    // rethrown.
                     if (e.ErrorCode == SERVER_E_TIMEOUT)
                     {
                         needleInserted = true;
                         SalLogger.Log("Server reports GIS needle insert timeout (recoverable)");
+                    }
+                    else
+                    {
+                        throw;
                     }
                 }
                 catch (Exception)
@@ -100,8 +104,8 @@ namespace Rendario.Applications.SAL.GasInjection
                 }
                 catch (COMException e)
                 {
-                    // Unlike Insert, every COMException on retract is rethrown, and a timeout is
-                    // only logged first.
+                    // Unlike Insert, every COMException on retract is rethrown, including a timeout,
+                    // which is only logged first.
                     if (e.ErrorCode == SERVER_E_TIMEOUT)
                         SalLogger.Log("Server reports GIS needle retract timeout (recoverable)");
                     throw;

@@ -73,13 +73,16 @@ namespace Rendario.Applications.SAL.GasInjection
                 }
                 catch (System.Runtime.InteropServices.COMException saCe)
                 {
-                    // A server timeout counts as success; any other COM error is swallowed and the
-                    // method returns false.
+                    // A server timeout counts as success; any other COM error is rethrown.
                     if (saCe.ErrorCode == SERVER_E_TIMEOUT)
                     {
                         // ignore this error (this is a recoverable error situation)
                         SalLogger.Log("Server reports GIS needle insert timeout (recoverable)");
                         done = true;
+                    }
+                    else
+                    {
+                        throw;
                     }
                 }
                 catch (Exception)
