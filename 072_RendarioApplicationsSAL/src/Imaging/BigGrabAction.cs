@@ -775,8 +775,7 @@ namespace Rendario.Applications.SAL.Imaging
                 if (grabSettings.NumberOfFrames > 1)
                 {
                     // Without a reduced area, the full scan resolution is the frame size. With
-                    // one, the size comes from the first frame that was actually read, which
-                    // matches the device-adjusted area.
+                    // one, the size is the device-adjusted area reported during acquisition.
                     var size = new Size();
                     if (grabSettings.ReducedAreaRegion.IsEmpty)
                     {
@@ -785,8 +784,8 @@ namespace Rendario.Applications.SAL.Imaging
                     }
                     else
                     {
-                        size.Width = finalImage.Descriptor.Width;
-                        size.Height = finalImage.Descriptor.Height;
+                        size.Width = imageWidth;
+                        size.Height = imageHeight;
                     }
 
                     IIntegrationParameters parameters;
@@ -937,33 +936,6 @@ namespace Rendario.Applications.SAL.Imaging
             var acquisitionComplete = false;
             Exception integrationException = null;
             TImage finalImage = default;
-
-            //In the case of savign directly to file, we need to create a temp file so the image integration will use it
-            if (grabSettings is ImageGrabSettingsFile fileGrabSettings)
-            {
-                TempFilename = fileGrabSettings.FileName;
-            }
-
-
-            //Delete all files from temp folder
-            var fileName = Path.GetFileName(string.Format(TempFilename, "*"));
-            var tempDirectoryName = Path.GetDirectoryName(string.Format(TempFilename, 0));
-            var filesInDir = Directory.GetFiles(tempDirectoryName, fileName);
-
-            foreach (var file in filesInDir)
-            {
-                var fullFileName = Path.Combine(tempDirectoryName, file);
-                if (FileInUse(fullFileName) == false)
-                {
-                    File.Delete(fullFileName);
-                }
-            }
-
-            //Delete the Acquired Image stored for DCFI Processing
-            if (grabSettings.SaveDCFIFrameImages)
-            {
-                DeleteAcquiredFramesAfterTimeOut(grabSettings);
-            }
 
             Func<string, string, string> getTempFilename = (filename, suffix) => string.Format(TempFilename, filename);
 
@@ -1224,6 +1196,33 @@ namespace Rendario.Applications.SAL.Imaging
 
             try
             {
+                //In the case of savign directly to file, we need to create a temp file so the image integration will use it
+                if (grabSettings is ImageGrabSettingsFile fileGrabSettings)
+                {
+                    TempFilename = fileGrabSettings.FileName;
+                }
+
+
+                //Delete all files from temp folder
+                var fileName = Path.GetFileName(string.Format(TempFilename, "*"));
+                var tempDirectoryName = Path.GetDirectoryName(string.Format(TempFilename, 0));
+                var filesInDir = Directory.GetFiles(tempDirectoryName, fileName);
+
+                foreach (var file in filesInDir)
+                {
+                    var fullFileName = Path.Combine(tempDirectoryName, file);
+                    if (FileInUse(fullFileName) == false)
+                    {
+                        File.Delete(fullFileName);
+                    }
+                }
+
+                //Delete the Acquired Image stored for DCFI Processing
+                if (grabSettings.SaveDCFIFrameImages)
+                {
+                    DeleteAcquiredFramesAfterTimeOut(grabSettings);
+                }
+
                 bigSnapshotCtrl.InitServerConnection(instumentServer, System.Windows.Forms.Application.ProductName, "");
                 SalLogger.Log("Beginning frame acquisition");
 
@@ -1361,6 +1360,7 @@ namespace Rendario.Applications.SAL.Imaging
             var success = false;
             var retry = 0;
             var imageSize = new Size(grabSettings.ScanResolution.Width, grabSettings.ScanResolution.Height);
+            bigSnapshotCtrl.InitServerConnection(instumentServer, System.Windows.Forms.Application.ProductName, "");
             do
             {
                 try
@@ -1371,10 +1371,15 @@ namespace Rendario.Applications.SAL.Imaging
                     }
                     else
                     {
-                        // The image size here is the requested partial area. The device-adjusted
-                        // size is not queried in this method.
-                        imageSize = new Size(pixelReducedArea.Width, pixelReducedArea.Height);
+                        // The device may adjust the requested partial area, so the reported
+                        // size is used to read the image.
                         DoPartialSnapshot(grabSettings, currentFileName, pixelReducedArea.X, pixelReducedArea.Y, pixelReducedArea.Width, pixelReducedArea.Height);
+                        int x0 = pixelReducedArea.X;
+                        int y0 = pixelReducedArea.Y;
+                        int width = pixelReducedArea.Width;
+                        int height = pixelReducedArea.Height;
+                        GetActualPartialSnapshotSize(grabSettings.ScanResolution.Width, grabSettings.ScanResolution.Height, ref x0, ref y0, ref width, ref height);
+                        imageSize = new Size(width, height);
                     }
 
                     success = true;
@@ -1403,6 +1408,8 @@ namespace Rendario.Applications.SAL.Imaging
                 }
 
             } while (success == false && retry <= MaxRetries);
+
+            bigSnapshotCtrl.ReleaseServerConnection();
 
             var adornedImage = getFileImageAsAdornedBitmapSourceFunction(imageSize, currentFileName);
             SalLogger.Log("Bigsnap shot " + currentFileName + " Single Image acquired.");
