@@ -883,7 +883,7 @@ namespace Rendario.Applications.SAL.Imaging
             RenderingMode renderingMode, ElectronBeamLensMode lensMode)
         {
             this.ThrowIfBeamTypeIsNotValid(beamType);
-            var criteria = this.GetPresetSearchCriteria(detectorType, detectorMode, beamType, renderingMode);
+            var criteria = new SearchCriteria(beamType, detectorType, detectorMode, renderingMode, lensMode);
             return GetDetectorPresets(criteria);
         }
 

@@ -668,7 +668,7 @@ namespace Rendario.Applications.SAL.Imaging
         public Detector GetDetectorPresets(BeamType beamType, DetectorType detectorType, DetectorMode detectorMode, RenderingMode renderingMode, ElectronBeamLensMode lensMode)
         {
             ThrowIfBeamTypeIsNotValid(beamType);
-            SearchCriteria criteria = GetPresetSearchCriteria(detectorType, detectorMode, beamType, renderingMode);
+            SearchCriteria criteria = new SearchCriteria(beamType, detectorType, detectorMode, renderingMode, lensMode);
             return GetDetectorPresets(criteria);
         }
 
