@@ -79,6 +79,8 @@ namespace Rendario.Applications.SAL.Imaging
             ISALConfiguration configuration)
         {
             this.configuration = configuration;
+            this.internalDataSource = internalDataSource;
+            this.objectModelImageDataSource = objectModelImageDataSource;
             var grabFrameObjectName = string.Format("{0}.{1}", imageSourceObjectModelObjectName, grabFrameObjectModelName);
             BigGrabAction = new BigGrabAction(internalDataSource, internalDataSource.DataSourceIndex,
                 sessionInfo, grabFrameObjectName, configuration);
@@ -1657,13 +1659,15 @@ namespace Rendario.Applications.SAL.Imaging
 
             var bLockSession = grabSettings.LockSessionWhenAcquiringBigSnapshot;
             // Acquire image using double buffer grab from ScanEngine
+            var lockAcquired = false;
             try
             {
-                // Unlike the bitmap variant, this locks without checking IsLocked and always
-                // unlocks in finally, so a lock the caller already held is released here.
-                if (bLockSession)
+                // As in the bitmap variant, the session is locked only if nobody holds the lock
+                // yet, and only a lock taken here is released, so a caller's lock stays intact.
+                if (bLockSession && !Microscope.GetConnectionInterface().IsLocked)
                 {
                     Microscope.GetConnectionInterface().LockSession();
+                    lockAcquired = true;
                 }
 
                 // Grab the image
@@ -1707,7 +1711,7 @@ namespace Rendario.Applications.SAL.Imaging
             }
             finally
             {
-                if (bLockSession)
+                if (bLockSession && lockAcquired)
                 {
                     Microscope.GetConnectionInterface().UnlockSession();
                 }
@@ -1750,11 +1754,13 @@ namespace Rendario.Applications.SAL.Imaging
 
             var bLockSession = grabSettings.LockSessionWhenAcquiringBigSnapshot;
             // Acquire image using double buffer grab from ScanEngine
+            var lockAcquired = false;
             try
             {
-                if (bLockSession)
+                if (bLockSession && !Microscope.GetConnectionInterface().IsLocked)
                 {
                     Microscope.GetConnectionInterface().LockSession();
+                    lockAcquired = true;
                 }
 
                 // Grab the image and memento
@@ -1786,7 +1792,7 @@ namespace Rendario.Applications.SAL.Imaging
             }
             finally
             {
-                if (bLockSession)
+                if (bLockSession && lockAcquired)
                 {
                     Microscope.GetConnectionInterface().UnlockSession();
                 }
