@@ -275,13 +275,14 @@ namespace Rendario.Applications.SAL.Imaging
             Dictionary<IImageDataSource, DetectorType> dataSourcesAndDetectorTypes = new Dictionary<IImageDataSource, DetectorType>();
 
 
-            // In this branch no data source is added to the map, so the grab and the result
-            // dictionary both run over an empty set.
+            // In this branch a single data source is added to the map, keyed to the shadow
+            // detector type.
             if (isShadowAsMQ)
             {
                 // Uses a single image data source at the quad index of the mix settings,
                 // and attaches the detector configuration of the mix settings.
                 IImageDataSource ids = imageDataSourceManager.GetImageDataSource(imagingSourceType, (int)grabSettings.MixSettings.QuadIndex);
+                dataSourcesAndDetectorTypes.Add(ids, DetectorType.Shadow);
                 if (grabSettings.SetActiveBeamInQuad)
                 {
                     ids.SetActiveInQuad();
@@ -482,9 +483,9 @@ namespace Rendario.Applications.SAL.Imaging
                     output.Add(dataSource, adornedBitmapSource);
                     contexts.Add(dataSource, adornedImage.Context);
 
-                    // The frame lists start empty, so the first frame is held only in the output
-                    // map and is never integrated with the others.
-                    sourceframes.Add(dataSource, new List<IAdornedBitmapSource>());
+                    // The frame lists start with the first frame, so it is integrated with the
+                    // others.
+                    sourceframes.Add(dataSource, new List<IAdornedBitmapSource> { adornedBitmapSource });
                 }
 
                 // The loop runs NumberOfFrames-1 times; for example, 4 frames gives the first grab
@@ -509,8 +510,8 @@ namespace Rendario.Applications.SAL.Imaging
                 {
                     List<IAdornedBitmapSource> frameSeries = sourceframes[dataSource];
                     int n = frameSeries.Count();
-                    // First() throws when there are no extra frames, so this path needs
-                    // NumberOfFrames of at least 2; the callers make sure of this.
+                    // The series always holds the first frame, so First() has an element to
+                    // return.
                     IAdornedBitmapSource result = frameSeries.First();
                     for (int frame = 1; frame < n; frame++)
                     {
@@ -531,8 +532,7 @@ namespace Rendario.Applications.SAL.Imaging
                     {
                         rawImage = cvi.Conversions.Recode(rawImage, Reformat_Layout.eReformat_Bits, grabSettings.ColorDepth, RawImageEncoding.eMonochrome);
                     }
-                    // The metadata is marked as drift-corrected with the requested frame count;
-                    // the integrated series above holds one frame fewer.
+                    // The metadata is marked as drift-corrected with the requested frame count.
                     if (grabSettings.DciStrategy != DciStrategy.None)
                     {
                         output[dataSource].Metadata.BinaryResult.FilterType = Common.Metadata.FilterTypeValues.DriftCorrectedFrameIntegration;

@@ -472,10 +472,8 @@ namespace Rendario.Applications.SAL.Imaging
 
             if (Configuration.EnableDCFIWithCVL)
             {
-                // The CVL path skips the first frame and integrates only frames 2 to N. For
-                // example, NumberOfFrames 4 yields 3 frames, folded pairwise with running indices
-                // 1 and 2. It needs at least one later frame, because First() throws on an empty
-                // list.
+                // The CVL path integrates frames 1 to N, the first frame included, folded
+                // pairwise with running indices 1 to N-1.
                 var images = new Dictionary<IImageDataSource, List<IAdornedBitmapSource>>();
                 var rectVal = new Rectangle(0, 0, grabSettings.ScanResolution.Width, grabSettings.ScanResolution.Height);
                 var template = new Dictionary<IImageDataSource, AdornedBitmapSource>();
@@ -489,7 +487,7 @@ namespace Rendario.Applications.SAL.Imaging
 
                     template.Add(imageDataSource, t);
                     mementos.Add(imageDataSource, dci.Context);
-                    images.Add(imageDataSource, new List<IAdornedBitmapSource>());
+                    images.Add(imageDataSource, new List<IAdornedBitmapSource> { t });
                 }
 
                 for (int i = 1; i < grabSettings.NumberOfFrames; i++)
