@@ -183,9 +183,8 @@ namespace Rendario.Applications.SAL.Infrastructure
         }
 
         /// <summary>
-        /// Translates state notifications into the two wait signals. Cancelled and Failed only
-        /// signal if Executing was seen first, so such a state reported before execution leaves the
-        /// waiter blocked.
+        /// Translates state notifications into the two wait signals. Cancelled counts as success
+        /// only if Executing was seen first; otherwise it signals failure, as Failed always does.
         /// </summary>
         private void ExecuteAsynchronous_StateChanged(object sender, Rendario.EventArgs<Rendario.Applications.SAL.ActionState> arguments)
         {
@@ -208,18 +207,19 @@ namespace Rendario.Applications.SAL.Infrastructure
                         isExecuting = false;
                         actionSucceeded.Set();
                     }
-                    break;
-                
-                case Rendario.Applications.SAL.ActionState.Failed:
-                    if (isExecuting)
+                    else
                     {
-                        isExecuting = false;
                         actionFailed.Set();
                     }
                     break;
                 
-                // Any other state clears the flag, so a later Cancelled or Failed no longer
-                // signals the waiter.
+                case Rendario.Applications.SAL.ActionState.Failed:
+                    isExecuting = false;
+                    actionFailed.Set();
+                    break;
+                
+                // Any other state clears the flag, so a later Cancelled signals failure
+                // instead of success.
                 default:
                     isExecuting = false;
                     break;

@@ -75,9 +75,9 @@ namespace Rendario.Applications.SAL.Infrastructure
         }
 
         /// <summary>
-        /// Turns the state sequence into a success or failure signal. Waiting or Failed only counts
-        /// after Executing was seen, so a Waiting state seen before the action ran does not end the
-        /// wait early.
+        /// Turns the state sequence into a success or failure signal. Waiting only counts after
+        /// Executing was seen, so a Waiting state seen before the action ran does not end the wait
+        /// early; Failed always signals failure.
         /// </summary>
         private void ExecuteAsynchronous_StateChanged(object sender, EventArgs<ActionState> arguments)
         {
@@ -104,11 +104,8 @@ namespace Rendario.Applications.SAL.Infrastructure
                     break;
 
                 case ActionState.enActionFailed:
-                    if (isExecuting)
-                    {
-                        isExecuting = false;
-                        actionFailed.Set();
-                    }
+                    isExecuting = false;
+                    actionFailed.Set();
                     break;
 
                 // Any other state (Cancelled, Aborted, Unknown) clears the flag without
