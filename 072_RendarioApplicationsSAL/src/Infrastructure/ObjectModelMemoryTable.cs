@@ -62,11 +62,16 @@ namespace Rendario.Applications.SAL.Infrastructure
             try
             {
                 // Invoke wraps exceptions from the called method in TargetInvocationException, so
-                // the COMException catch below sees only errors raised by Invoke itself.
+                // the catch below takes the COMException from its InnerException.
                 load.Invoke(this.OMObject, null);
             }
-            catch (COMException e)
+            catch (TargetInvocationException tie)
             {
+                var e = tie.InnerException as COMException;
+                if (e == null)
+                {
+                    throw;
+                }
                 var ex = new SALException(
                     string.Format(
                         "Could not Load the memory table of: {0}. The error occurred was: {1}",
@@ -94,8 +99,13 @@ namespace Rendario.Applications.SAL.Infrastructure
                 // TargetInvocationException rather than COMException.
                 save.Invoke(this.OMObject, null);
             }
-            catch (COMException e)
+            catch (TargetInvocationException tie)
             {
+                var e = tie.InnerException as COMException;
+                if (e == null)
+                {
+                    throw;
+                }
                 var ex = new SALException(
                     string.Format(
                         "Could not Save the memory table of: {0}. The error occurred was: {1}",

@@ -55,11 +55,10 @@ namespace Rendario.Applications.SAL.Infrastructure
 			try
 			{
 				// Reflection wraps exceptions thrown by the invoked method in
-				// TargetInvocationException, so the catch below only sees a COMException raised
-				// directly by Invoke.
+				// TargetInvocationException, so the catch below takes the COMException from there.
 				load.Invoke(OMObject, null);
 			}
-			catch (System.Runtime.InteropServices.COMException e)
+			catch (TargetInvocationException tie) when (tie.InnerException is System.Runtime.InteropServices.COMException e)
 			{
 				SALException salException = new SALException(string.Format("Could not Load the memory table of: {0}. The error occurred was: {1}",
 					GetType().Name, e.Message), e);
@@ -82,7 +81,7 @@ namespace Rendario.Applications.SAL.Infrastructure
 			{
 				save.Invoke(OMObject,null);
 			}
-			catch (System.Runtime.InteropServices.COMException e)
+			catch (TargetInvocationException tie) when (tie.InnerException is System.Runtime.InteropServices.COMException e)
 			{
 				SALException salException = new SALException(string.Format("Could not Save the memory table of: {0}. The error occurred was: {1}",
 					GetType().Name, e.Message), e);
