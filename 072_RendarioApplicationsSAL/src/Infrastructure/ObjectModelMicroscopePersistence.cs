@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Rendario.XT.Common.gen;
 
@@ -49,6 +50,22 @@ namespace Rendario.Applications.SAL.Infrastructure
             }
         }
 
+        private void InvokeOnObject(MethodInfo method)
+        {
+            try
+            {
+                method.Invoke(OMObject, new object[] { path });
+            }
+            catch (TargetInvocationException e)
+            {
+                if (e.InnerException is COMException)
+                {
+                    ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                }
+                throw;
+            }
+        }
+
         /// <summary>
         /// Check if the method is available on the current XT version.
         /// </summary>
@@ -68,10 +85,10 @@ namespace Rendario.Applications.SAL.Infrastructure
             // ResetToDefault could not be found.
             if (clear == null) { throw new NotSupportedException(); }
             // MethodInfo.Invoke wraps exceptions from the target in TargetInvocationException, so
-            // this catch only sees a COMException that Invoke itself raises.
+            // a COMException from the target is unwrapped before it reaches this catch.
             try
             {
-                clear.Invoke(OMObject, new object[] { path });
+                InvokeOnObject(clear);
             }
             catch (COMException e)
             {
@@ -91,7 +108,7 @@ namespace Rendario.Applications.SAL.Infrastructure
             if (load == null) { throw new NotSupportedException(); }
             try
             {
-                load.Invoke(OMObject, new object[] { path });
+                InvokeOnObject(load);
             }
             catch (COMException e)
             {
@@ -111,7 +128,7 @@ namespace Rendario.Applications.SAL.Infrastructure
             if (save == null) { throw new NotSupportedException(); }
             try
             {
-                save.Invoke(OMObject, new object[] { path });
+                InvokeOnObject(save);
             }
             catch (COMException e)
             {

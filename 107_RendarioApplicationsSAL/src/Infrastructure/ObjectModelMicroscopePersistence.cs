@@ -77,11 +77,11 @@ namespace Rendario.Applications.SAL.Infrastructure
 
       try
       {
-        // Only a COMException is caught, so a fault inside the invoked method that arrives wrapped
-        // in a TargetInvocationException passes through untouched and unlogged.
+        // A COMException from the invoked method arrives wrapped in a TargetInvocationException;
+        // the catch takes it from there.
         clear.Invoke(this.OMObject, new object[] { pathway });
       }
-      catch (COMException e)
+      catch (TargetInvocationException tie) when (tie.InnerException is COMException e)
       {
         // The COM error is wrapped with the class name and logged before it is rethrown, so
         // callers catch SALException.
@@ -107,7 +107,7 @@ namespace Rendario.Applications.SAL.Infrastructure
         // Same as Clear(string), using the path stored at construction.
         clear.Invoke(this.OMObject, new object[] { this.path });
       }
-      catch (COMException e)
+      catch (TargetInvocationException tie) when (tie.InnerException is COMException e)
       {
         SALException retException = new SALException($"Could not clear the memory table of: {this.GetType().Name}. The error occurred was: {e.Message}", e);
         SalLogger.LogException(retException);
@@ -133,7 +133,7 @@ namespace Rendario.Applications.SAL.Infrastructure
         // parameter.
         load.Invoke(this.OMObject, new object[] { pathway });
       }
-      catch (COMException e)
+      catch (TargetInvocationException tie) when (tie.InnerException is COMException e)
       {
         SALException retException = new SALException($"Could not load the memory table of: {this.GetType().Name}. The error occurred was: {e.Message}", e);
         SalLogger.LogException(retException);
@@ -157,7 +157,7 @@ namespace Rendario.Applications.SAL.Infrastructure
         // Same as Load(string), using the path stored at construction.
         load.Invoke(this.OMObject, new object[] { this.path });
       }
-      catch (COMException e)
+      catch (TargetInvocationException tie) when (tie.InnerException is COMException e)
       {
         SALException retException = new SALException($"Could not load the memory table of: {this.GetType().Name}. The error occurred was: {e.Message}", e);
         SalLogger.LogException(retException);
@@ -182,7 +182,7 @@ namespace Rendario.Applications.SAL.Infrastructure
         // Only a COMException is wrapped and logged; other exceptions propagate unchanged.
         save.Invoke(this.OMObject, new object[] { pathway });
       }
-      catch (COMException e)
+      catch (TargetInvocationException tie) when (tie.InnerException is COMException e)
       {
         SALException retException = new SALException($"Could not save the memory table of: {this.GetType().Name}. The error occurred was: {e.Message}", e);
         SalLogger.LogException(retException);
@@ -206,7 +206,7 @@ namespace Rendario.Applications.SAL.Infrastructure
         // Same as Save(string), using the path stored at construction.
         save.Invoke(this.OMObject, new object[] { this.path });
       }
-      catch (COMException e)
+      catch (TargetInvocationException tie) when (tie.InnerException is COMException e)
       {
         SALException retException = new SALException("Could not save the memory table of: " + this.GetType().Name + ". The error occurred was: " + e.Message, e);
         SalLogger.LogException(retException);

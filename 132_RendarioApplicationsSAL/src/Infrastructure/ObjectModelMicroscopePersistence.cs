@@ -52,11 +52,11 @@ namespace Rendario.Applications.SAL.Infrastructure
 
 			try
 			{
-				// Only a COMException is wrapped and logged; other exceptions from Invoke, such as
-				// TargetInvocationException, pass through unchanged.
+				// A COMException from the invoked method, which arrives wrapped in a
+				// TargetInvocationException, is wrapped and logged; other exceptions pass through.
 				clear.Invoke(this.OMObject, new object[] {path});
 			}
-			catch (COMException e)
+			catch (TargetInvocationException tie) when (tie.InnerException is COMException e)
 			{
 				var exception = new SALException(
 					string.Format("Could not clear the memory table of: {0}. The error occurred was: {1}", GetType().Name,
@@ -77,7 +77,7 @@ namespace Rendario.Applications.SAL.Infrastructure
 			{
 				load.Invoke(OMObject, new object[]{path});
 			}
-			catch (COMException e)
+			catch (TargetInvocationException tie) when (tie.InnerException is COMException e)
 			{
 				var exception = new SALException(
 					string.Format("Could not load the memory table of: {0}. The error occurred was: {1}", GetType().Name,
@@ -98,7 +98,7 @@ namespace Rendario.Applications.SAL.Infrastructure
 			{
 				save.Invoke(OMObject, new object[] {path});
 			}
-			catch (COMException e)
+			catch (TargetInvocationException tie) when (tie.InnerException is COMException e)
 			{
 				var exception = new SALException(
 					string.Format("Could not save the memory table of: {0}. The error occurred was: {1}", GetType().Name,
