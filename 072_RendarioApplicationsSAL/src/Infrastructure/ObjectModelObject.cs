@@ -44,8 +44,8 @@ namespace Rendario.Applications.SAL.Infrastructure
         /// <param name="objectName">The unique object identification string</param>
         protected ObjectModelObject(object objectModelObject, string objectName)
         {
-            // A preset object is returned directly to MTA threads; STA threads still fetch their
-            // own through the session or object model.
+            // A preset object is returned directly to any thread, as there is no session or
+            // object model to fetch a per-thread object from.
             this.objectModelObject = objectModelObject;
             this.objectName = objectName;
         }
@@ -119,7 +119,11 @@ namespace Rendario.Applications.SAL.Infrastructure
                 else
                 {
                     // STA objects cannot be shared across apartments, so each STA thread gets its
-                    // own object from a per-thread map.
+                    // own object from a per-thread map, unless only a preset object is available.
+                    if (fw == null && objectModel == null)
+                    {
+                        return objectModelObject;
+                    }
                     return GetObjectForSTAThread(currentThread);
                 }
             }

@@ -102,6 +102,11 @@ namespace Rendario.Applications.SAL.Infrastructure
           }
           return objectModelObject;
         }
+        // A preset object has no session or object model to fetch a per-thread object from.
+        if (sessionInformation == null && objectModel == null)
+        {
+          return objectModelObject;
+        }
         return GetObjectForSTAThread(currentThread);
       }
     }
