@@ -34,6 +34,8 @@ namespace Rendario.XT.Instrument.gen
         public virtual extern ISlicerKnifeMoveStrategy DefaultStrategy { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 
         public virtual extern SlicerKnifeMoveVelocity[] AvailableMoveVelocities { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern event ISlicerAxisEvents_StateChangedEventHandler StateChanged;
+        public virtual extern event ISlicerAxisEvents_PositionChangedEventHandler PositionChanged;
     }
 
     /// <summary>

@@ -12,5 +12,7 @@ namespace Rendario.XT.Instrument.gen
     [ComVisible(false)]
     public interface ISlicerAxisEvents_Event
     {
+        event ISlicerAxisEvents_StateChangedEventHandler StateChanged;
+        event ISlicerAxisEvents_PositionChangedEventHandler PositionChanged;
     }
 }

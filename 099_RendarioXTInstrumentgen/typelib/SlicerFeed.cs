@@ -9,7 +9,7 @@ using Rendario.Imaging.gen;
 
 namespace Rendario.XT.Instrument.gen
 {
-    public interface SlicerFeed : ISlicerFeed
+    public interface SlicerFeed : ISlicerFeed, ISlicerAxisEvents_Event
     {
     }
 }

@@ -137,6 +137,8 @@ namespace Rendario.Applications.SAL.OptionalDevices
         public SlicerFeedOMWrapper(SessionInformation sessionInfo, string objectModelName) : base(sessionInfo, objectModelName)
         {
             xtFeed = GetOMObject<SlicerFeed>();
+            xtFeed.PositionChanged += XtFeedPositionChanged;
+            xtFeed.StateChanged += xtFeed_StateChanged;
         }
 
         public void Home()
@@ -280,6 +282,8 @@ namespace Rendario.Applications.SAL.OptionalDevices
         public SlicerKnifeOMWrapper(SessionInformation sessionInfo, string objectModelName) : base(sessionInfo, objectModelName)
         {
             xtKnife = GetOMObject<SlicerKnife>();
+            xtKnife.PositionChanged += XtKnifePositionChanged;
+            xtKnife.StateChanged += xtKnife_StateChanged;
         }
 
         public void Home()

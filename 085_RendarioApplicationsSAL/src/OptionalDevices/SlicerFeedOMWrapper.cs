@@ -18,6 +18,8 @@ namespace Rendario.Applications.SAL.OptionalDevices
         {
             // The typed object-model feed is fetched once and reused by every member.
             xtFeed = GetOMObject<XT.SlicerFeed>();
+            xtFeed.PositionChanged += XtFeedPositionChanged;
+            xtFeed.StateChanged += xtFeed_StateChanged;
         }
 
         public void Home()
