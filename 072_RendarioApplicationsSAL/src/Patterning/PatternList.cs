@@ -60,9 +60,12 @@ namespace Rendario.Applications.SAL.Patterning
 
         public IEnumerator GetEnumerator()
         {
-            // Returns the live list's enumerator without locking; changing the list during
-            // enumeration makes the enumerator throw.
-            return patterns.GetEnumerator();
+            // Returns an enumerator over a copy taken under the lock, so later changes to the
+            // list do not affect the enumeration.
+            lock (this)
+            {
+                return new List<IPattern>(patterns).GetEnumerator();
+            }
         }
     }
 }

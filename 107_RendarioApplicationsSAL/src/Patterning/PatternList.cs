@@ -63,7 +63,10 @@ namespace Rendario.Applications.SAL.Patterning
 
 	    public IEnumerator GetEnumerator()
 	    {
-		    return this.patterns.GetEnumerator();
+		    lock (this)
+		    {
+			    return new List<IPattern>(this.patterns).GetEnumerator();
+		    }
 	    }
     }
 }

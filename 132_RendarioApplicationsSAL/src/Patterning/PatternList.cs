@@ -6,8 +6,8 @@ using System.Linq;
 namespace Rendario.Applications.SAL.Patterning
 {
 	/// <summary>
-	/// Holds client-side patterns; Add and RemoveAll lock the instance, while Count and enumeration
-	/// read without locking.
+	/// Holds client-side patterns; Add, RemoveAll and enumeration lock the instance, while Count
+	/// reads without locking.
 	/// </summary>
 	class PatternList : IPatternList
 	{
@@ -57,8 +57,11 @@ namespace Rendario.Applications.SAL.Patterning
 
 		public IEnumerator GetEnumerator()
 		{
-			// The enumerator works on the live list, so an Add during enumeration makes it throw.
-			return patterns.GetEnumerator();
+			// The enumerator works on a copy taken under the lock, so a later Add does not affect it.
+			lock (this)
+			{
+				return new List<IPattern>(patterns).GetEnumerator();
+			}
 		}
 	}
 }

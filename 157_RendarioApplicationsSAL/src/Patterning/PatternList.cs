@@ -7,8 +7,8 @@ using System.Collections.Generic;
 namespace Rendario.Applications.SAL.Patterning
 {
     /// <summary>
-    /// Pattern collection guarded by locking on this instance for Add and RemoveAll; Count and the
-    /// enumerator read the list without taking that lock.
+    /// Pattern collection guarded by locking on this instance for Add, RemoveAll and the enumerator;
+    /// Count reads the list without taking that lock.
     /// </summary>
     internal class PatternList : IPatternList
     {
@@ -56,12 +56,15 @@ namespace Rendario.Applications.SAL.Patterning
         }
 
         /// <summary>
-        /// The enumerator walks the live list, so adding or clearing during enumeration makes it
-        /// throw.
+        /// The enumerator walks a copy taken under the lock, so adding or clearing during
+        /// enumeration does not affect it.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            return patterns.GetEnumerator();
+            lock (this)
+            {
+                return new List<IPattern>(patterns).GetEnumerator();
+            }
         }
     }
 }
