@@ -27,6 +27,7 @@ namespace Rendario.Applications.SAL.Patterning
 		protected Point<Length>? pitch = null;
 		private PolygonScanType? scanType = null;
 		private RectangularScanDirection? scanDirection = null;
+		private Point<Length>? cutEdgeOffset = null;
 
 		/// <summary>
 		/// Creates a new instance of the <see cref="PatternPolygon"/> class.
@@ -193,9 +194,10 @@ namespace Rendario.Applications.SAL.Patterning
 		/// <returns>The new copy of this pattern</returns>
 		public override object Clone()
 		{
-			// A memberwise copy shares the points list, so offsets applied to a clone also move
-			// the original.
-			return this.MemberwiseClone();
+			// The points list is copied so offsets applied to a clone do not move the original.
+			PatternPolygon clone = (PatternPolygon)this.MemberwiseClone();
+			clone.points = new List<Point<Length>>(points);
+			return clone;
 		}
 	
 		/// <summary>
@@ -265,13 +267,14 @@ namespace Rendario.Applications.SAL.Patterning
 
 
 			// apply cut-edge offsets to the pattern coordinates
+			cutEdgeOffset = null;
 			if (EnableCutEdgeOffsets)
 			{
 				var microscope = Microscope.GetMicroscopeInterface();
 				IAlignments alignments = ((IMicroscopeAlignments)microscope).Alignments;
 
 				// get the calibration (if available)
-				if (alignments != null && alignments.CutEdgeCalibration.IsAvailable)
+				if (alignments != null && CutEdgeAngle != null && alignments.CutEdgeCalibration.IsAvailable)
 				{
 					// get the angle offset between the calibration angle and the pattern angle
 					Angle angleOffset = CutEdgeAngle - microscope.Beams.IonBeam.ScanRotation.TargetValue;
@@ -297,24 +300,9 @@ namespace Rendario.Applications.SAL.Patterning
 						Length targetOffsetX = offset.Y * Math.Sin(CutEdgeAngle) + offset.X * Math.Cos(CutEdgeAngle);
 						Length targetOffsetY = offset.Y * Math.Cos(CutEdgeAngle) - offset.X * Math.Sin(CutEdgeAngle);
 
-						/* MTP-6884: if we are using a center point rather than raw points, then adjust center point by adding the offset
-						 * otherwise, just adjust the individual points */
-						if (CenterLocation.HasValue)
-						{
-							CenterLocation = new Point<Length>(CenterLocation.Value.X + targetOffsetX, CenterLocation.Value.Y + targetOffsetY);
-						}
-						else
-						{
-							// New points are built first and then written back into the same list,
-							// so the caller's list instance is kept rather than replaced.
-							var newPoints = Points.Select(point => new Point<Length>(point.X + targetOffsetX, point.Y + targetOffsetY)).ToList();
-
-							Points.Clear();
-							foreach (var newPoint in newPoints)
-							{
-								Points.Add(newPoint);
-							}
-						}
+						/* MTP-6884: the offset is kept separately and added to the points as they are sent,
+						 * whether a center point or raw points are used */
+						cutEdgeOffset = new Point<Length>(targetOffsetX, targetOffsetY);
 					}
 					else
 					{
@@ -363,7 +351,8 @@ namespace Rendario.Applications.SAL.Patterning
 				// server polygon starts with no points.
 				foreach (Point<Length> point in points)
 				{
-					System.Windows.Point serverPoint = (System.Windows.Point)point;
+					Point<Length> sentPoint = cutEdgeOffset.HasValue ? new Point<Length>(point.X + cutEdgeOffset.Value.X, point.Y + cutEdgeOffset.Value.Y) : point;
+					System.Windows.Point serverPoint = (System.Windows.Point)sentPoint;
 					patternPoints.Add(serverPoint.X, serverPoint.Y);
 				}
 

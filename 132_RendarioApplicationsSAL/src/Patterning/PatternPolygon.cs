@@ -12,7 +12,7 @@ namespace Rendario.Applications.SAL.Patterning
 {
     /// <summary>
     /// Polygon milling pattern. The caller's point list is kept by reference, so offsets applied
-    /// here change the list the caller passed in, and a Clone shares it.
+    /// here change the list the caller passed in; a Clone gets its own copy.
     /// </summary>
     internal class PatternPolygon : PatternShape, IPatternPolygon, IPattern, ICloneable, IEndpointDetectionPattern, IPolygonWithCutEdge, ICutEdgeApplication
     {
@@ -23,6 +23,7 @@ namespace Rendario.Applications.SAL.Patterning
         protected Point<Length>? pitch = null;
         private PolygonScanType? scanType = null;
         private RectangularScanDirection? scanDirection = null;
+        private Point<Length>? cutEdgeOffset = null;
 
         /// <summary>
         /// Cut edge offsets are taken from the microscope's cut-edge calibration and applied to the pattern
@@ -144,12 +145,14 @@ namespace Rendario.Applications.SAL.Patterning
         public double? LastLineMultiplier { get; set; }
 
         /// <summary>
-        /// MemberwiseClone is shallow: the clone and the original share the same Points list, so
-        /// AddOffset or a cut-edge shift on one moves both.
+        /// The points list is copied, so AddOffset or a cut-edge shift on the clone does not move
+        /// the original.
         /// </summary>
         public override System.Object Clone()
         {
-            return this.MemberwiseClone();
+            PatternPolygon clone = (PatternPolygon)this.MemberwiseClone();
+            clone.points = new List<Point<Length>>(points);
+            return clone;
         }
 
         /// <summary>
@@ -184,9 +187,8 @@ namespace Rendario.Applications.SAL.Patterning
         }
 
         /// <summary>
-        /// Sets the application and, when enabled, applies the cut-edge offset to local geometry
-        /// only. The shifted points or centre are sent to the server later, when
-        /// UpdateServerPatternAfterAddToServerList runs.
+        /// Sets the application and, when enabled, works out the cut-edge offset. It is added to
+        /// the points sent to the server later, when UpdateServerPatternAfterAddToServerList runs.
         /// </summary>
         public override void UpdateServerPatternBeforeAddToServerList(SDBPATTERNEXLIBLib.IPatternShapeEx serverPattern)
         {
@@ -218,8 +220,9 @@ namespace Rendario.Applications.SAL.Patterning
                 throw new SALPatterningException("Could not set pattern property, '" + propertyName + "', due to error: " + ex.Message, ex);
             }
 
-            // Calling this twice with offsets enabled shifts the geometry twice, because the
-            // offset is added to the already adjusted points or centre.
+            // The offset is kept apart from the points or centre, so calling this twice with
+            // offsets enabled does not shift the geometry twice.
+            cutEdgeOffset = null;
             if (EnableCutEdgeOffsets)
             {
                 IMicroscope microscope = Microscope.GetMicroscopeInterface();
@@ -228,7 +231,7 @@ namespace Rendario.Applications.SAL.Patterning
                 // is logged.
                 if (alignments != null)
                 {
-                    if (alignments.CutEdgeCalibration.IsAvailable)
+                    if (CutEdgeAngle != null && alignments.CutEdgeCalibration.IsAvailable)
                     {
                         // The calibration is looked up by the angle relative to the ion beam's
                         // current scan rotation, while the rotation below uses the absolute
@@ -251,26 +254,9 @@ namespace Rendario.Applications.SAL.Patterning
                             // becomes (0, -1).
                             Length xOffsetTransformed = offset.Y * Math.Sin((double)CutEdgeAngle) + offset.X * Math.Cos((double)CutEdgeAngle);
                             Length yOffsetTransformed = offset.Y * Math.Cos((double)CutEdgeAngle) - offset.X * Math.Sin((double)CutEdgeAngle);
-                            // When CenterLocation is set, only the centre moves.
-                            // UpdatePointWithNewLocation later re-centres the points on it, so the
-                            // shift still reaches the vertices.
-                            if (CenterLocation != null)
-                            {
-                                this.CenterLocation = new Point<Length>(CenterLocation.Value.X + xOffsetTransformed, CenterLocation.Value.Y + yOffsetTransformed);
-                            }
-                            else
-                            {
-                                // The list is rebuilt in place with Clear and Add rather than
-                                // replaced, so anyone holding a reference to Points sees the
-                                // shifted vertices.
-                                List<Point<Length>> adjustedPoints = (from point in Points
-                                                                      select new Point<Length>(point.X + xOffsetTransformed, point.Y + yOffsetTransformed)).ToList();
-                                Points.Clear();
-                                foreach (Point<Length> point in adjustedPoints)
-                                {
-                                    Points.Add(point);
-                                }
-                            }
+                            // The offset is kept separately and added to the points as they are
+                            // sent, whether a centre or raw points are used.
+                            cutEdgeOffset = new Point<Length>(xOffsetTransformed, yOffsetTransformed);
                         }
                         else
                         {
@@ -316,7 +302,7 @@ namespace Rendario.Applications.SAL.Patterning
                 xTInstrument.PatternPoints patternPoints = serverPolygonPattern.Points;
                 foreach (Point<Length> point in points)
                 {
-                    System.Windows.Point saveType = (System.Windows.Point)point;
+                    System.Windows.Point saveType = (System.Windows.Point)(cutEdgeOffset.HasValue ? new Point<Length>(point.X + cutEdgeOffset.Value.X, point.Y + cutEdgeOffset.Value.Y) : point);
                     patternPoints.Add(saveType.X, saveType.Y);
                 }
                 // propertyName is set before each write so that the wrapped exception names the

@@ -28,6 +28,7 @@ namespace Rendario.Applications.SAL.Patterning
 
         public bool EnableCutEdgeOffsets { get; set; }
         public Angle CutEdgeAngle { get; set; }
+        Point<Length>? cutEdgeOffset;
 
         PolygonScanType? scanType;
         public PolygonScanType? ScanType
@@ -101,12 +102,13 @@ namespace Rendario.Applications.SAL.Patterning
         public double? LastLineMultiplier { get; set; }
 
         /// <summary>
-        /// Shallow copy: the clone shares the points list with the original, so AddOffset on one
-        /// moves both.
+        /// The points list is copied, so AddOffset on the clone does not move the original.
         /// </summary>
         public override object Clone()
         {
-            return this.MemberwiseClone();
+            PatternPolygon clone = (PatternPolygon)this.MemberwiseClone();
+            clone.points = new List<Point<Length>>(points);
+            return clone;
         }
 
         /// <summary>
@@ -205,13 +207,14 @@ namespace Rendario.Applications.SAL.Patterning
 
             // Cut-edge offset shifts the pattern before it reaches the server; when calibration or
             // alignments are unavailable nothing moves.
+            cutEdgeOffset = null;
             if (EnableCutEdgeOffsets)
             {
                 IMicroscope microscope = Microscope.GetMicroscopeInterface();
                 IAlignments alignments = microscope.Alignments;
                 if (alignments != null)
                 {
-                    if (alignments.CutEdgeCalibration.IsAvailable)
+                    if (CutEdgeAngle != null && alignments.CutEdgeCalibration.IsAvailable)
                     {
                         // get the difference compared to the beam rotation
                         Angle difference = CutEdgeAngle - microscope.Beams.IonBeam.ScanRotation.TargetValue;
@@ -233,23 +236,9 @@ namespace Rendario.Applications.SAL.Patterning
                             // coordinates, e.g. offset (1,0) at 90° becomes (1,-1·1)=(≈0,-1)...
                             // i.e. newX = 0, newY = -1.
                             Length newY = offset.Y * Math.Cos(CutEdgeAngle) - offset.X * Math.Sin(CutEdgeAngle);
-                            // When a center location is set only the center shifts; the points are
-                            // moved to it later, after adding to the server list.
-                            if (CenterLocation != null)
-                            {
-                                CenterLocation = new Point<Length>(CenterLocation.Value.X + newX, CenterLocation.Value.Y + newY);
-                            }
-                            else
-                            {
-                                // New points are built first, then copied into the same list so
-                                // other holders of that list see the shift.
-                                List<Point<Length>> newPoints = Points.Select(point => new Point<Length>(point.X + newX, point.Y + newY)).ToList();
-                                Points.Clear();
-                                foreach (Point<Length> newPoint in newPoints)
-                                {
-                                    Points.Add(newPoint);
-                                }
-                            }
+                            // The offset is kept separately and added to the points as they are
+                            // sent, whether a center location or raw points are used.
+                            cutEdgeOffset = new Point<Length>(newX, newY);
                         }
                         else
                         {
@@ -288,7 +277,7 @@ namespace Rendario.Applications.SAL.Patterning
                 {
                     // Values are taken as plain doubles, so the server receives the numbers in the
                     // Length base unit.
-                    Point p = (Point)point;
+                    Point p = (Point)(cutEdgeOffset.HasValue ? new Point<Length>(point.X + cutEdgeOffset.Value.X, point.Y + cutEdgeOffset.Value.Y) : point);
                     localPoints.Add(p.X, p.Y);
                 }
 
