@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Metadata;
@@ -268,7 +269,7 @@ namespace Rendario.Applications.SAL.Patterning
             {
                 foreach (var dutyCycle in GasDutyCycles.GetValue())
                 {
-                    listgasDutyCycles.Add(string.Format("{0:0.00}", dutyCycle.Value.GetValue(PercentType.Percent)));
+                    listgasDutyCycles.Add(string.Format(CultureInfo.InvariantCulture, "{0:0.00}", dutyCycle.Value.GetValue(PercentType.Percent)));
                 }
                 // The format is the count, a colon, then percentages with two decimals separated
                 // by commas. For example, two cycles of 10% and 25% give "2:10.00, 25.00".

@@ -280,7 +280,7 @@ namespace Rendario.Applications.SAL.Patterning
             {
                 foreach (KeyValuePair<string, Percent> gasDutyCycles in GasDutyCycles.GetValue())
                 {
-                    gasDutyCycleList.Add(string.Format("{0:0.00}", gasDutyCycles.Value.GetValue(PercentType.Percentage)));
+                    gasDutyCycleList.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00}", gasDutyCycles.Value.GetValue(PercentType.Percentage)));
                 }
 
                 gasDutyCycleStr = string.Format("{0}:{1}", gasDutyCycleList.Count, string.Join(", ", gasDutyCycleList.ToArray()));
