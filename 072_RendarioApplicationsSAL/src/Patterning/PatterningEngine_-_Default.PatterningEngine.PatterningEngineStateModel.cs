@@ -151,6 +151,7 @@ namespace Rendario.Applications.SAL.Patterning
                     case PatterningState.Ready:
                         // Entering Ready also clears the server pattern list through the owner,
                         // even when the owner was asked to preserve the list.
+                        abortRequest = false;
                         owner.StopStateTracking();
                         owner.CleanupAfterExecution();
                         break;
@@ -284,8 +285,8 @@ namespace Rendario.Applications.SAL.Patterning
                         case PatterningState.Pausing:
                             {
                                 int i;
-                                // This loop holds the state lock, so no other thread can move the
-                                // model out of Pausing during it. It gives up after 3 × 300 ms.
+                                // This loop releases the state lock while it waits, so another
+                                // thread can move the model out of Pausing. It gives up after 3 × 300 ms.
                                 for (i = 0; i < 3; i++)
                                 {
                                     if (state == PatterningState.Paused)
@@ -294,7 +295,7 @@ namespace Rendario.Applications.SAL.Patterning
                                         break;
                                     }
 
-                                    Sleeping.Sleep(300);
+                                    Monitor.Wait(stateMachineAccessLock, 300);
                                 }
 
                                 if (i < 3)

@@ -1151,6 +1151,7 @@ namespace Rendario.Applications.SAL.Patterning
                     case PatterningState.Ready:
                         // Entering Ready stops state tracking and clears the server pattern list,
                         // on every path: success, failure and abort.
+                        abortRequest = false;
                         owner.StopStateTracking();
                         owner.CleanupAfterExecution();
                         break;
@@ -1305,9 +1306,9 @@ namespace Rendario.Applications.SAL.Patterning
                             break;
                         case PatterningState.Pausing:
                             {
-                                // Resume from Pausing checks up to three times, with a sleep
-                                // between checks, for the model to reach Paused, and throws
-                                // otherwise.
+                                // Resume from Pausing checks up to three times, waiting with the
+                                // state lock released between checks, for the model to reach
+                                // Paused, and throws otherwise.
                                 const int retries = 3;
                                 int i;
                                 for (i = 0; i < retries; ++i)
@@ -1317,7 +1318,7 @@ namespace Rendario.Applications.SAL.Patterning
                                         SetState(PatterningState.Resuming);
                                         break;
                                     }
-                                    Sleeping.Sleep(300, 477, "Resume", "d:\\snaps\\workspace\\s_Build-SalImplementation_master\\Sources\\Patterning\\PatterningEngineStateModel.cs");
+                                    Monitor.Wait(stateMachineAccessLock, 300);
                                 }
                                 if (i >= retries)
                                     throw new SALPatterningException("Failed to resume patterning from pausing state after " + retries + " delay attempts. Current state = " + state.ToString());
