@@ -794,13 +794,17 @@ namespace Rendario.Applications.SAL.Patterning
                             }
 
                             System.Windows.Point offset = configuration.GasInjectionSettings.GisSettings.GisOffsets[port.Name];
+                            PatternList offsetPatternList = new PatternList();
                             foreach (IPattern pattern in patternList)
                             {
-                                // The offset is added to the caller's pattern objects themselves,
-                                // so executing the same list again adds the offset a second time.
-                                pattern.AddOffset(new Length(offset.X), new Length(offset.Y));
+                                // The offset is added to copies of the caller's patterns, so
+                                // executing the same list again starts from the original positions.
+                                IPattern patternCopy = (IPattern)((Pattern)pattern).Clone();
+                                patternCopy.AddOffset(new Length(offset.X), new Length(offset.Y));
+                                offsetPatternList.Add(patternCopy);
                             }
 
+                            patternList = offsetPatternList;
                             break;
                         }
                     }

@@ -788,15 +788,17 @@ namespace Rendario.Applications.SAL.Patterning
                                 break;
                             }
 
-                            // The configured offset is added to every pattern in the caller's list
-                            // before upload, so those pattern objects carry the offset after this
-                            // call.
+                            // The configured offset is added to copies of the patterns in the caller's
+                            // list before upload, so those pattern objects keep their positions.
                             Point offset = configuration.GasInjectionSettings.GisSettings.GisOffsets[port.Name];
-
+                            PatternList offsetPatternList = new PatternList();
                             foreach(var pattern in patternList)
                             {
-                                pattern.AddOffset(new Length(offset.X), new Length(offset.Y));
+                                var patternCopy = (IPattern)((Pattern)pattern).Clone();
+                                patternCopy.AddOffset(new Length(offset.X), new Length(offset.Y));
+                                offsetPatternList.Add(patternCopy);
                             }
+                            patternList = offsetPatternList;
                             break;
                         }
                     }
