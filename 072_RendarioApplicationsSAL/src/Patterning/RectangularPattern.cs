@@ -144,11 +144,13 @@ namespace Rendario.Applications.SAL.Patterning
                 // Reverse of the getter. With rotation 0, top-left (-5, 2) and size 10×4, the
                 // center becomes (0,0). Size must be set first, because the offset uses the
                 // current size.
-                DoublePoint flippedRotatedTopLeft = new MatrixRotD( new Angle( (double)rotation, AngleUnit.Radian ).GetValue( AngleUnit.Degree ) ) * new DoublePoint( value.X, value.Y );
+                double topLeftX = value.X;
+                double topLeftY = value.Y;
 
-                double x = flippedRotatedTopLeft.X + Size.Width / 2;
-                double y = flippedRotatedTopLeft.Y - Size.Height / 2;
-                centerLocation = new Point<Length>( new Length( x ), new Length( y ) );
+                double x = topLeftX + Size.Width / 2;
+                double y = topLeftY - Size.Height / 2;
+                DoublePoint flippedRotatedCenter = new MatrixRotD( -new Angle( (double)rotation, AngleUnit.Radian ).GetValue( AngleUnit.Degree ) ) * new DoublePoint( x, y );
+                centerLocation = new Point<Length>( new Length( flippedRotatedCenter.X ), new Length( flippedRotatedCenter.Y ) );
             }
         }
 

@@ -77,8 +77,8 @@ namespace Rendario.Applications.SAL.Patterning
             get
             {
 	            // The getter rotates the center first and then applies the half-size offset. The
-	            // setter applies the rotation in the same direction, not the inverse, so a round
-	            // trip reproduces the center only when the rotation is zero. For example, at zero
+	            // setter removes the offset and applies the inverse rotation, so a round trip
+	            // reproduces the center. For example, at zero
 	            // rotation with a center of (0,0) and a 2x2 size, the getter gives (-1,1) and the
 	            // setter maps that back to (0,0).
 	            var rotationPoint = (MatrixD)new MatrixRotD(this.rotation.GetValue(AngleUnit.Radian))*new DoublePoint(centerLocation.X, centerLocation.Y);
@@ -89,11 +89,11 @@ namespace Rendario.Applications.SAL.Patterning
             }
             set
             {
-	            var rotationMatrix = (MatrixD)new MatrixRotD(rotation.GetValue(AngleUnit.Radian));
-	            var rotationPoint = rotationMatrix*new DoublePoint(value.X, value.Y);
-                var xLocation = rotationPoint.X + size.Width / 2;
-                var yLocation = rotationPoint.Y - size.Height / 2;
-                centerLocation = new Point<Length>(new Length(xLocation), new Length(yLocation));
+	            var rotationMatrix = (MatrixD)new MatrixRotD(-rotation.GetValue(AngleUnit.Radian));
+                var xLocation = value.X + size.Width / 2;
+                var yLocation = value.Y - size.Height / 2;
+	            var rotationPoint = rotationMatrix*new DoublePoint(xLocation, yLocation);
+                centerLocation = new Point<Length>(new Length(rotationPoint.X), new Length(rotationPoint.Y));
             }
         }
 

@@ -98,16 +98,16 @@ namespace Rendario.Applications.SAL.Patterning
 
             set 
             {
-                MatrixD transformMatrix = new MatrixRotD(rotation.GetValue(AngleUnit.Degree));
+                MatrixD transformMatrix = new MatrixRotD(-rotation.GetValue(AngleUnit.Degree));
 
-                // The setter rotates the given point by the same matrix and adds the half size
-                // back, the inverse steps of the getter only at zero rotation.
-                DoublePoint topLeft = transformMatrix * new DoublePoint(value.X.Value, value.Y.Value);
+                // The setter adds the half size back and rotates by the inverse matrix, the
+                // inverse steps of the getter.
+                double x = value.X.Value + size.Width.Value / 2.0;
+                double y = value.Y.Value - size.Height.Value / 2.0;
 
-                double x = topLeft.X + size.Width.Value / 2.0;
-                double y = topLeft.Y - size.Height.Value / 2.0;
+                DoublePoint center = transformMatrix * new DoublePoint(x, y);
 
-                centerLocation = new Point<Length>(new Length(x), new Length(y)); 
+                centerLocation = new Point<Length>(new Length(center.X), new Length(center.Y)); 
             }
         }
 
