@@ -147,15 +147,13 @@ namespace Rendario.Applications.SAL.Positioning
         internal void TiltEucentric(Angle tiltAngle, PositioningMoveMode positioningMoveMode)
         {
             // Holds the flag value to restore afterwards. It stays false when the parameter is
-            // unavailable or already true.
+            // unavailable.
             bool eucentricMode = false;
             if (objectModelPosEucentricTiltZ.IsAvailable)
             {
-                if (!objectModelPosEucentricTiltZ.ActualValue)
+                eucentricMode = objectModelPosEucentricTiltZ.ActualValue;
+                if (!eucentricMode)
                 {
-                    // This branch only runs when ActualValue is false, so the value saved here is
-                    // always false.
-                    eucentricMode = objectModelPosEucentricTiltZ.ActualValue;
                     objectModelPosEucentricTiltZ.ActualValue = true;
                 }
             }
@@ -167,8 +165,8 @@ namespace Rendario.Applications.SAL.Positioning
             CurrentBeamPositioning.MoveToPosition(requestedTilt, PositioningCoordinateSystem.Raw, positioningMoveMode,
                 PositioningRangeAdjustmentMode.Axes, Position.Empty, PositioningSettlingTimeUsageMode.Axes);
 
-            // Restores the saved value. When the flag was already true, eucentricMode is still
-            // false, so the flag ends up false after the move.
+            // Restores the saved value. When the flag was already true, it stays true after the
+            // move.
             if (objectModelPosEucentricTiltZ.IsAvailable && objectModelPosEucentricTiltZ.ActualValue != eucentricMode)
             {
                 objectModelPosEucentricTiltZ.ActualValue = eucentricMode;
