@@ -118,8 +118,7 @@ namespace Rendario.Applications.SAL.Positioning
             // Starts as All so it has a value in every path, although a successful attempt always
             // overwrites it.
             Rendario.Applications.SAL.StageAxisMask moved = Rendario.Applications.SAL.StageAxisMask.All;
-            // Stays default (no axes) when there is no precision check. In that case the settling
-            // difference has no AT and no settling wait happens.
+            // Stays default (no axes) until the stage position is read back after the move.
             Rendario.Applications.SAL.Position reached = default;
 
             do
@@ -174,6 +173,10 @@ namespace Rendario.Applications.SAL.Positioning
 
             // Settling time depends on how far the tilt actually moved, measured from the position
             // before the move to where the stage arrived.
+            if (precisionThreshold == Rendario.Applications.SAL.Position.Empty)
+            {
+                reached = GetPosition(coordinateSystem);
+            }
             WaitMotionSettlingPeriod(Substract(reached, currentPosition));
             return moved;
         }
