@@ -59,12 +59,11 @@ namespace Rendario.Applications.SAL.Positioning
         }
 
         /// <summary>
-        /// This casts to the electron beam interface, so it needs the server object to implement
-        /// that interface too.
+        /// Resets the beam shift through the infrared beam interface.
         /// </summary>
         public void ResetBeamShift(bool compensate)
         {
-            ((IDBElectronBeamPositioning)OMObject).ResetBeamShift(compensate);
+            ((IDBInfraRedBeamPositioning)OMObject).ResetBeamShift(compensate);
         }
     }
 }

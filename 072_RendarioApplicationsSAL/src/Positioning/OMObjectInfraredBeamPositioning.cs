@@ -74,7 +74,7 @@ namespace Rendario.Applications.SAL.Positioning
         /// <param name="compensate">Defines, wether the last image shift after DONE reset is maintained or not.</param>
         public void ResetBeamShift(bool compensate)
         {
-            ((IDBElectronBeamPositioning)OMObject).ResetBeamShift(compensate);
+            ((IDBInfraRedBeamPositioning)OMObject).ResetBeamShift(compensate);
         }
     }
 }

@@ -89,7 +89,7 @@ namespace Rendario.Applications.SAL.Positioning
         /// <param name="compensate">if set to <c>true</c> [compensate].</param>
         public void ResetBeamShift(bool compensate)
         {
-            ((IDBElectronBeamPositioning)OMObject).ResetBeamShift(compensate);
+            ((IDBInfraRedBeamPositioning)OMObject).ResetBeamShift(compensate);
         }
     }
 }
