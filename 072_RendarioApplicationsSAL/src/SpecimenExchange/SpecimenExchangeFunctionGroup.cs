@@ -21,7 +21,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         private const string LoadLockObjectModelName = "Instrument.Options.LoadLock";
         private const string HolderObjectModelName = "Instrument.SpecimenExchange.Holder";
         private const string SpecimenRadiusObjectModelName = "Instrument.Alignments.Exchange.SpecimenRadius";
-        private const string IsSampleExchangingObjectModelName = "Instument.SpecimenExchange.IsSampleExchanging";
+        private const string IsSampleExchangingObjectModelName = "Instrument.SpecimenExchange.IsSampleExchanging";
         private const string SdbSampleObjectModelName = "Instrument.SpecimenExchange.Samples";
 
         private List<IExchangeDevice> exchangeDevices = new List<IExchangeDevice>();

@@ -42,7 +42,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         /// This object model name is spelled differently from the other names here, and it is used
         /// exactly as written.
         /// </summary>
-        private const string IsSampleExchangingObjectModelName = "Instument.SpecimenExchange.IsSampleExchanging";
+        private const string IsSampleExchangingObjectModelName = "Instrument.SpecimenExchange.IsSampleExchanging";
 
         private const string SdbSampleObjectModelName = "Instrument.SpecimenExchange.Samples";
 
