@@ -69,7 +69,16 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         public SizeF GetBeamTiltVector(MicroscopeImagingContext context)
         {
             Matrix2x2 matrix;
-            using (var key = GetFocusStigmatorRegistryKey(context, false))
+            RegistryKey key;
+            try
+            {
+                key = GetFocusStigmatorRegistryKey(context, false);
+            }
+            catch (CalibrationsAccessException)
+            {
+                return new SizeF((float)GetDefaultBeamTiltStep(context), 0);
+            }
+            using (key)
             {
                 try
                 {
