@@ -671,11 +671,12 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// <returns>binning from camera</returns>
         private static Point GetCameraBinningFromImage(MicroscopeImage image)
         {
-            // Diffraction takes binning from the camera, and STEM derives it from the scan
+            // TEM and diffraction take binning from the camera, and STEM derives it from the scan
             // resolution. Any other operating mode throws.
             var result = new Point(0, 0);
             switch (image.MicroscopeData.Optics.ColumnOperatingMode)
             {
+                case ColumnOperatingMode.Tem:
                 case ColumnOperatingMode.Diffraction:
                     result = image.MicroscopeData.Acquisition.Camera.Binning;
                     break;
