@@ -85,9 +85,8 @@ namespace Rendario.Applications.Common.CalibrationsAccess
             {
                 throw new ArgumentOutOfRangeException("Beam Radius Calibration applies only to Imaging mode");
             }
-            // An absolute value is never negative, so this check never throws. A zero aperture
-            // therefore reaches the divisions further on.
-            if (Math.Abs(context.C2ApertureSize) < 0)
+            // A zero aperture would break the divisions further on, so it is rejected here.
+            if (Math.Abs(context.C2ApertureSize) == 0)
             {
                 throw new CalibrationsAccessException("C2 Aperture Size cannot be zero.");
             }
@@ -274,9 +273,9 @@ namespace Rendario.Applications.Common.CalibrationsAccess
                 {
                     // If the key is missing, GetBeamDiameterRegistryKey has already thrown, and
                     // the catch below returns false.
-                    if (key != null)
+                    if (key == null)
                     {
-                        isCalibrated = true;
+                        return false;
                     }
                     var x = (string[])key.GetValue(RegKeyIntensity);
                     var y = (string[])key.GetValue(RegKeyBeamRadius);
