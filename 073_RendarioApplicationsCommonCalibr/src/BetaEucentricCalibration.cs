@@ -90,7 +90,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
                 {
                     if (key != null)
                     {
-                        isCalibrated = true;
+                        isCalibrated = false;
                     }
                     var betaCal = (string)key.GetValue(RegKeyBetaCalibration);
                     var alphaCal = (string)key.GetValue(RegKeyAlphaCalibration);
