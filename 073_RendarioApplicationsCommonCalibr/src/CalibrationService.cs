@@ -184,7 +184,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
                     return new StemDetectorCalibration();
                 }
 
-                ThrowIfMissing(_injectedCalibrationService.BeamRadiusCalibration);
+                ThrowIfMissing(_injectedCalibrationService.StemDetectorCalibration);
                 return _injectedCalibrationService.StemDetectorCalibration;
             }
         }
@@ -198,7 +198,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
                     return new BetaEucentricCalibration();
                 }
 
-                ThrowIfMissing(_injectedCalibrationService.BeamRadiusCalibration);
+                ThrowIfMissing(_injectedCalibrationService.BetaEucentricCalibration);
                 return _injectedCalibrationService.BetaEucentricCalibration;
             }
         }
