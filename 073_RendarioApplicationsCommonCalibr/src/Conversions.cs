@@ -139,7 +139,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
             }
             else if (calgetterMagMode == (int)ModeTypes.MICROPROBE_HOLOGRAPHY_UNDEFINEDPROBE)
             {
-                mode = OpticalMode.Preln;
+                mode = OpticalMode.Holography;
                 subMode = OpticalSubMode.Nonspecific;
             }
             else if (calgetterMagMode == (int)ModeTypes.MICROPROBE_HOLOGRAPHY_NANOPROBE)
