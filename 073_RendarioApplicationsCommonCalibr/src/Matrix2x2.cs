@@ -41,10 +41,18 @@ namespace Rendario.Applications.Common.CalibrationsAccess
 			double d = Math.Sqrt(4 * m.xy * m.yx + Math.Pow(m.xx - m.yy, 2));
 			eigenvalue1 = 0.5 * (m.xx + m.yy - d);
 			eigenvalue2 = 0.5 * (m.xx + m.yy + d);
-			// A zero vector (for example a diagonal matrix with xy = 0) divides by a zero norm
-			// below and gives NaN components.
+			// A zero vector (for example a diagonal matrix with xy = 0) is replaced by one taken
+			// from the other row, or by a unit axis when the matrix is a multiple of the identity.
 			evec1 = new PointD(m.xx - m.yy - d, 2 * m.xy);
 			evec2 = new PointD(m.xx - m.yy + d, 2 * m.xy);
+			if (evec1.X == 0 && evec1.Y == 0)
+				evec1 = new PointD(2 * m.yx, m.yy - m.xx - d);
+			if (evec1.X == 0 && evec1.Y == 0)
+				evec1 = new PointD(1.0, 0.0);
+			if (evec2.X == 0 && evec2.Y == 0)
+				evec2 = new PointD(2 * m.yx, m.yy - m.xx + d);
+			if (evec2.X == 0 && evec2.Y == 0)
+				evec2 = new PointD(0.0, 1.0);
 			// After this swap, eigenvalue1 is always the one with the larger magnitude, and evec1
 			// stays paired with it.
 			if (Math.Abs(eigenvalue1) < Math.Abs(eigenvalue2))
