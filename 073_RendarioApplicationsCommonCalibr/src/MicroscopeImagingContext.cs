@@ -214,7 +214,10 @@ namespace Rendario.Applications.Common.CalibrationsAccess
 			}
 			// In diffraction mode, the camera length is snapped to the nearest value in the
 			// instrument's list.
-			context.CameraLengthIndex = FindCameraLengthIndex(optics.Cameralength);
+			if (context.ProjectorMode == ProjectionMode.Diffraction)
+			{
+				context.CameraLengthIndex = FindCameraLengthIndex(optics.Cameralength);
+			}
 			return context;
 		}
 
