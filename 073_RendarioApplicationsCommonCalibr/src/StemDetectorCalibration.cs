@@ -35,7 +35,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
                 {
                     if (key != null)
                     {
-                        result = true;
+                        result = false;
                     }
 
                     var detectorPinCenterX = (string)key.GetValue(RegKeyDetectorPositionX);
