@@ -38,6 +38,11 @@ public class ScrollParentWhenAtMaxBehavior : Behavior<FrameworkElement>
     {
         // Takes the first ScrollViewer found depth-first in the frame's visual tree.
         var scrollViewer = GetVisualChild<ScrollViewer>(AssociatedObject);
+        if (scrollViewer == null)
+        {
+            return;
+        }
+
         var offset = scrollViewer.ContentVerticalOffset;
 
         // we're not at max (going down) or min (going up)
