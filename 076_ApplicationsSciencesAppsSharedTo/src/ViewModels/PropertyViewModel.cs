@@ -26,10 +26,10 @@ namespace Applications.SciencesAppsShared.Tools.UserInterfaceWpf.ViewModels
         }
 
         /// <summary>
-        /// Throws when Value is null; reflected properties holding null will fail when the view
-        /// reads this.
+        /// Returns an empty string when Value is null, so reflected properties holding null display
+        /// as empty.
         /// </summary>
-        public string ValueAsString => Value.ToString();
+        public string ValueAsString => Value?.ToString() ?? string.Empty;
 
         public string Name
         {
