@@ -63,8 +63,8 @@ public sealed class TemUtilsViewModel : ActiveAwareViewModelBase
         OnDispose(
             () =>
             {
-                _memoryStream?.TryDispose();
                 _package?.Close();
+                _memoryStream?.TryDispose();
             });
     }
 
@@ -209,7 +209,7 @@ public sealed class TemUtilsViewModel : ActiveAwareViewModelBase
             await Task.Run(
                 () =>
                 {
-                    var process = Process.Start(uri.AbsoluteUri);
+                    var process = Process.Start(new ProcessStartInfo(uri.AbsoluteUri) { UseShellExecute = true });
 
                     if (process == null)
                     {
