@@ -15,10 +15,9 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Controls
     public class CircleControl : Control
     {
         /// <summary>
-        /// The field is static, so every CircleControl instance shares the ellipse from the
-        /// template applied most recently.
+        /// The ellipse from this control's own applied template.
         /// </summary>
-        private static Ellipse circleShape;
+        private Ellipse circleShape;
         private Canvas circleCanvas;
         private Image imageControl;
 
@@ -55,7 +54,8 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Controls
         {
             // Before layout has run the image has zero size; skipping the update then also avoids
             // dividing by zero when computing the proportion.
-            if (imageControl.ActualWidth > 0
+            if (imageControl != null
+                && imageControl.ActualWidth > 0
                 && imageControl.ActualHeight > 0)
             {
                 // X takes half the canvas height and Y half the width; the pair is used crossed
