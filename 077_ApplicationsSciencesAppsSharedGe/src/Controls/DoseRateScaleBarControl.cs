@@ -291,6 +291,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Controls
             }
 
             this._thumbRectangleShape = thumbShape;
+            DoseRateScaleUpdated(this, default(DependencyPropertyChangedEventArgs));
 
             Canvas scaleCanvas = this.GetTemplateChild("RectangleCanvas") as Canvas;
             if (scaleCanvas == null)
@@ -465,9 +466,8 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Controls
                 return;
             }
 
-            // A value change before the template is applied is ignored, and nothing recomputes it
-            // after OnApplyTemplate. The thumb stays unplaced until another value or range
-            // changes.
+            // A value change before the template is applied is ignored here; OnApplyTemplate
+            // recomputes the scale bar and thumb once the thumb is available.
             if (control._thumbRectangleShape == null)
             {
                 return;
