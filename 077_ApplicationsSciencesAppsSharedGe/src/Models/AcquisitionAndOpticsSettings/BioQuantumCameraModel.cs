@@ -143,7 +143,9 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.Acq
                 {
                     // The fraction count is re-applied because the frame count it is split over
                     // may have changed.
-                    HandleNumberOfFractionsChange(NumberOfFractions.Value);
+                    var revisedFractions = ReviseNumberOfFractions(NumberOfFractions.Value);
+                    FractionationHelpers.SetNumberOfFractionsToSetting(StatusUpdateService, CameraDetector, AcquisitionObject, CameraSpecificInput, revisedFractions, NumberOfFrames);
+                    ConfigRepository.Save();
                     OnCameraSettingValueRevised(nameof(NumberOfFractions));
                 }
             }
