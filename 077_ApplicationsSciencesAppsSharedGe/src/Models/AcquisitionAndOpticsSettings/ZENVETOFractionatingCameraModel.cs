@@ -129,7 +129,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.Acq
         {
             get
             {
-                return SupportedCameraModeListWithoutCounted;
+                return LinearModeNotSupportedForCurrentPreset ? SupportedCameraModeListWithoutLinear : CameraDetector.SupportsCounting ? SupportedCameraModeList : SupportedCameraModeListWithoutCounted;
             }
         }
         public virtual IReadOnlyCollection<FractionsEnum> AvailableFractionsType { get; }
@@ -262,7 +262,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.Acq
         }
 
         /// <summary>
-        /// A null rate just clears it. When exposure leads and a dose is already known, the
+        /// A null rate just clears it. When dose leads and a dose is already known, the
         /// exposure is rederived from that dose. In every other case the dose is recomputed from
         /// the current exposure.
         /// </summary>
@@ -272,7 +272,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.Acq
 
             if (MeasuredDoseRate == null) return;
 
-            if (CurrentDoseCalculationLeader == DoseCalculationLeader.ExposureTime)
+            if (CurrentDoseCalculationLeader == DoseCalculationLeader.Dose)
             {
                 if (Dose != null)
                 {
