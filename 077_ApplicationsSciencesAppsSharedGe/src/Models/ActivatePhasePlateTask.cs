@@ -276,6 +276,8 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
                     // OnBackgroundActionCompleted.
                     StatusUpdateService.ReportError("Phase Plate Activation Failed", null, true);
                     Log.Developer2.Error("Phase Plate Activation failed: {0}", ex);
+                    backgroundTaskRunner.TaskCompleted -= BackgroundTaskRunnerTaskCompleted;
+                    instrumentLock.Release();
                 }
             }
             else
