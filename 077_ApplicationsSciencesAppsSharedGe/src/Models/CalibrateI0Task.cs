@@ -83,8 +83,8 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
             AcquireImageTaskFactory = acquireImageTaskFactory ?? throw new ArgumentNullException(nameof(acquireImageTaskFactory));
             ImageData = ImageDataModelFactory.CreateImageDataModel();
             StagePosition = StagePositionDataModelFactory.Create(ImageData);
-            // This lock is taken in StartI0Measurement and released only by
-            // BackgroundTaskRunnerTaskCompleted.
+            // This lock is taken in StartI0Measurement and released by
+            // BackgroundTaskRunnerTaskCompleted, or by Dispose while a task is still running.
             _instrumentLock = new InstrumentLock(InstrumentLockService, false);
             _backgroundTaskRunner = new BackgroundTaskRunner(StatusUpdateService);
             _backgroundTaskRunner.TaskCompleted += BackgroundTaskRunnerTaskCompleted;
@@ -508,6 +508,13 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
             if (CurrentlyRunningTask is Rendario.Applications.Common.Tasks.CalibrateI0Task calibrateI0Task)
             {
                 calibrateI0Task.NewImageAvailable -= CalibrateI0ImageAvailable;
+            }
+            // The completion handler is detached, so a running task is stopped and its lock
+            // released here.
+            if (CurrentlyRunningTask != null)
+            {
+                CurrentlyRunningTask.Stop();
+                _instrumentLock.Release();
             }
 
             ImageData?.Dispose();
