@@ -262,15 +262,21 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models.Pre
         }
 
         /// <summary>
-        /// Locks navigation for the whole duration of the action. If the action throws, the unlock
-        /// is skipped and navigation stays locked. The wrapped private methods catch and log their
-        /// own exceptions for this reason, but MoveStage and ResetCalibrations do not.
+        /// Locks navigation for the whole duration of the action. If the action throws, navigation
+        /// is still unlocked. The wrapped private methods catch and log their own exceptions, but
+        /// MoveStage and ResetCalibrations do not.
         /// </summary>
         private async Task PerformActionWithNavigationLock(Func<Task> actionToBePerformed)
         {
             NavigationLockUpdated?.Invoke(this, NavigationLockState.Locked);
-            await actionToBePerformed();
-            NavigationLockUpdated?.Invoke(this, NavigationLockState.Unlocked);
+            try
+            {
+                await actionToBePerformed();
+            }
+            finally
+            {
+                NavigationLockUpdated?.Invoke(this, NavigationLockState.Unlocked);
+            }
         }
 
         private void StoreImageShiftCalibrations(IDictionary<PrepareImageShiftCalibrationImageType, PointD> featurePositionsPerImage)
