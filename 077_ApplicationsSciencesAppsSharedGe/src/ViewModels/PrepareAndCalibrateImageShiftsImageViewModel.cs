@@ -97,8 +97,8 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
 
             // The null checks in RaiseCanExecuteChanged are needed because the property setters
             // above run before these commands exist.
-            MoveStageCommand = CreateCommand<Point?>(MoveStageAsync, _ => ImageDataModel.MicroscopeImage != null).WithLockService(instrumentLockService);
-            MoveStageAndAcquireCommand = CreateCommand<Point?>(MoveStageAndAcquireAsync, _ => ImageDataModel.MicroscopeImage != null).WithLockService(instrumentLockService);
+            MoveStageCommand = CreateCommand<Point?>(MoveStageAsync, _ => ImageDataModel.MicroscopeImage != null && !IsAcquisitionInProgress).WithLockService(instrumentLockService);
+            MoveStageAndAcquireCommand = CreateCommand<Point?>(MoveStageAndAcquireAsync, _ => ImageDataModel.MicroscopeImage != null && !IsAcquisitionInProgress).WithLockService(instrumentLockService);
 
             // subscribe to events
             this.DisposableAction(SubscribeToEvents, UnsubscribeFromEvents);
