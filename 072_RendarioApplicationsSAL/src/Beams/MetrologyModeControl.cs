@@ -17,6 +17,12 @@ namespace Rendario.Applications.SAL.Beams
         {
             string name = string.Format("{0}.{1}", objectModelObjectName, turnOnName);
             turnOn = new ObjectModelControlItemBoolean(sessionInfo, name);
+            // The item's events can only be subscribed when it exists on this system.
+            if (turnOn.IsAvailable)
+            {
+                turnOn.TargetValueChanged += (sender, e) => OnTargetValueChanged(e);
+                turnOn.ControllableChanged += (sender, e) => OnControllableChanged(e);
+            }
 
             string autoModeName = string.Format("{0}.{1}", objectModelObjectName,
                 autoMetrologyModeControlObjectModelName);
@@ -57,7 +63,7 @@ namespace Rendario.Applications.SAL.Beams
         }
 
         /// <summary>
-        /// This class never raises this event itself; only OnTargetValueChanged fires it.
+        /// Raised when the TurnOn item's target value changes.
         /// </summary>
         public event System.EventHandler<Rendario.EventArgs<bool>> TargetValueChanged;
 

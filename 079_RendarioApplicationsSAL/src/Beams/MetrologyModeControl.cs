@@ -31,6 +31,12 @@ namespace Rendario.Applications.SAL.Beams
         {
             var turnOnObjectName = string.Format("{0}.{1}", objectModelObjectName, turnOnName);  // object model object name
             turnOn = new ObjectModelControlItemBoolean(sessionInfo, turnOnObjectName);
+            // The item's events can only be subscribed when it exists on this system.
+            if (turnOn.IsAvailable)
+            {
+                turnOn.TargetValueChanged += (sender, e) => OnTargetValueChanged(e);
+                turnOn.ControllableChanged += (sender, e) => OnControllableChanged(e);
+            }
 
             var autoMetrologyModeObject = string.Format("{0}.{1}", objectModelObjectName, autoMetrologyModeControlObjectModelName);
             autoMetrologyMode = SalLogger.Create<ElectronBeamAutoBeamMode, IElectronBeamAutoBeamMode>(new object[] { sessionInfo, autoMetrologyModeObject });

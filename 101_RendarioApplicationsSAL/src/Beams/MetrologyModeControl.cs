@@ -13,6 +13,12 @@ namespace Rendario.Applications.SAL.Beams
         {
             string turnOnPath = string.Format("{0}.{1}", objectModelObjectName, turnOnName);
             turnOn = new ObjectModelControlItemBoolean(sessionInfo, turnOnPath);
+            // The item's events can only be subscribed when it exists on this system.
+            if (turnOn.IsAvailable)
+            {
+                turnOn.TargetValueChanged += (sender, e) => OnTargetValueChanged(e);
+                turnOn.ControllableChanged += (sender, e) => OnControllableChanged(e);
+            }
 
             string autoMetrologyModePath = string.Format("{0}.{1}", objectModelObjectName, autoMetrologyModeControlObjectModelName);
             autoMetrologyMode = SalLogger.Create<ElectronBeamAutoBeamMode, IElectronBeamAutoBeamMode>(sessionInfo, autoMetrologyModePath);
@@ -64,7 +70,7 @@ namespace Rendario.Applications.SAL.Beams
         }
 
         /// <summary>
-        /// Nothing in this class raises the event apart from OnTargetValueChanged.
+        /// Raised when the TurnOn item's target value changes.
         /// </summary>
         public event EventHandler<Rendario.EventArgs<bool>> TargetValueChanged;
 
@@ -104,7 +110,7 @@ namespace Rendario.Applications.SAL.Beams
         }
 
         /// <summary>
-        /// This is raised only through OnControllableChanged.
+        /// Raised when the TurnOn item's controllability changes.
         /// </summary>
         public event EventHandler<Rendario.EventArgs<bool>> ControllableChanged;
 
