@@ -667,9 +667,9 @@ namespace ToolReadiness.Client
             if (result == null || AlignmentStatusChanged == null)
                 return;
 
-            // Format must match exactly, e.g. "05/03/2024 14:07:09.123"; a null provider means the
-            // current culture.
-            if (DateTime.TryParseExact(result.LastUpdateTime, "dd/MM/yyyy HH:mm:ss.fff", null,
+            // Format must match exactly, e.g. "05/03/2024 14:07:09.123"; the invariant culture keeps
+            // the separators independent of the current culture.
+            if (DateTime.TryParseExact(result.LastUpdateTime, "dd/MM/yyyy HH:mm:ss.fff", CultureInfo.InvariantCulture,
                 DateTimeStyles.None, out var lastUpdateTime))
             {
                 if (lastUpdateTime > _lastReportedDateTime)
