@@ -70,6 +70,11 @@ namespace Rendario.Applications.SAL.NavigationDevices
          // base constructor runs before theirs.
          OMNavigation = GetOMObject<XT.Instrument.gen.Navigation>();
          OMNavigationRestrictions = GetOMObject<INavigationRestrictions>();
+         // A device missing on this system has no navigation object to listen to.
+         if (OMNavigation != null)
+         {
+            OMNavigation.CurrentPositionChanged += OnCurrentPositionChanged;
+         }
       }
 
       /// <summary>
