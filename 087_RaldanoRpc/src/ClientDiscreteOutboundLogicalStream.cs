@@ -181,7 +181,15 @@ namespace Raldano.Rpc
                     }
 
                     // It is still a hope, wait before performing next attempt.
-                    await Task.Delay(nextStepDelay, cancellationTokenSource.Token);
+                    try
+                    {
+                        await Task.Delay(nextStepDelay, cancellationTokenSource.Token);
+                    }
+                    catch (OperationCanceledException delayCanceledException)
+                    {
+                        // Task was cancelled while waiting before the next attempt
+                        throw new StreamStoppedException(StreamStopReason.Cancellation, "Operation has been cancelled.", delayCanceledException);
+                    }
                 }
                 catch (UnrecoverableTransportException unrecoverableSessionException)
                 {
