@@ -116,9 +116,9 @@ namespace Raldano.Rpc
             var physicalStreamReaderWriter = new PhysicalStreamReaderWriter<Grpc.ObjectDestructionRequest,
                     Grpc.ObjectDestructionResponse>(grpcCall.ResponseStream, grpcCall.RequestStream);
 
-            // Unlike the other factories, this passes 0 instead of the generated logical id to the
-            // stream, while the metadata still carries the generated id.
-            return new ClientInboundPhysicalStream<Grpc.ObjectDestructionRequest, Grpc.ObjectDestructionResponse>(sessionId, 0, physicalStreamReaderWriter);
+            // Like the other factories, this passes the generated logical id to the stream, matching
+            // the id carried in the metadata.
+            return new ClientInboundPhysicalStream<Grpc.ObjectDestructionRequest, Grpc.ObjectDestructionResponse>(sessionId, logicalStreamId, physicalStreamReaderWriter);
         }
 
         public IInboundPhysicalStream<Grpc.CallRequest, Grpc.CallResponse> CreateReverseMethodCallPhysicalStream()
