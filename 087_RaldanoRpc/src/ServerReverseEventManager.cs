@@ -268,7 +268,15 @@ namespace Raldano.Rpc
                 {
                     if (registeredEventsData.ContainsKey(sessionId + ":" + eventInvocationRequest.EventRegistrationId.ToString()))
                     {
-                        eventInvocationResponse = registeredEventsData[sessionId + ":" + eventInvocationRequest.EventRegistrationId.ToString()].InvocationHandler(eventInvocationRequest);
+                        try
+                        {
+                            eventInvocationResponse = registeredEventsData[sessionId + ":" + eventInvocationRequest.EventRegistrationId.ToString()].InvocationHandler(eventInvocationRequest);
+                        }
+                        catch (Exception ex)
+                        {
+                            ErrorData errorData = new ErrorData { ExceptionType = typeof(InfrastructureException).FullName, Message = "Event invocation failed. " + ex.Message };
+                            eventInvocationResponse = new EventInvocationResponse { ErrorData = errorData };
+                        }
                     }
                     else
                     {
