@@ -581,6 +581,7 @@ namespace Applications.Tomography.InfrastructureWpf.Services
                 var encoder = new BmpBitmapEncoder();
                 encoder.Frames.Add(BitmapFrame.Create(renderBitmap));
                 encoder.Save(stream);
+                stream.Position = 0;
                 using (var image = System.Drawing.Image.FromStream(stream))
                 {
                     var bitmap = (Bitmap)image;
