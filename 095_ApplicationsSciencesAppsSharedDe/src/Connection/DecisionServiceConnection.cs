@@ -6,6 +6,7 @@ using Rendario.Applications.Common.Logging;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using static JalsaFen.Core.Utilities.Extensions.GenericsUtils;
@@ -104,7 +105,7 @@ namespace Applications.SciencesAppsShared.DecisionService.Connection
             }
 
             // Fail if value can not be parsed.
-            if (double.TryParse(stageDelayDecision.DecisionValue, out var delayInSeconds))
+            if (double.TryParse(stageDelayDecision.DecisionValue, NumberStyles.Float, CultureInfo.InvariantCulture, out var delayInSeconds))
             {
                 // Value is seconds, e.g. "1.5" becomes a delay of 1500 ms.
                 return TimeSpan.FromSeconds(delayInSeconds);
@@ -134,7 +135,7 @@ namespace Applications.SciencesAppsShared.DecisionService.Connection
             }
 
             // Fail if value can not be parsed.
-            if (double.TryParse(autofocusDefocusDecision.DecisionValue, out var defocusValue))
+            if (double.TryParse(autofocusDefocusDecision.DecisionValue, NumberStyles.Float, CultureInfo.InvariantCulture, out var defocusValue))
             {
                 return defocusValue;
             }
