@@ -14,7 +14,10 @@ namespace Core.Shared.Installer
 		[DllImport("netapi32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
 		private static extern int NetShareGetInfo(
 			[MarshalAs(UnmanagedType.LPWStr)] string serverName,
-			[MarshalAs(UnmanagedType.LPWStr)] string shareName, int level, out SHARE_INFO_502 bufPtr);
+			[MarshalAs(UnmanagedType.LPWStr)] string shareName, int level, out IntPtr bufPtr);
+
+		[DllImport("netapi32.dll", SetLastError = true)]
+		private static extern int NetApiBufferFree(IntPtr buffer);
 
 		[DllImport("netapi32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
 		private static extern int NetShareDel(
@@ -24,7 +27,13 @@ namespace Core.Shared.Installer
 		{
 			// Level 502 is only a probe here; any non-zero status, including access denied, reads
 			// as "not available".
-			return NetShareGetInfo(computerName, shareName, 502, out _) == 0;
+			int status = NetShareGetInfo(computerName, shareName, 502, out IntPtr bufPtr);
+			if (bufPtr != IntPtr.Zero)
+			{
+				NetApiBufferFree(bufPtr);
+			}
+
+			return status == 0;
 		}
 
 		public static bool DeleteShare(string computerName, string shareName)
