@@ -161,7 +161,7 @@ namespace Core.Shared.Installer
 
 				if (pSid != IntPtr.Zero)
 				{
-					FreeSid(pSid);
+					Marshal.FreeHGlobal(pSid);
 				}
 			}
 
