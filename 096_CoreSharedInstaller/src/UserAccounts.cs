@@ -15,7 +15,10 @@ namespace Core.Shared.Installer
 		[DllImport("netapi32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
 		private static extern int NetUserGetInfo(
 			[MarshalAs(UnmanagedType.LPWStr)] string serverName,
-			[MarshalAs(UnmanagedType.LPWStr)] string userName, int level, out USER_INFO_10 bufPtr);
+			[MarshalAs(UnmanagedType.LPWStr)] string userName, int level, out IntPtr bufPtr);
+
+		[DllImport("netapi32.dll", SetLastError = true)]
+		private static extern int NetApiBufferFree(IntPtr buffer);
 
 		[DllImport("netapi32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
 		private static extern int NetUserDel(
@@ -25,7 +28,13 @@ namespace Core.Shared.Installer
 		{
 			// Any non-zero status, including access denied, is reported as "account not
 			// available".
-			return NetUserGetInfo(computerName, userName, 10, out _) == 0;
+			IntPtr buf;
+			int status = NetUserGetInfo(computerName, userName, 10, out buf);
+			if (buf != IntPtr.Zero)
+			{
+				NetApiBufferFree(buf);
+			}
+			return status == 0;
 		}
 
 		public static bool Remove(string computerName, string userName)
