@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Applications.SciencesAppsShared.Types.Helpers;
 
 namespace Applications.Tomography.Datamodel
@@ -216,7 +217,7 @@ namespace Applications.Tomography.Datamodel
         {
             // The removal method takes the concrete element type, so the sequence is cast before
             // it is passed.
-            UpdatedObject.RemoveParameterFromXmlFile(parameterToBeRemoved as IEnumerable<BatchPositionParameters>);
+            UpdatedObject.RemoveParameterFromXmlFile(parameterToBeRemoved.OfType<BatchPositionParameters>().ToList());
             ObjectToBeSerialized = UpdatedObject;
         }       
     }
