@@ -4,12 +4,12 @@ using System.Runtime.InteropServices;
 namespace Rendario.XT.Instrument.gen
 {
     /// <summary>
-    /// IUnknown vtable binding, so member order is what the native side uses; the DispIds apply
+    /// Dual vtable binding, so member order after the IDispatch slots is what the native side uses; the DispIds apply
     /// only to dispatch callers.
     /// </summary>
     [ComImport]
     [Guid("F9286456-DE90-4AB4-8171-C932AF9C2DA9")]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
     [TypeLibType(TypeLibTypeFlags.FDual)]
     public interface ICutEdgeCalibration
     {
