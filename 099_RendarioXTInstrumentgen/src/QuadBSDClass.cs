@@ -16,12 +16,12 @@ namespace Rendario.XT.Instrument.gen
     public class QuadBSDClass : IQuadBSD, QuadBSD, IDetectorEvents_Event, IQuadBSD2, ISegmentedDetector, ISegmentedDetector2, IDetector
     {
         /// <summary>
-        /// SizeConst=6 with SizeParamIndex=0 both describe the array length; pass an array of 6
+        /// SizeConst=6 describes the array length; pass an array of 6
         /// channel values.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(26)]
-        public virtual extern void SetChannelsSettings([InAttribute()] [MarshalAsAttribute(UnmanagedType.LPArray, SizeParamIndex=0, SizeConst=6)] int[] ChannelCombination);
+        public virtual extern void SetChannelsSettings([InAttribute()] [MarshalAsAttribute(UnmanagedType.LPArray, SizeConst=6)] int[] ChannelCombination);
 
         /// <summary>
         /// Segment accessors are explicit so they are only visible through IQuadBSD2.
