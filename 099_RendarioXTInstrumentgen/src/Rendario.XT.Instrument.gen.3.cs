@@ -199,7 +199,7 @@ namespace Rendario.XT.Instrument.gen
         /// Crosses as a C-style array rather than a SAFEARRAY.
         /// </summary>
         [DispId(0x1a)]
-        void SetChannelsSettings([In()] [MarshalAs(UnmanagedType.LPArray, SizeParamIndex=0, SizeConst=6)] int[] ChannelCombination);
+        void SetChannelsSettings([In()] [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] int[] ChannelCombination);
         bool IsSelectable { get; }
         Segment B { get; }
         Segment A { get; }
