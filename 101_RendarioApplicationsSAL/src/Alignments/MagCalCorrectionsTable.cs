@@ -67,8 +67,8 @@ namespace Rendario.Applications.SAL.Alignments
         }
 
         /// <summary>
-        /// Swaps in the table read from disk. A missing or unreadable file leaves an empty table,
-        /// never null, and drops any entries that were in memory.
+        /// Swaps in the table read from disk. A missing file leaves an empty table, never null,
+        /// and drops any entries that were in memory. An unreadable file keeps the current table.
         /// </summary>
         public void Reload()
         {
@@ -217,8 +217,8 @@ namespace Rendario.Applications.SAL.Alignments
         }
 
         /// <summary>
-        /// Returns null when the file is missing or fails to load, and logs it. Reload turns that
-        /// null into an empty table.
+        /// Returns null when the file is missing, and logs it. Reload turns that null into an
+        /// empty table. A failed load is logged and returns the table already in memory.
         /// </summary>
         private SerializableDictionary<MagCalConditions, MagCalCorrectionValues> GetDictionaryFromFile()
         {
@@ -251,6 +251,7 @@ namespace Rendario.Applications.SAL.Alignments
             catch (Exception e)
             {
                 SalLogger.LogException(e, "Cannot load mag cal correction values from disk.");
+                retVal = magCalTable;
             }
 
             return retVal;
