@@ -239,13 +239,13 @@ namespace Rendario.Applications.SAL.NavigationDevices
                 if (bulkStageMoveStrategy is IBulkStageMoveStrategyV2 xtMoveStrategy)
                 {
                     // V2 core params
-                    if (bulkStageStrategy.UseCoarseOnly.HasValue)
+                    if (bulkStageStrategy.UseCoarseOnly == true)
                     {
-                        if (bulkStageStrategy.UseCoarseOnly.Value) xtMoveStrategy.XYSubStageStrategy = XYSubStageStrategy.OnlyCoarse;
+                        xtMoveStrategy.XYSubStageStrategy = XYSubStageStrategy.OnlyCoarse;
                     }
-                    else if (bulkStageStrategy.UseFineOnly.HasValue)
+                    else if (bulkStageStrategy.UseFineOnly == true)
                     {
-                        if (bulkStageStrategy.UseFineOnly.Value) xtMoveStrategy.XYSubStageStrategy = XYSubStageStrategy.OnlyFine;
+                        xtMoveStrategy.XYSubStageStrategy = XYSubStageStrategy.OnlyFine;
                     }
                     else
                     {
@@ -319,7 +319,7 @@ namespace Rendario.Applications.SAL.NavigationDevices
 
                 // Round trip: OnlyCoarse maps to UseCoarseOnly=true and OnlyFine to
                 // UseFineOnly=true, and each leaves the other null. Combined maps to both false,
-                // which is not null, so converting it forward again does not select Combined.
+                // which converting forward again maps back to Combined.
                 if (parameters is IBulkStageMoveStrategyV2 nativeType)
                 {
                     if (nativeType.XYSubStageStrategy == XYSubStageStrategy.OnlyCoarse)
