@@ -36,23 +36,23 @@ public class StorageWithKey<TKey, TValue> where TValue : class
 
     public (IStorageItemMetaData, TValue) GetWithMetaData(TKey key)
     {
-        if (!storageItems.ContainsKey(key))
+        if (!storageItems.TryGetValue(key, out var storageItem))
         {
             // Returns null for both parts when the key is absent.
             return (null, null); 
         }
 
-        return (storageItems[key].Metadata, storageItems[key].Element);
+        return (storageItem.Metadata, storageItem.Element);
     }
 
     public TValue Get(TKey key)
     {
-        if (!storageItems.ContainsKey(key))
+        if (!storageItems.TryGetValue(key, out var storageItem))
         {
             return null;
         }
 
-        return storageItems[key].Element;
+        return storageItem.Element;
     }
 
     public string GetSerialized(TKey key)
