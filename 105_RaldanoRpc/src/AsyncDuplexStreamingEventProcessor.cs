@@ -137,9 +137,10 @@ namespace Raldano.Rpc
 
 		private async Task WriteRequests(CancellationToken cancellationToken)
 		{
+			RequestItem requestItem = default(RequestItem);
 			try
 			{
-				var requestItem = await this.requests.DequeueAsync(cancellationToken);
+				requestItem = await this.requests.DequeueAsync(cancellationToken);
 
 				// The guard is registered before the write so that a fast response always finds
 				// it.
@@ -151,6 +152,14 @@ namespace Raldano.Rpc
 			}
 			catch (InvalidOperationException)
 			{
+				if (requestItem.guard != null)
+				{
+					InvocationGuard writtenGuard;
+					this.itemsInProcess.TryRemove(requestItem.request.EventInvocationId, out writtenGuard);
+					ReleaseGuard(requestItem.guard);
+				}
+
+				throw;
 			}
 		}
 
@@ -163,7 +172,16 @@ namespace Raldano.Rpc
 			var moveNextResult = await this.grpcReverseEventStream.ResponseStream.MoveNext(cancellationToken);
 			if (!moveNextResult)
 			{
-				return;
+				foreach (var invocationId in this.itemsInProcess.Keys)
+				{
+					InvocationGuard pendingGuard;
+					if (this.itemsInProcess.TryRemove(invocationId, out pendingGuard) && pendingGuard != null)
+					{
+						ReleaseGuard(pendingGuard);
+					}
+				}
+
+				throw new InvalidOperationException("The event invocation response stream has ended.");
 			}
 
 			Grpc.EventInvocationResponse response = this.grpcReverseEventStream.ResponseStream.Current;
@@ -180,6 +198,15 @@ namespace Raldano.Rpc
 				this.responses[response.EventInvocationId] = response;
 				invocationGuard.IsSet = true;
 				Monitor.Pulse(invocationGuard.LockObject);
+			}
+		}
+
+		private static void ReleaseGuard(InvocationGuard guard)
+		{
+			lock (guard.LockObject)
+			{
+				guard.IsSet = true;
+				Monitor.Pulse(guard.LockObject);
 			}
 		}
 	}
