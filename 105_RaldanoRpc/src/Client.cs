@@ -55,7 +55,6 @@ namespace Raldano.Rpc
         private readonly ObjectReferenceProcessor<ObjectManagementContext> outboundCarriedObjectReferenceResolver;
         
         private readonly object destructionLock;
-        private bool isDestroyed;
         
         public Client(IChannel channel, IScope scope)
         {
@@ -103,20 +102,23 @@ namespace Raldano.Rpc
                 // Transient references cared for in this component are local only.
                 return;
 
-            // The flag check, local removal, queuing and logging run under one lock, so concurrent
-            // callers cannot both pass the check. The flag is never cleared, so this block runs at
-            // most once per client.
+            // The local removal, queuing and logging run under one lock, so concurrent callers
+            // cannot both remove the object. An object no longer registered was already destroyed,
+            // so this block sends at most one request per object.
             lock (destructionLock)
             {
-                if (isDestroyed)
+                ObjectRemovalResult removalResult;
+                try
+                {
+                    removalResult = clientAdapter.RemoveLocalObject(localReference);
+                }
+                catch (InfrastructureException)
+                {
                     // Both destruction and finalization leads destruction of objects twice
                     // after reset of the session ID. A session can never be reset because it
                     // would lead creating a totally decorrelated client-server connection.
                     return;
-                
-                isDestroyed = true;
-            
-                var removalResult = clientAdapter.RemoveLocalObject(localReference);
+                }
                 var destructionRequest = new ObjectDestructionRequest
                 {
                     TargetObject = removalResult.GlobalReference,
