@@ -69,13 +69,15 @@ namespace Raldano.Rpc
                 ObjectFormData objectFormData;
                 if (objectData.Forms.TryGetValue(globalReference.ObjectType, out objectFormData))
                 {
-                    // The transient proxy was never created or has been collected. The old local
+                    // The transient proxy was never created or has been collected, and the form
+                    // holds no permanent object. The old local
                     // ID is moved to a standalone ObjectData so a later removal by that ID still
                     // resolves. The global entry then gets a fresh form whose use counts start at
                     // zero.
                     if (globalReference.IsTransient &&
                         (objectFormData.TransientLocalObjectFactory == null ||
-                        !objectFormData.TransientLocalObjectFactory.TryGetTarget(out clientObject)))
+                        !objectFormData.TransientLocalObjectFactory.TryGetTarget(out clientObject)) &&
+                        objectFormData.PermanentLocalObject == null)
                     {
                         ObjectData tempObjectData = new ObjectData(globalReference.ServiceId, globalReference.ObjectId);
                         ObjectFormData tempObjectFormData = tempObjectData.AddForm(globalReference.ObjectType, globalReference);
@@ -156,11 +158,23 @@ namespace Raldano.Rpc
                     if (objectFormData.PermanentLocalObject == null)
                     {
                         objectData.RemoveForm(objectFormData.ObjectType);
+                        objectDataByLocalId.Remove(localReference.LocalObjectId);
+                        ObjectData globalObjectData;
+                        if (objectData.Forms.Count == 0 &&
+                            objectDataByGlobalId.TryGetValue(objectData.FullObjectId, out globalObjectData) &&
+                            ReferenceEquals(globalObjectData, objectData))
+                        {
+                            objectDataByGlobalId.Remove(objectData.FullObjectId);
+                        }
                     }
                     else
                     {
                         objectFormData.TransientLocalObjectFactory = null;
                         objectFormData.ResetTransientUseCount();
+                        if (!Equals(localReference.LocalObjectId, objectFormData.PermanentLocalObject.LocalObjectId))
+                        {
+                            objectDataByLocalId.Remove(localReference.LocalObjectId);
+                        }
                     }
 
                     return removalResult;
