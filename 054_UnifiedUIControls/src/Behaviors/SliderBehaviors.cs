@@ -15,10 +15,11 @@ namespace UnifiedUI.Controls.Behaviors
             new PropertyMetadata(false, HighContrastPropertyChanged));
 
         /// <summary>
-        /// One static field is shared by every slider, so the default thumb style remembered here
-        /// comes from whichever slider switched most recently.
+        /// The default thumb style is remembered on each slider, so switching one slider back
+        /// restores its own style.
         /// </summary>
-        private static Style defaultThumbStyle;
+        private static readonly DependencyProperty DefaultThumbStyleProperty =
+            DependencyProperty.RegisterAttached("DefaultThumbStyle", typeof(Style), typeof(SliderBehaviors));
 
         public static bool GetHighContrast(Slider slider)
         {
@@ -73,13 +74,13 @@ namespace UnifiedUI.Controls.Behaviors
                     // high-contrast one, so repeated calls do not overwrite the saved default.
                     if (sliderThumb.Style != highContrastThumbStyle)
                     {
-                        defaultThumbStyle = sliderThumb.Style;
+                        slider.SetValue(DefaultThumbStyleProperty, sliderThumb.Style);
                     }
                     sliderThumb.Style = highContrastThumbStyle;
                 }
                 else
                 {
-                    if (defaultThumbStyle != null)
+                    if (slider.GetValue(DefaultThumbStyleProperty) is Style defaultThumbStyle)
                     {
                         sliderThumb.Style = defaultThumbStyle;
                     }
