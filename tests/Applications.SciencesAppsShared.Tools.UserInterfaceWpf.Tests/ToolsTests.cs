@@ -128,6 +128,12 @@ namespace Applications.SciencesAppsShared.Tools.UserInterfaceWpf.Tests
         }
 
         [Fact]
+        public void OfflineConfigurationRow_ShowsANullValueAsEmpty()
+        {
+            Assert.Equal(string.Empty, new PropertyViewModel(new InlineContext(), typeof(string), null, "SerialNumber").ValueAsString);
+        }
+
+        [Fact]
         public async Task TrafficLight_RaisesTheChosenSubsystemEvent_OnTheOfflineTrafficLight()
         {
             using (var disposeStack = new DisposeStack())
