@@ -2,7 +2,11 @@ extern alias microscope;
 
 // Jobs of the stage, specimen exchange, retractable device and vacuum function groups of the microscope access layer,
 // as the microscope implementation hands them out over the plain instrument of the in-memory instrument server.
+using System;
 using System.Linq;
+using System.Threading.Tasks;
+using Rendario.Applications.SAL.Alignments;
+using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.Positioning;
 using Rendario.Applications.SAL.RetractableDevices;
 using Rendario.Applications.SAL.Vacuum;
@@ -85,6 +89,19 @@ namespace Rendario.Applications.SAL.Tests
             Assert.Contains("Cannot move stage", refused.Message);
             Assert.Equal(0.5, stage.Current.t);
             Assert.Equal(1, stage.Current.r);
+        }
+
+        [Fact]
+        public void ContinuousPumpingEnableReturnsOnceTheBufferCycleIsDisabled()
+        {
+            ActionObject disable = null, enable = null;
+            disable = objectModel.Add("Instrument.Alignments.Vacuum.Buffer.DisableCycle", new ActionObject("DisableCycle", () => { disable.IsStartable = false; enable.IsStartable = true; }));
+            enable = objectModel.Add("Instrument.Alignments.Vacuum.Buffer.EnableCycle", new ActionObject("EnableCycle", () => { enable.IsStartable = false; disable.IsStartable = true; }));
+            enable.IsStartable = false;
+            var pumping = new ContinuousPumpingOption(new SessionInformation("localhost", string.Empty, string.Empty), "Instrument.Alignments.Vacuum.ContinuousPumping");
+
+            Assert.True(Task.Run(() => pumping.Enable()).Wait(TimeSpan.FromSeconds(10)));
+            Assert.True(pumping.IsActive);
         }
     }
 }
