@@ -4,6 +4,7 @@ extern alias microscope;
 // the server address, the function groups made from it as the microscope implementation makes them, and the
 // instrument services that the microscope implementation hands out over the plain instrument.
 using System;
+using System.Threading;
 using Rendario.Applications.SAL;
 using Rendario.Applications.SAL.ExtendedControl;
 using Rendario.Applications.SAL.Infrastructure;
@@ -81,6 +82,21 @@ namespace Rendario.Applications.SAL.Tests
 
             Assert.Equal(1, runs);
             Assert.Equal(ActionState.Finished, action.State());
+        }
+
+        [Fact]
+        public void ActionMadeFromAnObjectModelItemStartsOnAnStaThread()
+        {
+            var runs = 0;
+            var action = new ObjectModelAction(new ActionObject("Action", () => runs++), "Action");
+            Exception failure = null;
+            var thread = new Thread(() => { try { action.Start(); } catch (Exception e) { failure = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+
+            Assert.Null(failure);
+            Assert.Equal(1, runs);
         }
 
         [Fact]
