@@ -5,8 +5,10 @@ extern alias microscope;
 // data source, which patterns each one for its total time.
 using System;
 using System.Diagnostics;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Applications.SAL.Patterning;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
@@ -72,6 +74,50 @@ namespace Rendario.Applications.SAL.Tests
             rectangle.Enabled = false;
             var nothingToPattern = Assert.Throws<SALPatterningException>(() => engine.Execute(longRun, PatterningMode.Serial));
             Assert.Contains("All patterns are disabled or the pattern list is empty", nothingToPattern.Message);
+        }
+
+        [Fact]
+        public void ARotatedRectangleGivenByItsTopLeftCornerReportsThatCornerBack()
+        {
+            // The rectangle by corner and rotation and its corner are public members of the (internal) factory and pattern classes.
+            var factory = SalLogger.GetTarget(new MicroscopeImpl().Patterning.PatternFactory);
+            var create = factory.GetType().GetMethod("CreateRectangle", new[] { typeof(BeamType), typeof(IPatterningApplication), typeof(Point<Length>), typeof(Size<Length>), typeof(Length), typeof(Angle) });
+            var rectangle = create.Invoke(factory, new object[] { BeamType.Electron, null, At(-5e-6, 2e-6), new Size<Length>(new Length(10e-6), new Length(4e-6)), new Length(1e-6), new Angle(Math.PI / 6) });
+
+            var topLeft = (Point<Length>)rectangle.GetType().GetProperty("TopLeftLocation").GetValue(rectangle);
+            Assert.Equal(-5e-6, (double)topLeft.X, 12);
+            Assert.Equal(2e-6, (double)topLeft.Y, 12);
+        }
+
+        [Fact]
+        public void TheGasNeedleOffsetIsAddedToThePatternsSentNotToTheCallersPatterns()
+        {
+            var microscope = new MicroscopeImpl();
+            var engine = microscope.Patterning.PatterningEngine;
+            var configuration = (ISALConfiguration)SalLogger.GetTarget(engine).GetType().GetField("configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(SalLogger.GetTarget(engine));
+            var gis = microscope.GasInjection.Gis;
+            var port = gis.GetPortByGasType("Pt dep");
+            var rectangle = microscope.Patterning.PatternFactory.CreateRectangleByCenterPoint(BeamType.Electron, null, At(0, 0), new Size<Length>(new Length(10e-6), new Length(5e-6)), new Length(1e-6));
+            rectangle.FillStyle = PatternFillStyle.Linear;
+            rectangle.TotalTime = new Time(0.1);
+            var patterns = microscope.Patterning.CreatePatternList();
+            patterns.Add(rectangle);
+
+            configuration.GasInjectionSettings.GisSettings.Offsets.Add(new GisOffset { Name = port.Name, X = 1e-6, Y = 0 });
+            port.Needle.Insert();
+            try
+            {
+                engine.Execute(patterns, PatterningMode.Serial);
+                engine.Execute(patterns, PatterningMode.Serial);
+            }
+            finally
+            {
+                gis.RetractAllNeedles();
+                configuration.GasInjectionSettings.GisSettings.Offsets.Clear();
+            }
+
+            var center = (Point<Length>)rectangle.GetType().GetProperty("CenterLocation").GetValue(rectangle);
+            Assert.Equal(0, (double)center.X, 12);
         }
     }
 }
