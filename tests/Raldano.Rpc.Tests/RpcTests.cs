@@ -149,6 +149,28 @@ namespace Raldano.Rpc.Tests
             Assert.Contains("no such object is registered", response.ErrorData.Message);
         }
 
+        [Fact]
+        public void OneClientDestroysEachOfTwoTransientObjects()
+        {
+            var proxy = Proxy;
+            Func<ObjectReference> createCounter = () => (ObjectReference)proxy.Client.PerformCall(proxy.Request("CreateCounter")).ReturnValue.Value;
+            var first = createCounter();
+            var second = createCounter();
+            var secondGlobal = ObjectReferenceFactory.CreateGlobalReference(second);
+            Func<CallResponse> callSecondOnService = () => channel.PerformCall(new CallRequest { ExecutingObject = ObjectReferenceFactory.CreateGlobalReference(secondGlobal), MethodName = "Next" });
+
+            proxy.Client.DestroyObject(ObjectReferenceFactory.CreateLocalReference(first));
+            proxy.Client.DestroyObject(ObjectReferenceFactory.CreateLocalReference(second));
+
+            var response = callSecondOnService();
+            for (var attempt = 0; attempt < 50 && response.IsSuccess; attempt++)
+            {
+                Thread.Sleep(100);
+                response = callSecondOnService();
+            }
+            Assert.True(response.IsFailure);
+        }
+
         private static GenericValue Int(int value) => new GenericValue(new Type(TypeKind.Int32), value);
 
         private static int FreePort()
