@@ -738,11 +738,11 @@ namespace Applications.Tomography.InfrastructureWpf.Services
                                          CreateTriangle(p0, p2, p1, material),
                                          CreateTriangle(p3, p5, p4, material),
                                          CreateTriangle(p0, p2, p3, material),
-                                         CreateTriangle(p0, p2, p5, material),
-                                         CreateTriangle(p2, p1, p5, material),
+                                         CreateTriangle(p2, p5, p3, material),
+                                         CreateTriangle(p2, p4, p5, material),
                                          CreateTriangle(p2, p1, p4, material),
                                          CreateTriangle(p1, p0, p3, material),
-                                         CreateTriangle(p1, p0, p4, material)
+                                         CreateTriangle(p1, p3, p4, material)
                                      }
                       };
             return Frozen(box);
