@@ -95,6 +95,19 @@ namespace Core.Shared.Utilities.Tests
         }
 
         [Fact]
+        public void SuspendingAnIdleDispatcherReturnsAndResumeRunsWorkAgain()
+        {
+            using (var dispatcher = new Dispatcher.Dispatcher("id", "test"))
+            {
+                Assert.True(System.Threading.Tasks.Task.Run(() => dispatcher.Suspend()).Wait(TimeSpan.FromSeconds(5)));
+                Assert.False(dispatcher.IsRunning);
+
+                dispatcher.Resume();
+                Assert.Equal(1, dispatcher.Invoke(() => 1));
+            }
+        }
+
+        [Fact]
         public void DispatcherRethrowsAnInvokeErrorOnTheCallerUnlessHandled()
         {
             using (var dispatcher = new Dispatcher.Dispatcher("id", "test"))
