@@ -83,6 +83,22 @@ namespace Rendario.Applications.Common.CalibrationsAccess.Tests
         }
 
         [Fact]
+        public void AStagePositionIsFoundOnAnImageTakenInTemMode()
+        {
+            var server = new FakeServerCalibrations();
+            var basicCalibration = new BasicCalibration(server, new CameraCalibration(server));
+            var image = new MicroscopeImage { ReferenceTransformation = new PhysicalTransformation(new Matrix(1, 0, 0, 1, 0, 0), Unit.Meter) };
+            image.MicroscopeData.Optics.ColumnOperatingMode = ColumnOperatingMode.TEM;
+            image.MicroscopeData.Acquisition.Camera = new Camera { Name = "Ceta", Binning = new Point(2, 2) };
+            image.MicroscopeData.Stage.Position = new StagePosition(10, 20, 0);
+
+            var position = basicCalibration.GetStagePosition(TemContext(), image, new PointF(3, 4));
+
+            // Binning 2 gives the pixel vector (6, 8); the server scales it by (2, 3).
+            Assert.Equal((22.0, 44.0), (position.X, position.Y));
+        }
+
+        [Fact]
         public void TheServerModeFollowsTheOpticalAndProbeMode()
         {
             var holography = new MicroscopeImagingContext(TemContext()) { OpticalMode = OpticalMode.Holography, ProbeMode = ProbeMode.EfficientTruncated };
