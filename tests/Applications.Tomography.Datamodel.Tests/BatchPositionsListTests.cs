@@ -49,6 +49,20 @@ namespace Applications.Tomography.Datamodel.Tests
         }
 
         [Fact]
+        public void Positions_passed_in_a_list_of_the_interface_type_are_removed()
+        {
+            var factory = new BatchPositionFileHandlerFactory(new DataContractToXml<IBatchPositionsList>(typeof(BatchPositionsList)), new DirectoryHelper());
+            var handler = factory.Create(_session);
+            handler.CreateDefaultFileIfItDoesNotExist(() => new BatchPositionsList());
+            handler.AddXmlFileParameter(Position("A"));
+            handler.AddXmlFileParameter(Position("B"));
+
+            handler.RemoveXmlFileParameter(new System.Collections.Generic.List<IBatchPositionParameters> { Position("A") });
+
+            Assert.Equal(new[] { "B" }, factory.Create(_session).LoadXmlFileParameter().BatchPositions.Select(p => p.Name));
+        }
+
+        [Fact]
         public void A_handler_needs_an_existing_session_folder()
         {
             var factory = new BatchPositionFileHandlerFactory(new DataContractToXml<IBatchPositionsList>(typeof(BatchPositionsList)), new DirectoryHelper());
