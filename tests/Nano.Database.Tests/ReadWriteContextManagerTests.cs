@@ -84,6 +84,23 @@ namespace Nano.Database.Tests
         }
 
         [Fact]
+        public void ReadsStillWorkAfterAFailedWrite()
+        {
+            var grain = MakeGrain(_quartz, new Rectangle(0, 0, 4, 4), 16, longAcquisition: true);
+            var grains = new ConcurrentBag<Grain> { grain };
+            var properties = new ConcurrentBag<ParticleMineralProperty>();
+            var sizes = new ConcurrentBag<ParticleSizeMetrics>();
+            using (var manager = new ReadWriteContextManager(_factory))
+            {
+                manager.WriteGrainData(ref grains, ref properties, new ParticleWeightFactory(), ref sizes);
+                grains.Add(grain);
+                Assert.ThrowsAny<Exception>(() => manager.WriteGrainData(ref grains, ref properties, new ParticleWeightFactory(), ref sizes));
+
+                Assert.Equal(grain.Id, Assert.Single(manager.GetGrainsForParticle(_particle, new Rectangle(1, 1, 1, 1))).Id);
+            }
+        }
+
+        [Fact]
         public void BulkMineralogyIsKeptUnderOneEntireMeasurementRegion()
         {
             var tileSet = Guid.NewGuid();
