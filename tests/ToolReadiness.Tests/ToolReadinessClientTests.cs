@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -40,6 +41,30 @@ namespace ToolReadiness.Tests
                 Assert.Equal(AlignmentExecutionStatus.Passed, await client.WaitForAlignmentCompletionAsync(5));
                 Assert.Equal(updated, reported.LastUpdateTime);
                 Assert.Empty(await client.GetAllAlignmentResultsAsync());
+            }
+        }
+
+        [Fact]
+        public async Task ClientReportsTheNewerStatusWhateverTheCurrentCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("ar-SA");
+            try
+            {
+                var updated = DateTime.Now.AddDays(1).ToString("dd/MM/yyyy HH:mm:ss.fff", CultureInfo.InvariantCulture);
+                using (var server = new LoopbackServer(context => LoopbackServer.Reply(context, HttpStatusCode.OK, "{\"value\": {\"AlignmentStatus\": \"Passed\", \"LastUpdateTime\": \"" + updated + "\"}}")))
+                using (var client = new ToolReadinessClient(new Uri(server.BaseUrl), NullLogger.Instance))
+                {
+                    AlignmentResult reported = null;
+                    client.AlignmentStatusChanged += (sender, result) => reported = result;
+
+                    Assert.Equal(AlignmentExecutionStatus.Passed, await client.WaitForAlignmentCompletionAsync(5));
+                    Assert.Equal(updated, reported?.LastUpdateTime);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
