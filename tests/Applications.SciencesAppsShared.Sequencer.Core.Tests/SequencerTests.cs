@@ -137,6 +137,21 @@ namespace Applications.SciencesAppsShared.Sequencer.Core.Tests
         }
 
         [Fact]
+        public void RethrowInANormalCatchSequenceThrowsTheCaughtException()
+        {
+            var container = LoadSequencerFrameworkModule();
+            var factory = container.Resolve<ICompositeActivityFactory>();
+            var status = container.Resolve<IStatusUpdateService>();
+            var recipe = SequenceBuilder.CreateNewSequence(factory)
+                .AddTryCatchSequence()
+                    .WithTrySequence(new IActivity[] { new Step("Acquiring", status, () => throw new InvalidOperationException("no beam")) })
+                    .WithNormalCatchSequence(new List<IActivity>(SequenceBuilder.CreateNewSequence(factory).AddRethrowActivity().SetDescription("Giving up").BuildRethrowActivity().BuildSequence())).BuildTryCatchSequence()
+                .BuildSequence();
+
+            Assert.Equal("no beam", Assert.Throws<InvalidOperationException>(() => ActivityHelpers.ExecuteSequence(new List<IActivity>(recipe), CancellationToken.None)).Message);
+        }
+
+        [Fact]
         public void WhileLoopEndsOnEmptyInputOrABreakAndCancellationSkipsTheRestOfTheRecipe()
         {
             var container = LoadSequencerFrameworkModule();
