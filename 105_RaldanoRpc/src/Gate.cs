@@ -385,7 +385,8 @@ namespace Raldano.Rpc
 				var sendEventInvocationRequestsTask = ProcessEventInvocationRequestsAsync(grpcEventInvocationRequestStream, eventStreamData);
 				var processEventInvocationResponsesTask = ProcessEventInvocationResponsesAsync(grpcEventInvocationResponseStream, eventStreamData);
 
-				await Task.WhenAll(sendEventInvocationRequestsTask, processEventInvocationResponsesTask);
+				var completedTask = await Task.WhenAny(sendEventInvocationRequestsTask, processEventInvocationResponsesTask);
+				await completedTask;
 			}
 			catch (OperationCanceledException)
 			{
