@@ -5,7 +5,7 @@ namespace Raldano.Rpc
 {
     class Address
     {
-        private const string RawAddressRegexPattern = @"(?<host>([\w\.]+|\[::\]|\[::1\]|\*)):(?<port>[0-9]+)";
+        private const string RawAddressRegexPattern = @"^(?<host>([\w\.\-]+|\[::\]|\[::1\]|\*)):(?<port>[0-9]+)\z";
 
         public Address(string host, int port)
         {

@@ -6,7 +6,7 @@ namespace Raldano.Rpc.Internals
 {
     internal class AddressParser
     {
-        private const string RawAddressRegexPattern = "(?<host>([\\w\\.]+|\\[::\\]|\\*)):(?<port>[0-9]+)";
+        private const string RawAddressRegexPattern = "^(?<host>([\\w\\.\\-]+|\\[::\\]|\\*)):(?<port>[0-9]+)\\z";
 
 
         public Address Parse(string rawAddress)
