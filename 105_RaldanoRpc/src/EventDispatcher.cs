@@ -270,7 +270,16 @@ namespace Raldano.Rpc
             {
                 if (eventInvocationHandlers.TryGetValue(eventRegistrationId, out var entry))
                 {
-                    eventInvocationResponse = entry.Handler.Invoke(eventInvocationRequest);
+                    // An exception from the handler is answered as an error, so it does not end
+                    // the reader thread.
+                    try
+                    {
+                        eventInvocationResponse = entry.Handler.Invoke(eventInvocationRequest);
+                    }
+                    catch (Exception e)
+                    {
+                        eventInvocationResponse = new EventInvocationResponse { ErrorData = new ErrorData { ExceptionType = ExceptionTypeName.InfrastructureException, Message = "Event invocation failed. " + e.Message } };
+                    }
                 }
                 else
                 {

@@ -197,8 +197,10 @@ namespace Raldano.Rpc
 					catch (InvalidOperationException)
 					{ break; }
 
-					// Exceptions from the invoked event are not caught and would end this thread.
-					eventManager.InvokeAsyncEvent(eventInvocationRequest);
+					// Exceptions from the invoked event are discarded, there is no one who could react.
+					try
+					{ eventManager.InvokeAsyncEvent(eventInvocationRequest); }
+					catch (Exception) { }
 				}
 			}
 
