@@ -39,15 +39,14 @@ namespace Raldano.Rpc
 
         public void UnregisterEventStream(string sessionId, int streamId, EventMode eventMode)
         {
-            // Removes at most one registration using this stream; FirstOrDefault stops at the
-            // first match, so other registrations on the same stream remain.
+            // Removes every registration of the session that uses this stream.
             lock (registeredEventsDataGuard)
             {
-                var entry = registeredEventsData
-                    .FirstOrDefault(kvp => kvp.Value.EventStreamId == streamId && kvp.Value.SessionId == sessionId);
-                // A default entry has a null Value, which means nothing matched.
-                if (entry.Value != null)
-                    registeredEventsData.Remove(entry.Key);
+                var keys = registeredEventsData
+                    .Where(kvp => kvp.Value.EventStreamId == streamId && kvp.Value.SessionId == sessionId)
+                    .Select(kvp => kvp.Key).ToList();
+                foreach (var key in keys)
+                    registeredEventsData.Remove(key);
             }
             lock (eventStreamIdsPerSessionGuard)
             {
