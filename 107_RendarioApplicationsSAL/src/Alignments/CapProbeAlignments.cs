@@ -107,7 +107,7 @@ namespace Rendario.Applications.SAL.Alignments
 			trainedValue = record.TrainedValue;
 			isWorkingDistanceAvailable = record.IsWorkingDistanceAvailable;
 			workingDistance = record.WorkingDistance;
-			return true;
+			return record.IsTrained;
 		}
 
 		public void UpdateTrainedValue(Angle tiltAngle, bool isTrained, Voltage trainedValue, bool isWorkingDistanceAvailable, Length workingDistance)
