@@ -67,13 +67,13 @@ namespace Rendario.Applications.SAL.Beams
         /// <param name="size">The size of the scan area in percent of the image width and height.</param>
         public void SetScanArea(Point topLeftLocation, Size size)
         {
-            // Size is set before X and Y so the new size sits at the shifted corner; Rect rejects
+            // Size is set before X and Y so the new size sits at the given corner; Rect rejects
             // negative width or height.
             this.scanArea.Size = size;
-            // The stored corner is shifted by 0.5 from the given location, so top-left (10, 20) is
-            // kept as (10.5, 20.5) and read back that way by GetScanArea.
-            this.scanArea.X = topLeftLocation.X + 0.5;
-            this.scanArea.Y = topLeftLocation.Y + 0.5;
+            // The stored corner is the given location, so top-left (10, 20) is
+            // kept as (10, 20) and read back that way by GetScanArea.
+            this.scanArea.X = topLeftLocation.X;
+            this.scanArea.Y = topLeftLocation.Y;
         }
 
         /// <summary>Occurs when the <see cref="ScanArea"/> position changed.</summary>
