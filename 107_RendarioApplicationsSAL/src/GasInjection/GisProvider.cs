@@ -131,8 +131,7 @@ namespace Rendario.Applications.SAL.GasInjection
             };
 
             // The needle control gets the list created just above. BuildGisCollection later
-            // replaces gisPortCollection with a different list, so the control keeps the original,
-            // emptied list.
+            // refills that same list, so the control sees the built ports.
             gisNeedleControl = new GisNeedleControl(this.gisPortCollection, gisNeedleSettings);
 
             purgeAll = new SalProxyHelper<GisPurgeAll, IGisPurgeAll>(new GisPurgeAll(PurgeAllStart));
@@ -177,9 +176,9 @@ namespace Rendario.Applications.SAL.GasInjection
             }
 
             // Empties the old list first, which is the one the needle control holds, and then
-            // swaps in the new list.
+            // fills it with the new ports.
             this.gisPortCollection.Clear();
-            this.gisPortCollection = newPortCollection;
+            foreach (IGisPort newPort in newPortCollection) this.gisPortCollection.Add(newPort);
         }
 
         public IGisPurgeAll PurgeAll { get { return this.purgeAll.Proxy; } }
