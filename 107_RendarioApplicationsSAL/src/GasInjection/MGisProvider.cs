@@ -47,7 +47,7 @@ namespace Rendario.Applications.SAL.GasInjection
             };
 
             // The control gets the initial list, which BuildGisCollection clears and then
-            // replaces, so the control's list ends up empty.
+            // refills in place, so the control sees every port.
             gisNeedleControl = new GisNeedleControl(this.gisPortCollection, gisNeedleSettings);
 
             purgeAll = new SalProxyHelper<GisPurgeAll, IGisPurgeAll>(new GisPurgeAll(PurgeAllStart));
@@ -179,7 +179,10 @@ namespace Rendario.Applications.SAL.GasInjection
                     GasInjectionSettings.GisSettings, multiGisName, counter));
             }
 
-            gisPortCollection = newGisPortCollection;
+            foreach (var gisPort in newGisPortCollection)
+            {
+                gisPortCollection.Add(gisPort);
+            }
         }
     }
 }
