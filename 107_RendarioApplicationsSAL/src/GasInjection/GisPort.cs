@@ -28,13 +28,13 @@ namespace Rendario.Applications.SAL.GasInjection
         /// </summary>
         protected int port = -1;
 
-        private bool isTemperatureAtSetPoint = false;
+        protected bool isTemperatureAtSetPoint = false;
 
         /// <summary>
         /// A valve starts Unknown; it becomes controllable only once the heater reaches its set
         /// point and moves it to Closed.
         /// </summary>
-        private GisValveState state = GisValveState.Unknown;
+        protected GisValveState state = GisValveState.Unknown;
 
         private IList<IGisPort> gisPorts;
 

@@ -27,15 +27,6 @@ namespace Rendario.Applications.SAL.GasInjection
         private Dictionary<int, string> gasesDict = new Dictionary<int, string>();
         private Dictionary<string, bool> physicallyPresent;
         private Dictionary<string, double> uptimes;
-
-        /// <summary>
-        /// Hides the base class fields of the same names. The methods in this class change only
-        /// these copies, while the inherited State, IsTemperatureAtSetPoint and Close read the base
-        /// fields.
-        /// </summary>
-        private bool isTemperatureAtSetPoint = false;
-
-        private GisValveState state = GisValveState.Unknown;
         #endregion
 
         /// <summary>
@@ -227,8 +218,7 @@ namespace Rendario.Applications.SAL.GasInjection
         {
             try
             {
-                // Uses this class's own DoSetTemperature, which sets only the fields declared
-                // here; the base IsTemperatureAtSetPoint is not changed by this call.
+                // Uses this class's own DoSetTemperature, which sets the base class's fields.
                 System.Threading.Thread tempera = new System.Threading.Thread(DoSetTemperature);
 
                 tempera.Start();
@@ -249,7 +239,7 @@ namespace Rendario.Applications.SAL.GasInjection
         {
             try
             {
-                // Resets only this class's fields, with no open-valve check like the one in
+                // Resets the base class's fields, with no open-valve check like the one in
                 // DisableTemperatureControl.
                 this.state = GisValveState.Unknown;
                 this.isTemperatureAtSetPoint = false;
@@ -280,7 +270,6 @@ namespace Rendario.Applications.SAL.GasInjection
         {
             try
             {
-                // Reads this class's field, not the base property that Open checks.
                 return this.isTemperatureAtSetPoint;
             }
             catch (Exception ex)
@@ -309,9 +298,8 @@ namespace Rendario.Applications.SAL.GasInjection
                 }
             }
 
-            // The check reads the base class's fields, while the assignment below sets this
-            // class's field.
-            if (!IsTemperatureAtSetPoint || this.State == GisValveState.Unknown)
+            // The check and the assignment below use the base class's fields that State reads.
+            if (!this.isTemperatureAtSetPoint || this.state == GisValveState.Unknown)
             {
                 throw new SALGasInjectionException("GIS port valve is not controllable");
             }
