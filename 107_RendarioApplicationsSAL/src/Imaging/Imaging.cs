@@ -186,8 +186,12 @@ namespace Rendario.Applications.SAL.Imaging
         /// </summary>
         private void PopulateCurrentDetector(BeamType beamType)
         {
-            // This runs first and throws through its beam check if the beam is not available, so
-            // the containment test below never gets to skip an unavailable beam.
+            // An unavailable beam is skipped before the detector list is built, since building it
+            // throws through its beam check.
+            if (!beams.AvailableBeams.Contains(beamType))
+            {
+                return;
+            }
             var detectors = AvailableDetectors(beamType);
             // A beam gets no table when no detectors are configured, and later reads or writes for
             // it throw KeyNotFoundException.
