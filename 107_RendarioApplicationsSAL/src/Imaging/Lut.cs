@@ -10,13 +10,13 @@ namespace Rendario.Applications.SAL.Imaging
     public class Lut : ILut
     {
         /// <inheritdoc />
-        public double DigitalGain { get; set;}
+        public double DigitalGain { get; set;} = 1;
 
         /// <inheritdoc />
         public double DigitalOffset { get; set; }
 
         /// <inheritdoc />
-        public double DigitalGamma { get; set; }
+        public double DigitalGamma { get; set; } = 1;
 
         /// <inheritdoc />
         public bool IsDefaultPreset
