@@ -27,8 +27,8 @@ namespace Rendario.Applications.SAL.Infrastructure
             if (!IsAvailable)
                 throw new InvalidOperationException("Operation not available on this platform");
 
-            // The task is not observed, so an exception from startNotification goes unreported and
-            // State stays RUNNING.
+            // The task is not observed, so an exception from startNotification goes unreported;
+            // State still returns to IDLE.
             Task.Factory.StartNew(SendStartActionComplete);
         }
 
@@ -38,9 +38,15 @@ namespace Rendario.Applications.SAL.Infrastructure
         private void SendStartActionComplete()
         {
             State = ActionState.RUNNING;
-            startNotification();
-            State = ActionState.FINISHED;
-            State = ActionState.IDLE;
+            try
+            {
+                startNotification();
+                State = ActionState.FINISHED;
+            }
+            finally
+            {
+                State = ActionState.IDLE;
+            }
         }
         #endregion
     }

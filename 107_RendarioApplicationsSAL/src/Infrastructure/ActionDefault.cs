@@ -40,14 +40,20 @@ namespace Rendario.Applications.SAL.Infrastructure
            if (!IsAvailable)
                throw new InvalidOperationException("Operation not available on this platform");
 
-           // If startNotification throws, State stays RUNNING, because the two assignments below
-           // are skipped.
+           // If startNotification throws, the exception goes to the caller and State returns to
+           // IDLE.
            State = ActionState.RUNNING;
-           startNotification();
-           // FINISHED and IDLE are set one after the other, so subscribers see both transitions
-           // while the state ends at IDLE.
-           State = ActionState.FINISHED;
-           State = ActionState.IDLE;
+           try
+           {
+               startNotification();
+               // FINISHED and IDLE are set one after the other, so subscribers see both transitions
+               // while the state ends at IDLE.
+               State = ActionState.FINISHED;
+           }
+           finally
+           {
+               State = ActionState.IDLE;
+           }
        }
 
        /// <summary>
