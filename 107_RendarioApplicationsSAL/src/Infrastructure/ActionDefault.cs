@@ -118,10 +118,10 @@ namespace Rendario.Applications.SAL.Infrastructure
        {
            // The IsStartableChanged event will be sent to SAL clients only when the
            // value of IsStartable actually changes.
-           if (this.IsStartable != isStartable)
+           bool wasStartable = this.IsStartable;
+           this.isStartable = isStartable;
+           if (this.IsStartable != wasStartable)
            {
-               this.isStartable = isStartable;
-
                // Notify SAL client only when the value of IsStartable actually changes.
                OnIsStartableChanged(new EventArgs<bool>(this.isStartable));
            }
