@@ -191,7 +191,10 @@ namespace Rendario.Applications.SAL.Infrastructure
         {
             ThrowIfBeamUnsupported(beamType);
             // Formatting works on a clone so the shared source image keeps its size.
-            return FormatImage(ImageList[beamType].Clone(RawImage.Access.FileContents), grabSettings);
+            using (RawImage clone = ImageList[beamType].Clone(RawImage.Access.FileContents))
+            {
+                return FormatImage(clone, grabSettings);
+            }
         }
 
         /// <summary>
@@ -215,14 +218,17 @@ namespace Rendario.Applications.SAL.Infrastructure
         public static AdornedImage GetAdornedImage(BeamType beamType, ImageGrabSettings grabSettings)
         {
             ThrowIfBeamUnsupported(beamType);
-            return new AdornedImage(
-                FormatImage(ImageList[beamType].Clone(RawImage.Access.FileContents), grabSettings),
-                GetMemento(beamType, grabSettings),
-                GetMetadata(beamType, grabSettings),
-                GetMementoString(beamType, grabSettings))
+            using (RawImage clone = ImageList[beamType].Clone(RawImage.Access.FileContents))
             {
-                IsValidRendarioImage = true
-            };
+                return new AdornedImage(
+                    FormatImage(clone, grabSettings),
+                    GetMemento(beamType, grabSettings),
+                    GetMetadata(beamType, grabSettings),
+                    GetMementoString(beamType, grabSettings))
+                {
+                    IsValidRendarioImage = true
+                };
+            }
         }
 
         /// <summary>
@@ -253,13 +259,16 @@ namespace Rendario.Applications.SAL.Infrastructure
         public static AdornedBitmapSource GetAdornedBitmapSource(BeamType beamType, ImageGrabSettings grabSettings)
         {
             ThrowIfBeamUnsupported(beamType);
-            return new AdornedBitmapSource(
-                FormatImage(ImageList[beamType].Clone(RawImage.Access.FileContents), grabSettings)
-                    .ToAdornedBitmapSource().Image, GetMetadata(beamType, grabSettings))
+            using (RawImage clone = ImageList[beamType].Clone(RawImage.Access.FileContents))
+            using (RawImage formatted = FormatImage(clone, grabSettings))
             {
-                // Marks the context of the bitmap source as Data.
-                ContextAsString = "Data"
-            };
+                return new AdornedBitmapSource(
+                    formatted.ToAdornedBitmapSource().Image, GetMetadata(beamType, grabSettings))
+                {
+                    // Marks the context of the bitmap source as Data.
+                    ContextAsString = "Data"
+                };
+            }
         }
 
         public static AdornedBitmapSource GetAdornedBitmapSource(BeamType beamType)
@@ -274,12 +283,14 @@ namespace Rendario.Applications.SAL.Infrastructure
                 ReducedAreaRegion = beamScanning.ReducedAreaScanSettings.ScanArea
             };
 
-            return new AdornedBitmapSource(
-                ImageList[beamType].Clone(RawImage.Access.FileContents)
-                    .ToAdornedBitmapSource().Image, GetMetadata(beamType, grabSettings))
+            using (RawImage clone = ImageList[beamType].Clone(RawImage.Access.FileContents))
             {
-                ContextAsString = "Data"
-            };
+                return new AdornedBitmapSource(
+                    clone.ToAdornedBitmapSource().Image, GetMetadata(beamType, grabSettings))
+                {
+                    ContextAsString = "Data"
+                };
+            }
         }
 
 
