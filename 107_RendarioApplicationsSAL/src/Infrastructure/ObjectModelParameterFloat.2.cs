@@ -24,7 +24,7 @@ namespace Rendario.Applications.SAL.Infrastructure
     /// <summary>
     /// Stores the Logical Limits of the parameter.
     /// </summary>
-    private Rendario.Applications.SAL.Limits<T> logicalLimits = new Rendario.Applications.SAL.Limits<T>((T)Rendario.Common.Quantities.DimensionDescriptors.QuantityDimensionCache.QuantityFrom(cache.Unit, -1000000), (T)Rendario.Common.Quantities.DimensionDescriptors.QuantityDimensionCache.QuantityFrom(cache.Unit, 100000));
+    private Rendario.Applications.SAL.Limits<T> logicalLimits = new Rendario.Applications.SAL.Limits<T>((T)Rendario.Common.Quantities.DimensionDescriptors.QuantityDimensionCache.QuantityFrom(cache.Unit, -100000), (T)Rendario.Common.Quantities.DimensionDescriptors.QuantityDimensionCache.QuantityFrom(cache.Unit, 100000));
 
     /// <summary>
     /// Class Constructor
