@@ -357,9 +357,8 @@ namespace Rendario.Applications.SAL.Instrument
 
 		public ReadyForProcessing()
 		{
-			// The starting value copies the dock state without inverting it, whereas the handler
-			// below inverts it; the two agree only after the first change.
-			actualValue = VacuumAndWaferExchangeSimulation.ChamberDocked.ActualValue;
+			// The starting value inverts the dock state, as the handler below does.
+			actualValue = !VacuumAndWaferExchangeSimulation.ChamberDocked.ActualValue;
 			// A static event holds this instance, so it stays subscribed for the life of the
 			// simulation.
 			VacuumAndWaferExchangeSimulation.ChamberDocked.ActualValueChanged += new global::System.EventHandler<global::Rendario.EventArgs<bool>>(ChamberDocked_ActualValueChanged);
@@ -388,9 +387,8 @@ namespace Rendario.Applications.SAL.Instrument
 
 		public ReadyForHighPerformanceProcessing()
 		{
-			// The starting value takes only the dock state, so it can differ from the combined
-			// rule until the first event.
-			actualValue = VacuumAndWaferExchangeSimulation.ChamberDocked.ActualValue;
+			// The starting value follows the same combined rule as the handler below.
+			actualValue = !VacuumAndWaferExchangeSimulation.ChamberDocked.ActualValue && !VacuumAndWaferExchangeSimulation.LoadlockRoughPumpActive.ActualValue;
 			VacuumAndWaferExchangeSimulation.ChamberDocked.ActualValueChanged += ChamberDockedRoughPump_ActualValueChanged;
 			VacuumAndWaferExchangeSimulation.LoadlockRoughPumpActive.ActualValueChanged += ChamberDockedRoughPump_ActualValueChanged;
 		}
