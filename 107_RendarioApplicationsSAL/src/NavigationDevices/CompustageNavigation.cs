@@ -6,8 +6,8 @@ using Rendario.Common.Types;
 namespace Rendario.Applications.SAL.NavigationDevices
 {
     /// <summary>
-    /// Offline compustage. Its DefaultMask omits AT but includes BT, while its positions and
-    /// GetHomeableAxes use AT, so the supported axes and the homeable axes differ.
+    /// Offline compustage. Its DefaultMask, its positions and GetHomeableAxes all use
+    /// X, Y, Z and AT, so the supported axes and the homeable axes agree.
     /// </summary>
     internal class CompustageNavigation : NavigationBase, ICompustageNavigation
     {
@@ -37,8 +37,8 @@ namespace Rendario.Applications.SAL.NavigationDevices
             {
                 unchecked
                 {
-                    // Limits are ±1 mm on X, Y and Z and ±180° on AT; no BT limit is set even
-                    // though BT is in the supported mask.
+                    // Limits are ±1 mm on X, Y and Z and ±180° on AT; no BT limit is set
+                    // because BT is not in the supported mask.
                     Position defaultLimitsMax = new Position
                     {
                         X = new Length(1, SIPrefix.milli),
@@ -73,7 +73,7 @@ namespace Rendario.Applications.SAL.NavigationDevices
         {
             get
             {
-                return StageAxisMask.X | StageAxisMask.Y | StageAxisMask.Z | StageAxisMask.BT;
+                return StageAxisMask.X | StageAxisMask.Y | StageAxisMask.Z | StageAxisMask.AT;
             }
         }
 
