@@ -51,7 +51,7 @@ namespace Rendario.Applications.SAL.NavigationDevices
         }
 
         /// <summary>
-        /// AT and BT minimums equal their maximums, so each tilt range is the single value 180
+        /// AT and BT minimums mirror their maximums, so each tilt range spans -180 to 180
         /// degrees.
         /// </summary>
         protected override Position DefaultLimitsMin
@@ -63,8 +63,8 @@ namespace Rendario.Applications.SAL.NavigationDevices
                     X = new Length(-1, SIPrefix.milli),
                     Y = new Length(-1, SIPrefix.milli),
                     Z = new Length(-1, SIPrefix.milli),
-                    AT = new Angle(180, AngleUnit.degree),
-                    BT = new Angle(180, AngleUnit.degree)
+                    AT = new Angle(-180, AngleUnit.degree),
+                    BT = new Angle(-180, AngleUnit.degree)
                 };
             }
         }
