@@ -49,6 +49,7 @@ namespace Rendario.Applications.SAL.Patterning
 
         private int patterningStartingTime;
         private int patterningRunningTime;
+        private int stopCount;
         /// <summary>
         /// Both durations are whole seconds read once from configuration. Later configuration
         /// changes do not affect this instance.
@@ -113,6 +114,7 @@ namespace Rendario.Applications.SAL.Patterning
 
             // Idle is also the signal that makes the worker loop return without raising a further
             // Idle.
+            Interlocked.Increment(ref this.stopCount);
             SetStateAndNotify(PatterningEngineState.ExitRequested);
             SetStateAndNotify(PatterningEngineState.Idle);
         }
@@ -134,12 +136,18 @@ namespace Rendario.Applications.SAL.Patterning
         {
             // With a starting time of 2 and a running time of 5, Running is announced after about
             // 2 s and Idle after about 7 s when never paused.
+            int myStopCount = Thread.VolatileRead(ref this.stopCount);
             System.Threading.Thread.Sleep(this.patterningStartingTime * 1000);
             SetStateAndNotify(PatterningEngineState.Running);
 
             for (int i = 0; i < this.patterningRunningTime; i++)
             {
                 System.Threading.Thread.Sleep(1000);
+
+                if (myStopCount != Thread.VolatileRead(ref this.stopCount))
+                {
+                    return;
+                }
 
                 // If we're paused, wait.
                 if (this.State == PatterningEngineState.Paused)
@@ -154,7 +162,10 @@ namespace Rendario.Applications.SAL.Patterning
                     return;
                 }
             }
-            SetStateAndNotify(PatterningEngineState.Idle);
+            if (myStopCount == Thread.VolatileRead(ref this.stopCount))
+            {
+                SetStateAndNotify(PatterningEngineState.Idle);
+            }
         }
     }
 }
