@@ -131,9 +131,9 @@ namespace Rendario.Applications.SAL.Patterning
                 {
                     SALPatterningAbortedException exp = new SALPatterningAbortedException();
                     SalLogger.LogException(exp, "");
-                    // On abort the method throws before reaching the end, so execute stays true.
-                    // State keeps reporting Patterning or Paused until a later run finishes
-                    // normally.
+                    // On abort the method clears execute before it throws, so State reports Idle
+                    // once the run has ended.
+                    execute = false;
                     throw exp;
                 }
                 // Pause and TryPause set separate flags, and both must be cleared before the loop
@@ -147,6 +147,7 @@ namespace Rendario.Applications.SAL.Patterning
                     {
                         SALPatterningAbortedException exp = new SALPatterningAbortedException();
                         SalLogger.LogException(exp, "");
+                        execute = false;
                         throw exp;
                     }
                 }
