@@ -65,10 +65,9 @@ namespace Rendario.Applications.SAL.Patterning
         {
             get
             {
-                // Every read builds a new engine for quad 0, with its own pattern list and flags.
-                // The result is not cached, so patterns added through one read are not seen by the
-                // next read.
-                return SalLogger.Create<PatterningEngine, IPatterningEngine>(microscopeParent, this.Configuration, patternFactory);
+                // Every read returns the cached engine for quad 0, so patterns added through one
+                // read are seen by the next read.
+                return GetPatterningEngineByIndex(0);
             }
         }
 
@@ -86,9 +85,8 @@ namespace Rendario.Applications.SAL.Patterning
                 return (patterningEngines[index]);
             }
 
-            // Any int is accepted as an index and gets its own engine. This cache is separate from
-            // the PatterningEngine property, so index 0 here and that property give different
-            // engines.
+            // Any int is accepted as an index and gets its own engine. The PatterningEngine
+            // property returns the engine cached here for index 0.
             var patteringEngine = SalLogger.Create<PatterningEngine, IPatterningEngine>(microscopeParent, this.Configuration,
                     patternFactory, index);
             
