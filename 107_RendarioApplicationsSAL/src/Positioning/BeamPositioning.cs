@@ -78,7 +78,7 @@ namespace Rendario.Applications.SAL.Positioning
 
             // The settling wait comes after the move, so callers only get control back once the
             // delay has passed.
-            this.WaitSettlingTime(this.positioningSettings.MotionStabilizeDelayTime);
+            WaitSettlingTime(this.positioningSettings.MotionStabilizeDelayTime);
 
             return res;
         }
@@ -158,7 +158,7 @@ namespace Rendario.Applications.SAL.Positioning
 
             var res = this.DoMoveToPosition(position, coordinateSystem, positioningMoveMode, rangeAdjustmentMode);
 
-            this.WaitSettlingTime(this.positioningSettings.MotionStabilizeDelayTime);
+            WaitSettlingTime(this.positioningSettings.MotionStabilizeDelayTime);
 
             return res;
         }
