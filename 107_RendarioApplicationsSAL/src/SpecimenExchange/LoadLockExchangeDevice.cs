@@ -211,29 +211,30 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         }
 
         /// <summary>
-        /// Holder on stage and arm empty or lost: unload is blocked and load is left as it was.
-        /// Holder on arm and stage empty or lost: unload is enabled and load is left to the ID
-        /// check. Every other combination blocks both.
+        /// Holder on stage and arm absent, empty or lost: unload is enabled and load is left as it
+        /// was. Holder on arm and stage absent, empty or lost: unload is blocked and load is left to
+        /// the ID check. Every other combination blocks both.
         /// </summary>
         internal void SetSimulationState()
         {
             if (exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.SamplePresent)
             {
-                if (exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.NoSample ||
+                if (exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.Absent ||
+                    exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.NoSample ||
                     exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.SampleLost)
                 {
-                    unload.SetIsStartable(false);
+                    unload.SetIsStartable(true);
                     return;
                 }
             }
 
             if (exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.SamplePresent)
             {
-                if (exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.NoSample ||
+                if (exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.Absent ||
+                    exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.NoSample ||
                     exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.SampleLost)
                 {
-                    load.SetIsStartable(false);
-                    unload.SetIsStartable(true);
+                    unload.SetIsStartable(false);
                     return;
                 }
             }
