@@ -90,12 +90,12 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 			: base(prepTransferLoad, transferCompleteLoad, prepTransferUnload, tranferCompleteUnload, initialize)
 		{
 			this.isClampArmExtended = isClampArmExtended;
-			// Forced to retracted before subscribing, so the handler is not triggered during
-			// setup. Extend is then set startable by hand and retract is left as it was.
-			this.isClampArmExtended.ActualValue = false;
+			// Extend and retract are set startable by hand from the current clamp state before
+			// subscribing.
 			extend = new ActionDefault(extendClamp);
-			extend.SetIsStartable(true);
+			extend.SetIsStartable(!this.isClampArmExtended.ActualValue);
 			retract = new ActionDefault(retractClamp);
+			retract.SetIsStartable(this.isClampArmExtended.ActualValue);
 			isClampArmExtended.ActualValueChanged += ClampArmExtendedActualValueChanged;
 		}
 
