@@ -150,9 +150,9 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         ///<inheritdoc/>
         bool IIsAvailable.IsAvailable
         {
-            // The holder reports available only while its active sample is a wafer, so an empty
-            // list or a non-wafer sample reports unavailable.
-            get { return samples.ActiveSample is IWaferSample; }
+            // The holder reports available when the base availability is set and a sample is
+            // active, so an empty list reports unavailable.
+            get { return base.IsAvailable && samples.ActiveSample != null; }
         }
 
         #endregion
