@@ -12,8 +12,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
 		private SpecimenExchangeState state;
 		/// <summary>
-		/// ActualValue reads this field, which the setter never updates, so it always returns
-		/// Error. Change events still carry the new state.
+		/// ActualValue reads the state field, which the setter updates, so it returns the
+		/// current state. Change events carry the new state.
 		/// </summary>
 		private SpecimenExchangeState actualValue = SpecimenExchangeState.Error;
 
@@ -36,7 +36,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 		/// </summary>
 		public SpecimenExchangeState ActualValue
 		{
-			get { return actualValue; }
+			get { return state; }
 		}
 
 		/// <summary>
