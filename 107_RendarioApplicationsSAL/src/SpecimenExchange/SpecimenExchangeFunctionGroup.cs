@@ -466,12 +466,11 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         }
 
         /// <summary>
-        /// After an unload that is no longer busy, the state is set to Loaded, not Unloaded, as
-        /// written here.
+        /// After an unload that is no longer busy, the state is set to Unloaded.
         /// </summary>
         private void SimUnloadActions(bool busy)
         {
-            this.specimenExchange.ClassInstance.SetSpecimenExchangeState(busy ? SAL.SpecimenExchangeState.enVacuumEntryControlStateBusy : SAL.SpecimenExchangeState.enVacuumEntryControlStateLoaded);
+            this.specimenExchange.ClassInstance.SetSpecimenExchangeState(busy ? SAL.SpecimenExchangeState.enVacuumEntryControlStateBusy : SAL.SpecimenExchangeState.enVacuumEntryControlStateUnloaded);
         }
 
         /// <summary>
