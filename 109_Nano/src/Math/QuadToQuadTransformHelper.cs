@@ -51,10 +51,11 @@ namespace Nano.Math
             });
 
             var resultMatrix = transformationMatrix.Multiply(xyMatrix);
-            // The X and Y rows are returned without dividing by the third (w) row, so the result
-            // is exact only when that row comes out as 1 (an affine mapping).
-            return new PointDouble { X = resultMatrix.At(0, 0),
-                                     Y = resultMatrix.At(1, 0) };
+            // The X and Y rows are divided by the third (w) row to leave homogeneous coordinates,
+            // which keeps the result exact for perspective mappings as well as affine ones.
+            double w = resultMatrix.At(2, 0);
+            return new PointDouble { X = resultMatrix.At(0, 0) / w,
+                                     Y = resultMatrix.At(1, 0) / w };
         }
 
         private Tuple<Matrix<double>, Matrix<double>> SetupQuadToQuadLinearEquationMatrices()
