@@ -3252,11 +3252,21 @@ internal static unsafe partial class Module1
     [SpecialName]
     private static unsafe CHandle* gsw(CHandle* a, CHandle* h)
     {
+        var hOld = *((long*)a);
+        if (a != h && hOld != 0)
+        {
+            CHandleClose((void*)hOld);
+        }
         var hSrc = *((long*)h);
         *((long*)h) = 0;
         *((long*)a) = hSrc;
         return a;
     }
+
+    [DllImport("KERNEL32.dll", EntryPoint = "CloseHandle")]
+    [SuppressUnmanagedCodeSecurity]
+    [SecurityCritical]
+    private static extern unsafe int CHandleClose(void* hObject);
 
     private static unsafe void gsx(CHandle* a, void* h)
     {
