@@ -404,7 +404,7 @@ namespace MLWS
         /// </summary>
         /// <param name="training">Training parameters</param>
         /// <returns>List of evaluation results</returns>
-        public async Task<IList<EvalDnnItem>> EvalDnnAsync(Training training) => (await GetDataAsync<Data>(TrainApiEnum.ListMetaData, training)).EvalDnn;
+        public async Task<IList<EvalDnnItem>> EvalDnnAsync(Training training) => (await GetDataAsync<Data>(TrainApiEnum.EvalDnn, training)).EvalDnn;
 
         /// <summary>
         /// Gets all data asynchronous.
@@ -532,10 +532,9 @@ namespace MLWS
             where T : IImageData
         {
             ValidateImage(imageName);
-            // The path is wrapped as a relative Uri, so it is resolved against the application
-            // base, not as a file URI. ValidateImage checks the path with File.Exists relative to
-            // the current directory first.
-            var currentImage = new BitmapImage(new Uri(imageName, UriKind.Relative));
+            // The path is made absolute against the current directory and wrapped as a file URI,
+            // matching the File.Exists check that ValidateImage makes first.
+            var currentImage = new BitmapImage(new Uri(Path.GetFullPath(imageName)));
             return await GetImageInferenceDataAsync<T>(currentImage, model, pixelSize, genericEndpoint, anchorThreshold, direction, rotation, featureThresholds, refineRange);
         }
 
@@ -581,7 +580,7 @@ namespace MLWS
             where T : IImageData
         {
             ValidateImage(imageName);
-            var currentImage = new BitmapImage(new Uri(imageName, UriKind.Relative));
+            var currentImage = new BitmapImage(new Uri(Path.GetFullPath(imageName)));
             return await GetDeviceLineROIAsync<T>(currentImage, pixelSize, deviceLineROI);
         }
 
@@ -617,7 +616,7 @@ namespace MLWS
             where T : IImageData
         {
             ValidateImage(imageName);
-            var currentImage = new BitmapImage(new Uri(imageName, UriKind.Relative));
+            var currentImage = new BitmapImage(new Uri(Path.GetFullPath(imageName)));
             return await GetPlanarOrientationAsync<T>(currentImage, pixelSize, planarOrientation);
         }
 
@@ -1145,18 +1144,24 @@ namespace MLWS
             uint anchorThreshold = 0, string direction = "", FeatureThresholds featureThresholds = null)
         {
             ValidateImage(imageName);
-            // The Bitmap copy is made from the file image, and the file image is never disposed
-            // here, so the file handle stays open until that object is collected.
-            var currentImage = new Bitmap(Image.FromFile(imageName));
-            return await GetDeviceLineLineAsync(currentImage, model, pixelSize, anchorThreshold, direction, featureThresholds);
+            // The Bitmap copy is made from the file image, and both are disposed when the call
+            // completes, which releases the file handle.
+            using (var fileImage = Image.FromFile(imageName))
+            using (var currentImage = new Bitmap(fileImage))
+            {
+                return await GetDeviceLineLineAsync(currentImage, model, pixelSize, anchorThreshold, direction, featureThresholds);
+            }
         }
 
         public async Task<LamellaPoseDto> GetLamellaPoseAsync(string imageName, string model, float pixelSize, uint anchorThreshold = 0)
         {
             ValidateImage(imageName);
-            var currentImage = new Bitmap(Image.FromFile(imageName));
-            var pose = await GetLamellaPoseAsync(currentImage, model, pixelSize, anchorThreshold);
-            return pose;
+            using (var fileImage = Image.FromFile(imageName))
+            using (var currentImage = new Bitmap(fileImage))
+            {
+                var pose = await GetLamellaPoseAsync(currentImage, model, pixelSize, anchorThreshold);
+                return pose;
+            }
         }
 
         /// <summary>
@@ -1315,13 +1320,13 @@ namespace MLWS
                             ValidateImage(item.ImageFileName);
                             // The base64 fields are written onto the caller's items, so the passed
                             // Training object is changed by this call.
-                            item.Image = ImageToBase64(new BitmapImage(new Uri(item.ImageFileName, UriKind.Relative)));
+                            item.Image = ImageToBase64(new BitmapImage(new Uri(Path.GetFullPath(item.ImageFileName))));
 
                             ValidateImage(item.SegmentationFileName);
-                            item.Segmentation = ImageToBase64(new BitmapImage(new Uri(item.SegmentationFileName, UriKind.Relative)));
+                            item.Segmentation = ImageToBase64(new BitmapImage(new Uri(Path.GetFullPath(item.SegmentationFileName))));
 
                             ValidateImage(item.KeypointFileName);
-                            item.Keypoint = ImageToBase64(new BitmapImage(new Uri(item.KeypointFileName, UriKind.Relative)));
+                            item.Keypoint = ImageToBase64(new BitmapImage(new Uri(Path.GetFullPath(item.KeypointFileName))));
                         }
 
                         // This serializes the whole Training object, including the freshly encoded
@@ -1497,13 +1502,11 @@ namespace MLWS
 
             // Convert Base64 String to byte[]
             var imageBytes = Convert.FromBase64String(base64String);
-            // The stream is disposed while the Image is still in use. GDI+ may need the stream to
-            // stay open for the lifetime of an Image made by FromStream.
-            using (var ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
-            {
-                // Convert byte[] to Image
-                return Image.FromStream(ms, true);
-            }
+            // The stream stays open for the lifetime of the Image, since GDI+ may need the stream
+            // for an Image made by FromStream.
+            var ms = new MemoryStream(imageBytes, 0, imageBytes.Length);
+            // Convert byte[] to Image
+            return Image.FromStream(ms, true);
         }
 
         /// <summary>
