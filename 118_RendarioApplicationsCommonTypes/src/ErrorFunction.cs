@@ -6,8 +6,8 @@ namespace Rendario.Applications.Common.Types
     public class ErrorFunction
     {
         /// <summary>
-        /// Keys are whole percentages 0 to 99; each value is erfinv(key/100). Values grow steeply
-        /// near the top: 90 gives about 1.163 and 99 gives about 1.821.
+        /// Keys are whole percentages 0 to 99; each value is twice erfinv(key/100). Values grow steeply
+        /// near the top: 90 gives about 2.326 and 99 gives about 3.643.
         /// </summary>
         private static readonly Dictionary<int, double> _erfInvTable = new Dictionary<int, double>
                                                                         {
@@ -125,7 +125,7 @@ namespace Rendario.Applications.Common.Types
             {
                 throw new ArgumentOutOfRangeException("percentage", percentage, "Allowed value between 0 and 99");
             }
-            return _erfInvTable[percentage];
+            return _erfInvTable[percentage] / 2.0;
         }
     }
 }
