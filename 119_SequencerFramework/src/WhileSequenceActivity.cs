@@ -15,10 +15,11 @@ namespace SequencerFramework
         protected override void OnExecute(CancellationToken cancellationToken)
         {
             T loopItem;
+            List<T> firstItems;
 
             // The input is re-enumerated on every pass, so the loop ends only when it yields no
             // item or a null first item.
-            while ((loopItem = InputToEnumerate().FirstOrDefault()) != null)
+            while ((firstItems = InputToEnumerate().Take(1).ToList()).Count > 0 && (loopItem = firstItems[0]) != null)
             {
                 // Cancellation exits quietly after an item was fetched but before it runs.
                 if (cancellationToken.IsCancellationRequested) { break; }

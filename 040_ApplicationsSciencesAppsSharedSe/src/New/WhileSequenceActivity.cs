@@ -31,11 +31,10 @@ namespace Applications.SciencesAppsShared.Sequencer.Core.New
         protected override void OnExecute(CancellationToken cancellationToken)
         {
             T element;
+            List<T> firstElements;
             // The function is called again on each pass, and the loop runs until it yields null or
-            // an empty sequence. It never ends if the source keeps returning the same element. For
-            // value types the element is never null, so the loop can only end through cancellation
-            // or a break.
-            while ((element = InputToEnumerate().FirstOrDefault()) != null)
+            // an empty sequence. It never ends if the source keeps returning the same element.
+            while ((firstElements = InputToEnumerate().Take(1).ToList()).Count > 0 && (element = firstElements[0]) != null)
             {
                 if (cancellationToken.IsCancellationRequested)
                 {
