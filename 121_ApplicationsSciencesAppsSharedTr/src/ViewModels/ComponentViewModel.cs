@@ -50,10 +50,10 @@ namespace Applications.SciencesAppsShared.TrafficLight.UserInterfaceWpf.ViewMode
 
         public override void InvalidateNeedsRecovery()
         {
-            // With no sub-components the component never needs recovery, whatever its own state.
+            // With no sub-components only the component's own state is evaluated.
             if (!SubComponentsCollection.Any())
             {
-                NeedsRecovery = false;
+                base.InvalidateNeedsRecovery();
                 return;
             }
 
