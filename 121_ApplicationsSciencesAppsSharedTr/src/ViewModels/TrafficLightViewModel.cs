@@ -159,10 +159,9 @@ namespace Applications.SciencesAppsShared.TrafficLight.UserInterfaceWpf.ViewMode
             }
             set
             {
-                // Once the counter reaches RecoveryProgressMax, it ignores every further value,
-                // including a reset to 0. Example: with max 3 and current 3, assigning 0 keeps 3
-                // until RecoveryProgressMax changes.
-                if (_recoveryProgressCurrent == RecoveryProgressMax)
+                // Once the counter reaches RecoveryProgressMax, it ignores further increases, but a
+                // lower value such as a reset to 0 is still accepted.
+                if (_recoveryProgressCurrent == RecoveryProgressMax && value > _recoveryProgressCurrent)
                 {
                     return;
                 }
@@ -396,8 +395,8 @@ namespace Applications.SciencesAppsShared.TrafficLight.UserInterfaceWpf.ViewMode
             // so already healthy parts do not inflate the total.
             RecoveryProgressMax = SubSystemCollection.SelectMany(x => x.ComponentsCollection).SelectMany(y => y.SubComponentsCollection)
                 .Count(z => z.NeedsRecovery && z.State != TrafficLightState.Ready);
-            // This reset is ignored if the previous run left the counter equal to its maximum; see
-            // the RecoveryProgressCurrent setter.
+            // This reset clears any count left by a previous run; see the RecoveryProgressCurrent
+            // setter.
             RecoveryProgressCurrent = 0;
             UpdateRecoveryProgressInformation();
 
