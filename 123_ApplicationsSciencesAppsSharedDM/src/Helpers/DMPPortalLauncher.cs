@@ -182,7 +182,8 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Helpers
 
                 if (response.Headers.Location != null)
                 {
-                    return response.Headers.Location.OriginalString;
+                    var location = response.Headers.Location;
+                    return location.IsAbsoluteUri ? location.OriginalString : new Uri(response.RequestMessage.RequestUri, location).AbsoluteUri;
                 }
 
                 return url;
