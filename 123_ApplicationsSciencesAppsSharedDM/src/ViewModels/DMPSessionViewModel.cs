@@ -265,15 +265,23 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.ViewModels
             if (LoggedIn && DMPSession.IsDatasetSelected())
             {
                 IDMPDataset? dmpDataset = null;
+                var checkedSession = DMPSession;
+                var checkedDatasetId = checkedSession.DatasetId;
                 try
                 {
-                    dmpDataset = await DMPEntities.Datasets.GetDatasetByIdAsync(DMPSession.DatasetId);
+                    dmpDataset = await DMPEntities.Datasets.GetDatasetByIdAsync(checkedDatasetId);
                 }
                 catch (Exception e)
                 {
                     // A failure to fetch is only logged here; it then counts as a missing dataset
                     // and is reported below.
                     Log.Developer1.Warning($"Can not retrieve dataset with Id({DMPSession.DatasetId.ToString()}).{Environment.NewLine}{e}");
+                }
+
+                // A newer selection replaced the one checked here, so this result no longer applies.
+                if (!ReferenceEquals(checkedSession, DMPSession) || !Equals(checkedDatasetId, DMPSession.DatasetId))
+                {
+                    return;
                 }
 
                 if (dmpDataset == null)
