@@ -52,7 +52,12 @@ namespace Rendario.AutoStar.Tasks.Apm
         {
             // The second argument is the size in bytes of the native Settings block. It must match
             // that struct's layout, or the delete will not match the allocation.
+            if (m_pUnmanaged == null)
+            {
+                return;
+            }
             Unmanaged.NativeHeap.Delete(m_pUnmanaged, 48);
+            m_pUnmanaged = null;
         }
         #endregion IDisposable
 
@@ -110,6 +115,7 @@ namespace Rendario.AutoStar.Tasks.Apm
             // 40 is the byte size of the native Result block and must stay in step with that
             // struct.
             Unmanaged.NativeHeap.Delete(m_pUnmanaged, 40);
+            m_pUnmanaged = null;
         }
         #endregion Constructors & Destructors
     #region Properties

@@ -25,7 +25,8 @@ namespace Rendario.AutoStar.Tasks.Apm.Tests
 
             task.Dispose();
 
-            Assert.Throws<InvalidOperationException>(() => task.Settings.Dispose());
+            // A second Dispose, as by a caller after the owner, frees nothing twice.
+            task.Settings.Dispose();
         }
     }
 }
