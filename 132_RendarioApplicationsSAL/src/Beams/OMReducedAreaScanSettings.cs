@@ -122,7 +122,7 @@ namespace Rendario.Applications.SAL.Beams
 		{
 			var width = Right - Left;
 			var height = Bottom - Top;
-			var area = new RectDouble(Left, Right, width, height);
+			var area = new RectDouble(Left, Top, width, height);
 
 			this.OnScanAreaPositionChanged(area);
 		}
