@@ -516,13 +516,13 @@ namespace BigSnapshotCommon
             // change is traced.
             if (intStartX + intWidth > ResolutionX)
             {
-                intStartX = ResolutionX - 1 - intWidth;
+                intStartX = ResolutionX - intWidth;
                 System.Diagnostics.Trace.WriteLine(
                     "Wrong horizontal reduced area params" + intStartX.ToString() + "/" + intWidth.ToString());
             }
             if (intStartY + intHeight > ResolutionY)
             {
-                intStartY = ResolutionY - 1 - intHeight;
+                intStartY = ResolutionY - intHeight;
                 System.Diagnostics.Trace.WriteLine(
                      "Wrong vertical reduced area params" + intStartY.ToString() + "/" + intHeight.ToString());
             }
@@ -873,12 +873,12 @@ namespace BigSnapshotCommon
                 double di_temp;
                 double dofs_temp;
 
-                // These two values are overwritten at once. The vertical zoom below starts from
-                // the horizontal range and offset, not the vertical ones.
-                di_temp = _originalRasterParams.ScanCompensation.dActiveRangeY;
-                dofs_temp = _originalRasterParams.ScanCompensation.dOffsetY;
+                // The horizontal values are overwritten at once. The vertical zoom below starts
+                // from the vertical range and offset.
                 di_temp = _originalRasterParams.ScanCompensation.dActiveRangeX;
                 dofs_temp = _originalRasterParams.ScanCompensation.dOffsetX;
+                di_temp = _originalRasterParams.ScanCompensation.dActiveRangeY;
+                dofs_temp = _originalRasterParams.ScanCompensation.dOffsetY;
               
                 // apply the lower pixel bound
                 dofs_temp += (double)_startY * di_temp / _activeResolutionY;
