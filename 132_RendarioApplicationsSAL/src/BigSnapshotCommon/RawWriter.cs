@@ -117,10 +117,18 @@ namespace BigSnapshotCommon
             {
                 Trace.WriteLine("SNAPSHOT:RemoteWriteData start");
 
-                // following loop is necessary for the virtual file
-                for (int nIndex = 0; nIndex < _writeLength; nIndex++)
+                try
                 {
-                    _BinaryWriter.Write(_WriterImagePointer[nIndex]);
+                    // following loop is necessary for the virtual file
+                    for (int nIndex = 0; nIndex < _writeLength; nIndex++)
+                    {
+                        _BinaryWriter.Write(_WriterImagePointer[nIndex]);
+                    }
+                }
+                catch (Exception e)
+                {
+                    Trace.WriteLine("RemoteWriteData: write error " + e.Message);
+                    SnapshotObject._errorCode = SnapshotErrorCodes.DiskWriteError;
                 }
             }
 
@@ -135,7 +143,15 @@ namespace BigSnapshotCommon
             if (_AutoCloseFile)
             {
                 Trace.WriteLine("SNAPSHOT:AutoClose");
-                _BinaryWriter.Close();
+                try
+                {
+                    _BinaryWriter.Close();
+                }
+                catch (Exception e)
+                {
+                    Trace.WriteLine("RemoteWriteData: close error " + e.Message);
+                    SnapshotObject._errorCode = SnapshotErrorCodes.DiskWriteError;
+                }
                 // Clearing the handle makes a later WaitForWriting return at once instead of
                 // waiting on a finished write.
                 _waitHandle = null;
