@@ -26,7 +26,7 @@ namespace Rendario.Applications.SAL.Imaging
                     ift = ItemFormat.CurrentOption | ItemFormat.Only;
                     break;
                 case DatabarConfigLib.enDatabarFormatType.enDatabarFormat_MachinePowerOn:
-                    ift = ItemFormat.CustomValue | ItemFormat.Only;
+                    ift = ItemFormat.CurrentValue | ItemFormat.Only;
                     break;
                 case DatabarConfigLib.enDatabarFormatType.enDatabarFormat_MachineTurnONOffBtn:
                     ift = ItemFormat.BothOptions | ItemFormat.Only;
