@@ -283,8 +283,8 @@ namespace Rendario.Applications.SAL.Imaging
             ApplyMagCalCorrectionValues(imagingSourceType);
 
             // A FiberView in-column detector only takes the mix path when mix settings are also
-            // given. On that path no data source is registered, so the combination check and grab
-            // receive an empty set and the result is empty.
+            // given. On that path the quad's data source is registered under the FiberView
+            // detector type.
             bool hasFiberViewDetector = detectors.Any(o => o.DetType == DetectorType.FiberViewInCol) &&
                                         grabSettings.MixSettings != null;
 
@@ -293,6 +293,7 @@ namespace Rendario.Applications.SAL.Imaging
             if (hasFiberViewDetector)
             {
                 var imageDataSource = this.imageDataSourceManager.GetImageDataSource(imagingSourceType, (int)grabSettings.MixSettings.QuadIndex);
+                dataSources.Add(imageDataSource, DetectorType.FiberViewInCol);
 
                 if (grabSettings.SetActiveBeamInQuad)
                 {
