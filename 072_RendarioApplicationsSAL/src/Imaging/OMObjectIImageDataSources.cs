@@ -33,7 +33,14 @@ namespace Rendario.Applications.SAL.Imaging
 
         public void Abort()
         {
-            ((IGrabFrameAction)this.OMObject).Abort();
+            // The collection has no abort of its own, so every data source in it is stopped at once.
+            var xtDataSources = new List<Rendario.XT.Instrument.gen.IImageDataSource>();
+            foreach (Rendario.XT.Instrument.gen.IImageDataSource dataSource in this.DataSources)
+            {
+                xtDataSources.Add(dataSource);
+            }
+
+            this.DataSources.MultipleStop(xtDataSources.ToArray());
         }
 
         private IImageDataSources DataSources

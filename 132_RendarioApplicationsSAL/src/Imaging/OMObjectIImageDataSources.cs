@@ -36,7 +36,13 @@ namespace Rendario.Applications.SAL.Imaging
 
         public void Abort()
         {
-            ((xTInstrument.IGrabFrameAction)OMObject).Abort();
+            // The collection has no abort of its own, so every data source in it is stopped at once.
+            List<xTInstrument.IImageDataSource> sources = new List<xTInstrument.IImageDataSource>();
+            foreach (xTInstrument.IImageDataSource source in DataSources)
+            {
+                sources.Add(source);
+            }
+            DataSources.MultipleStop(sources.ToArray());
         }
         #endregion // Methods
 

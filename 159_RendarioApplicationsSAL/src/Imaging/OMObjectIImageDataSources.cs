@@ -30,7 +30,13 @@ namespace Rendario.Applications.SAL.Imaging
 
         public void Abort()
         {
-            ((IGrabFrameAction)OMObject).Abort();
+            // The collection has no abort of its own, so every data source in it is stopped at once.
+            List<XT.Instrument.gen.IImageDataSource> sources = new List<XT.Instrument.gen.IImageDataSource>();
+            foreach (XT.Instrument.gen.IImageDataSource source in DataSources)
+            {
+                sources.Add(source);
+            }
+            DataSources.MultipleStop(sources.ToArray());
         }
 
         private IImageDataSources DataSources
