@@ -114,7 +114,7 @@ namespace Rendario.Applications.SAL.Imaging
                 enDetectorType.enDetectorType_Ion).ToArray();
             // With only ion sources the count is zero, and the wait returns at once.
             this.dataSourcesAcquiring = new CountdownEvent(dataSourcesForAcquisition.Length);
-
+            bool started = false;
             try
             {
                 string logArguments = string.Format("res={0}(w) {1}(h) {2}(d), dwelltime={3}, #frames={4}",
@@ -130,12 +130,13 @@ namespace Rendario.Applications.SAL.Imaging
                     dataSource.Start();
                     dataSource.Stop();
                 }
+                started = true;
             }
             finally
             {
-                // Waits up to 10 s in total for every non-ion source to report Acquiring; a late
-                // arrival after 1 s is logged only as a warning.
-                var allDataSourcesUpdated = dataSourcesAcquiring.Wait(TimeSpan.FromSeconds(1));
+                // Once the start completed, waits up to 10 s in total for every non-ion source to
+                // report Acquiring; a late arrival after 1 s is logged only as a warning.
+                var allDataSourcesUpdated = !started || dataSourcesAcquiring.Wait(TimeSpan.FromSeconds(1));
                 if (!allDataSourcesUpdated)
                 {
                     allDataSourcesUpdated = dataSourcesAcquiring.Wait(TimeSpan.FromSeconds(9));

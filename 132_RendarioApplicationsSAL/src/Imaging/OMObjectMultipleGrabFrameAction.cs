@@ -57,6 +57,7 @@ namespace Rendario.Applications.SAL.Imaging
             // Each non-RTM source must report Running once. The countdown must be created before
             // the start so that no early event is missed.
             this.dataSourcesAcquiring = new CountdownEvent(old.Length);
+            bool started = false;
             try
             {
 
@@ -71,12 +72,13 @@ namespace Rendario.Applications.SAL.Imaging
                     ds.Start();
                     ds.Stop();
                 }
+                started = true;
             }
             finally
             {
-                // The wait runs in finally, so it happens even if the start throws. It waits 1 s
+                // The wait runs in finally, but only when the start completed. It waits 1 s
                 // and then 9 s more, 10 s in total, and the later success is logged as a warning.
-                bool signaled = this.dataSourcesAcquiring.Wait(TimeSpan.FromSeconds(1));
+                bool signaled = !started || this.dataSourcesAcquiring.Wait(TimeSpan.FromSeconds(1));
 
                 if (!signaled)
                 {
