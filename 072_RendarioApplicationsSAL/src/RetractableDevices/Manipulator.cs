@@ -742,8 +742,8 @@ namespace Rendario.Applications.SAL.RetractableDevices
         public void Move(Position pos, ManipulatorCoordinateSystem coordinateSystem, PositioningMoveMode positioningMoveMode)
         {
             Rendario.XT.Instrument.gen.ManipulatorPosition newPos = new Rendario.XT.Instrument.gen.ManipulatorPosition();
-            // Rotation compensation is switched off for the move and restored afterwards; if the
-            // move throws, it stays off.
+            // Rotation compensation is switched off for the move and restored afterwards, also
+            // when the move throws.
             bool compRotation = comprotation.ActualValue;
             if (compRotation == true)
             {
@@ -777,18 +777,24 @@ namespace Rendario.Applications.SAL.RetractableDevices
             newPos.coordinateSystem = coordinateSystem;
 
             //only specified axes are moved
-            if (positioningMoveMode == PositioningMoveMode.PositioningMoveRelative)
+            try
             {
-                ((Rendario.XT.Instrument.gen.IManipulator)OMObject).MoveRelative(newPos, true);
+                if (positioningMoveMode == PositioningMoveMode.PositioningMoveRelative)
+                {
+                    ((Rendario.XT.Instrument.gen.IManipulator)OMObject).MoveRelative(newPos, true);
+                }
+                else
+                {
+                    ((Rendario.XT.Instrument.gen.IManipulator)OMObject).Move(newPos, true);
+                }
             }
-            else
+            finally
             {
-                ((Rendario.XT.Instrument.gen.IManipulator)OMObject).Move(newPos, true);
-            }
-            // The setting is written back only when it differs, avoiding a needless write.
-            if(compRotation != comprotation.ActualValue)
-            {
-                comprotation.ActualValue = compRotation;
+                // The setting is written back only when it differs, avoiding a needless write.
+                if(compRotation != comprotation.ActualValue)
+                {
+                    comprotation.ActualValue = compRotation;
+                }
             }
         }
 
@@ -804,7 +810,7 @@ namespace Rendario.Applications.SAL.RetractableDevices
 
             bool compRotation = comprotation.ActualValue;
             // Compensated rotation needs compensation on, so it is forced on for the move and
-            // restored after; an exception leaves it on.
+            // restored after, also when the move throws.
             if (compRotation==false)
             {
                 comprotation.ActualValue = true;
@@ -816,17 +822,23 @@ namespace Rendario.Applications.SAL.RetractableDevices
 
             newPos.coordinateSystem = enManipulatorCoordinateSystem.ManipulatorCoordinateCompucentric;
 
-            if (positioningMoveMode == PositioningMoveMode.PositioningMoveRelative)
+            try
             {
-                ((Rendario.XT.Instrument.gen.IManipulator)OMObject).MoveRelative(newPos, true);
+                if (positioningMoveMode == PositioningMoveMode.PositioningMoveRelative)
+                {
+                    ((Rendario.XT.Instrument.gen.IManipulator)OMObject).MoveRelative(newPos, true);
+                }
+                else
+                {
+                    ((Rendario.XT.Instrument.gen.IManipulator)OMObject).Move(newPos, true);
+                }
             }
-            else
+            finally
             {
-                ((Rendario.XT.Instrument.gen.IManipulator)OMObject).Move(newPos, true);
-            }
-            if(compRotation != comprotation.ActualValue)
-            {
-                comprotation.ActualValue = compRotation;
+                if(compRotation != comprotation.ActualValue)
+                {
+                    comprotation.ActualValue = compRotation;
+                }
             }
         }
     }

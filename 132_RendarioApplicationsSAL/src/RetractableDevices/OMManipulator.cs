@@ -134,18 +134,24 @@ namespace Rendario.Applications.SAL.RetractableDevices
             }
             position.axisMask = (enManipulatorAxisMask)mask;
             position.coordinateSystem = coordinateSystem;
-            if (positioningMoveMode == PositioningMoveMode.relative)
+            try
             {
-                ((xTInstrument.IManipulator)OMObject).MoveRelative(position, true);
+                if (positioningMoveMode == PositioningMoveMode.relative)
+                {
+                    ((xTInstrument.IManipulator)OMObject).MoveRelative(position, true);
+                }
+                else
+                {
+                    ((xTInstrument.IManipulator)OMObject).Move(position, true);
+                }
             }
-            else
+            finally
             {
-                ((xTInstrument.IManipulator)OMObject).Move(position, true);
+                // Restores the user's setting, writing only when it was actually changed above. This
+                // also runs when the move throws.
+                if (bComprotation != comprotation.ActualValue)
+                    comprotation.ActualValue = bComprotation;   //rotation is set back
             }
-            // Restores the user's setting, writing only when it was actually changed above. If the
-            // move throws, this line is not reached and the setting stays switched.
-            if (bComprotation != comprotation.ActualValue)
-                comprotation.ActualValue = bComprotation;   //rotation is set back
         }
 
         /// <summary>
@@ -166,16 +172,22 @@ namespace Rendario.Applications.SAL.RetractableDevices
             position.axisMask = (enManipulatorAxisMask)mask;
             position.coordinateSystem = enManipulatorCoordinateSystem.remsAM_CoordinateSystem_Stage;
 
-            if (positioningMoveMode == PositioningMoveMode.relative)
+            try
             {
-                ((xTInstrument.IManipulator)OMObject).MoveRelative(position, true);
+                if (positioningMoveMode == PositioningMoveMode.relative)
+                {
+                    ((xTInstrument.IManipulator)OMObject).MoveRelative(position, true);
+                }
+                else
+                {
+                    ((xTInstrument.IManipulator)OMObject).Move(position, true);
+                }
             }
-            else
+            finally
             {
-                ((xTInstrument.IManipulator)OMObject).Move(position, true);
+                if (bComprotation != comprotation.ActualValue)
+                    comprotation.ActualValue = bComprotation;   //rotation is set back
             }
-            if (bComprotation != comprotation.ActualValue)
-                comprotation.ActualValue = bComprotation;   //rotation is set back
         }
     }
 }
