@@ -26,7 +26,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 		{
 			get
 			{
-				return this.GetOMObject<xTInstrument.ISpecimenExchange>().State;
+				return (SpecimenExchangeState)this.GetOMObject<xTInstrument.ISpecimenExchange>().State;
 			}
 		}
 
@@ -38,7 +38,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
 		private void SpecimenExchange_OnStateChanged(xTInstrument.SpecimenExchangeState state)
 		{
-			this.actualValueChanged?.Invoke(this, new global::Rendario.EventArgs<SpecimenExchangeState>(state));
+			this.actualValueChanged?.Invoke(this, new global::Rendario.EventArgs<SpecimenExchangeState>((SpecimenExchangeState)state));
 		}
 	}
 }
