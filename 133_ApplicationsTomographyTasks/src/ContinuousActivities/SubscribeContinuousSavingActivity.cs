@@ -58,12 +58,15 @@ namespace Applications.Tomography.Tasks.ContinuousActivities
 
             void OnImageAcquired(object sender, CommunicateImageEventArgs e)
             {
+                // The file name is taken from the slot-0 tilt data when the frame arrives.
+                string fileName = _activityData.LastTiltData.GetImageDataToPersist(0).First().Item1;
+
                 // Ownership is taken synchronously inside the event so the image outlives the
                 // acquisition side's dispose until the save runs.
                 AddImageOwnership(e.Image);
 
                 // Saves share the file-change lane, keeping writes to image files apart.
-                scheduler.ScheduleDecorated(builderController, "Save acquired image", ParallelizationType.ChangeImageFile, () => SaveImage(e.Image));
+                scheduler.ScheduleDecorated(builderController, "Save acquired image", ParallelizationType.ChangeImageFile, () => SaveImage(e.Image, fileName));
             }
 
             AcquisitionEventProducer.ImageAcquired += OnImageAcquired;
@@ -71,14 +74,10 @@ namespace Applications.Tomography.Tasks.ContinuousActivities
             AcquisitionEventProducer.AcquisitionStopped += OnAcquisitionStopped;
         }
 
-        private void SaveImage(MicroscopeImage image)
+        private void SaveImage(MicroscopeImage image, string fileName)
         {
             try
             {
-                // The file name is taken from the slot-0 tilt data at save time, not when the
-                // frame arrived.
-                string fileName = _activityData.LastTiltData.GetImageDataToPersist(0).First().Item1;
-
                 string path = _directoryHelper.CombinePath(_activityData.OutputParameters.GetFileDirectory(),
                                                                      fileName + ".mrc");
                 _saveImageTask.SavedImages[path] = image;
