@@ -35,9 +35,12 @@ namespace Applications.Tomography.Tasks
 
         private void CompleteTask()
         {
-            // Outside batch mode the task leaves UpdatedOutputFileName untouched, so whatever
-            // value it already holds is copied back.
-            _tomoActivityData.OutputParameters.OutputFileName = _setOutputFileNameForTheCurrentPositionTask.UpdatedOutputFileName;
+            // Outside batch mode the task leaves UpdatedOutputFileName untouched, so the result
+            // is copied back only in batch mode.
+            if (_tomoActivityData.SessionParameters.BatchMode)
+            {
+                _tomoActivityData.OutputParameters.OutputFileName = _setOutputFileNameForTheCurrentPositionTask.UpdatedOutputFileName;
+            }
         }
     }
 }
