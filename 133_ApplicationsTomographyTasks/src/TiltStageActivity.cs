@@ -119,10 +119,9 @@ namespace Applications.Tomography.Tasks
                 RangeComparer.Compare(Math.Abs(DestinationAngleInDegrees - currentTiltAngle), Math.Abs(TiltStepInDegree)) >
                 0)
             {
-                // The step direction follows the sign of the destination rather than the start.
-                // From 40 to 10 the stage would step up and move away from the target, so the loop
-                // only ends for targets on the far side of zero from the start.
-                currentTiltAngle += TiltStepInDegree*Math.Sign(DestinationAngleInDegrees);
+                // The step direction follows the sign of the remaining distance to the destination,
+                // so each step moves toward the target.
+                currentTiltAngle += TiltStepInDegree*Math.Sign(DestinationAngleInDegrees - currentTiltAngle);
                 MoveStageTask.TargetStagePosition = new StagePosition(0, 0, 0, currentTiltAngle.ToRadians(), 0);
                 MoveStageTask.Execute();
             }
