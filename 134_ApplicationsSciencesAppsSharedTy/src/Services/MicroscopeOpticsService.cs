@@ -122,16 +122,21 @@ namespace Applications.SciencesAppsShared.Types.Services
 
             var token = InstrumentLockService.Lock(nameof(MicroscopeOpticsService));
 
-            StatusUpdateService?.ReportStatus(true, "Setting optics..");
-            TaskExecutionServiceProxy.SetOptics(currentSettings.Optics, 4);
-
-            //Unlock instrument
-            if (token != null)
+            try
             {
-                // Unlocking before detaching lets the handler report the released lock state to
-                // listeners.
-                InstrumentLockService.Unlock(ref token);
-                InstrumentLockService.LockStateChanged -= OnLockStateChanged;
+                StatusUpdateService?.ReportStatus(true, "Setting optics..");
+                TaskExecutionServiceProxy.SetOptics(currentSettings.Optics, 4);
+            }
+            finally
+            {
+                //Unlock instrument
+                if (token != null)
+                {
+                    // Unlocking before detaching lets the handler report the released lock state to
+                    // listeners.
+                    InstrumentLockService.Unlock(ref token);
+                    InstrumentLockService.LockStateChanged -= OnLockStateChanged;
+                }
             }
 
             StatusUpdateService?.ReportStatus("Ready!");
