@@ -80,6 +80,7 @@ namespace Rendario.Applications.SAL.Microscope
                 else
                 {
                     serverConnection.Connect();
+                    functionGroupManager = new FunctionGroupManager(configuration, serverConnection, this);
                 }
             }
             catch (Exception ex)
