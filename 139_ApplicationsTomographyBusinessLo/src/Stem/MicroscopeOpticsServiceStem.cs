@@ -90,13 +90,17 @@ namespace Applications.Tomography.BusinessLogic.Stem
 				if (token != null)
 				{
 					_statusUpdateService?.ReportStatus(true, "Setting optics..");
-					_taskExecutionServiceProxy.SetStemOptics(currentOptics, true);
-
-					// Unlock runs before the handler is removed, so listeners also see the
-					// unlocked state. If SetStemOptics throws, the lock is kept and the handler
-					// stays subscribed.
-					_instrumentLockService.Unlock(ref token);
-					_instrumentLockService.LockStateChanged -= OnLockStateChanged;
+					try
+					{
+						_taskExecutionServiceProxy.SetStemOptics(currentOptics, true);
+					}
+					finally
+					{
+						// Unlock runs before the handler is removed, so listeners also see the
+						// unlocked state. This also happens if SetStemOptics throws.
+						_instrumentLockService.Unlock(ref token);
+						_instrumentLockService.LockStateChanged -= OnLockStateChanged;
+					}
 					_statusUpdateService?.ReportStatus("Ready!");
 				}
 			}
