@@ -29,6 +29,7 @@ namespace Rendario.Applications.Common.Omp.Offline
         private readonly TimeSpan _timerPollInterval = new TimeSpan(0, 0, 2);
         private readonly System.Timers.Timer _timer;
         private bool _ignoreRadioButtonCheckedChanged = false;
+        private bool _ignoreDeflectorTextChanged = false;
         private bool _allowVisible;    // Whether the UI is allowed to become visible
         private bool _allowClose;    // whether the UI will allow itself to be closed
         private NotifyIcon _notifyIcon;
@@ -406,7 +407,7 @@ namespace Rendario.Applications.Common.Omp.Offline
                 if (apertureMechanism.IsRetractable)
                     apertureMechanism.Retract();
                 else
-                    apertureMechanismInsertionStateCheckBox.Checked = true;
+                    Send(() => apertureMechanismInsertionStateCheckBox.Checked = true);
             }
         }
 
@@ -434,11 +435,14 @@ namespace Rendario.Applications.Common.Omp.Offline
             QueueUserWorkItem(() =>
             {
                 _selectedApertureMechanism.SelectAperture(selectedAperture);
-                // This runs on the worker thread. Selecting an aperture marks the mechanism as
-                // inserted in the UI without sending another Insert.
-                apertureMechanismInsertionStateCheckBox.CheckStateChanged -= ApertureMechanismInsertionStateCheckboxChanged;
-                apertureMechanismInsertionStateCheckBox.Checked = true;
-                apertureMechanismInsertionStateCheckBox.CheckStateChanged += ApertureMechanismInsertionStateCheckboxChanged;
+                // The checkbox is updated on the UI thread. Selecting an aperture marks the
+                // mechanism as inserted in the UI without sending another Insert.
+                Send(() =>
+                {
+                    apertureMechanismInsertionStateCheckBox.CheckStateChanged -= ApertureMechanismInsertionStateCheckboxChanged;
+                    apertureMechanismInsertionStateCheckBox.Checked = true;
+                    apertureMechanismInsertionStateCheckBox.CheckStateChanged += ApertureMechanismInsertionStateCheckboxChanged;
+                });
             });
         }
 
@@ -523,7 +527,7 @@ namespace Rendario.Applications.Common.Omp.Offline
         private void ContrastTextBoxTextChanged(object sender, EventArgs e)
         {
             var selectedStemDetector = (IStemDetector)stemDetectorComboBox.SelectedValue;
-            if (double.TryParse(contrastTextBox.Text, out var contrastPercentage))
+            if (double.TryParse(contrastTextBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out var contrastPercentage))
             {
                 // The percentage becomes a 0–1 fraction before it is mapped onto the gain range.
                 QueueUserWorkItem(() => SetContrastToDetector(selectedStemDetector, contrastPercentage / 100));
@@ -546,7 +550,7 @@ namespace Rendario.Applications.Common.Omp.Offline
         private void BrightnessTextBoxTextChanged(object sender, EventArgs e)
         {
             var selectedStemDetector = (IStemDetector)stemDetectorComboBox.SelectedValue;
-            if (double.TryParse(brightnessTextBox.Text, out var brightness))
+            if (double.TryParse(brightnessTextBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out var brightness))
             {
                 QueueUserWorkItem(() => SetBrightnessToDetector(selectedStemDetector, brightness / 100));
             }
@@ -581,7 +585,7 @@ namespace Rendario.Applications.Common.Omp.Offline
                 if (stemDetector.IsRetractable)
                     stemDetector.Retract();
                 else
-                    insertionStateCheckBox.Checked = true;
+                    Send(() => insertionStateCheckBox.Checked = true);
             }
         }
 
@@ -682,9 +686,11 @@ namespace Rendario.Applications.Common.Omp.Offline
                 var currentContrastValue = 100 * Conversions.ToContrast(_selectedStemDetector);
                 Send(() =>
                 {
-                    // The contrast and brightness boxes keep their TextChanged handlers while
-                    // polled, so each refresh re-sends the current value.
+                    // The contrast and brightness handlers are detached while polled values are
+                    // written, so a refresh does not re-send the current value.
+                    contrastTextBox.TextChanged -= ContrastTextBoxTextChanged;
                     contrastTextBox.Text = currentContrastValue.ToString(CultureInfo.InvariantCulture);
+                    contrastTextBox.TextChanged += ContrastTextBoxTextChanged;
                 });
             });
         }
@@ -696,7 +702,9 @@ namespace Rendario.Applications.Common.Omp.Offline
                 var currentBrightnessValue = 100 * Conversions.ToBrightness(_selectedStemDetector);
                 Send(() =>
                 {
+                    brightnessTextBox.TextChanged -= BrightnessTextBoxTextChanged;
                     brightnessTextBox.Text = currentBrightnessValue.ToString(CultureInfo.InvariantCulture);
+                    brightnessTextBox.TextChanged += BrightnessTextBoxTextChanged;
                 });
             });
         }
@@ -748,13 +756,13 @@ namespace Rendario.Applications.Common.Omp.Offline
                 var scanRotation = new Angle(_instrument.Column.ScanRotation, AngleUnit.Radians);
                 Send(() =>
                 {
-                    // The handler is detached so the polled radians value written here is not
-                    // reparsed as degrees and sent back.
+                    // The handler is detached so the polled value written here is not sent
+                    // back.
                     scanRotationTextBox.TextChanged -= ScanRotationTextBoxTextChanged;
-                    // The text shows the Angle's RawValue, and ScanRotationTextBoxTextChanged
-                    // reads the box as degrees. Both must use the same unit for an edit to
-                    // round-trip.
-                    scanRotationTextBox.Text = scanRotation.RawValue.ToString("F2");
+                    // The text shows the Angle's RawValue converted to degrees, and
+                    // ScanRotationTextBoxTextChanged reads the box as degrees. Both must use the
+                    // same unit for an edit to round-trip.
+                    scanRotationTextBox.Text = (scanRotation.RawValue / Math.PI * 180).ToString("F2");
                     scanRotationTextBox.TextChanged += ScanRotationTextBoxTextChanged;
                 });
             });
@@ -817,9 +825,12 @@ namespace Rendario.Applications.Common.Omp.Offline
                 var selectedAperture = _selectedApertureMechanism.SelectedAperture;
                 Send(() =>
                 {
-                    // The enabled box is set with its handler still attached, so a change in the
-                    // polled state calls Enable or Disable on the mechanism.
+                    // The enabled box is set with its handler detached, so a change in the
+                    // polled state does not call Enable or Disable on the mechanism.
+                    apertureMechanismEnabledStateCheckBox.CheckStateChanged -= ApertureMechanismEnabledStateCheckboxChanged;
                     apertureMechanismEnabledStateCheckBox.Checked = isEnabled;
+                    apertureMechanismEnabledStateCheckBox.CheckStateChanged += ApertureMechanismEnabledStateCheckboxChanged;
+                    apertureMechanismInsertionStateCheckBox.Enabled = isEnabled;
 
                     apertureMechanismInsertionStateCheckBox.CheckStateChanged -= ApertureMechanismInsertionStateCheckboxChanged;
                     apertureMechanismInsertionStateCheckBox.Checked = isInserted;
@@ -972,6 +983,8 @@ namespace Rendario.Applications.Common.Omp.Offline
 
         private void OnDeflectorTextChanged(object sender, EventArgs e)
         {
+            if (_ignoreDeflectorTextChanged)
+                return;
             var imageBeam = GetSizeFromText(imageBeamX.Text, imageBeamY.Text);
             if(imageBeam != null) QueueUserWorkItem(() => _instrument.Column.Optics.Projection.ImageBeamShift = (SizeF)imageBeam);
 
@@ -1009,17 +1022,24 @@ namespace Rendario.Applications.Common.Omp.Offline
 
             Send(() =>
             {
-                // Writing these boxes raises TextChanged, and OnDeflectorTextChanged is not
-                // detached first. So each refresh re-queues writes of all four shifts back to the
-                // instrument.
-                imageBeamX.Text = imageBeam.Width.ToString("F9", CultureInfo.InvariantCulture);
-                imageBeamY.Text = imageBeam.Height.ToString("F9", CultureInfo.InvariantCulture);
-                beamX.Text = beam.Width.ToString("F9", CultureInfo.InvariantCulture);
-                beamY.Text = beam.Height.ToString("F9", CultureInfo.InvariantCulture);
-                imageX.Text = image.Width.ToString("F9", CultureInfo.InvariantCulture);
-                imageY.Text = image.Height.ToString("F9", CultureInfo.InvariantCulture);
-                diffractionX.Text = diffraction.Width.ToString("F9", CultureInfo.InvariantCulture);
-                diffractionY.Text = diffraction.Height.ToString("F9", CultureInfo.InvariantCulture);
+                // Writing these boxes raises TextChanged. The flag stops OnDeflectorTextChanged
+                // from re-queuing writes of all four shifts back to the instrument.
+                _ignoreDeflectorTextChanged = true;
+                try
+                {
+                    imageBeamX.Text = imageBeam.Width.ToString("F9", CultureInfo.InvariantCulture);
+                    imageBeamY.Text = imageBeam.Height.ToString("F9", CultureInfo.InvariantCulture);
+                    beamX.Text = beam.Width.ToString("F9", CultureInfo.InvariantCulture);
+                    beamY.Text = beam.Height.ToString("F9", CultureInfo.InvariantCulture);
+                    imageX.Text = image.Width.ToString("F9", CultureInfo.InvariantCulture);
+                    imageY.Text = image.Height.ToString("F9", CultureInfo.InvariantCulture);
+                    diffractionX.Text = diffraction.Width.ToString("F9", CultureInfo.InvariantCulture);
+                    diffractionY.Text = diffraction.Height.ToString("F9", CultureInfo.InvariantCulture);
+                }
+                finally
+                {
+                    _ignoreDeflectorTextChanged = false;
+                }
             });
         }
 
@@ -1221,7 +1241,7 @@ namespace Rendario.Applications.Common.Omp.Offline
             condenserModeComboBox.SelectedIndex = currentModeIndex;
             //The conderser lens system may not support changing the current mode.
             //In that case, we need to disable the comboBox.
-            condenserModeComboBox.Enabled = _instrument.Configuration.CondenserLensSystem == CondenserLensSystem.Unsupported;
+            condenserModeComboBox.Enabled = _instrument.Configuration.CondenserLensSystem != CondenserLensSystem.Unsupported;
         }
 
         private void SelectCondenserMode(object sender, EventArgs e)
