@@ -13,6 +13,8 @@ namespace Rendario.Applications.Common.Omp.Offline
         public OfflineCetaAcqParams(ICetaCameraDetector cameraDetector)
             : base(cameraDetector, 8)
         {
+            FramesSummed = AcquisitionConfigurationSection.FramesSummed;
+            NoiseReduction = AcquisitionConfigurationSection.NoiseReduction;
         }
 
         public ICetaCameraDetector CetaCameraDetector { get { return ConcreteCameraDetector; } }
@@ -77,18 +79,10 @@ namespace Rendario.Applications.Common.Omp.Offline
         {
             var acqData = base.ToSharedAcquisition();
             var cameraSpecificInput = acqData.Camera.CameraSpecificInput;
-            // Values are filled from the configuration section only when missing; the FramesSummed
-            // and NoiseReduction properties are not written back.
-            if (!cameraSpecificInput.ContainsKey("CetaFramesSummed"))
-            {
-                int framesSummed = AcquisitionConfigurationSection.FramesSummed;
-                cameraSpecificInput["CetaFramesSummed"] = framesSummed;
-            }
-            if (!cameraSpecificInput.ContainsKey("CetaNoiseReductionEnabled"))
-            {
-                bool noiseReduction = AcquisitionConfigurationSection.NoiseReduction;
-                cameraSpecificInput["CetaNoiseReductionEnabled"] = noiseReduction;
-            }
+            // Values come from the FramesSummed and NoiseReduction properties, which start from the
+            // configuration section defaults.
+            cameraSpecificInput["CetaFramesSummed"] = FramesSummed;
+            cameraSpecificInput["CetaNoiseReductionEnabled"] = NoiseReduction;
 
             return acqData;
         }
