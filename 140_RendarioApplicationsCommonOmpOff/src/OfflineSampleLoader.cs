@@ -460,14 +460,18 @@ namespace Rendario.Applications.Common.Omp.Offline
 
         private sealed class OfflineCassetteSlot : OfflineSlotBase, ICassetteSlot
         {
+            private readonly OfflineSampleLoader _sampleLoader;
+
             public OfflineCassetteSlot(OfflineSampleLoader sampleLoader, string cassetteId, int slotNumber)
                 : base(sampleLoader, $"Slot{slotNumber}", $"Slot {slotNumber}")
             {
+                _sampleLoader = sampleLoader;
                 CassetteId = cassetteId;
             }
 
             public string CassetteId { get; }
-            protected override Result CanTransferInternal() => Result.Ok();
+            protected override Result CanTransferInternal() => _sampleLoader.StageSlot.State == SampleLoaderSlotState.Occupied ?
+                Result.Failed("Stage already holds a sample.") : Result.Ok();
 
             public void OccupySlot(SampleObject? sampleObject)
             {
