@@ -98,7 +98,7 @@ namespace Rendario.Applications.Common.Omp.Offline
         private static string GetConfigurationFileName()
         {
             // Get the folder path of the current assembly. We assume that the configuration file is in this folder as well.
-            string dirName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string dirName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
             // Now we create the path to the configuration file.
             string fileName = Path.Combine(dirName, "OmpOffLine.config");
