@@ -110,11 +110,12 @@ namespace Rendario.Applications.Common.Omp.Offline
 
         /// <summary>
         /// Returns the smallest magnification at or above value in the current objective mode. It
-        /// returns 0 when value is above every entry, and 0 is not a valid key for the
-        /// Magnification getter.
+        /// returns the largest entry when value is above every entry, and 0 only when the mode
+        /// has no entries.
         /// </summary>
         private uint GetNearestMagIndex(double value)
-            => GetMagnifications(Column.Mode.ObjectiveLensMode).Where(m => m.Value >= value).Select(m => m.Key).FirstOrDefault(); // 0 if nothing found
+            => GetMagnifications(Column.Mode.ObjectiveLensMode).Where(m => m.Value >= value).Select(m => m.Key)
+                .DefaultIfEmpty(GetMagnifications(Column.Mode.ObjectiveLensMode).Keys.LastOrDefault()).First(); // largest entry if nothing found
 
         private void OnMagnificationChanged()
         {
