@@ -69,26 +69,30 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment
         protected override void OnExecute()
         {
             // Acquisitions in the steps below need the aperture retracted first. The aperture is
-            // reinserted only when execution reaches the end, because a thrown exception skips
-            // that step.
+            // reinserted once the steps below finish, also when one of them throws.
             ExecuteSubTask(() =>
             {
                 // Make sure acquisition doesn't fail because aperture prevents electrons from being detected
                 ObjectiveApertureOperator.RetractObjectiveAperture();
             });
 
-            // Can throw when no tile is selected or no image is acquired. A failure inside the
-            // calculation instead leaves AtlasTransformation null.
-            MeasureAlignmentsOnTile();
-
-            // Improve measurments with higher resolution image
-            AdjustAlignmentBaseOnHighLmImage();
-
-            ExecuteSubTask(() =>
+            try
             {
-                // Insert aperture again
-                ObjectiveApertureOperator.InsertObjectiveAperture();
-            });
+                // Can throw when no tile is selected or no image is acquired. A failure inside the
+                // calculation instead leaves AtlasTransformation null.
+                MeasureAlignmentsOnTile();
+
+                // Improve measurments with higher resolution image
+                AdjustAlignmentBaseOnHighLmImage();
+            }
+            finally
+            {
+                ExecuteSubTask(() =>
+                {
+                    // Insert aperture again
+                    ObjectiveApertureOperator.InsertObjectiveAperture();
+                });
+            }
         }
 
         private void MeasureAlignmentsOnTile()
