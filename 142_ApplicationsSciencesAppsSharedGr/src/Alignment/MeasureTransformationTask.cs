@@ -93,10 +93,10 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment
             GetDiagnosticConfiguration();
             using (Ripl = new RIPL())
             {
-                // With the Gauss filter disabled, these variables are the input images themselves.
-                // The Tukey filter below then writes into them, and the using block disposes them.
-                using (RawImage referenceFiltered = DisableGaussFilterForAtlasAlignment ? ReferenceImage : Ripl.Filters.Gauss(ReferenceImage, 2))
-                using (RawImage rotatedFiltered = DisableGaussFilterForAtlasAlignment ? RotatedImage : Ripl.Filters.Gauss(RotatedImage, 2))
+                // With the Gauss filter disabled, these variables are copies of the input images,
+                // so the Tukey filter below and the using block leave the inputs untouched.
+                using (RawImage referenceFiltered = DisableGaussFilterForAtlasAlignment ? CopyImage(ReferenceImage) : Ripl.Filters.Gauss(ReferenceImage, 2))
+                using (RawImage rotatedFiltered = DisableGaussFilterForAtlasAlignment ? CopyImage(RotatedImage) : Ripl.Filters.Gauss(RotatedImage, 2))
                 {
                     // Stored before the Tukey filter so the diagnostic files show the untouched
                     // inputs.
@@ -319,6 +319,13 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment
             }
         }
 
+        private RawImage CopyImage(RawImage image)
+        {
+            RawImage copy = new RawImage(image.Size, RawImage.Encoding.INTENSITY, 16, RawImage.Access.RWABLE);
+            Ripl.Conversions.Paste(copy, image, new Point(0, 0));
+            return copy;
+        }
+
         /// <summary>
         /// Bilinear interpolation. Returns 0 when any of the four neighbours lies outside the
         /// image.
@@ -359,8 +366,8 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment
         private RawImage PhaseCorrelate(RawImage rawImage1, RawImage rawImage2)
         {
             RawImage crossCorrelation = new RawImage(rawImage1.Size, RawImage.Encoding.COMPLEX_PAIR, 64, RawImage.Access.WRITEABLE);
-            RawImage fftImage1 = CalculateFFT(rawImage1, modulus: false, shuffleQuads: false);
-            RawImage fftImage2 = CalculateFFT(rawImage2, modulus: false, shuffleQuads: false);
+            using (RawImage fftImage1 = CalculateFFT(rawImage1, modulus: false, shuffleQuads: false))
+            using (RawImage fftImage2 = CalculateFFT(rawImage2, modulus: false, shuffleQuads: false))
 
             using (var reader1 = fftImage1.GetReadAccess<ComplexFloat>())
             using (var reader2 = fftImage2.GetReadAccess<ComplexFloat>())
@@ -391,10 +398,11 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment
             }
 
             RawImage correlationImage = Ripl.Transforms.IFFT(crossCorrelation);
+            crossCorrelation.Dispose();
 
             correlationImage = correlationImage.CallAndDispose(Ripl.Complex.Modulus);
 
-            return Ripl.Transforms.ShuffleQuads(correlationImage);
+            return correlationImage.CallAndDispose(Ripl.Transforms.ShuffleQuads);
         }
 
         /// <summary>
@@ -426,7 +434,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment
             double weightedSum = 0;
             double count = 0;
             // Refines the peak to a fraction of a row using a value-weighted mean of three rows.
-            for (int i = maxIndex - 1; i <= maxIndex + 1; i++)
+            for (int i = Math.Max(maxIndex - 1, 0); i <= Math.Min(maxIndex + 1, lineSums.Length - 1); i++)
             {
                 weightedSum += lineSums[i] * i;
                 count += lineSums[i];
