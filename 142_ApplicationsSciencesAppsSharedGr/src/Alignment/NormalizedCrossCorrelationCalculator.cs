@@ -106,6 +106,10 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment
             }
 
             double den = Math.Sqrt(den1 * den2);
+            if (den == 0)
+            {
+                return 0;
+            }
 
             return num / den;
         }
