@@ -244,9 +244,9 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Atlas
             SizeF minimumOverlapFraction,
             SizeF maximumMapLossFraction)
         {
-            // If the stage FOV fits in one tile in either direction, a 1 x 1 grid is returned. The
-            // other direction is then not evaluated.
-            if (mapFov.Width <= tileFov.Width || mapFov.Height <= tileFov.Height)
+            // If the stage FOV fits in one tile in both directions, a 1 x 1 grid is returned. A
+            // direction that fits in one tile otherwise gets one tile.
+            if (mapFov.Width <= tileFov.Width && mapFov.Height <= tileFov.Height)
             {
                 // Only one image needed
                 return new Size(1, 1);
@@ -280,11 +280,11 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Atlas
             // if the percent of the not covered overlapped Fov is smaller than required, then floor instead of ceil the number of tiles
             return new Size
             {
-                Width =
+                Width = mapFov.Width <= tileFov.Width ? 1 :
                     notCoveredOverlapMapPercentX <= maximumMapLossFraction.Width && positiveXCoverageGap
                         ? (int)Math.Floor(numberOfTilesFull.Width)
                         : (int)Math.Ceiling(numberOfTilesFull.Width),
-                Height =
+                Height = mapFov.Height <= tileFov.Height ? 1 :
                     notCoveredOverlapMapPercentY <= maximumMapLossFraction.Height && positiveYCoverageGap
                         ? (int)Math.Floor(numberOfTilesFull.Height)
                         : (int)Math.Ceiling(numberOfTilesFull.Height)
@@ -327,12 +327,12 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Atlas
             {
                 // A single tile has no neighbours, so its overlap is 0. This also avoids dividing
                 // by zero when n - 1 = 0.
-                newOverlap.Width = numberOfTiles.Width > 1 ? difx / (numberOfTiles.Width - 1) / tileFov.Width : 0f;
+                newOverlap.Width = numberOfTiles.Width > 1 ? overlapToUpdate.Width + (difx / (numberOfTiles.Width - 1) / tileFov.Width) : 0f;
             }
 
             if (dify > 0)
             {
-                newOverlap.Height = numberOfTiles.Height > 1 ? dify / (numberOfTiles.Height - 1) / tileFov.Height : 0f;
+                newOverlap.Height = numberOfTiles.Height > 1 ? overlapToUpdate.Height + (dify / (numberOfTiles.Height - 1) / tileFov.Height) : 0f;
             }
 
             return newOverlap;
