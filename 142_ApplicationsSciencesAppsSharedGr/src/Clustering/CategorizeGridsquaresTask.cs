@@ -271,6 +271,11 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Clustering
                                   }
                               });
 
+            foreach (var s in handleOutliers ? assignOutliersTask.ClusteredAllGridSquares : clusterFeaturesTask.ClusteredGridSquares)
+            {
+                ClusteredGridSquares.Add(s);
+            }
+
             // NodeCategories may be null when nothing was assigned, so an empty list is used for
             // the log.
             foreach (var c in Atlas.NodeCategories ?? new List<INodeCategory>())
