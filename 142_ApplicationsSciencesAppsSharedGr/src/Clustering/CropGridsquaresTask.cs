@@ -70,7 +70,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Clustering
                     // Once the first image is read, tilesToLoad holds the ids of tiles that
                     // contain no selected gridsquare. Those tiles are skipped so their images are
                     // never loaded.
-                    if (tilesToLoad.Contains(tile.Id))
+                    if (tile == null || tilesToLoad.Contains(tile.Id))
                     {
                         continue;
                     }
@@ -101,7 +101,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Clustering
                             // comparable in resolution.
                             scaleFactor = CalculateScaleFactor(gridsquares);
                             var tilesToBeLoaded = gridsquares.Select(x => x.TileId).Distinct();
-                            tilesToLoad = Atlas.Tiles.Select(x => x.Id).Where(x => !tilesToBeLoaded.Contains(x)).ToArray();
+                            tilesToLoad = Atlas.Tiles.Where(x => x != null).Select(x => x.Id).Where(x => !tilesToBeLoaded.Contains(x)).ToArray();
                         }
 
                         var gridsquaresCropped = CropAllGridSquares(tile.Id, image, gridsquares, scaleFactor);
@@ -155,7 +155,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Clustering
             {
                 // A node is assigned to the first tile that lists it. Nodes that belong to no
                 // tile, or that have no position on their tile, are skipped.
-                var tile = Atlas.Tiles.FirstOrDefault(t => t.Nodes.Contains(node));
+                var tile = Atlas.Tiles.FirstOrDefault(t => t != null && t.Nodes.Contains(node));
                 if (tile == null)
                 {
                     continue;
