@@ -34,8 +34,13 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Clustering.CroppingHel
 
             List<GridsquareBasicProperties> squaresFromSquareGrid = remaining.Where(s => IsSquare(s.Size)).ToList();
 
+            if (squaresFromSquareGrid.Count == 0)
+            {
+                return squaresFromSquareGrid;
+            }
+
             var surfaces = squaresFromSquareGrid.Select(s => Surface(s.Size));
-            // Takes the upper median. This throws if no item passed the squareness check.
+            // Takes the upper median. At least one item passed the squareness check here.
             double medianSurface = surfaces.OrderBy(s => s).ElementAt(squaresFromSquareGrid.Count / 2);
             var toKeep = squaresFromSquareGrid.Where(s => SurfaceIsOk(medianSurface, Surface(s.Size)));
 
