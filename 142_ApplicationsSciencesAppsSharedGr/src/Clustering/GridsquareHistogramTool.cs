@@ -59,15 +59,15 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Clustering
                         break; ;
                     }
                 }
-                // sum is not reset, so it already exceeds the threshold when this loop starts and
-                // breaks on the last bin. sc therefore becomes actualMax - 255 * binWidth, which
-                // is one bin above actualMin.
+                // Walks down from the top bin and stops at the first bin where the running share
+                // passes the threshold, so the bottom fractionToClip of pixels fall below sc.
+                sum = 0.0;
                 for (int k = histo.Length - 1; k >= 0; k--)
                 {
                     sum += histo[k] / total;
                     if (sum > threshold)
                     {
-                        sc = actualMax - k * binWidth;
+                        sc = actualMin + k * binWidth;
                         break;
                     }
                 }
