@@ -217,7 +217,7 @@ namespace NanoAppLib.Classification
                     {
                         // A true flag adds the mineral's whole concentration and a false flag adds
                         // nothing.
-                        return booleanProperty.Value.Value ? kvp.Value : 0;
+                        return (booleanProperty.Value ?? false) ? kvp.Value : 0;
                     }
 
                     return 0;
