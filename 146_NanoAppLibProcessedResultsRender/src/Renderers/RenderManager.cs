@@ -120,7 +120,7 @@ namespace NanoAppLib.ProcessedResultsRendering.TileImageProviderUtils.Renderers
         {
             // Buffers are reused whenever there are at least as many as needed, e.g. five buffers
             // serve a queue of three stages.
-            if(_renderOutput != null && _renderOutput.Count >= _renderQueue.Count - 1)
+            if(_renderOutput != null && _renderOutput.Count >= _renderQueue.Count - 1 && _renderOutput.All(b => b.Image.Size == _tilesize))
             {
                 return;
             }
@@ -129,7 +129,7 @@ namespace NanoAppLib.ProcessedResultsRendering.TileImageProviderUtils.Renderers
             // created are only ever seen by the calling thread.
             lock(this)
             {
-                _renderOutput = new System.Collections.Generic.List<RenderImage>(_renderQueue.Count - 1);
+                _renderOutput = new System.Collections.Generic.List<RenderImage>(System.Math.Max(0, _renderQueue.Count - 1));
                 for(int i = 0; i < _renderQueue.Count - 1; i++)
                 {
                     // Every buffer is tile-sized 32bpp ARGB, whatever the queue holds.
