@@ -35,7 +35,7 @@ namespace NanoAppLib.ProcessedResultsRendering.TileImageProviderUtils.Renderers
                         equalised = HeatMapFactory.CreateNormalisedFromHistogram(textureLayerHistogram);
                         break;
                     case ImageStretching.AsMeasured | ImageStretching.Normalised:
-                        equalised = HeatMapFactory.CreateNormalisedEqualisedHistogram(textureLayerHistogram);
+                        equalised = HeatMapFactory.CreateAsMeasuredNormalisedHistogram(textureLayerHistogram);
                         break;
                     case ImageStretching.AsMeasured:
                         equalised = HeatMapFactory.CreateAsMeasuredNormalisedHistogram(textureLayerHistogram);
