@@ -119,8 +119,10 @@ namespace Rendario.Types
     public bool EqualTo(Object other, double percentError)
     {
       // Both coordinates must match within the error for the point to count as equal.
-      Boolean xEqual = X.EqualTo(other, percentError);
-      Boolean yEqual = Y.EqualTo(other, percentError);
+      PointLength otherPoint = other as PointLength;
+      if (otherPoint == null) return false;
+      Boolean xEqual = X.EqualTo(otherPoint.X, percentError);
+      Boolean yEqual = Y.EqualTo(otherPoint.Y, percentError);
 
       return (xEqual && yEqual);
     }
@@ -128,8 +130,10 @@ namespace Rendario.Types
     //######################################
     public bool EqualToRoundedSiginificantDigits(Object other, uint significantDigits)
     {
-      Boolean xEqual = X.EqualToRoundedSiginificantDigits(other, significantDigits);
-      Boolean yEqual = Y.EqualToRoundedSiginificantDigits(other, significantDigits);
+      PointLength otherPoint = other as PointLength;
+      if (otherPoint == null) return false;
+      Boolean xEqual = X.EqualToRoundedSiginificantDigits(otherPoint.X, significantDigits);
+      Boolean yEqual = Y.EqualToRoundedSiginificantDigits(otherPoint.Y, significantDigits);
 
       return ((xEqual) && (yEqual));
     }
@@ -350,7 +354,7 @@ namespace Rendario.Types
     //######################################
     public static PointLength operator -(Point<QuantityLength> rhs, PointLength lhs)
     {
-      return Subtract(lhs, rhs);
+      return Subtract(new PointLength(), Subtract(lhs, rhs));
     }
 
     //######################################
@@ -480,9 +484,8 @@ namespace Rendario.Types
             culture = System.Globalization.CultureInfo.CurrentCulture;
           }
           int parenStartIndex = strValue.IndexOf("(");
-          // Splits only on the first character of the culture's list separator, while ToString
-          // always writes ", ".
-          String[] xandY = strValue.Substring(parenStartIndex + 1, strValue.Length - parenStartIndex - 2).Split(culture.TextInfo.ListSeparator[0]);
+          // Splits on ", ", which ToString always writes, and on the culture's list separator.
+          String[] xandY = strValue.Substring(parenStartIndex + 1, strValue.Length - parenStartIndex - 2).Split(new String[] { ", ", culture.TextInfo.ListSeparator }, StringSplitOptions.None);
 
           TypeConverter lengthConverter = TypeDescriptor.GetConverter(typeof(Length));
           Length x = null;
@@ -578,7 +581,7 @@ namespace Rendario.Types
 
       List<Attribute> newAttribs = new List<Attribute>();
       newAttribs.AddRange(lstAttribs);
-      newAttribs.Add(new TypeConverterAttribute(typeof(Length)));
+      newAttribs.Add(new TypeConverterAttribute(TypeDescriptor.GetConverter(typeof(Length)).GetType()));
 
       Attribute[] modifiedAttribs = newAttribs.ToArray();
 

@@ -336,7 +336,7 @@ namespace Rendario.Types
 
       List<Attribute> newAttribs = new List<Attribute>();
       newAttribs.AddRange(lstAttribs);
-      newAttribs.Add(new TypeConverterAttribute(typeof(Percentage)));
+      newAttribs.Add(new TypeConverterAttribute(typeof(PercentageConverter)));
 
       Attribute[] modifiedAttribs = newAttribs.ToArray();
 
