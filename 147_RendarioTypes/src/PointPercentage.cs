@@ -189,8 +189,8 @@ namespace Rendario.Types
       // hashes.
       double hash = 0.0;
 
-      hash += this.X.GetHashCode();
-      hash += this.Y.GetHashCode();
+      hash += ((object)this.X == null) ? 0 : this.X.GetHashCode();
+      hash += ((object)this.Y == null) ? 0 : this.Y.GetHashCode();
 
       return hash.GetHashCode();
     }
@@ -219,9 +219,9 @@ namespace Rendario.Types
       StringBuilder sb = new StringBuilder();
       sb.Append("(");
       // linearUnit is not used; percentages are formatted with the format string only.
-      sb.Append(this.X.ToString(format));
+      sb.Append(((object)this.X == null) ? String.Empty : this.X.ToString(format));
       sb.Append(", ");
-      sb.Append(this.Y.ToString(format));
+      sb.Append(((object)this.Y == null) ? String.Empty : this.Y.ToString(format));
       sb.Append(")");
 
       return sb.ToString();
@@ -230,8 +230,10 @@ namespace Rendario.Types
     //###################
     public bool EqualTo(Object other, double percentError)
     {
-      Boolean xEqual = X.EqualTo(other, percentError);
-      Boolean yEqual = Y.EqualTo(other, percentError);
+      PointPercentage otherPoint = other as PointPercentage;
+      if (otherPoint == null) return false;
+      Boolean xEqual = X.EqualTo(otherPoint.X, percentError);
+      Boolean yEqual = Y.EqualTo(otherPoint.Y, percentError);
 
       return (xEqual && yEqual);
     }
@@ -239,8 +241,10 @@ namespace Rendario.Types
     //######################################
     public bool EqualToRoundedSiginificantDigits(Object other, uint significantDigits)
     {
-      Boolean xEqual = X.EqualToRoundedSiginificantDigits(other, significantDigits);
-      Boolean yEqual = Y.EqualToRoundedSiginificantDigits(other, significantDigits);
+      PointPercentage otherPoint = other as PointPercentage;
+      if (otherPoint == null) return false;
+      Boolean xEqual = X.EqualToRoundedSiginificantDigits(otherPoint.X, significantDigits);
+      Boolean yEqual = Y.EqualToRoundedSiginificantDigits(otherPoint.Y, significantDigits);
 
       return ((xEqual) && (yEqual));
     }
@@ -378,9 +382,10 @@ namespace Rendario.Types
           // Expects the text wrapped in "(" and ")"; the last character is always dropped. For
           // "(10, 20)", Substring(1, 6) gives "10, 20".
           int parenStartIndex = strValue.IndexOf("(");
-          // Splits only on the first character of the culture's list separator, whereas ToString
-          // writes ", ".
+          // Splits on the first character of the culture's list separator, falling back to the
+          // ", " that ToString writes.
           String[] xandY = strValue.Substring(parenStartIndex + 1, strValue.Length - parenStartIndex - 2).Split(culture.TextInfo.ListSeparator[0]);
+          if (xandY.Length < 2) xandY = strValue.Substring(parenStartIndex + 1, strValue.Length - parenStartIndex - 2).Split(new String[] { ", " }, StringSplitOptions.None);
 
           TypeConverter pcConverter = TypeDescriptor.GetConverter(typeof(Percentage));
           Percentage x = null;
