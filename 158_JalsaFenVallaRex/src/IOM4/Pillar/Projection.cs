@@ -835,11 +835,11 @@ namespace JalsaFen.VallaRex.IOM4.Pillar
             var collection = new Generic.Dictionary<ObjectiveLensMode, Generic.ICollection<CameraLength>>();
 
             var columnMode = GetColumnMode();
-            // Camera lengths are queried from a fixed TEM, parallel-probe, imaging-projector mode
+            // Camera lengths are queried from a fixed TEM, parallel-probe, diffraction-projector mode
             // copy; only the objective mode varies between the three lists.
             columnMode.ColumnOperatingMode = enColumnOperatingMode.Tem;
             columnMode.ProbeMode = enProbeMode.Parallel;
-            columnMode.ProjectorMode = enProjectorMode.Imaging;
+            columnMode.ProjectorMode = enProjectorMode.Diffraction;
 
             // Imaging mode
             columnMode.ObjectiveMode = enObjectiveMode.Imaging;
