@@ -48,7 +48,8 @@ namespace Rendario.Applications.SAL.Imaging
 
                 // Each entry starts as (false, false), so success needs both state events for
                 // every source.
-                dataSourcesStates[source.DataSource.ObjectID] = (false, false);
+                lock (dataSourcesStates)
+                    dataSourcesStates[source.DataSource.ObjectID] = (false, false);
                 sources[filtered++] = source.DataSource;
 
                 source.StateChanged += Ds_StateChanged;
@@ -95,8 +96,9 @@ namespace Rendario.Applications.SAL.Imaging
         {
             // Duplicate sources share one ObjectID and so one dictionary entry, which makes the
             // count check fail.
-            return dataSourcesStates.Count == datasourcesCount &&
-                   dataSourcesStates.All(x => x.Value.waitingForEvent && x.Value.eventReceived);
+            lock (dataSourcesStates)
+                return dataSourcesStates.Count == datasourcesCount &&
+                       dataSourcesStates.All(x => x.Value.waitingForEvent && x.Value.eventReceived);
         }
 
         /// <summary>
@@ -106,6 +108,7 @@ namespace Rendario.Applications.SAL.Imaging
         private void Ds_StateChanged(object sender, EventArgs<ImageDataSourceState> e)
         {
             XT.Instrument.gen.IImageDataSource ids = ((OMObjectIImageDataSource)sender).DataSource;
+            lock (dataSourcesStates)
             if (e.Data == ImageDataSourceState.Acquiring)
             {
                 // register that we are expecting to get this event
