@@ -278,13 +278,13 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         private ISessionInformation sessioninfo;
 
         /// <summary>
-        /// With the increment before the check, IDs 1 to 32 are tested; ID 0 is never yielded
-        /// because the index starts at 0 and is raised first.
+        /// With the increment before the check, IDs IdStart to IdEnd are tested, because the
+        /// index starts at IdStart - 1 and is raised first.
         /// </summary>
         const int IdEnd = 31;
         const int IdStart = 0;
 
-        int idIndex;
+        int idIndex = IdStart - 1;
 
         internal HolderEnumerator(ISessionInformation sessionInfo, IHolderConfig omHolderConfig)
         {
@@ -323,7 +323,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         {
             // Invalid IDs are skipped; once the index passes IdEnd, MoveNext keeps returning false
             // until Reset.
-            while (idIndex <= IdEnd)
+            while (idIndex < IdEnd)
             {
                 idIndex++;
 
@@ -337,11 +337,11 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         }
 
         /// <summary>
-        /// Resetting to IdStart makes the next MoveNext test ID 1 again.
+        /// Resetting to IdStart - 1 makes the next MoveNext test IdStart again.
         /// </summary>
         public void Reset()
         {
-            idIndex = IdStart;
+            idIndex = IdStart - 1;
         }
 
         #endregion

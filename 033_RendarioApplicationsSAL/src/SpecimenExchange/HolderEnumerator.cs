@@ -18,7 +18,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 		// for indexes greater than 31
 		const int IdEnd = 31;
 		const int IdStart = 0;
-		int idIndex;
+		int idIndex = IdStart - 1;
 
 		internal HolderEnumerator(ISessionInformation sessionInfo, Rendario.XT.Instrument.gen.IHolderConfig omHolderConfig)
 		{
@@ -49,9 +49,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
 		public bool MoveNext()
 		{
-			// idIndex is raised before it is tested, so ID 0 is never visited. The last ID tried
-			// is IdEnd + 1, which is 32: when idIndex is 31 the loop runs once more.
-			while (idIndex <= IdEnd)
+			// idIndex is raised before it is tested, so IDs IdStart to IdEnd are visited.
+			while (idIndex < IdEnd)
 			{
 				idIndex++;
 				if (omHolderConfig.IsHolderIDValid(idIndex))
@@ -63,12 +62,12 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 		}
 
 		/// <summary>
-		/// Zero is the same starting point as a fresh enumerator, because the first MoveNext moves
-		/// to 1.
+		/// IdStart - 1 is the same starting point as a fresh enumerator, because the first
+		/// MoveNext moves to IdStart.
 		/// </summary>
 		public void Reset()
 		{
-			idIndex = 0;
+			idIndex = IdStart - 1;
 		}
 
 		#endregion

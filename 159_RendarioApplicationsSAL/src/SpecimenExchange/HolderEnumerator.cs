@@ -23,7 +23,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         #endregion
         #region Construction
         /// <summary>
-        /// The enumerator starts at index 0, before the first ID it tests.
+        /// The enumerator starts at index IdStart - 1, before the first ID it tests.
         /// </summary>
         internal HolderEnumerator(Rendario.Applications.SAL.Infrastructure.ISessionInformation sessionInfo, Rendario.XT.Instrument.gen.IHolderConfig omHolderConfig)
         {
@@ -42,7 +42,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         private Rendario.XT.Instrument.gen.IHolderConfig omHolderConfig;
         private Rendario.Applications.SAL.Infrastructure.ISessionInformation sessioninfo;
-        int idIndex = 0;
+        int idIndex = IdStart - 1;
 
         #region IEnumerator<Holder> Members
 
@@ -67,10 +67,9 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         /// <returns></returns>
         public bool MoveNext()
         {
-            // Increments before testing, so ID 0 is never yielded. Example: from 31 the loop tests
-            // 32 and exits, so IDs 1 to 32 are checked and MoveNext returns false once index
-            // exceeds 31.
-            while (idIndex <= IdEnd)
+            // Increments before testing, starting from IdStart - 1, so IDs IdStart to IdEnd are
+            // checked and MoveNext returns false once index reaches IdEnd.
+            while (idIndex < IdEnd)
             {
                 idIndex++;
                 if (omHolderConfig.get_IsHolderIDValid(idIndex))
@@ -86,8 +85,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         /// </summary>
         public void Reset()
         {
-            // Back to 0 so the next MoveNext starts again at ID 1.
-            idIndex = 0;
+            // Back to IdStart - 1 so the next MoveNext starts again at IdStart.
+            idIndex = IdStart - 1;
         }
 
         #endregion
@@ -100,7 +99,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         private IHolder GetCurrent()
         {
             // Builds a new holder on every read of Current; reading Current before MoveNext uses
-            // ID 0.
+            // ID IdStart - 1.
             return Create<MultiSampleHolder, IHolder>(sessioninfo, omHolderConfig, idIndex);
         }
 
