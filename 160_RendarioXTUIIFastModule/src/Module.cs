@@ -96,7 +96,7 @@ namespace Rendario.XTUI.IFastModule
             ResourceDictionary myResourceDictionary = new ResourceDictionary
             {
                 Source = new Uri(
-                    "pack://application:,,,/ "
+                    "pack://application:,,,/"
                     + "Rendario.Application.xTUINetCAB.ManualMatchInvisiblePageControlModule;"
                     + "component/Views/ShapeTemplates.xaml")
             };

@@ -14,8 +14,8 @@ namespace Rendario.XTUI.IFastModule.Tests
         [Fact]
         public void ShapeTemplatesStandAtThePathOfTheModulesPackUriAndHoldTheLayerStyle()
         {
-            // As Module.InitView names it (the space after the slash is the code's).
-            const string uri = "pack://application:,,,/ Rendario.Application.xTUINetCAB.ManualMatchInvisiblePageControlModule;component/Views/ShapeTemplates.xaml";
+            // As Module.InitView names it.
+            const string uri = "pack://application:,,,/Rendario.Application.xTUINetCAB.ManualMatchInvisiblePageControlModule;component/Views/ShapeTemplates.xaml";
             Match part = Regex.Match(uri, @"/\s*([^/;]+);component/(.+)\.xaml$");
             Assembly assembly = typeof(Module).Assembly;
             Assert.Equal(part.Groups[1].Value, assembly.GetName().Name);
