@@ -559,7 +559,7 @@ namespace Rendario.XTUI.IFastModule
             var displayArea = ServiceLocator.Current.GetInstance<IDisplayAreaViewModel>();
 
             var viewModel = displayArea.Displays.SelectedItem
-                .Layers.First(vm => vm is EditableGraphicsLayerViewModel<IImageDisplayViewModel>)
+                .Layers.FirstOrDefault(vm => vm is EditableGraphicsLayerViewModel<IImageDisplayViewModel>)
                 as EditableGraphicsLayerViewModel<IImageDisplayViewModel>;
             if (viewModel != null)
             {

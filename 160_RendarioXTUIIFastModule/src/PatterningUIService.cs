@@ -28,7 +28,7 @@ namespace Rendario.XTUI.IFastModule
             if (displayArea != null)
             {
                 var viewModel = displayArea.Displays.SelectedItem
-                    .Layers.First(vm => vm is EditableGraphicsLayerViewModel)
+                    .Layers.FirstOrDefault(vm => vm is EditableGraphicsLayerViewModel)
                     as EditableGraphicsLayerViewModel;
                 if (viewModel != null)
                 {
@@ -45,7 +45,7 @@ namespace Rendario.XTUI.IFastModule
             if (displayArea != null)
             {
                 var viewModel = displayArea.Displays.SelectedItem
-                    .Layers.First(vm => vm is EditableGraphicsLayerViewModel)
+                    .Layers.FirstOrDefault(vm => vm is EditableGraphicsLayerViewModel)
                     as EditableGraphicsLayerViewModel;
                 if (viewModel != null)
                 {
