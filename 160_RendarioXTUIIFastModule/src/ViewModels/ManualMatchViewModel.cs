@@ -145,7 +145,7 @@ namespace Rendario.XTUI.IFastModule.ViewModels
 
         /// <summary>
         /// Returns the same shapes instance that was edited, then detaches the layer. The display's
-        /// exclusive input layer is not reset here.
+        /// exclusive input layer is reset here when it still points to this layer.
         /// </summary>
         public IEnumerable<ShapeViewModel> ShapesEnd()
         {
@@ -158,6 +158,10 @@ namespace Rendario.XTUI.IFastModule.ViewModels
             //* clear the shapes
             Layer.Shapes = null;
             Layer.Message = null;
+            if (display.ExclusiveInputLayer == Layer)
+            {
+                display.ExclusiveInputLayer = null;
+            }
             display.Layers.Remove(Layer);
             OnCanShapesChanged();
             return toReturn; 
