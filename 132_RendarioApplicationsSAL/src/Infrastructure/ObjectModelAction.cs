@@ -77,7 +77,7 @@ namespace Rendario.Applications.SAL.Infrastructure
         /// <summary>
         /// Turns the state sequence into a success or failure signal. Waiting only counts after
         /// Executing was seen, so a Waiting state seen before the action ran does not end the wait
-        /// early; Failed always signals failure.
+        /// early; Failed, Cancelled and Aborted always signal failure.
         /// </summary>
         private void ExecuteAsynchronous_StateChanged(object sender, EventArgs<ActionState> arguments)
         {
@@ -104,12 +104,14 @@ namespace Rendario.Applications.SAL.Infrastructure
                     break;
 
                 case ActionState.enActionFailed:
+                case ActionState.enActionCancelled:
+                case ActionState.enActionAborted:
                     isExecuting = false;
                     actionFailed.Set();
                     break;
 
-                // Any other state (Cancelled, Aborted, Unknown) clears the flag without
-                // signalling, so ExecuteSynchronous keeps waiting.
+                // Any other state (Unknown) clears the flag without signalling, so
+                // ExecuteSynchronous keeps waiting.
                 default:
                     isExecuting = false;
                     break;
