@@ -129,14 +129,14 @@ namespace Rendario.Applications.SAL.Patterning
         {
             get
             {
-                // Rotates the center by the pattern rotation, which is stored in radians and
-                // converted to degrees for MatrixRotD. Then it offsets by half the size, with Y
-                // growing upward. For example, with rotation 0, center (0,0) and size 10×4, the
-                // result is top-left (-5, 2).
-                DoublePoint flippedRotatedCenter = new MatrixRotD( new Angle( (double)rotation, AngleUnit.Radian ).GetValue( AngleUnit.Degree ) ) * new DoublePoint( centerLocation.X, centerLocation.Y );
+                // Rotates the half-size corner offset, with Y growing upward, by the pattern
+                // rotation, which is stored in radians and converted to degrees for MatrixRotD,
+                // and adds it to the center. For example, with rotation 0, center (0,0) and size
+                // 10×4, the result is top-left (-5, 2).
+                DoublePoint rotatedOffset = new MatrixRotD( new Angle( (double)rotation, AngleUnit.Radian ).GetValue( AngleUnit.Degree ) ) * new DoublePoint( -Size.Width / 2, Size.Height / 2 );
 
-                double x = flippedRotatedCenter.X - Size.Width / 2;
-                double y = flippedRotatedCenter.Y + Size.Height / 2;
+                double x = centerLocation.X + rotatedOffset.X;
+                double y = centerLocation.Y + rotatedOffset.Y;
                 return new Point<Length>( new Length( x ), new Length( y ) );
             }
             set
@@ -144,13 +144,11 @@ namespace Rendario.Applications.SAL.Patterning
                 // Reverse of the getter. With rotation 0, top-left (-5, 2) and size 10×4, the
                 // center becomes (0,0). Size must be set first, because the offset uses the
                 // current size.
-                double topLeftX = value.X;
-                double topLeftY = value.Y;
+                DoublePoint rotatedOffset = new MatrixRotD( new Angle( (double)rotation, AngleUnit.Radian ).GetValue( AngleUnit.Degree ) ) * new DoublePoint( -Size.Width / 2, Size.Height / 2 );
 
-                double x = topLeftX + Size.Width / 2;
-                double y = topLeftY - Size.Height / 2;
-                DoublePoint flippedRotatedCenter = new MatrixRotD( -new Angle( (double)rotation, AngleUnit.Radian ).GetValue( AngleUnit.Degree ) ) * new DoublePoint( x, y );
-                centerLocation = new Point<Length>( new Length( flippedRotatedCenter.X ), new Length( flippedRotatedCenter.Y ) );
+                double x = value.X - rotatedOffset.X;
+                double y = value.Y - rotatedOffset.Y;
+                centerLocation = new Point<Length>( new Length( x ), new Length( y ) );
             }
         }
 

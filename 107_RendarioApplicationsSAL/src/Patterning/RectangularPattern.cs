@@ -76,24 +76,22 @@ namespace Rendario.Applications.SAL.Patterning
         {
             get
             {
-	            // The getter rotates the center first and then applies the half-size offset. The
-	            // setter removes the offset and applies the inverse rotation, so a round trip
-	            // reproduces the center. For example, at zero
-	            // rotation with a center of (0,0) and a 2x2 size, the getter gives (-1,1) and the
-	            // setter maps that back to (0,0).
-	            var rotationPoint = (MatrixD)new MatrixRotD(this.rotation.GetValue(AngleUnit.Radian))*new DoublePoint(centerLocation.X, centerLocation.Y);
+	            // The getter rotates the half-size offset and takes it from the center. The setter
+	            // adds the same rotated offset, so a round trip reproduces the center. For example,
+	            // at zero rotation with a center of (0,0) and a 2x2 size, the getter gives (-1,1)
+	            // and the setter maps that back to (0,0).
+	            var offset = (MatrixD)new MatrixRotD(this.rotation.GetValue(AngleUnit.Radian))*new DoublePoint(size.Width / 2, 0.0 - size.Height / 2);
                 // The top is at +height/2, so Y is taken to increase upward.
-                var xLocation = rotationPoint.X - size.Width / 2;
-                var yLocation = rotationPoint.Y + size.Height / 2;
+                var xLocation = centerLocation.X - offset.X;
+                var yLocation = centerLocation.Y - offset.Y;
                 return new Point<Length>(new Length(xLocation), new Length(yLocation));
             }
             set
             {
-	            var rotationMatrix = (MatrixD)new MatrixRotD(-rotation.GetValue(AngleUnit.Radian));
-                var xLocation = value.X + size.Width / 2;
-                var yLocation = value.Y - size.Height / 2;
-	            var rotationPoint = rotationMatrix*new DoublePoint(xLocation, yLocation);
-                centerLocation = new Point<Length>(new Length(rotationPoint.X), new Length(rotationPoint.Y));
+	            var offset = (MatrixD)new MatrixRotD(this.rotation.GetValue(AngleUnit.Radian))*new DoublePoint(size.Width / 2, 0.0 - size.Height / 2);
+                var xLocation = value.X + offset.X;
+                var yLocation = value.Y + offset.Y;
+                centerLocation = new Point<Length>(new Length(xLocation), new Length(yLocation));
             }
         }
 

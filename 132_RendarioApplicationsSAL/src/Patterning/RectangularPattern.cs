@@ -82,32 +82,32 @@ namespace Rendario.Applications.SAL.Patterning
         {
             get 
             {
-                // The rotation matrix is applied to the center first, and the half size is
-                // subtracted afterwards, so the corner offset is not rotated. Example: at 0
+                // The rotation matrix is applied to the half-size corner offset, which is then
+                // added to the center. Example: at 0
                 // degrees, center (0,0) and size 4x2 give a top-left of (-2, 1).
                 MatrixD transformMatrix = new MatrixRotD( rotation.GetValue(AngleUnit.Degree)  );
 
-                DoublePoint center = transformMatrix * new DoublePoint(centerLocation.X.Value, centerLocation.Y.Value);
-
-                double x = center.X - size.Width.Value / 2.0;
                 // Y is added here, so positive Y points up.
-                double y = center.Y + size.Height.Value / 2.0;
+                DoublePoint offset = transformMatrix * new DoublePoint(-size.Width.Value / 2.0, size.Height.Value / 2.0);
+
+                double x = centerLocation.X.Value + offset.X;
+                double y = centerLocation.Y.Value + offset.Y;
 
                 return new Point<Length>(new Length(x), new Length(y));
             }
 
             set 
             {
-                MatrixD transformMatrix = new MatrixRotD(-rotation.GetValue(AngleUnit.Degree));
+                MatrixD transformMatrix = new MatrixRotD(rotation.GetValue(AngleUnit.Degree));
 
-                // The setter adds the half size back and rotates by the inverse matrix, the
-                // inverse steps of the getter.
-                double x = value.X.Value + size.Width.Value / 2.0;
-                double y = value.Y.Value - size.Height.Value / 2.0;
+                // The setter subtracts the same rotated corner offset from the given point, the
+                // inverse step of the getter.
+                DoublePoint offset = transformMatrix * new DoublePoint(-size.Width.Value / 2.0, size.Height.Value / 2.0);
 
-                DoublePoint center = transformMatrix * new DoublePoint(x, y);
+                double x = value.X.Value - offset.X;
+                double y = value.Y.Value - offset.Y;
 
-                centerLocation = new Point<Length>(new Length(center.X), new Length(center.Y)); 
+                centerLocation = new Point<Length>(new Length(x), new Length(y)); 
             }
         }
 
