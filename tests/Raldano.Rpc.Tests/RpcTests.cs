@@ -127,6 +127,24 @@ namespace Raldano.Rpc.Tests
         }
 
         [Fact]
+        public void AnEventHandlerThatThrowsDoesNotStopLaterEvents()
+        {
+            var received = new ManualResetEventSlim();
+            var calls = 0;
+            var calculatorReference = channel.CreateObject(new ObjectCreationRequest { ObjectType = CalculatorType }).CreatedObject;
+            channel.RegisterEvent(new EventRegistrationRequest { ExecutingObject = calculatorReference, EventName = "ResultChanged", EventMode = EventMode.Asynchronous },
+                request => { if (Interlocked.Increment(ref calls) == 1) throw new InvalidOperationException(); received.Set(); return new EventInvocationResponse(); });
+
+            for (var attempt = 0; attempt < 50 && !received.IsSet; attempt++)
+            {
+                calculator.RaiseResultChanged(attempt);
+                received.Wait(100);
+            }
+
+            Assert.True(received.IsSet);
+        }
+
+        [Fact]
         public void DestroyingATransientObjectReleasesItOnTheService()
         {
             var proxy = Proxy;
