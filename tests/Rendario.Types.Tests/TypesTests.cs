@@ -110,6 +110,53 @@ namespace Rendario.Types.Tests
         }
 
         [Fact]
+        public void PointsWrittenUnderASemicolonListSeparatorAreReadBack()
+        {
+            CultureInfo german = CultureInfo.GetCultureInfo("de-DE");
+            CultureInfo previous = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = german;
+            try
+            {
+                var length = (PointLength)TypeDescriptor.GetConverter(typeof(PointLength)).ConvertFrom(null, german, new PointLength(1.5, 2, LinearUnit.Millimeters).ToString(LinearUnit.Millimeters));
+                var percentage = (PointPercentage)new PointPercentageConverter().ConvertFrom(null, german, new PointPercentage(12.5, 20).ToString());
+
+                Assert.Equal(1.5e-3, length.X.RawValue, 12);
+                Assert.Equal(new PointPercentage(12.5, 20), percentage);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = previous; }
+        }
+
+        [Fact]
+        public void APointSubtractedFromAQuantityPointGivesTheQuantityPointMinusThePoint()
+        {
+            var quantities = new Point<QuantityLength>(new QuantityLength(0.003), new QuantityLength(0.001));
+
+            PointLength difference = quantities - new PointLength(1, 2, LinearUnit.Millimeters);
+
+            Assert.Equal(2e-3, difference.X.RawValue, 12);
+            Assert.Equal(-1e-3, difference.Y.RawValue, 12);
+        }
+
+        [Fact]
+        public void PointsCompareCoordinateByCoordinateWithinTheError()
+        {
+            var point = new PointLength(100, 200, LinearUnit.Meters);
+
+            Assert.True(point.EqualTo(new PointLength(101, 199, LinearUnit.Meters), 1.0));
+            Assert.True(point.EqualToRoundedSiginificantDigits(new PointLength(100.4, 200.4, LinearUnit.Meters), 3));
+            Assert.True(new PointPercentage(50, 20).EqualTo(new PointPercentage(50.2, 20.1), 1.0));
+        }
+
+        [Fact]
+        public void APointPercentageReadFromUnparsableTextIsHashedAndWritten()
+        {
+            var point = new PointPercentage("none");
+
+            Assert.Equal(point.GetHashCode(), new PointPercentage("none").GetHashCode());
+            Assert.Equal("(, )", point.ToString());
+        }
+
+        [Fact]
         public void PercentagesConvertToQuantityPercentsAndBack()
         {
             var converter = new PercentageConverter();
