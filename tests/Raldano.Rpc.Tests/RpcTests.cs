@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using Raldano.Exceptions.Infrastructure;
 using Raldano.Logging;
 using Xunit;
@@ -23,10 +24,10 @@ namespace Raldano.Rpc.Tests
         private readonly IService service;
         private readonly IChannel channel;
         private readonly IScope scope;
+        private readonly string address = "localhost:" + FreePort();
 
         public RpcTests()
         {
-            var address = "localhost:" + FreePort();
             service = ServiceFactory.CreateService(GateFactory.CreateGate(address), "calculator-service", "CalculatorService", new EmptyLogger());
             service.TryAddSpecificService(CalculatorType, new CalculatorService());
             service.RegisterPrimaryObject(ObjectReferenceFactory.CreateLocalReference(CalculatorType, calculator, calculator, ObjectLifetime.Permanent));
@@ -142,6 +143,20 @@ namespace Raldano.Rpc.Tests
             }
 
             Assert.True(received.IsSet);
+        }
+
+        [Fact]
+        public async Task ASessionWhoseClientClosesItsEventStreamIsEnded()
+        {
+            var client = new Grpc.GenericRpc.GenericRpcClient(new global::Grpc.Core.Channel(address, global::Grpc.Core.ChannelCredentials.Insecure));
+            var sessionId = client.BeginSession(new Grpc.SessionBeginRequest()).AssignedSessionId;
+            var stream = client.PerformEventInvocations(new global::Grpc.Core.Metadata { { "raldano-rpc-session-id", sessionId }, { "raldano-rpc-event-stream-id", "1" } });
+
+            await stream.RequestStream.CompleteAsync();
+            var streamEnd = stream.ResponseStream.MoveNext(CancellationToken.None);
+
+            Assert.Same(streamEnd, await Task.WhenAny(streamEnd, Task.Delay(5000)));
+            Assert.NotNull(client.EndSession(new Grpc.SessionEndRequest { SessionId = sessionId }).ErrorData);
         }
 
         [Fact]
