@@ -100,6 +100,15 @@ namespace Rendario.Applications.SAL.Tests
         }
 
         [Fact]
+        public void ActionWhoseWorkFailsReturnsToIdle()
+        {
+            var action = new ActionDefault(() => { throw new InvalidOperationException(); });
+
+            Assert.Throws<InvalidOperationException>(() => action.Start());
+            Assert.Equal(ActionState.Idle, action.State);
+        }
+
+        [Fact]
         public void InstrumentServicesReportWhatTheObjectModelHolds()
         {
             var messages = (MessageListObject)objectModel.GetObject("Instrument.Service.MessageList");
