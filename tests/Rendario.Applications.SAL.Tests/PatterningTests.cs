@@ -90,6 +90,17 @@ namespace Rendario.Applications.SAL.Tests
         }
 
         [Fact]
+        public void ARotatedRectangleGivenByItsTopLeftCornerHasItsCentreHalfADiagonalFromThatCorner()
+        {
+            var factory = SalLogger.GetTarget(new MicroscopeImpl().Patterning.PatternFactory);
+            var create = factory.GetType().GetMethod("CreateRectangle", new[] { typeof(BeamType), typeof(IPatterningApplication), typeof(Point<Length>), typeof(Size<Length>), typeof(Length), typeof(Angle) });
+            var rectangle = create.Invoke(factory, new object[] { BeamType.Electron, null, At(10e-6, 0), new Size<Length>(new Length(10e-6), new Length(4e-6)), new Length(1e-6), new Angle(Math.PI / 2) });
+
+            var centre = (Point<Length>)rectangle.GetType().GetProperty("CenterLocation").GetValue(rectangle);
+            Assert.Equal(Math.Sqrt(29) * 1e-6, Math.Sqrt(Math.Pow((double)centre.X - 10e-6, 2) + Math.Pow((double)centre.Y, 2)), 12);
+        }
+
+        [Fact]
         public void TheGasNeedleOffsetIsAddedToThePatternsSentNotToTheCallersPatterns()
         {
             var microscope = new MicroscopeImpl();
