@@ -178,6 +178,24 @@ namespace Applications.SciencesAppsShared.Sequencer.Core.Tests
         }
 
         [Fact]
+        public void WhileLoopOverNumbersEndsWhenTheInputRunsOut()
+        {
+            var container = LoadSequencerFrameworkModule();
+            var status = container.Resolve<IStatusUpdateService>();
+            var queue = new Queue<int>(new[] { 1, 2 });
+            var done = new List<int>();
+
+            var recipe = SequenceBuilder.CreateNewSequence(container.Resolve<ICompositeActivityFactory>())
+                .AddWhileSequence<int>().WithItemsToEnumerate(() => queue.ToArray())
+                    .WithSequenceToRepeat(new IActivity[] { new Step(null, status, () => done.Add(queue.Dequeue())) }).BuildRepeatSequence()
+                .BuildSequence();
+
+            ActivityHelpers.ExecuteSequence(new List<IActivity>(recipe), CancellationToken.None);
+
+            Assert.Equal(new[] { 1, 2 }, done);
+        }
+
+        [Fact]
         public void RunningTaskIsPausedResumedAndStoppedThroughTheControllableToken()
         {
             var status = LoadSequencerFrameworkModule().Resolve<IStatusUpdateService>();
