@@ -54,5 +54,27 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Tests
                 Assert.Equal(ApertureMechanismState.Retracted, aperture.State);
             }
         }
+
+        [Fact]
+        public void An_atlas_alignment_that_fails_for_want_of_a_tile_image_puts_the_aperture_back()
+        {
+            using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
+            {
+                provider.CreateInstrument();
+                var microscope = new MicroscopeService(provider);
+                var aperture = microscope.GetApertureMechanism(ApertureMechanismId.OBJ);
+                aperture.Enable();
+                Assert.True(new ObjectiveApertureOperator(microscope).InsertObjectiveAperture());
+                var factory = new AtlasAlignmentTaskFactory(new TaskExecutionService(provider), new StatusUpdateService(), Mock.Of<ICalibrationService>(),
+                    new MicroscopeImagingContextProxy(), new ObjectiveApertureOperatorFactory(microscope), Mock.Of<IAcquireImageTaskFactory>(),
+                    new AlignmentTransformationApplier(), new ConfigHelper(), Mock.Of<IMicroscopeSettingsCopyService>());
+                var atlas = new AtlasXml();
+                atlas.TileList.Add(new TileXml { Id = 1 });
+
+                Assert.Throws<TaskFailedException>(() => factory.CreateMeasurementTask(atlas).Execute());
+
+                Assert.Equal(ApertureMechanismState.Inserted, aperture.State);
+            }
+        }
     }
 }
