@@ -97,5 +97,17 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Tests
                 Assert.Throws<TaskFailedException>(() => task.Execute());
             }
         }
+
+        [Fact]
+        public void A_rotation_found_on_the_last_row_of_the_allowed_range_is_measured()
+        {
+            var (reference, moved) = ShiftedPair();
+            // One degree each way: the 128 pixel images give two angle rows, the unrotated one last.
+            var task = new MeasureTransformationTask(new ConfigHelper()) { ReferenceImage = reference, RotatedImage = moved, MaximumAllowedRotation = 1, SkipShiftMeasurement = true };
+
+            task.Execute();
+
+            Assert.InRange(task.Rotation, -0.02, 0.02);
+        }
     }
 }
