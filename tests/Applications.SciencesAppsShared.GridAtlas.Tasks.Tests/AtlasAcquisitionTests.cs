@@ -97,5 +97,23 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Tests
                 }
             }
         }
+
+        [Fact]
+        public void A_stage_field_narrower_than_a_tile_gets_one_column_of_tiles_that_spans_it_with_at_least_the_minimum_overlap()
+        {
+            using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
+            {
+                provider.CreateInstrument();
+                var cameraCalibration = Mock.Of<ICameraCalibration>(c => c.GetPhysicalPixelSize(It.IsAny<IMicroscopeImagingContext>()) == new SizeF(Calibration.PixelSize, Calibration.PixelSize));
+                // Tiles of 64 pixels, 6.4 um; the field is 5 um wide and 16 um high.
+                var requirements = new AtlasDimensionsRequirements("BM-Ceta", new Size(64, 64), new Point(1, 1), new Size(4096, 4096), null, null, new SizeF(5e-6f, 1.6e-5f));
+
+                var dimensions = new AtlasDimensionsCalculator(cameraCalibration, new StatusUpdateService()).GetAtlasDimensionsForCurrentSettings(requirements);
+
+                Assert.Equal(new Size(1, 3), dimensions.NumberOfTiles);
+                // Three tiles span 16 um with a quarter tile of overlap: the 5 % minimum and the excess.
+                Assert.Equal(16, dimensions.OverlapInPixels.Height, 3);
+            }
+        }
     }
 }
