@@ -96,5 +96,18 @@ namespace Rendario.XTUI.IFastModule.Tests
             Assert.Equal(1, built);
             Assert.Same(shapes, end.Shapes);
         }
+
+        [Fact]
+        public void A_second_session_begins_on_the_display_of_an_ended_one()
+        {
+            var host = new HostDisplays();
+            var viewModel = new ManualMatchViewModel();
+            viewModel.ShapesBegin(new ShapeViewModel[0], null);
+            viewModel.ShapesEnd();
+
+            viewModel.ShapesBegin(new ShapeViewModel[0], null);
+
+            Assert.Same(viewModel.Layer, host.Displays[0].ExclusiveInputLayer);
+        }
     }
 }
