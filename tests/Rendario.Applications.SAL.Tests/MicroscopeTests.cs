@@ -44,6 +44,16 @@ namespace Rendario.Applications.SAL.Tests
         }
 
         [Fact]
+        public void MicroscopeMadeWithAConfigurationWhileAnotherIsConnectedHandsOutItsFunctionGroups()
+        {
+            new MicroscopeImpl();
+
+            var microscope = new MicroscopeImpl(Infrastructure.SALConfiguration.CreateDefault());
+
+            Assert.NotNull(microscope.SpecimenExchange);
+        }
+
+        [Fact]
         public void BulkStageNavigationReportsItsPositionAndMoves()
         {
             var devices = (NavigationDevices.NavigationDevices)SalLogger.GetTarget(new MicroscopeImpl().NavigationDevices);
