@@ -114,6 +114,20 @@ namespace Applications.SciencesAppsShared.Types.Tests
         }
 
         [Fact]
+        public void Optics_that_the_instrument_cannot_take_fail_and_leave_it_unlocked()
+        {
+            var configuration = _offline.Presets("lorentz.xml");
+            configuration.Current.Value.Optics.ObjectiveLensMode = ObjectiveLensMode.Lorentz;
+            var locks = new InstrumentLockService();
+            var service = new MicroscopeOpticsService(configuration, _offline.Microscope, new TaskExecutionService(_offline.Provider), _offline.Status, locks);
+
+            Assert.Throws<InvalidOperationException>(() => service.SetToMicroscope());
+            Assert.False(locks.IsLocked());
+            configuration.Current.Value.Optics.ObjectiveLensMode = ObjectiveLensMode.Lm;
+            service.SetToMicroscope();
+        }
+
+        [Fact]
         public void A_filtered_preset_accepts_only_the_SA_range()
         {
             Assert.True(OpticalModeHelpers.IsOpticalModeCompatible(HighMagnificationSubMode.SA, OpticalModeFilter.Filtered));
