@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Applications.SciencesAppsShared.Infrastructure.Common;
 using Applications.SciencesAppsShared.Types.AtlasAlignment;
+using Applications.Tomography.HealthMonitoring.Events;
 using Applications.Tomography.Tasks.Data;
 using Applications.Tomography.Tasks.MoveStage;
 using Rendario.Applications.Common.Omp.Interface;
@@ -46,6 +47,34 @@ namespace Applications.Tomography.Tasks.Tests
                 Assert.IsType<ArgumentOutOfRangeException>(failure.InnerException);
                 Assert.Equal(2e-6, stage.Position.X);
             }
+        }
+
+        [Fact]
+        public void A_tilt_in_steps_toward_zero_steps_down_to_its_target()
+        {
+            using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
+            {
+                var stage = provider.CreateInstrument().Column.Stage;
+                stage.Move(new StagePosition(0, 0, 0, 40 * Math.PI / 180, 0), false, StageAxisMask.A);
+                var tilt = (TiltStageActivity)new TiltStageActivityBuilder
+                {
+                    TomoActivityData = new TomoActivityData { TiltSchemeParameters = new TiltScheme { CurrentTiltAngle = 10 } },
+                    TomoActivityServices = new TomoActivityServices { StatusUpdateService = new StatusUpdateService(), HealthMonitorTomographyEvents = new HealthMonitor() }
+                }.Build();
+
+                tilt.MoveInSteps = true;
+                tilt.Execute();
+                Assert.Equal(10 * Math.PI / 180, stage.Position.A, 9);
+            }
+        }
+
+        // The health monitor is a program of its own.
+        private class HealthMonitor : IHealthMonitorTomographyEvents
+        {
+            public void RaiseDefocusChanged(double defocus) { }
+            public void RaiseStageTilted(double angleInDegrees) { }
+            public void RaiseTotalImageShiftChanged(Rendario.Drawing.SizeD totalImageShift) { }
+            public void RaiseTiltSeriesNumberOfPositionsChanged(int numberOfPositions) { }
         }
     }
 }
