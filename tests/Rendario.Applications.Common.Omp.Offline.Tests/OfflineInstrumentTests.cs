@@ -96,6 +96,19 @@ namespace Rendario.Applications.Common.Omp.Offline.Tests
         }
 
         [Fact]
+        public void CetaSettings_ExportTheirOwnFramesSummedAndNoiseReduction()
+        {
+            var acqParams = (ICetaAcqParams)Ceta.GetDefaultAcqParams();
+            acqParams.FramesSummed = 5;
+            acqParams.NoiseReduction = true;
+
+            var input = acqParams.ToSharedAcquisition().Camera.CameraSpecificInput;
+
+            Assert.Equal(5, input["CetaFramesSummed"]);
+            Assert.Equal(true, input["CetaNoiseReductionEnabled"]);
+        }
+
+        [Fact]
         public void CameraReadout_RefusesAnUnsupportedBinning()
         {
             var readout = Ceta.GetDefaultAcqParams().Readout;
