@@ -109,6 +109,16 @@ namespace Rendario.Applications.Common.Omp.Offline.Tests
         }
 
         [Fact]
+        public void Magnification_AboveTheTableSelectsItsLargestEntry()
+        {
+            var projection = _instrument.Column.Optics.Projection;
+
+            projection.Magnification = 1e9;
+
+            Assert.Equal(projection.GetTemMagnifications(_instrument.Column.Mode.ObjectiveLensMode).Values.Max(), projection.Magnification);
+        }
+
+        [Fact]
         public void CameraReadout_RefusesAnUnsupportedBinning()
         {
             var readout = Ceta.GetDefaultAcqParams().Readout;
