@@ -120,6 +120,14 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc.Tests
         }
 
         [Fact]
+        public void A_cartridge_is_not_loaded_onto_a_stage_that_holds_one()
+        {
+            var loader = OmpFactory.Instrument.SampleLoader;
+
+            Assert.False(loader.Cassettes[0].Slots[2].StartTransfer().Succeeded);
+        }
+
+        [Fact]
         public void The_selected_test_sample_reaches_the_service()
         {
             var proxy = new SampleTestImageServiceProxy(new SampleTestImageServiceSvc.SampleTestImageServiceSvcClient(_channel));
