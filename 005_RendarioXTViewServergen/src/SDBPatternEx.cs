@@ -135,12 +135,12 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternLineExEvents_SinkHelper helper = (IPatternLineExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternLineExEvents_SinkHelper helper = (IPatternLineExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             // Only the first helper whose error delegate equals the handler is
                             // removed; a handler added twice needs two removes, and a handler
                             // never added is ignored.
@@ -149,7 +149,7 @@ namespace Rendario.XT.ViewServer.gen
                                 // The helper is dropped from the list before Unadvise, so if
                                 // Unadvise throws, the list no longer holds a sink the server may
                                 // have already detached.
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 // count was read before RemoveAt, so count <= 1 means the list is
                                 // now empty; the connection point is then released and both fields
@@ -162,9 +162,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -182,15 +182,15 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternLineExEvents_SinkHelper helper = (IPatternLineExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternLineExEvents_SinkHelper helper = (IPatternLineExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnApplicationChangedDelegate != null) && helper.m_OnApplicationChangedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -200,9 +200,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -220,15 +220,15 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternLineExEvents_SinkHelper helper = (IPatternLineExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternLineExEvents_SinkHelper helper = (IPatternLineExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnStateChangedDelegate != null) && helper.m_OnStateChangedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -238,9 +238,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -406,17 +406,17 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternCircleExEvents_SinkHelper helper = (IPatternCircleExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternCircleExEvents_SinkHelper helper = (IPatternCircleExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnErrorDelegate != null) && helper.m_OnErrorDelegate.Equals(handler))
                             {
                                 // Removal before Unadvise follows the same order and last-sink
                                 // release as for lines.
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -426,9 +426,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -446,15 +446,15 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternCircleExEvents_SinkHelper helper = (IPatternCircleExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternCircleExEvents_SinkHelper helper = (IPatternCircleExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnApplicationChangedDelegate != null) && helper.m_OnApplicationChangedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -464,9 +464,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -484,15 +484,15 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternCircleExEvents_SinkHelper helper = (IPatternCircleExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternCircleExEvents_SinkHelper helper = (IPatternCircleExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnStateChangedDelegate != null) && helper.m_OnStateChangedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -502,9 +502,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -637,17 +637,17 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternGroupExEvents_SinkHelper helper = (IPatternGroupExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternGroupExEvents_SinkHelper helper = (IPatternGroupExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnErrorDelegate != null) && helper.m_OnErrorDelegate.Equals(handler))
                             {
                                 // When this was the last sink, the group's connection point is
                                 // released and the list nulled, as for the other shapes.
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -657,9 +657,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -677,15 +677,15 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternGroupExEvents_SinkHelper helper = (IPatternGroupExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternGroupExEvents_SinkHelper helper = (IPatternGroupExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnApplicationChangedDelegate != null) && helper.m_OnApplicationChangedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -695,9 +695,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -858,17 +858,17 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternStreamFileExEvents_SinkHelper helper = (IPatternStreamFileExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternStreamFileExEvents_SinkHelper helper = (IPatternStreamFileExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnErrorDelegate != null) && helper.m_OnErrorDelegate.Equals(handler))
                             {
                                 // Drop first, then Unadvise; the count read before removal decides
                                 // whether the connection point is released.
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -878,9 +878,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -898,15 +898,15 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternStreamFileExEvents_SinkHelper helper = (IPatternStreamFileExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternStreamFileExEvents_SinkHelper helper = (IPatternStreamFileExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnApplicationChangedDelegate != null) && helper.m_OnApplicationChangedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -916,9 +916,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
@@ -936,15 +936,15 @@ namespace Rendario.XT.ViewServer.gen
                 if (this.m_aEventSinkHelpers != null)
                 {
                     int count = this.m_aEventSinkHelpers.Count;
-                    int num2 = 0;
+                    int i = 0;
                     if (0 < count)
                     {
                         do
                         {
-                            IPatternStreamFileExEvents_SinkHelper helper = (IPatternStreamFileExEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            IPatternStreamFileExEvents_SinkHelper helper = (IPatternStreamFileExEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             if ((helper.m_OnStateChangedDelegate != null) && helper.m_OnStateChangedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
+                                this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if (count <= 1)
                                 {
@@ -954,9 +954,9 @@ namespace Rendario.XT.ViewServer.gen
                                 }
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < count);
+                        while (i < count);
                     }
                 }
             }
