@@ -172,8 +172,8 @@ namespace Rendario.XT.ViewServer.gen {
         /// The source must implement IConnectionPointContainer; any other object makes this cast
         /// throw InvalidCastException. No connection is made until the first handler is added.
         /// </summary>
-        public IDetectorTypeEvents_EventProvider(object obj) {
-            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(obj));
+        public IDetectorTypeEvents_EventProvider(object container) {
+            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         
         /// <summary>
@@ -300,8 +300,8 @@ namespace Rendario.XT.ViewServer.gen {
             }
         }
         
-        public IViewEvents_EventProvider(object obj) {
-            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(obj));
+        public IViewEvents_EventProvider(object container) {
+            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         
         public void Dispose() {
@@ -422,8 +422,8 @@ namespace Rendario.XT.ViewServer.gen {
             }
         }
         
-        public IBeam3Events_EventProvider(object obj) {
-            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(obj));
+        public IBeam3Events_EventProvider(object container) {
+            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         
         public void Dispose() {
@@ -544,8 +544,8 @@ namespace Rendario.XT.ViewServer.gen {
             }
         }
         
-        public IBeamEvents_EventProvider(object obj) {
-            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(obj));
+        public IBeamEvents_EventProvider(object container) {
+            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         
         public void Dispose() {
@@ -748,8 +748,8 @@ namespace Rendario.XT.ViewServer.gen {
             }
         }
         
-        public IViewServerEvents_EventProvider(object obj) {
-            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(obj));
+        public IViewServerEvents_EventProvider(object container) {
+            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         
         public void Dispose() {
@@ -875,8 +875,8 @@ namespace Rendario.XT.ViewServer.gen {
             }
         }
         
-        public IDetectorListEvents_EventProvider(object obj) {
-            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(obj));
+        public IDetectorListEvents_EventProvider(object container) {
+            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         
         public void Dispose() {
@@ -996,8 +996,8 @@ namespace Rendario.XT.ViewServer.gen {
             }
         }
         
-        public IDetectorModeEvents_EventProvider(object obj) {
-            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(obj));
+        public IDetectorModeEvents_EventProvider(object container) {
+            this.m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         
         public void Dispose() {
