@@ -82,17 +82,17 @@ namespace Rendario.XT.Gui.gen
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int i = 0;
 					if (0 < count)
 					{
 						do
 						{
-							IConfiguratorEvents_SinkHelper iConfiguratorEvents_SinkHelper = (IConfiguratorEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							IConfiguratorEvents_SinkHelper iConfiguratorEvents_SinkHelper = (IConfiguratorEvents_SinkHelper)this.m_aEventSinkHelpers[i];
 							// Delegate equality picks the sink; only the first match is removed
 							// per call.
 							if (iConfiguratorEvents_SinkHelper.m_OnConfigurationChangedDelegate != null && iConfiguratorEvents_SinkHelper.m_OnConfigurationChangedDelegate.Equals(value))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(iConfiguratorEvents_SinkHelper.m_dwCookie);
 								// The count is taken before removal, so 1 means the last
 								// subscriber left; then the point is released and the fields
@@ -105,9 +105,9 @@ namespace Rendario.XT.Gui.gen
 								}
 								break;
 							}
-							num++;
+							i++;
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}

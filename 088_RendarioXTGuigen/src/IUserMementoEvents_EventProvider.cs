@@ -83,17 +83,17 @@ namespace Rendario.XT.Gui.gen
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
+					int i = 0;
 					if (0 < count)
 					{
 						do
 						{
-							IUserMementoEvents_SinkHelper iUserMementoEvents_SinkHelper = (IUserMementoEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							IUserMementoEvents_SinkHelper iUserMementoEvents_SinkHelper = (IUserMementoEvents_SinkHelper)this.m_aEventSinkHelpers[i];
 							// Only the first sink whose delegate equals the value is removed, so a
 							// handler added twice needs two removals.
 							if (iUserMementoEvents_SinkHelper.m_OnUserMementoChangedDelegate != null && iUserMementoEvents_SinkHelper.m_OnUserMementoChangedDelegate.Equals(value))
 							{
-								this.m_aEventSinkHelpers.RemoveAt(num);
+								this.m_aEventSinkHelpers.RemoveAt(i);
 								this.m_ConnectionPoint.Unadvise(iUserMementoEvents_SinkHelper.m_dwCookie);
 								// Count was read before RemoveAt, so 1 means the list is now empty
 								// and the connection point can be released.
@@ -105,9 +105,9 @@ namespace Rendario.XT.Gui.gen
 								}
 								break;
 							}
-							num++;
+							i++;
 						}
-						while (num < count);
+						while (i < count);
 					}
 				}
 			}
