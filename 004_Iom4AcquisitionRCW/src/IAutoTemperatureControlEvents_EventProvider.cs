@@ -105,7 +105,7 @@ namespace Iom4AcquisitionRCW
                             // is released and the next add runs Init again.
                             if (1 == Count)
                             {
-                                Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }

@@ -88,7 +88,7 @@ namespace Iom4AcquisitionRCW
                             // released and nulled and the next add calls Init afresh.
                             if (1 == Count)
                             {
-                                Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }

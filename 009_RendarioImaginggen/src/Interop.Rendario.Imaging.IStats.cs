@@ -55,7 +55,7 @@ namespace Rendario.Imaging.gen {
                     _IStatEvents_SinkHelper sinkHelper = (_IStatEvents_SinkHelper)m_aEventSinkHelpers[index];
                     // Only the first matching sink is removed, so a delegate added twice needs two
                     // removes.
-                    if (sinkHelper.m_OnStatsChangedDelegate == null || !sinkHelper.m_OnStatsChangedDelegate.Equals((object)_OnStatsChangedDelegate))
+                    if (sinkHelper.m_OnStatsChangedDelegate == null || !sinkHelper.m_OnStatsChangedDelegate.Equals(_OnStatsChangedDelegate))
                         continue;
 
                     m_aEventSinkHelpers.RemoveAt(index);
@@ -66,7 +66,7 @@ namespace Rendario.Imaging.gen {
                     if (count > 1)
                         return;
 
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                     m_ConnectionPoint = null;
                     m_aEventSinkHelpers = null;
                     break;

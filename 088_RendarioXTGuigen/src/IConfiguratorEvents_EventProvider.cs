@@ -63,7 +63,7 @@ namespace Rendario.XT.Gui.gen
 				int dwCookie = 0;
 				// If Advise fails, nothing is stored, so the list holds only sinks that were
 				// advised.
-				this.m_ConnectionPoint.Advise((object)iConfiguratorEvents_SinkHelper, out dwCookie);
+				this.m_ConnectionPoint.Advise(iConfiguratorEvents_SinkHelper, out dwCookie);
 				iConfiguratorEvents_SinkHelper.m_dwCookie = dwCookie;
 				iConfiguratorEvents_SinkHelper.m_OnConfigurationChangedDelegate = value;
 				this.m_aEventSinkHelpers.Add(iConfiguratorEvents_SinkHelper);

@@ -64,7 +64,7 @@ namespace Rendario.XT.Gui.gen
 				int dwCookie = 0;
 				// Advise runs before the delegate is stored; if it throws, the sink is never added
 				// to the list.
-				this.m_ConnectionPoint.Advise((object)iUserMementoEvents_SinkHelper, out dwCookie);
+				this.m_ConnectionPoint.Advise(iUserMementoEvents_SinkHelper, out dwCookie);
 				iUserMementoEvents_SinkHelper.m_dwCookie = dwCookie;
 				iUserMementoEvents_SinkHelper.m_OnUserMementoChangedDelegate = value;
 				this.m_aEventSinkHelpers.Add(iUserMementoEvents_SinkHelper);
