@@ -59,14 +59,14 @@ namespace Rendario.XT.Gui.gen
 				{
 					this.Init();
 				}
-				IConfiguratorEvents_SinkHelper iConfiguratorEvents_SinkHelper = new IConfiguratorEvents_SinkHelper();
+				IConfiguratorEvents_SinkHelper helper = new IConfiguratorEvents_SinkHelper();
 				int dwCookie = 0;
 				// If Advise fails, nothing is stored, so the list holds only sinks that were
 				// advised.
-				this.m_ConnectionPoint.Advise(iConfiguratorEvents_SinkHelper, out dwCookie);
-				iConfiguratorEvents_SinkHelper.m_dwCookie = dwCookie;
-				iConfiguratorEvents_SinkHelper.m_OnConfigurationChangedDelegate = value;
-				this.m_aEventSinkHelpers.Add(iConfiguratorEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(helper, out dwCookie);
+				helper.m_dwCookie = dwCookie;
+				helper.m_OnConfigurationChangedDelegate = value;
+				this.m_aEventSinkHelpers.Add(helper);
 			}
 			finally
 			{
@@ -87,13 +87,13 @@ namespace Rendario.XT.Gui.gen
 					{
 						do
 						{
-							IConfiguratorEvents_SinkHelper iConfiguratorEvents_SinkHelper = (IConfiguratorEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							IConfiguratorEvents_SinkHelper helper = (IConfiguratorEvents_SinkHelper)this.m_aEventSinkHelpers[i];
 							// Delegate equality picks the sink; only the first match is removed
 							// per call.
-							if (iConfiguratorEvents_SinkHelper.m_OnConfigurationChangedDelegate != null && iConfiguratorEvents_SinkHelper.m_OnConfigurationChangedDelegate.Equals(value))
+							if (helper.m_OnConfigurationChangedDelegate != null && helper.m_OnConfigurationChangedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(iConfiguratorEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								// The count is taken before removal, so 1 means the last
 								// subscriber left; then the point is released and the fields
 								// reset.

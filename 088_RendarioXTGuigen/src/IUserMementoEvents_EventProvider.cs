@@ -60,14 +60,14 @@ namespace Rendario.XT.Gui.gen
 				{
 					this.Init();
 				}
-				IUserMementoEvents_SinkHelper iUserMementoEvents_SinkHelper = new IUserMementoEvents_SinkHelper();
+				IUserMementoEvents_SinkHelper helper = new IUserMementoEvents_SinkHelper();
 				int dwCookie = 0;
 				// Advise runs before the delegate is stored; if it throws, the sink is never added
 				// to the list.
-				this.m_ConnectionPoint.Advise(iUserMementoEvents_SinkHelper, out dwCookie);
-				iUserMementoEvents_SinkHelper.m_dwCookie = dwCookie;
-				iUserMementoEvents_SinkHelper.m_OnUserMementoChangedDelegate = value;
-				this.m_aEventSinkHelpers.Add(iUserMementoEvents_SinkHelper);
+				this.m_ConnectionPoint.Advise(helper, out dwCookie);
+				helper.m_dwCookie = dwCookie;
+				helper.m_OnUserMementoChangedDelegate = value;
+				this.m_aEventSinkHelpers.Add(helper);
 			}
 			finally
 			{
@@ -88,13 +88,13 @@ namespace Rendario.XT.Gui.gen
 					{
 						do
 						{
-							IUserMementoEvents_SinkHelper iUserMementoEvents_SinkHelper = (IUserMementoEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+							IUserMementoEvents_SinkHelper helper = (IUserMementoEvents_SinkHelper)this.m_aEventSinkHelpers[i];
 							// Only the first sink whose delegate equals the value is removed, so a
 							// handler added twice needs two removals.
-							if (iUserMementoEvents_SinkHelper.m_OnUserMementoChangedDelegate != null && iUserMementoEvents_SinkHelper.m_OnUserMementoChangedDelegate.Equals(value))
+							if (helper.m_OnUserMementoChangedDelegate != null && helper.m_OnUserMementoChangedDelegate.Equals(value))
 							{
 								this.m_aEventSinkHelpers.RemoveAt(i);
-								this.m_ConnectionPoint.Unadvise(iUserMementoEvents_SinkHelper.m_dwCookie);
+								this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
 								// Count was read before RemoveAt, so 1 means the list is now empty
 								// and the connection point can be released.
 								if (count <= 1)
