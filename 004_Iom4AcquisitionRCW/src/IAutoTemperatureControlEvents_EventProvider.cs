@@ -43,7 +43,7 @@ namespace Iom4AcquisitionRCW
                 new Guid(new byte[] { 254, 232, 240, 227, 114, 69, 99, 68, 154, 248, 167, 149, 229, 184, 151, 105 }); // {E3F0E8FE-4572-4463-9AF8-A795E5B89769}
             ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref EventsInterfaceGuid, out ConnectionPoint);
 
-            m_ConnectionPoint = (IConnectionPoint)ConnectionPoint;
+            m_ConnectionPoint = ConnectionPoint;
             // The sink list is created together with the connection point, and both go back to
             // null together when the last handler is removed.
             m_aEventSinkHelpers = new ArrayList();

@@ -28,7 +28,7 @@ namespace Iom4AcquisitionRCW
                 new Guid(new byte[] { 192, 162, 105, 241, 105, 169, 125, 72, 150, 91, 15, 8, 210, 248, 226, 196 }); // {F169A2C0-A969-487D-965B-0F08D2F8E2C4}
             ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref EventsInterfaceGuid, out ConnectionPoint);
 
-            m_ConnectionPoint = (IConnectionPoint)ConnectionPoint;
+            m_ConnectionPoint = ConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -90,7 +90,7 @@ namespace Rendario.XT.ViewServer.gen {
             // The IID selects the bitmap pattern event interface. If the container has no such
             // point, the call fails, and the add that triggered it fails too.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref m_iid, out pCP);
-            this.m_ConnectionPoint = ((IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
         

@@ -26,7 +26,7 @@ namespace Rendario.XT.ViewServer.gen
             // The out value of FindConnectionPoint is used as it is; any failure from the server
             // surfaces as an exception from this call.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -317,7 +317,7 @@ namespace Rendario.XT.ViewServer.gen
             // Same lazy setup as for lines; these GUID bytes name the circle event interface.
             Guid riid = new Guid(new byte[] { 0xdb, 0x74, 0x68, 0x33, 0x15, 0x27, 0xf7, 0x4d, 0x9e, 0x84, 0xfe, 0x77, 0xa6, 0x9e, 0x9b, 0x7a });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -566,7 +566,7 @@ namespace Rendario.XT.ViewServer.gen
             // These GUID bytes name the group event interface used to find its connection point.
             Guid riid = new Guid(new byte[] { 0x16, 0x98, 30, 0x67, 0xcb, 0x13, 0x4f, 0x49, 0x92, 0x6a, 0x19, 90, 0x6a, 50, 2, 0x75 });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -769,7 +769,7 @@ namespace Rendario.XT.ViewServer.gen
                 0x39
              });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -18,7 +18,7 @@ namespace Rendario.Imaging.gen {
             System.Guid g = new System.Guid(new byte[] { 42, 123, 166, 89, 182, 95, 3, 71, 172, 157, 92, 9, 29, 162, 224, 15 });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(
                 ref g, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

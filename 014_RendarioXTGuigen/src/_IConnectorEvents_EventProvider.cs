@@ -34,7 +34,7 @@ namespace Rendario.XT.Gui.gen
 
             // Every Advise and Unadvise below goes through this one connection point, which is
             // obtained once and reused until the last sink is removed.
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            this.m_ConnectionPoint = tmp;
 
             // The sink list is created along with the connection point, so an existing list always
             // means an existing connection point.

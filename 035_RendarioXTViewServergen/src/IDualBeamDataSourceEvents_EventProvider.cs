@@ -55,7 +55,7 @@ namespace Rendario.XT.ViewServer.gen
 			// Interface identifier of the outgoing event interface this provider connects to.
 			Guid tmpGuid = new Guid(new byte[] { 0x74, 0x42, 0xbb, 0xdd, 0x37, 0xbb, 0x62, 0x40, 0x87, 0xb3, 0xbe, 0x55, 0x19, 0x73, 0xe1, 0xd1 });
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pConnectionPoint);
-			m_ConnectionPoint = (IConnectionPoint) pConnectionPoint;
+			m_ConnectionPoint = pConnectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		/// <summary>

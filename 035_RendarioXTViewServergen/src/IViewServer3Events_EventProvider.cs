@@ -66,7 +66,7 @@ namespace Rendario.XT.ViewServer.gen
 			IConnectionPoint pConnectionPoint = null;
 			Guid tmpGuid = new Guid(new byte[] { 0x60, 0x73, 0x42, 0x68, 0x75, 0x3f, 0x50, 0x42, 0xb7, 0x50, 0xa4, 0xe1, 0x71, 0x36, 0x55, 0xe2 });
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pConnectionPoint);
-			m_ConnectionPoint = (IConnectionPoint) pConnectionPoint;
+			m_ConnectionPoint = pConnectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		/// <summary>

@@ -48,7 +48,7 @@ namespace Rendario.XT.ViewServer.gen
 			IConnectionPoint pConnectionPoint = null;
 			Guid tmpGuid = new Guid(new byte[] { 0xf0, 0x30, 0x31, 0xc9, 0x06, 0x9c, 0x06, 0x49, 0xa5, 0x92, 0x14, 0x6f, 0x89, 0xf3, 0xbb, 0xcd });
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pConnectionPoint);
-			m_ConnectionPoint = (IConnectionPoint) pConnectionPoint;
+			m_ConnectionPoint = pConnectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		/// <summary>

@@ -73,7 +73,7 @@ namespace Rendario.XT.ViewServer.gen
 			IConnectionPoint pConnectionPoint = null;
 			Guid tmpGuid = new Guid(new byte[] { 0x90, 0xf9, 0xa5, 0xaa, 0x11, 0x5d, 0xbf, 0x49, 0x89, 0x33, 0xfc, 0x29, 0xb5, 0xa7, 0x39, 0x16 });
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pConnectionPoint);
-			m_ConnectionPoint = (IConnectionPoint) pConnectionPoint;
+			m_ConnectionPoint = pConnectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		/// <summary>

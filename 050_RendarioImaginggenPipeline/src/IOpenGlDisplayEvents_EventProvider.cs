@@ -44,7 +44,7 @@ namespace Rendario.Imaging.gen.Pipeline
 
             // Init runs lazily on first subscribe, so the connection point is only held while
             // handlers exist.
-            m_ConnectionPoint = (IConnectionPoint)ret;
+            m_ConnectionPoint = ret;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -41,7 +41,7 @@ internal sealed partial class _IRawImageEvents_EventProvider : _IRawImageEvents_
             0x26, 0xEE, 0x3D, 0x63,
         });
         ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref t_CustomGUID, out t_ConnectionPoint);
-        m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)t_ConnectionPoint;
+        m_ConnectionPoint = t_ConnectionPoint;
         m_aEventSinkHelpers = new ArrayList();
     }
 

@@ -41,7 +41,7 @@ namespace Rendario.XT.Gui.gen
 				109
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-			this.m_ConnectionPoint = (IConnectionPoint)ppCP;
+			this.m_ConnectionPoint = ppCP;
 			// The sink list is created together with the connection point and cleared with it when
 			// the last sink goes.
 			this.m_aEventSinkHelpers = new ArrayList();

@@ -41,7 +41,7 @@ namespace Rendario.XT.Gui.gen
 				21
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-			this.m_ConnectionPoint = (IConnectionPoint)ppCP;
+			this.m_ConnectionPoint = ppCP;
 			// A fresh sink list is created together with the connection point, so the two are
 			// always null or non-null together.
 			this.m_aEventSinkHelpers = new ArrayList();

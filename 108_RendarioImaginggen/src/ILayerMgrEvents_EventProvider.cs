@@ -42,7 +42,7 @@ namespace Rendario.Imaging.gen
       // uses it to choose which of the container's connection points to join.
       Guid iid = new Guid( new byte[]{224,198,98,187,14,102,70,73,130,250,224,185,62,174,53,96} );
       ((IConnectionPointContainer) m_wkConnectionPointContainer.Target).FindConnectionPoint(ref iid,out connectionPoint);
-      m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+      m_ConnectionPoint = connectionPoint;
       // The list is created only here, together with m_ConnectionPoint, and remove clears both
       // together. So add can rely on the list existing whenever the connection point does.
       m_aEventSinkHelpers = new ArrayList();

@@ -341,7 +341,7 @@ namespace Rendario.Imaging.gen.Pipeline
             // source. Init throws if the container has no connection point for it.
             Guid tmpIID = new Guid(new byte[] { 125, 241, 107, 240, 133, 206, 248, 67, 185, 17, 101, 3, 47, 102, 11, 163 });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmpConnectionPoint));
+            this.m_ConnectionPoint = tmpConnectionPoint;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
