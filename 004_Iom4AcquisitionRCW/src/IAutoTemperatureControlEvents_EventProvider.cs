@@ -51,12 +51,12 @@ namespace Iom4AcquisitionRCW
 
         public void add_AutoTemperatureControlStateChanged(IAutoTemperatureControlEvents_AutoTemperatureControlStateChangedEventHandler handler)
         {
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try
             {
-                // Locking on this keeps lazy Init, adds and removes from interleaving. __lockTaken
+                // Locking on this keeps lazy Init, adds and removes from interleaving. lockTaken
                 // makes the finally block exit only a monitor that was actually entered.
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (null == m_ConnectionPoint)
                 {
                     Init();
@@ -75,17 +75,17 @@ namespace Iom4AcquisitionRCW
             }
             finally
             {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
 
         public void remove_AutoTemperatureControlStateChanged(IAutoTemperatureControlEvents_AutoTemperatureControlStateChangedEventHandler handler)
         {
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (null != m_aEventSinkHelpers)
                 {
                     int Count = m_aEventSinkHelpers.Count;
@@ -116,7 +116,7 @@ namespace Iom4AcquisitionRCW
             }
             finally
             {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }

@@ -34,12 +34,12 @@ namespace Iom4AcquisitionRCW
 
         public void add_SystemHeatingSupportStateChanged(ISystemHeatingCycleSupportEvents_SystemHeatingSupportStateChangedEventHandler handler)
         {
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try
             {
                 // Locking on this keeps lazy Init, adds and removes from interleaving. Exit runs
-                // only when __lockTaken shows Enter succeeded.
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                // only when lockTaken shows Enter succeeded.
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (null == m_ConnectionPoint)
                 {
                     Init();
@@ -58,17 +58,17 @@ namespace Iom4AcquisitionRCW
             }
             finally
             {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }
 
         public void remove_SystemHeatingSupportStateChanged(ISystemHeatingCycleSupportEvents_SystemHeatingSupportStateChangedEventHandler handler)
         {
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(this, ref __lockTaken);
+                System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (null != m_aEventSinkHelpers)
                 {
                     int Count = m_aEventSinkHelpers.Count;
@@ -99,7 +99,7 @@ namespace Iom4AcquisitionRCW
             }
             finally
             {
-                if (__lockTaken)
+                if (lockTaken)
                     System.Threading.Monitor.Exit(this);
             }
         }

@@ -46,12 +46,12 @@ namespace Rendario.XT.Gui.gen
             _IConnectorEvents_SinkHelper sinkHelper;
             int cookie;
             object objlock = this;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try
             {
                 // Add and remove lock on this instance so that the check for a null connection
                 // point and the list changes happen as one step.
-                System.Threading.Monitor.Enter(objlock = this, ref __lockTaken);
+                System.Threading.Monitor.Enter(objlock = this, ref lockTaken);
                 // Make sure everything is initialized
                 if( this.m_ConnectionPoint == null )
                 {
@@ -75,7 +75,7 @@ namespace Rendario.XT.Gui.gen
             }
             finally
             {
-                if (__lockTaken) System.Threading.Monitor.Exit(objlock);
+                if (lockTaken) System.Threading.Monitor.Exit(objlock);
             }
         }
 
@@ -85,12 +85,12 @@ namespace Rendario.XT.Gui.gen
             int iEvent;
             int numEventSinkHelpers;
             object objlock = this;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try
             {
                 // The same lock as in add, so a removal cannot run while a subscription is only
                 // partly set up.
-                System.Threading.Monitor.Enter(objlock = this, ref __lockTaken);
+                System.Threading.Monitor.Enter(objlock = this, ref lockTaken);
                 // A null list means nothing is subscribed, so removing a handler that was never
                 // added does nothing.
                 if(this.m_aEventSinkHelpers != null)
@@ -125,7 +125,7 @@ namespace Rendario.XT.Gui.gen
             }
             finally
             {
-                if (__lockTaken) System.Threading.Monitor.Exit(objlock);
+                if (lockTaken) System.Threading.Monitor.Exit(objlock);
             }
         }
 
@@ -134,12 +134,12 @@ namespace Rendario.XT.Gui.gen
             _IConnectorEvents_SinkHelper sinkHelper;
             int cookie;
             object objlock = this;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try
             {
                 // Same locking and lazy setup as add_OnImageChanged, but the sink holds only the
                 // full-frame delegate.
-                System.Threading.Monitor.Enter(objlock = this, ref __lockTaken);
+                System.Threading.Monitor.Enter(objlock = this, ref lockTaken);
                 // Make sure everything is initialized
                 if( this.m_ConnectionPoint == null )
                 {
@@ -157,7 +157,7 @@ namespace Rendario.XT.Gui.gen
             }
             finally
             {
-                if (__lockTaken) System.Threading.Monitor.Exit(objlock);
+                if (lockTaken) System.Threading.Monitor.Exit(objlock);
             }
         }
 
@@ -167,10 +167,10 @@ namespace Rendario.XT.Gui.gen
             int iEvent;
             int numEventSinkHelpers;
             object objlock = this;
-            bool __lockTaken = false;
+            bool lockTaken = false;
             try
             {
-                System.Threading.Monitor.Enter(objlock = this, ref __lockTaken);
+                System.Threading.Monitor.Enter(objlock = this, ref lockTaken);
                 if(this.m_aEventSinkHelpers != null)
                 {
                     numEventSinkHelpers = this.m_aEventSinkHelpers.Count;
@@ -201,7 +201,7 @@ namespace Rendario.XT.Gui.gen
             }
             finally
             {
-                if (__lockTaken) System.Threading.Monitor.Exit(objlock);
+                if (lockTaken) System.Threading.Monitor.Exit(objlock);
             }
         }
 
