@@ -20,10 +20,10 @@ namespace Rendario.Imaging.gen.Pipeline
         /// </summary>
         private void Init()
         {
-            IConnectionPoint ret = null;
+            IConnectionPoint connectionPoint = null;
             // Byte form of the IOpenGlDisplayEvents interface GUID; it must match that interface's
             // Guid attribute.
-            Guid g = new Guid(new byte[] {
+            Guid riid = new Guid(new byte[] {
                 201,
                 104,
                 220,
@@ -40,11 +40,11 @@ namespace Rendario.Imaging.gen.Pipeline
                 80,
                 225,
                 5});
-            ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref g, out ret);
+            ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref riid, out connectionPoint);
 
             // Init runs lazily on first subscribe, so the connection point is only held while
             // handlers exist.
-            m_ConnectionPoint = ret;
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
