@@ -263,16 +263,16 @@ namespace Rendario.Applications.SAL.Patterning
                     int top = grabSettingsDcm.ReducedAreaRegion.Top;
                     int bottom = grabSettingsDcm.ReducedAreaRegion.Bottom;
                     SalLogger.Log($"DCM: Rescan area in image pixel units: (Left: {left}, Right {right}, Top: {top}, Bottom {bottom})");
-                    double num = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.X, left);
-                    double num2 = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.X, right);
-                    double num3 = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.Y, top);
-                    double num4 = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.Y, bottom);
-                    SalLogger.Log($"DCM: Rescan area in relative units: (Left: {num}, Right {num2}, Top: {num3}, Bottom {num4})");
+                    double relativeLeft = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.X, left);
+                    double relativeRight = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.X, right);
+                    double relativeTop = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.Y, top);
+                    double relativeBottom = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.Y, bottom);
+                    SalLogger.Log($"DCM: Rescan area in relative units: (Left: {relativeLeft}, Right {relativeRight}, Top: {relativeTop}, Bottom {relativeBottom})");
                     RescanInterval = grabSettingsDcm.RescanInterval;
-                    DriftCorrectedMilling.PositionRight = num2;
-                    DriftCorrectedMilling.PositionLeft = num;
-                    DriftCorrectedMilling.PositionTop = num3;
-                    DriftCorrectedMilling.PositionBottom = num4;
+                    DriftCorrectedMilling.PositionRight = relativeRight;
+                    DriftCorrectedMilling.PositionLeft = relativeLeft;
+                    DriftCorrectedMilling.PositionTop = relativeTop;
+                    DriftCorrectedMilling.PositionBottom = relativeBottom;
                     // Clearing the reference makes the first rescan of the new run become the
                     // reference image.
                     rescanReferenceImage = null;
@@ -339,51 +339,51 @@ namespace Rendario.Applications.SAL.Patterning
                         return;
                     }
 
-                    IRawImage2 item = tuple.Item1;
-                    IMeasureDriftParameters item2 = tuple.Item2;
-                    SalLogger.Log($"DCM: Rescan image obtained, timestamp: {item2.TimeOffset}, server drift in relative units: ({item2.x}, {item2.y}).");
-                    if (item != null)
+                    IRawImage2 rescanImage = tuple.Item1;
+                    IMeasureDriftParameters measureDriftParameters = tuple.Item2;
+                    SalLogger.Log($"DCM: Rescan image obtained, timestamp: {measureDriftParameters.TimeOffset}, server drift in relative units: ({measureDriftParameters.x}, {measureDriftParameters.y}).");
+                    if (rescanImage != null)
                     {
                         // The image is copied with read-write access, so the server buffer is not
                         // held while the delegates run.
-                        RawImage image = RawImage.FromIRawImage2(item).Clone(RawImage.Access.ReadWrite);
-                        int subpatternIndex = item2.subpatternIndex;
-                        int repeatCycle = item2.repeatCycle;
+                        RawImage image = RawImage.FromIRawImage2(rescanImage).Clone(RawImage.Access.ReadWrite);
+                        int subpatternIndex = measureDriftParameters.subpatternIndex;
+                        int repeatCycle = measureDriftParameters.repeatCycle;
                         DriftCorrectedMilling.GetNextRescanPosition(out var index, out var subindex);
                         DcmRescanData data = new DcmRescanData(image, subpatternIndex, repeatCycle, subindex, index);
-                        Point point = rescanImageUpdate(data);
-                        SalLogger.Log($"DCM: Drift relative to previous rescan in image units: {point}");
+                        Point rescanDrift = rescanImageUpdate(data);
+                        SalLogger.Log($"DCM: Drift relative to previous rescan in image units: {rescanDrift}");
                         // The measured shift is subtracted from the previous absolute drift. E.g.
                         // previous (2, 0) minus measured (0.5, -1) gives (1.5, 1).
-                        Point point2 = new Point(absDrift.X - point.X, absDrift.Y - point.Y);
-                        double value = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.DAC, enImageAxis.X, point2.X);
-                        double value2 = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.DAC, enImageAxis.Y, point2.Y);
-                        SalLogger.Log($"DCM: Total drift since start of patterning in DAC units: ({value},{value2})");
+                        Point totalDrift = new Point(absDrift.X - rescanDrift.X, absDrift.Y - rescanDrift.Y);
+                        double totalDriftDacX = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.DAC, enImageAxis.X, totalDrift.X);
+                        double totalDriftDacY = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.DAC, enImageAxis.Y, totalDrift.Y);
+                        SalLogger.Log($"DCM: Total drift since start of patterning in DAC units: ({totalDriftDacX},{totalDriftDacY})");
                         // Converting to DAC units and back rounds the total drift to whole DAC
                         // steps, so the stored drift matches what the deflection can apply.
-                        double x = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.DAC, enImageUnit.ImagePixel, enImageAxis.X, value);
-                        double y = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.DAC, enImageUnit.ImagePixel, enImageAxis.Y, value2);
+                        double x = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.DAC, enImageUnit.ImagePixel, enImageAxis.X, totalDriftDacX);
+                        double y = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.DAC, enImageUnit.ImagePixel, enImageAxis.Y, totalDriftDacY);
                         absDrift = new Point(x, y);
                         SalLogger.Log($"DCM: Total drift since start of patterning in image units rounded to closest DAC unit: {absDrift}");
-                        double value3 = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.X, absDrift.X);
-                        double value4 = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.Y, absDrift.Y);
-                        SalLogger.Log($"DCM: Total drift since start of patterning in relative units: ({value3},{value4})");
-                        double num = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.X, point.X);
-                        double num2 = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.Y, point.Y);
+                        double totalDriftRelativeX = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.X, absDrift.X);
+                        double totalDriftRelativeY = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.Y, absDrift.Y);
+                        SalLogger.Log($"DCM: Total drift since start of patterning in relative units: ({totalDriftRelativeX},{totalDriftRelativeY})");
+                        double rescanDriftRelativeX = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.X, rescanDrift.X);
+                        double rescanDriftRelativeY = dcmImageUnitConversions.ConvertImageUnit(enImageUnit.ImagePixel, enImageUnit.Relative, enImageAxis.Y, rescanDrift.Y);
                         // The server drift minus the measured shift in relative units gives the
                         // drift fed to the predictive fit.
-                        double num3 = item2.x - num;
-                        double num4 = item2.y - num2;
-                        SalLogger.Log($"DCM: Calculated drift (server drift + pattern rec relative drift) in relative units: ({num3}, {num4}).");
+                        double calculatedDriftX = measureDriftParameters.x - rescanDriftRelativeX;
+                        double calculatedDriftY = measureDriftParameters.y - rescanDriftRelativeY;
+                        SalLogger.Log($"DCM: Calculated drift (server drift + pattern rec relative drift) in relative units: ({calculatedDriftX}, {calculatedDriftY}).");
                         PredictiveDcmParameters predictiveDcmParameters = new PredictiveDcmParameters
                         {
-                            TimeOffset = item2.TimeOffset
+                            TimeOffset = measureDriftParameters.TimeOffset
                         };
                         if (usePredictiveDcm)
                         {
-                            DcmDriftCoefficientParameters coefficientParameters = new DcmDriftCoefficientParameters(num3, num4, item2.TimeOffset);
+                            DcmDriftCoefficientParameters coefficientParameters = new DcmDriftCoefficientParameters(calculatedDriftX, calculatedDriftY, measureDriftParameters.TimeOffset);
                             DcmDriftCoefficientsData dcmDriftCoefficientsData = driftCoefficientsUpdate(coefficientParameters);
-                            SalLogger.Log($"DCM: Predictive DCM coefficients at time {item2.TimeOffset}: X0 = {dcmDriftCoefficientsData.X0}, X1 = {dcmDriftCoefficientsData.X1}, X2 = {dcmDriftCoefficientsData.X2}, X3 = {dcmDriftCoefficientsData.X3}, Y0 = {dcmDriftCoefficientsData.Y0}, Y1 = {dcmDriftCoefficientsData.Y1}, Y2 = {dcmDriftCoefficientsData.Y2}, Y3 = {dcmDriftCoefficientsData.Y3}. Reference time {advancedDcmCalculator.CurrentTimeSpan}.");
+                            SalLogger.Log($"DCM: Predictive DCM coefficients at time {measureDriftParameters.TimeOffset}: X0 = {dcmDriftCoefficientsData.X0}, X1 = {dcmDriftCoefficientsData.X1}, X2 = {dcmDriftCoefficientsData.X2}, X3 = {dcmDriftCoefficientsData.X3}, Y0 = {dcmDriftCoefficientsData.Y0}, Y1 = {dcmDriftCoefficientsData.Y1}, Y2 = {dcmDriftCoefficientsData.Y2}, Y3 = {dcmDriftCoefficientsData.Y3}. Reference time {advancedDcmCalculator.CurrentTimeSpan}.");
                             predictiveDcmParameters.x0 = dcmDriftCoefficientsData.X0;
                             predictiveDcmParameters.X1 = dcmDriftCoefficientsData.X1;
                             predictiveDcmParameters.X2 = dcmDriftCoefficientsData.X2;
@@ -397,8 +397,8 @@ namespace Rendario.Applications.SAL.Patterning
                         {
                             // Without prediction only the constant offset is sent, taken from the
                             // rounded total drift.
-                            predictiveDcmParameters.x0 = value3;
-                            predictiveDcmParameters.y0 = value4;
+                            predictiveDcmParameters.x0 = totalDriftRelativeX;
+                            predictiveDcmParameters.y0 = totalDriftRelativeY;
                         }
 
                         if (redoDCMImage.IsAvailable)
@@ -414,7 +414,7 @@ namespace Rendario.Applications.SAL.Patterning
                             redoDCMImage.DoRescan = false;
                         }
 
-                        OnDcmOffsetApplied(new DcmOffsetAppliedEventArgs(point2, new Point(num3, num4)));
+                        OnDcmOffsetApplied(new DcmOffsetAppliedEventArgs(totalDrift, new Point(calculatedDriftX, calculatedDriftY)));
                     }
                 }
                 catch (Exception ex)
