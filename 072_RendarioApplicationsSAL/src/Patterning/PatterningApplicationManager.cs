@@ -112,14 +112,14 @@ namespace Rendario.Applications.SAL.Patterning
 
 		public IPatterningApplication GetPatterningApplicationByName(string applicationName)
 		{
-			int num = FindPatternApplicationByName(applicationName);
-			if (num < 0)
+			int applicationIndex = FindPatternApplicationByName(applicationName);
+			if (applicationIndex < 0)
 			{
 				throw new SALPatterningException($"Application '{applicationName}' not found");
 			}
 			IPatternApplications patternApplications = patterningInterfacesProvider.GetPatternApplications();
 			string gasType = null;
-			gasType = ((IPatternApplication3)patternApplications[num + 1]).GetGasType();
+			gasType = ((IPatternApplication3)patternApplications[applicationIndex + 1]).GetGasType();
 			// The result carries the default correction factor 1.0, not the server's deposition
 			// factor.
 			return new PatterningApplication(applicationName, gasType);
@@ -129,10 +129,10 @@ namespace Rendario.Applications.SAL.Patterning
 		{
 			PatternApplication patternApplication = null;
 			IPatternApplications patternApplications = patterningInterfacesProvider.GetPatternApplications();
-			int num = FindPatternApplicationByName(patterningApplication.ApplicationName);
-			if (num >= 0)
+			int applicationIndex = FindPatternApplicationByName(patterningApplication.ApplicationName);
+			if (applicationIndex >= 0)
 			{
-				patternApplication = patternApplications[num + 1];
+				patternApplication = patternApplications[applicationIndex + 1];
 			}
 			if (patternApplication == null)
 			{
