@@ -59,16 +59,16 @@ namespace Rendario.Applications.SAL.Imaging
                 try
                 {
                     IRawPatternAcquisitionBuffer buffer = patternAcquisitionData[readAccess];
-                    int num2 = Math.Min(buffer.Count, points.GetLength(0));
+                    int pointCount = Math.Min(buffer.Count, points.GetLength(0));
                     IntPtr ptr;
-                    nint num3;
-                    IRawPatternAcquisitionBufferAccess buffer3 = buffer.GetAccess();
-                    // The range end is inclusive, hence num2 - 1. A count of zero asks for the
+                    nint pixelCount;
+                    IRawPatternAcquisitionBufferAccess bufferAccess = buffer.GetAccess();
+                    // The range end is inclusive, hence pointCount - 1. A count of zero asks for the
                     // range 0..-1, and the buffer interface decides what that does.
-                    buffer3.GetPixelRange(0, num2 - 1, out ptr, out num3);
-                    Rendario.Applications.SAL.SalLogger.Log(string.Format("PatterningEngineRtm.GetData - About to copy {0} points.", num2));
+                    bufferAccess.GetPixelRange(0, pointCount - 1, out ptr, out pixelCount);
+                    Rendario.Applications.SAL.SalLogger.Log(string.Format("PatterningEngineRtm.GetData - About to copy {0} points.", pointCount));
                     byte* voidPointer = (byte*) ptr.ToPointer();
-                    for (int i = 0; i < num2; i++)
+                    for (int i = 0; i < pointCount; i++)
                     {
                         // SetValue boxes each byte and converts it to the array's element type.
                         // The array must accept a byte value, or this throws partway through,
@@ -79,7 +79,7 @@ namespace Rendario.Applications.SAL.Imaging
                     // These keep the COM wrappers reachable until the raw pointer walk ends, so
                     // they are not collected while ptr still points into their memory.
                     GC.KeepAlive(buffer);
-                    GC.KeepAlive(buffer3);
+                    GC.KeepAlive(bufferAccess);
                 }
                 finally
                 {
