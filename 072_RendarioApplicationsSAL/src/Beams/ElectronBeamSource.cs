@@ -101,11 +101,11 @@ namespace Rendario.Applications.SAL.Beams
 				// Throws if the configuration has no electron beam settings; the catch below turns
 				// that into a logged null result instead of a failure.
 				IBeamSettings beamSettings = configuration.BeamSettingsCollection[BeamType.Electron];
-				var obj = new ElectronBeam(sessionInfo, beamSettings, "Instrument.Beams.ElectronBeam");
+				var electronBeam = new ElectronBeam(sessionInfo, beamSettings, "Instrument.Beams.ElectronBeam");
 				// Callers receive both the raw object and the logging wrapper; calls made on the
 				// raw object bypass the wrapper's logging.
-				var wrappedObj = SalLogger.Wrap<IElectronBeam>(obj);
-				createBeamData = new CreateBeamData<ElectronBeam, IElectronBeam>(obj, wrappedObj);
+				var wrappedElectronBeam = SalLogger.Wrap<IElectronBeam>(electronBeam);
+				createBeamData = new CreateBeamData<ElectronBeam, IElectronBeam>(electronBeam, wrappedElectronBeam);
 			}
 			catch (Exception ex)
 			{

@@ -20,13 +20,13 @@ namespace Rendario.Applications.SAL.Infrastructure
 		{
 			get
 			{
-				double num;
+				double targetValue;
 				try
 				{
 					// Reads the raw double first so the logged text is the value the object model
 					// returned, before conversion to a quantity.
-					num = ((IControlItemFloat)OMObject).TargetValue;
-					LogObjectModelPropertyGet("TargetValue", num.ToString());
+					targetValue = ((IControlItemFloat)OMObject).TargetValue;
+					LogObjectModelPropertyGet("TargetValue", targetValue.ToString());
 				}
 				catch (COMException e)
 				{
@@ -34,7 +34,7 @@ namespace Rendario.Applications.SAL.Infrastructure
 				}
 				// Conversion happens outside the try, so only failures of the COM read are wrapped
 				// in a SALException.
-				return (T)DimensionDescriptors.QuantityDimensionCache.QuantityFrom(cache.Unit, num);
+				return (T)DimensionDescriptors.QuantityDimensionCache.QuantityFrom(cache.Unit, targetValue);
 			}
 			set
 			{
