@@ -121,29 +121,29 @@ namespace Rendario.Applications.SAL.Imaging
 
         public string GetOMString()
         {
-            string str;
+            string beamPart;
             // Validation runs first, so any unmapped value surfaces as SALImagingException before
             // string building begins.
             this.CheckCriteriaForImplementation();
-            string str2 = string.Format("{0}.{1}.{2}", detectorTypeTranslator[this.detectorType], detectorModeTranslator[this.detectorMode], renderingModeTranslator[this.renderingMode]);
+            string detectorPart = string.Format("{0}.{1}.{2}", detectorTypeTranslator[this.detectorType], detectorModeTranslator[this.detectorMode], renderingModeTranslator[this.renderingMode]);
             switch (this.beamType)
             {
                 case BeamType.Electron:
                     // The lens mode is reached through .Value, which throws if it is unset.
                     // CheckCriteriaForImplementation only validates the lens mode when it is
                     // present.
-                    str = string.Format("{0}.{1}", beamTypeTranslator[BeamType.Electron], electronBeamLensTranslator[this.electronBeamLensMode.Value]);
+                    beamPart = string.Format("{0}.{1}", beamTypeTranslator[BeamType.Electron], electronBeamLensTranslator[this.electronBeamLensMode.Value]);
                     break;
 
                 case BeamType.Ion:
-                    str = beamTypeTranslator[BeamType.Ion];
+                    beamPart = beamTypeTranslator[BeamType.Ion];
                     break;
 
                 default:
                     throw new SALImagingException(string.Format("Beam type {0} is not supported.", this.beamType));
             }
             // The beam part comes first, then detector.mode.rendering, all joined with dots.
-            return string.Format("{0}.{1}", str, str2);
+            return string.Format("{0}.{1}", beamPart, detectorPart);
         }
     }
 }

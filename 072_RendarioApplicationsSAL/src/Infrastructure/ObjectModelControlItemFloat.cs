@@ -57,15 +57,15 @@ namespace Rendario.Applications.SAL.Infrastructure
                 }
                 catch (ArgumentException argumentException)
                 {
-                    string text = "Cannot set the target value of: " + GetType().Name + ".";
+                    string message = "Cannot set the target value of: " + GetType().Name + ".";
                     // Reading LogicalLimits inside this catch makes a second object-model call,
                     // which can itself throw a SALException in place of the classified one.
-                    throw canUseLogicalLimits ? ExceptionClassifier.MatchExceptionTextOrCheckBounds(argumentException, text, value, LogicalLimits) : ExceptionClassifier.MatchExceptionText(argumentException, text);
+                    throw canUseLogicalLimits ? ExceptionClassifier.MatchExceptionTextOrCheckBounds(argumentException, message, value, LogicalLimits) : ExceptionClassifier.MatchExceptionText(argumentException, message);
                 }
                 catch (System.Runtime.InteropServices.COMException comException)
                 {
-                    string text = "Cannot set the target value of: " + GetType().Name + ".";
-                    throw canUseLogicalLimits ? ExceptionClassifier.MatchExceptionTextOrCheckBounds(comException, text, value, LogicalLimits) : ExceptionClassifier.MatchExceptionText(comException, text);
+                    string message = "Cannot set the target value of: " + GetType().Name + ".";
+                    throw canUseLogicalLimits ? ExceptionClassifier.MatchExceptionTextOrCheckBounds(comException, message, value, LogicalLimits) : ExceptionClassifier.MatchExceptionText(comException, message);
                 }
             }
         }
