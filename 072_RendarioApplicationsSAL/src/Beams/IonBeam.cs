@@ -182,9 +182,9 @@ namespace Rendario.Applications.SAL.Beams
             {
                 // Any failure is wrapped, logged and rethrown, so callers see only
                 // SALBeamsException with the cause as inner exception.
-                var ex2 = new SALBeamsException("Cannot get ion beam currents", ex);
-                SalLogger.LogException(ex2, $"");
-                throw ex2;
+                var beamsException = new SALBeamsException("Cannot get ion beam currents", ex);
+                SalLogger.LogException(beamsException, $"");
+                throw beamsException;
             }
         }
 

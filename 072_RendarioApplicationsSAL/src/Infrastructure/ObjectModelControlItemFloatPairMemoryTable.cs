@@ -38,9 +38,9 @@ namespace Rendario.Applications.SAL.Infrastructure
 			}
 			catch (COMException ex)
 			{
-				SALException ex2 = new SALException($"Could not clear the memory table of: {GetType().Name}. The error occurred was: {ex.Message}", ex);
-				SalLogger.LogException(ex2);
-				throw ex2;
+				SALException salException = new SALException($"Could not clear the memory table of: {GetType().Name}. The error occurred was: {ex.Message}", ex);
+				SalLogger.LogException(salException);
+				throw salException;
 			}
 		}
 	}
