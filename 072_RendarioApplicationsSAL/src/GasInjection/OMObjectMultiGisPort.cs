@@ -93,7 +93,7 @@ namespace Rendario.Applications.SAL.GasInjection
                 // The state is read again inside the handler, so the message shows the state after
                 // the failed stop.
                 throw new SALGasInjectionException(String.Format("Cannot close MultiGIS Port state={0}: {1}",
-                    (object)omObject.Gases.State, (object)ex.Message), ex);
+                    omObject.Gases.State, ex.Message), ex);
             }
         }
 
@@ -110,7 +110,7 @@ namespace Rendario.Applications.SAL.GasInjection
             catch (Exception ex)
             {
                 throw new SALGasInjectionException(String.Format("Cannot open MultiGIS Port state={0}: {1}",
-                    (object)omObject.Gases.State, (object)ex.Message), ex);
+                    omObject.Gases.State, ex.Message), ex);
             }
         }
 
@@ -127,8 +127,8 @@ namespace Rendario.Applications.SAL.GasInjection
             catch (Exception e)
             {
                 throw new SALGasInjectionException(
-                    String.Format("Wait for state failed for MultiGIS gasses on port: {0}", (object)omObject.Port),
-                    (Exception)e);
+                    String.Format("Wait for state failed for MultiGIS gasses on port: {0}", omObject.Port),
+                    e);
             }
         }
 
