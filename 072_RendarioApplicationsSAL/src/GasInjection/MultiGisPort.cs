@@ -503,8 +503,7 @@ namespace Rendario.Applications.SAL.GasInjection
             try
             {
                 var gas = this.GetMultiGisGas(gasName);
-                var temp = new Temperature(gas.GetTemperature());
-                return temp;
+                return new Temperature(gas.GetTemperature());
             }
             catch (Exception e)
             {

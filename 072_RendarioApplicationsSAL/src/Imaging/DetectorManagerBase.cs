@@ -472,8 +472,7 @@ namespace Rendario.Applications.SAL.Imaging
             IDetectorType dtt;
             Rendario.XT.Instrument.gen.IDetector pd;
             this.GetDetectorData(vbeam, detectorSettings.Detector.DetType, DetectorMode.ACTIVE, out dtt, out pd);
-            var item = new DetectorConfigurationItem(pd, detectorSettings.Ratio, detectorSettings.Inversion);
-            return item;
+            return new DetectorConfigurationItem(pd, detectorSettings.Ratio, detectorSettings.Inversion);
         }
 
         /// <summary>
@@ -819,8 +818,7 @@ namespace Rendario.Applications.SAL.Imaging
                 }
             }
 
-            var l = new System.Collections.ObjectModel.ReadOnlyCollection<DetectorType>(i.ToList());
-            return l;
+            return new System.Collections.ObjectModel.ReadOnlyCollection<DetectorType>(i.ToList());
         }
 
         /// <summary>

@@ -108,8 +108,7 @@ namespace Rendario.Applications.SAL.NavigationDevices
 
                 mask = modifiedMask;
             }
-            var sampleExchange = NavigationTypeConversionsHelper.CoordinatesToPosition(coordinates, mask);
-            return sampleExchange;
+            return NavigationTypeConversionsHelper.CoordinatesToPosition(coordinates, mask);
         }
 
         public void Move(NavigationPosition position, NavigationStrategy parameters)
