@@ -896,10 +896,10 @@ namespace Rendario.Applications.SAL.Microscope
 
         private void AddDisposableList(object disposableObject)
         {
-            IDisposable obj = disposableObject as IDisposable;
-            if (obj != null)
+            IDisposable disposable = disposableObject as IDisposable;
+            if (disposable != null)
             {
-                disposableObjectList.Add(obj);
+                disposableObjectList.Add(disposable);
             }
         }
 
