@@ -103,8 +103,7 @@ namespace Rendario.Applications.SAL.Patterning
 			for (int i = 0; i < patternApplications.Count; i++)
 			{
 				string applicationName = patternApplications[i + 1].Name;
-				string gasType = null;
-				gasType = ((IPatternApplication3)patternApplications[i + 1]).GetGasType();
+				string gasType = ((IPatternApplication3)patternApplications[i + 1]).GetGasType();
 				list.Add(new PatterningApplication(applicationName, gasType));
 			}
 			return new ReadOnlyCollection<IPatterningApplication>(list);
@@ -118,8 +117,7 @@ namespace Rendario.Applications.SAL.Patterning
 				throw new SALPatterningException($"Application '{applicationName}' not found");
 			}
 			IPatternApplications patternApplications = patterningInterfacesProvider.GetPatternApplications();
-			string gasType = null;
-			gasType = ((IPatternApplication3)patternApplications[applicationIndex + 1]).GetGasType();
+			string gasType = ((IPatternApplication3)patternApplications[applicationIndex + 1]).GetGasType();
 			// The result carries the default correction factor 1.0, not the server's deposition
 			// factor.
 			return new PatterningApplication(applicationName, gasType);
