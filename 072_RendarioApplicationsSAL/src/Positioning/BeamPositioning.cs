@@ -419,17 +419,17 @@ namespace Rendario.Applications.SAL.Positioning
         }
 
         /// <summary>
-        /// Puts the angle in [0, 2π) radians, although the local variable's name says degrees.
+        /// Puts the angle in [0, 2π) radians.
         /// Example: -0.5 rad becomes 2π - 0.5, about 5.78 rad.
         /// </summary>
         private static Angle NormalizedAngle(Angle angle)
         {
-            double angleInDegrees = angle % (2 * Math.PI);
-            if (angleInDegrees < 0)
+            double angleInRadians = angle % (2 * Math.PI);
+            if (angleInRadians < 0)
             {
-                angleInDegrees += 2 * Math.PI;
+                angleInRadians += 2 * Math.PI;
             }
-            return new Angle(angleInDegrees);
+            return new Angle(angleInRadians);
         }
         #endregion
     }
