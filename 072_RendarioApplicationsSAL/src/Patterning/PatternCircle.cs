@@ -195,14 +195,14 @@ namespace Rendario.Applications.SAL.Patterning
          double minimumVisibilityY = -hfw / 2;
          double maximumVisibilityX = hfw / 2;
          double maximumVisibilityY = hfw / 2;
-         // Despite its name this holds the radius: half of TotalDiameter, so a 10 µm circle
+         // The radius is half of TotalDiameter, so a 10 µm circle
          // centred at 0 fits a 10 µm field exactly (edges at ±5).
-         double diameter = circlePattern.TotalDiameter.Value / 2;
+         double radius = circlePattern.TotalDiameter.Value / 2;
 
          // Any of the four extreme points of the circle crossing a field edge rejects it; touching
          // an edge exactly is accepted.
-         if ((circlePattern.CenterX.Value + diameter) > maximumVisibilityX || (circlePattern.CenterX.Value - diameter) < minimumVisibilityX ||
-               (circlePattern.CenterY.Value + diameter) > maximumVisibilityY || (circlePattern.CenterY.Value - diameter) < minimumVisibilityY)
+         if ((circlePattern.CenterX.Value + radius) > maximumVisibilityX || (circlePattern.CenterX.Value - radius) < minimumVisibilityX ||
+               (circlePattern.CenterY.Value + radius) > maximumVisibilityY || (circlePattern.CenterY.Value - radius) < minimumVisibilityY)
          {
             throw new PatternOutsideFieldOfViewException(string.Format("Pattern is outside of Fov: {0} \n Pattern X: {1}  Y: {2}  Diameter: {3}", hfw, circlePattern.CenterX.Value, circlePattern.CenterY.Value, circlePattern.TotalDiameter.Value));
          }
