@@ -397,11 +397,11 @@ namespace InternalServiceStuff
             byte[] byteData = null;
             if (GetDataFromKeyValue<string>(DataType.UserData, username, userdataItemKey, itemValue, out stringData))
             {
-                data = (object)stringData;
+                data = stringData;
             }
             else if (GetDataFromKeyValue<byte[]>(DataType.UserData, username, userdataItemKey, itemValue, out byteData))
             {
-                data = (object)byteData;
+                data = byteData;
             }
             else
             {
@@ -491,11 +491,11 @@ namespace InternalServiceStuff
             byte[] byteData = null;
             if (GetDataFromKeyValue<string>(DataType.UserData, userAccount, userdataIem, userDataItemValue, out stringData))
             {
-                data = (object)stringData;
+                data = stringData;
             }
             else if (GetDataFromKeyValue<byte[]>(DataType.UserData, userAccount, userdataIem, userDataItemValue, out byteData))
             {
-                data = (object)byteData;
+                data = byteData;
             }
             else
             {
