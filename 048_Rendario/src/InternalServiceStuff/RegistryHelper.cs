@@ -178,8 +178,8 @@ namespace InternalServiceStuff
         {
             //The subkeys userName and key has already been created with the PrepareRegistryStructureForUserData method
             //We just need to set the correct value and keys for the UserData item
-            string subkeyPataFileFrom = ComposeKeyPathForDataTypeAndKey(DataType.UserData, "", userName);
-            RegistryKey subkey = Registry.LocalMachine.OpenSubKey(subkeyPataFileFrom, true);
+            string userDataKeyPath = ComposeKeyPathForDataTypeAndKey(DataType.UserData, "", userName);
+            RegistryKey subkey = Registry.LocalMachine.OpenSubKey(userDataKeyPath, true);
             if (subkey == null)
             {
                 return false;
@@ -481,19 +481,19 @@ namespace InternalServiceStuff
         /// This method is used to get userdata item, it tries to read string first then in case doesn't exist try bytes
         /// </summary>
         /// <param name="userAccount"></param>
-        /// <param name="userdataIem"></param>
+        /// <param name="userdataItem"></param>
         /// <param name="item"></param>
         /// <param name="data"></param>
         /// <returns></returns>
-        private static bool GetUserDataItem(string userAccount, string userdataIem, string item, out object data)
+        private static bool GetUserDataItem(string userAccount, string userdataItem, string item, out object data)
         {
             string stringData = "";
             byte[] byteData = null;
-            if (GetDataFromKeyValue<string>(DataType.UserData, userAccount, userdataIem, userDataItemValue, out stringData))
+            if (GetDataFromKeyValue<string>(DataType.UserData, userAccount, userdataItem, userDataItemValue, out stringData))
             {
                 data = stringData;
             }
-            else if (GetDataFromKeyValue<byte[]>(DataType.UserData, userAccount, userdataIem, userDataItemValue, out byteData))
+            else if (GetDataFromKeyValue<byte[]>(DataType.UserData, userAccount, userdataItem, userDataItemValue, out byteData))
             {
                 data = byteData;
             }

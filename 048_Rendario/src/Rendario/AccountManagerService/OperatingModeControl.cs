@@ -270,11 +270,11 @@ namespace Rendario.AccountManagerService
 
                         foreach (ModeChangedHandler handler in extraCopyOfEventList)
                         {
-                            EventFiringInfo eventQueuObj = new EventFiringInfo();
-                            eventQueuObj.handler = handler;
-                            eventQueuObj.newMode = newMode;
+                            EventFiringInfo eventFiringInfo = new EventFiringInfo();
+                            eventFiringInfo.handler = handler;
+                            eventFiringInfo.newMode = newMode;
 
-                            ThreadPool.QueueUserWorkItem(new WaitCallback(FireEventToExternalCOMClient), eventQueuObj);
+                            ThreadPool.QueueUserWorkItem(new WaitCallback(FireEventToExternalCOMClient), eventFiringInfo);
                         }
                     }
                 }

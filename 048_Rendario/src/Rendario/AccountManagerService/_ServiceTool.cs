@@ -26,14 +26,14 @@ namespace Rendario.AccountManagerService
         {
             get
             {
-                return ReadAtribute("Title");
+                return ReadAttribute("Title");
             }
         }
         public string Category
         {
             get
             {
-                string category = ReadAtribute("Category");
+                string category = ReadAttribute("Category");
                 if (category.Contains(";") && !string.IsNullOrEmpty(ExactCategory))
                 {
                     return ExactCategory;
@@ -87,7 +87,7 @@ namespace Rendario.AccountManagerService
         {
             get
             {
-                string sourceDir = ReadAtribute("FullExecutableNameWithParameters");
+                string sourceDir = ReadAttribute("FullExecutableNameWithParameters");
                 if (DoesToolPhysicallyExists(sourceDir))
                 {
                     return sourceDir;
@@ -115,7 +115,7 @@ namespace Rendario.AccountManagerService
             get
             {
                 int result;
-                bool wasOK = Int32.TryParse(ReadAtribute("Index"), out result);
+                bool wasOK = Int32.TryParse(ReadAttribute("Index"), out result);
                 if (wasOK)
                     return result;
 
@@ -125,7 +125,7 @@ namespace Rendario.AccountManagerService
 
         private string GetfileNameParseFullExecutableNameWithParameters()
         {
-            string sourceDir = ReadAtribute("FullExecutableNameWithParameters");
+            string sourceDir = ReadAttribute("FullExecutableNameWithParameters");
             string pureSourceDir = sourceDir.Substring(0, sourceDir.LastIndexOf(".exe", StringComparison.InvariantCultureIgnoreCase));
 
             int pos = pureSourceDir.LastIndexOf("\\");
@@ -142,7 +142,7 @@ namespace Rendario.AccountManagerService
 
         private string GetfilenameWithParametersParseFullExecutableNameWithParameters()
         {
-            string sourceDir = ReadAtribute("FullExecutableNameWithParameters");
+            string sourceDir = ReadAttribute("FullExecutableNameWithParameters");
             string pureSourceDir = sourceDir.Substring(0, sourceDir.LastIndexOf(".exe", StringComparison.InvariantCultureIgnoreCase));
 
             int pos = pureSourceDir.LastIndexOf("\\");
@@ -159,7 +159,7 @@ namespace Rendario.AccountManagerService
 
         private string GetDirParseFullExecutableNameWithParameters()
         {
-            string sourceDir = ReadAtribute("FullExecutableNameWithParameters");
+            string sourceDir = ReadAttribute("FullExecutableNameWithParameters");
             string pureSourceDir = sourceDir.Substring(0, sourceDir.LastIndexOf(".exe", StringComparison.InvariantCultureIgnoreCase));
 
             int pos = pureSourceDir.LastIndexOf("\\");
@@ -175,7 +175,7 @@ namespace Rendario.AccountManagerService
         {
             get
             {
-                return ReadAtribute("ProtectionFeature");
+                return ReadAttribute("ProtectionFeature");
             }
         }
 
@@ -200,7 +200,7 @@ namespace Rendario.AccountManagerService
         {
             get
             {
-                return ReadAtribute("StayAliveWhenServerStops") == "yes";
+                return ReadAttribute("StayAliveWhenServerStops") == "yes";
             }
         }
         public string Parameters
@@ -214,10 +214,10 @@ namespace Rendario.AccountManagerService
             }
         }
 
-        private string ReadAtribute(string atribute)
+        private string ReadAttribute(string attribute)
         {
             string result = "";
-            if (RegistryHelper.GetDataFromKeyValue<string>(DataType.ServiceTools, _name, atribute, out result))
+            if (RegistryHelper.GetDataFromKeyValue<string>(DataType.ServiceTools, _name, attribute, out result))
             {
                 return result;
             }
