@@ -98,8 +98,8 @@ namespace Raldano.ServiceDiscovery
             // deployment that failed to register.
             if (filePath != null) // create product config file
             {
-                var productConentFileLines = new string[]{ "config_file: " + Path.GetFullPath(productConfigPath), "deployment_id: "+ deploymentId };
-                filesystem.WriteAllLines(filePath, productConentFileLines);
+                var productContentFileLines = new string[]{ "config_file: " + Path.GetFullPath(productConfigPath), "deployment_id: "+ deploymentId };
+                filesystem.WriteAllLines(filePath, productContentFileLines);
             }
 
             // Kubernetes parameters are set after the product exists, since they are attached to
