@@ -86,18 +86,18 @@ namespace JalsaFen.Core.Utilities.Process
 			{
 				// An unknown id throws, and the catch below turns that into a failed Result.
 				var otherProcess = System.Diagnostics.Process.GetProcessById(processId);
-				var ptr = otherProcess.MainWindowHandle;
+				var mainWindowHandle = otherProcess.MainWindowHandle;
 
 				// Processes without a visible main window, such as background ones, report a zero
 				// handle.
-				if (ptr == IntPtr.Zero)
+				if (mainWindowHandle == IntPtr.Zero)
 					return Result.Failed($"Process {processId} has no main window handle");
 
 				// A minimised window is restored first, because bringing it to the foreground does
 				// not un-minimise it.
-				if ((NativeMethods.GetWindowLong(ptr, NativeConstants.GWL_STYLE) & NativeConstants.WS_MINIMIZE) == NativeConstants.WS_MINIMIZE)
+				if ((NativeMethods.GetWindowLong(mainWindowHandle, NativeConstants.GWL_STYLE) & NativeConstants.WS_MINIMIZE) == NativeConstants.WS_MINIMIZE)
 				{
-					if (!NativeMethods.ShowWindow(ptr, NativeConstants.SW_RESTORE))
+					if (!NativeMethods.ShowWindow(mainWindowHandle, NativeConstants.SW_RESTORE))
 						return Result.Failed($"Can not restore window for process {processId}: {Marshal.GetLastWin32Error()}");
 				}
 
