@@ -351,8 +351,7 @@ namespace Raldano.Rpc
 				}
 
 				// Failures in the call response are returned to the caller, not thrown.
-				var callResponse = this.serializer.DeserializeCallResponse(response);
-				return callResponse;
+				return this.serializer.DeserializeCallResponse(response);
 			}
 		}
 
@@ -441,9 +440,7 @@ namespace Raldano.Rpc
 						throw new InfrastructureException("Cannot unregister event. Channel is not connected.");
 					}
 
-					var eventRegistrationResponse = this.serializer.DeserializeEventUnregistrationResponse(response);
-
-					return eventRegistrationResponse;
+					return this.serializer.DeserializeEventUnregistrationResponse(response);
 				}
 			}
 		}

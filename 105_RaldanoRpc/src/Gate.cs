@@ -259,8 +259,7 @@ namespace Raldano.Rpc
 
 					try
 					{
-						var eventUnregistrationResponse = service.UnregisterEvent(eventUnregistrationRequest);
-						return eventUnregistrationResponse;
+						return service.UnregisterEvent(eventUnregistrationRequest);
 					}
 					finally
 					{

@@ -45,8 +45,7 @@ namespace Raldano.Rpc
 			// leaves Handle.
 			try
 			{
-				var grpcResponse = serializationFunction.Invoke(response);
-				return grpcResponse;
+				return serializationFunction.Invoke(response);
 			}
 			catch (Exception exception)
 			{
@@ -54,8 +53,7 @@ namespace Raldano.Rpc
 				// serialization failure.
 				response = errorDataConstructionFunction.Invoke(exception.Message);
 
-				var grpcResponse = serializationFunction.Invoke(response);
-				return grpcResponse;
+				return serializationFunction.Invoke(response);
 			}
 		}
 	}

@@ -96,8 +96,7 @@ namespace Raldano.Rpc
                     throw new Exceptions.Infrastructure.InfrastructureException($"Cannot process reference of unknown object lifetime of '{localReference.ObjectLifetime}'.");
                 }
 
-                ObjectReference globalReference = objectFormData.GlobalReference;
-                return globalReference;
+                return objectFormData.GlobalReference;
             }
         }
 
