@@ -16,9 +16,7 @@ namespace JalsaFen.VallaRex.IOM4.CameraCapabilities {
             return UnAvailableCapReferenceDatasets.Instance;
          }
 
-         var capReferenceDataSets = new CapReferenceDataSets(disposeStack, platformAccess, iomReferenceDataSets);
-
-         return capReferenceDataSets;
+         return new CapReferenceDataSets(disposeStack, platformAccess, iomReferenceDataSets);
       }
    }
 }

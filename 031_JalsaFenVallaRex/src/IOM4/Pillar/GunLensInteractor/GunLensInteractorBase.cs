@@ -65,8 +65,7 @@ namespace JalsaFen.VallaRex.IOM4.Pillar.GunLensInteractor
             {
                 // Cast on every access rather than stored; throws when the source does not expose
                 // the field emission interface.
-                var iomSource = Source.As<IFieldEmissionSource>().ThrowWhenNull(nameof(IOMFieldEmissionSource));
-                return iomSource;
+                return Source.As<IFieldEmissionSource>().ThrowWhenNull(nameof(IOMFieldEmissionSource));
             }
         }
 
