@@ -20,8 +20,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
                 IUserAccounts userAccounts = ConnectionToUserAccounts;
                 // ToList reads all names at once, so the result does not depend on the COM object
                 // afterwards and can be enumerated more than once.
-                var userNames = userAccounts.UserAccounts.Select(u => u.Name).ToList();
-                return userNames;
+                return userAccounts.UserAccounts.Select(u => u.Name).ToList();
             }
         }
 

@@ -32,8 +32,7 @@ namespace InternalServiceStuff
 
         public static XDocument LoadXML(string fromString)
         {
-            XDocument doc = XDocument.Parse(fromString);
-            return doc;
+            return XDocument.Parse(fromString);
         }
 
         public static bool AddSubNode(ref XDocument xmldoc, string subNode, string value)
@@ -79,8 +78,7 @@ namespace InternalServiceStuff
 
         private static string RemoveSpecialCharacters(string itemWithSpecialCharacter)
         {
-            string item = Regex.Replace(itemWithSpecialCharacter, @"[^a-zA-Z0-9_.]", "");
-            return item;
+            return Regex.Replace(itemWithSpecialCharacter, @"[^a-zA-Z0-9_.]", "");
         }
 
         public static bool AddSubNode(ref XDocument xmldoc, string subNode, string value, string attribute, string attributeValue)

@@ -68,8 +68,7 @@ namespace Rendario.AccountManagerService
         }
         private string GetCurrentUserFilesLocation()
         {
-            string result = Path.Combine (GetBaseUserFilesDirectory(), "RENDARIO", "UserFiles", Name);
-            return result;
+            return Path.Combine (GetBaseUserFilesDirectory(), "RENDARIO", "UserFiles", Name);
         }
 
         #region .NET COM Interop

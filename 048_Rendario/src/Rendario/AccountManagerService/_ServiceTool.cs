@@ -209,8 +209,7 @@ namespace Rendario.AccountManagerService
             {
                 string sourceDir = FullExecutableNameWithParameters;
                 int pos = 4 + sourceDir.LastIndexOf(".exe", StringComparison.InvariantCultureIgnoreCase);
-                string parameters = sourceDir.Substring(pos, sourceDir.Length - pos);
-                return parameters;
+                return sourceDir.Substring(pos, sourceDir.Length - pos);
             }
         }
 

@@ -96,8 +96,7 @@ namespace Rendario.AccountManagerService
         {
             get
             {
-                IServiceTool[] services = GetListOfServiceTools().ToArray();
-                return services;
+                return GetListOfServiceTools().ToArray();
             }
         }
 
@@ -131,11 +130,7 @@ namespace Rendario.AccountManagerService
         {
             IEnumerable<_ServiceTool> allOrderedServiceTools = GetOrderedServiceTools();
 
-            IServiceTool[] serviceToolsInCategory = allOrderedServiceTools.Where(st => st.Category == category).ToArray();
-
-                
-
-            return serviceToolsInCategory;
+            return allOrderedServiceTools.Where(st => st.Category == category).ToArray();
         }
 
         private IEnumerable<_ServiceTool> GetOrderedServiceTools()
