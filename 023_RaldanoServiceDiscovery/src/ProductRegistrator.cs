@@ -217,7 +217,7 @@ namespace Raldano.ServiceDiscovery
         /// Unreadable or unparsable files are skipped silently, and only the first match is
         /// deleted.
         /// </summary>
-        private void FindAndRemoveProductFile(string productDir, string deployentId)
+        private void FindAndRemoveProductFile(string productDir, string deploymentId)
         {
             var configFiles = filesystem.ListDirectoryFiles(productDir);
             foreach (var file in configFiles)
@@ -225,7 +225,7 @@ namespace Raldano.ServiceDiscovery
                 try
                 {
                     var filePath = Path.GetFullPath(Path.Combine(productDir, file));
-                    if (GetDeploymentId(filePath) == deployentId)
+                    if (GetDeploymentId(filePath) == deploymentId)
                     {
                         filesystem.Delete(filePath);
                         break;
