@@ -11,7 +11,7 @@ namespace JalsaFen.Core.Utilities.Process
 	/// </summary>
 	public sealed class CommandLineArguments: ICommandLineArguments
 	{
-		#region Private Contants
+		#region Private Constants
 
 		private const string ArgumentPrefix = "-"; 
 		private const string ArgumentPostfix = "="; 
