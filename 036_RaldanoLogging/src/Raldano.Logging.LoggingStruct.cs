@@ -105,30 +105,30 @@ namespace Raldano.Logging
             var result = new LoggingStruct();
             // Only public instance properties are read, in reflection order; a getter that throws
             // will make the whole Map call fail.
-            foreach (var p in type.GetProperties())
+            foreach (var property in type.GetProperties())
             {
-                var t = p.PropertyType;
-                var v = p.GetValue(@object);
-                var st = DetermineStructItemType(t);
+                var propertyType = property.PropertyType;
+                var value = property.GetValue(@object);
+                var itemType = DetermineStructItemType(propertyType);
                 // Enum values are converted to their underlying integer so that Value matches the
                 // Int or UInt type chosen for the item.
-                if (t.IsEnum)
+                if (propertyType.IsEnum)
                 {
-                    v = Convert.ChangeType(v, t.GetEnumUnderlyingType());
+                    value = Convert.ChangeType(value, propertyType.GetEnumUnderlyingType());
                 }
-                if (st == LoggingStructItemType.Struct)
+                if (itemType == LoggingStructItemType.Struct)
                 {
                     // Nested class values are mapped recursively, using the declared property
                     // type.
-                    v = Map(v, t);
+                    value = Map(value, propertyType);
                     // Null nested objects are left out entirely, while null values of other kinds
                     // stay in as items with a null Value.
-                    if (v == null)
+                    if (value == null)
                     {
                         continue;
                     }
                 }
-                var item = new LoggingStructItem { Name = p.Name, Value = v, Type = st };
+                var item = new LoggingStructItem { Name = property.Name, Value = value, Type = itemType };
                 result.AddItem(item);
             }
             return result;
