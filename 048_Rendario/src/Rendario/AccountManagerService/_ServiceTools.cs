@@ -158,10 +158,10 @@ namespace Rendario.AccountManagerService
 
         private List<string> GetCategoriesOrderFromRegistry()
         {
-            string temp;
-            if (RegistryHelper.GetDataFromKeyValue<string>(DataType.ServiceTools, "", "CategoriesOrder", out temp))
+            string categoriesOrder;
+            if (RegistryHelper.GetDataFromKeyValue<string>(DataType.ServiceTools, "", "CategoriesOrder", out categoriesOrder))
             {
-                string[] catArray = temp.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] catArray = categoriesOrder.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
                 List<string> catList = catArray.ToList();
                 catList.Remove("DoNotShowInServiceToolsMenu");
 
@@ -172,19 +172,19 @@ namespace Rendario.AccountManagerService
 
         private List<_ServiceTool> GetListOfServiceTools()
         {
-            List<string> temp;
+            List<string> serviceToolNames;
             List<_ServiceTool> tools = new List<_ServiceTool>();
-            if(RegistryHelper.GetListOfServiceTools(out temp))
+            if(RegistryHelper.GetListOfServiceTools(out serviceToolNames))
             {
-                foreach(string servicetool in temp)
+                foreach(string servicetool in serviceToolNames)
                 {
                     _ServiceTool tool = new _ServiceTool(servicetool);
                     if(tool.DoesToolPhysicallyExists(tool.FullExecutableName))
                     {
                         if(tool.Category.Contains(";"))
                         {
-                            string[] cats = tool.Category.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
-                            tools.AddRange(cats.Select(category => new _ServiceTool(servicetool,category)));
+                            string[] categories = tool.Category.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                            tools.AddRange(categories.Select(category => new _ServiceTool(servicetool,category)));
                         }
                         else
                         {
