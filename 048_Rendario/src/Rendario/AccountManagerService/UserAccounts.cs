@@ -166,12 +166,12 @@ namespace Rendario.AccountManagerService
             {
                 Marshal.ThrowExceptionForHR(E_NOINTERFACE);
             }
-            return 0;
+            return COMNative.S_OK;
         }
 
         public int LockServer(bool fLock)
         {
-            return 0;
+            return COMNative.S_OK;
         }
     }
 
