@@ -459,12 +459,12 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimul
         protected Matrix3x3 GetImageSizePointMatrix(System.Windows.Vector readout, System.Drawing.Point binning)
         {
             var widthReferenceVectorInSimulatorImageSize = _vectorConverter.ConvertVector(new System.Windows.Vector(1, 0), CoordinateSystem.ImageReference, CoordinateSystem.ImageSize);
-            var heighthReferenceVectorInSimulatorImageSize = _vectorConverter.ConvertVector(new System.Windows.Vector(0, 1), CoordinateSystem.ImageReference, CoordinateSystem.ImageSize);
+            var heightReferenceVectorInSimulatorImageSize = _vectorConverter.ConvertVector(new System.Windows.Vector(0, 1), CoordinateSystem.ImageReference, CoordinateSystem.ImageSize);
 
             // Converts one reference unit into binned image pixels per readout pixel, so the scene
             // scales with both binning and image size.
             var widthReferenceVectorWithBinningApplied = widthReferenceVectorInSimulatorImageSize.ApplyBinning(binning) / readout.X;
-            var heightReferenceVectorWithBinningApplied = heighthReferenceVectorInSimulatorImageSize.ApplyBinning(binning) / readout.Y;
+            var heightReferenceVectorWithBinningApplied = heightReferenceVectorInSimulatorImageSize.ApplyBinning(binning) / readout.Y;
             // Z has no image-space axis, so it uses the mean of the X and Y scale factors to keep
             // heights proportional.
             var zscale = (widthReferenceVectorWithBinningApplied.Length + heightReferenceVectorWithBinningApplied.Length) / 2;

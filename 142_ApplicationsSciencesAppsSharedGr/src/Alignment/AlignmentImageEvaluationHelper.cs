@@ -61,7 +61,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment
                 var buffer = gaussAbsolute.ToBytes();
                 var floatArray = new float[buffer.Length / sizeof(float)];
                 Buffer.BlockCopy(buffer, 0, floatArray, 0, buffer.Length);
-                var (outferMaxPositionX, outerMaxPositionY, qualitySumImage) = GetBestPosition(floatArray, image.Size, cutoutSize, saveIntermediateImages);
+                var (outerMaxPositionX, outerMaxPositionY, qualitySumImage) = GetBestPosition(floatArray, image.Size, cutoutSize, saveIntermediateImages);
 
                 if (saveIntermediateImages)
                 {
@@ -71,14 +71,14 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Alignment
                     IntermediateImagesHelper.SaveIntermediateImage(path, "QualitySum", qualitySumImage, image.Size);
                     // Rectangle of the chosen area, centred on the returned position, saved only
                     // for inspection.
-                    using (var finalArea = ripl.Conversions.Copy(image, new Rectangle(outferMaxPositionX - cutoutSize.Width / 2, outerMaxPositionY - cutoutSize.Height / 2, cutoutSize.Width, cutoutSize.Height)))
+                    using (var finalArea = ripl.Conversions.Copy(image, new Rectangle(outerMaxPositionX - cutoutSize.Width / 2, outerMaxPositionY - cutoutSize.Height / 2, cutoutSize.Width, cutoutSize.Height)))
                     {
                         IntermediateImagesHelper.SaveIntermediateImage(path, "FinalArea", finalArea);
                     }
                 }
                 // Integer division of the image size, so for an even width of 1024 the centre is
                 // pixel 512.
-                return new SizeF(outferMaxPositionX - image.Size.Width / 2, outerMaxPositionY - image.Size.Height / 2);
+                return new SizeF(outerMaxPositionX - image.Size.Width / 2, outerMaxPositionY - image.Size.Height / 2);
             }
         }
 
