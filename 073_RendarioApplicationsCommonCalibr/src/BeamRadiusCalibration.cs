@@ -236,7 +236,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// <param name="context">context for calibration</param>
         /// <param name="focusMode">The focus mode (underfocus or overfocus)</param>
         /// <returns>the maximum beam radius reachable using this calibration</returns>
-        public double GetMaxReacheableBeamRadius(MicroscopeImagingContext context, BeamRadiusCalibrationFocusMode focusMode)
+        public double GetMaxReachableBeamRadius(MicroscopeImagingContext context, BeamRadiusCalibrationFocusMode focusMode)
         {
             CheckPreconditions(context);
             using (RegistryKey key = GetBeamDiameterRegistryKey(context, false))

@@ -14,7 +14,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
 
         double GetBeamRadius(MicroscopeImagingContext context, double intensity);
 
-        double GetMaxReacheableBeamRadius(MicroscopeImagingContext context, BeamRadiusCalibrationFocusMode focusMode);
+        double GetMaxReachableBeamRadius(MicroscopeImagingContext context, BeamRadiusCalibrationFocusMode focusMode);
 
         bool IsCalibrated(MicroscopeImagingContext context);
 

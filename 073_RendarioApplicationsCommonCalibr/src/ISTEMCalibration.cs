@@ -8,7 +8,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
     /// </summary>
     public interface ISTEMCalibration
     {
-        double GetActualMagnificaton();
+        double GetActualMagnification();
 
         bool IsCalibrated(MicroscopeImagingContext context);
 

@@ -22,7 +22,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         #region ISTEMCalibration
 
         /// <inheritdoc />
-        public double GetActualMagnificaton()
+        public double GetActualMagnification()
         {
             // This checks the live instrument mode, not a context. It throws before any server
             // call when the instrument is not in STEM.
