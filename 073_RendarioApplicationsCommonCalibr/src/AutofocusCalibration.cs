@@ -17,7 +17,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
     {
         private readonly IServerCalibrations _serverCalibrations;
         private const string RegPathToEucentricCorrectionCalibration = @"SOFTWARE\Rendario\BrickBox\UserData\Tem\System\Calibrations\{0}\{1}\{2}\{3}\EucentricCorrection";
-        private const string RegPathToFocusAndAstimgatismCalibration = @"SOFTWARE\Rendario\BrickBox\UserData\Tem\System\Calibrations\{0}\TEM\{1}\Focus-Stigmator";
+        private const string RegPathToFocusAndAstigmatismCalibration = @"SOFTWARE\Rendario\BrickBox\UserData\Tem\System\Calibrations\{0}\TEM\{1}\Focus-Stigmator";
         private const string FocusStigKeyCalibratedBeamTilt = "CalibratedBeamTilt";
         private const string FocusStigKeyRefShiftToDefocus = "RefShiftToDefocus";
         private const string FocusStigRefAstigmatismToCoils = "RefAstigmatismToCoils";
@@ -462,7 +462,7 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// <returns>The registry key</returns>
         private static RegistryKey GetFocusStigmatorRegistryKey(MicroscopeImagingContext context, bool create)
         {
-            var path = string.Format(RegPathToFocusAndAstimgatismCalibration,
+            var path = string.Format(RegPathToFocusAndAstigmatismCalibration,
                 context.HighTension / 1000,
                 context.OpticalMode == OpticalMode.Lm
                     ? "LM"

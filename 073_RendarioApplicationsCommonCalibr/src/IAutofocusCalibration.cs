@@ -88,9 +88,9 @@ namespace Rendario.Applications.Common.CalibrationsAccess
         /// <summary>
         /// Determines if a given autofocus calibration has already been acquired and a valid calibration exists.
         /// </summary>
-        /// <param name="contex">The <see cref="MicroscopeImagingContext"/> for the current optical configuration.</param>
+        /// <param name="context">The <see cref="MicroscopeImagingContext"/> for the current optical configuration.</param>
         /// <returns>True if a calibration already exists; otherwise False.</returns>
-        bool IsCalibrated(MicroscopeImagingContext contex);
+        bool IsCalibrated(MicroscopeImagingContext context);
 
         /// <summary>
         /// Determines if a given autofocus calibration has already been acquired and a valid calibration exists.
