@@ -44,7 +44,7 @@ namespace Rendario.Applications.Common.Omp.Offline
             {
                 // Creates image data
                 DrawDriftedSquares(ref image, ripl, 0.05);
-                AddNoiseAndBlurr(ref image, ripl);
+                AddNoiseAndBlur(ref image, ripl);
                 // Recoding to 16 bits happens last, so the intensity levels and noise amplitude
                 // are set on the 8-bit scale.
                 return ConvertTo16Bits(image, ripl);
@@ -122,7 +122,7 @@ namespace Rendario.Applications.Common.Omp.Offline
         /// Adds Blurring and Gaussian noise to existing image
         /// Both effects can be en-/disabled via OfflineConfiguration constants
         /// </summary>
-        private static void AddNoiseAndBlurr(ref RawImage image, RIPL ripl)
+        private static void AddNoiseAndBlur(ref RawImage image, RIPL ripl)
         {
             // Add blurring effect
             if (OfflineConfiguration.FakeImagesAddBlurr)
