@@ -14,8 +14,7 @@ namespace Rendario.Applications.Common.Omp.Offline
         {
             // The name is the type followed by the diameter, so two apertures of the same type and
             // diameter get identical names.
-            IAperture aperture = new Aperture(string.Format("Aperture{0}{1}", type, diameter), type, diameter, new Vector(0.0, 0.0), new Vector(0.0, 0.0));
-            return aperture;
+            return new Aperture(string.Format("Aperture{0}{1}", type, diameter), type, diameter, new Vector(0.0, 0.0), new Vector(0.0, 0.0));
         }
 
         public static IEnumerable<IAperture> CreateApertures(IEnumerable<double> apertureDiameters,

@@ -27,8 +27,7 @@ namespace Rendario.Applications.Common.Omp.Offline
 
 		public override ICameraAcqParams GetDefaultAcqParams()
 		{
-			var offlineFalconEcAcqParams = new OfflineFalconEcAcqParams(this);
-			return offlineFalconEcAcqParams;
+			return new OfflineFalconEcAcqParams(this);
 		}
 
 		public double OptimalECDoseRate { get; protected set; }

@@ -44,8 +44,7 @@ namespace Rendario.Applications.Common.Omp.Offline
         public FluCamModelType FluCamType { get { return FluCamModelType.SMARTCAM; } }
         public IFlucamAcqParams GetDefaultFluCamAcqParams()
         {
-            var offlineFluCamAcqParams = new OfflineFluCamAcqParams(this);
-            return offlineFluCamAcqParams;
+            return new OfflineFluCamAcqParams(this);
         }
 
         /// <summary>

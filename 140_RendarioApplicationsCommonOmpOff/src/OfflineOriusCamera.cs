@@ -16,8 +16,7 @@ namespace Rendario.Applications.Common.Omp.Offline
 
         public override ICameraAcqParams GetDefaultAcqParams()
         {
-            var offlineFalconAcqParams = new OfflineOriusAcqParams(this);
-            return offlineFalconAcqParams;
+            return new OfflineOriusAcqParams(this);
         }
 
         public override RawImageResult AcquireImage(ICameraAcqParams acqParams)

@@ -133,8 +133,7 @@ namespace Rendario.Applications.Common.Omp.Offline
                     throw new InvalidOperationException(NotAvailable);
                 }
 
-                ICassette[] result = Cassettes;
-                return result;
+                return Cassettes;
             }
         }
         IStageSlot ISampleLoader.StageSlot
@@ -569,8 +568,7 @@ namespace Rendario.Applications.Common.Omp.Offline
             {
                 get
                 {
-                    ICassetteSlot[] cassetteSlots = Slots;
-                    return cassetteSlots;
+                    return Slots;
                 }
             }
         }

@@ -197,8 +197,7 @@ namespace Rendario.Applications.Common.Omp.Offline
             {
                 return cameraLengthsList;
             }
-            IList<T> emptyList = new List<T>();
-            return emptyList;
+            return new List<T>();
         }
 
         public IReadOnlyDictionary<uint, double> GetTemMagnifications(ObjectiveLensMode objectiveLensMode)
