@@ -83,7 +83,7 @@ namespace Rendario.Applications.Common.Omp.Offline
 				// With zero or negative nImages the loop never runs and Completed fires at once.
 				while (_imageCounter < _numImages)
 				{
-					Thread.Sleep(100);
+					Thread.Sleep(ImageCreationDelay);
 					Interlocked.Increment(ref _imageCounter);
 				}
 				Completed(this, new EventArgs());
