@@ -86,17 +86,17 @@ namespace Rendario.Applications.Common.Omp.Offline
 		{
 			// Scales with the enum value, e.g. id 3 gives 3E-05; the offsets below use the same
 			// formula.
-			return 1E-05 * (double)(int)id;
+			return 1E-05 * (int)id;
 		}
 
 		public double GetApertureOffsetX(ApertureMechanismId id)
 		{
-			return 1E-05 * (double)(int)id;
+			return 1E-05 * (int)id;
 		}
 
 		public double GetApertureOffsetY(ApertureMechanismId id)
 		{
-			return 1E-05 * (double)(int)id;
+			return 1E-05 * (int)id;
 		}
 
 		public string GetApertureName(ApertureMechanismId id)

@@ -107,8 +107,8 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Atlas
             Unit xUnit = pixelSize.X.Unit;
             Unit yUnit = pixelSize.Y.Unit;
 
-            PhysicalValue pixelSizeX = new PhysicalValue((double)(pixelSize.X.Value * shrinkFactor), xUnit);
-            PhysicalValue pixelSizeY = new PhysicalValue((double)(pixelSize.Y.Value * shrinkFactor), yUnit);
+            PhysicalValue pixelSizeX = new PhysicalValue(pixelSize.X.Value * shrinkFactor, xUnit);
+            PhysicalValue pixelSizeY = new PhysicalValue(pixelSize.Y.Value * shrinkFactor, yUnit);
             PhysicalPoint pixelSizePoint = new PhysicalPoint(pixelSizeX, pixelSizeY);
 
             PhysicalValue zeroValueX = new PhysicalValue(0, xUnit);
