@@ -42,37 +42,37 @@ namespace Applications.SciencesAppsShared.GridAtlas.Tasks.Clustering
                 double binWidth = (actualMax - actualMin) / 256;
                 double[] histo = statistics.MaskHistogram(square.Image, square.Mask, actualMax, actualMin, 256);
                 double total = histo.Sum();
-                double td = actualMax;
-                double sc = actualMin;
+                double clippedMax = actualMax;
+                double clippedMin = actualMin;
 
                 double sum = 0.0;
                 double threshold = 1.0 - fractionToClip;
 
                 // With fractionToClip 0.005, stops at the first bin where the running share passes
-                // 0.995, so the top 0.5% of pixels fall above td.
+                // 0.995, so the top 0.5% of pixels fall above clippedMax.
                 for (int k = 0; k < histo.Length; k++)
                 {
                     sum += histo[k] / total;
                     if (sum > threshold)
                     {
-                        td = actualMin + k * binWidth;
+                        clippedMax = actualMin + k * binWidth;
                         break; ;
                     }
                 }
                 // Walks down from the top bin and stops at the first bin where the running share
-                // passes the threshold, so the bottom fractionToClip of pixels fall below sc.
+                // passes the threshold, so the bottom fractionToClip of pixels fall below clippedMin.
                 sum = 0.0;
                 for (int k = histo.Length - 1; k >= 0; k--)
                 {
                     sum += histo[k] / total;
                     if (sum > threshold)
                     {
-                        sc = actualMin + k * binWidth;
+                        clippedMin = actualMin + k * binWidth;
                         break;
                     }
                 }
-                minIntensities[i] = sc;
-                maxIntensities[i] = td;
+                minIntensities[i] = clippedMin;
+                maxIntensities[i] = clippedMax;
             });
             // Guards an empty list; GetFullIntensityRange has no such guard and throws on an empty
             // list.
