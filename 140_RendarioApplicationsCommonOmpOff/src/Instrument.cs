@@ -371,10 +371,10 @@ namespace Rendario.Applications.Common.Omp.Offline
             {
                 // Loads the remote autoloader by assembly and type name at run time; a load
                 // failure throws here and stops instrument construction.
-                var ob = Activator.CreateInstance("Applications.SciencesAppsShared.GridAtlas.Simulation.RemoteAutoloader", 
+                var autoloaderHandle = Activator.CreateInstance("Applications.SciencesAppsShared.GridAtlas.Simulation.RemoteAutoloader", 
                     "Applications.SciencesAppsShared.GridAtlas.Simulation.RemoteAutoloader.Autoloader");
 
-                return (IAutoloader)ob.Unwrap();
+                return (IAutoloader)autoloaderHandle.Unwrap();
             }
            
             return new SimulatedAutoloader(true);
