@@ -173,14 +173,14 @@ namespace Applications.SciencesAppsShared.Infrastructure.Common.AcquisitionSimul
                 // Scale divides by the length, so a cell centred exactly at the origin would
                 // produce NaN. This branch is only reached when the centre is near SampleRadius.
                 var sampleBorder = Scale(center, SampleRadius);
-                var require = Scale(center, gridHalfDiag);
-                var tr = sampleBorder - totalShift;
-                var equireA = require.Rotate(-90.0.ToRadians()) + tr;
-                var equireB = require.Rotate(+90.0.ToRadians()) + tr;
-                var equireC = require + tr;
-                var p0 = (Vector3) ToImageSize(new Vector3((float)equireA.X, (float)equireA.Y, 0), imageMatrix);
-                var p1 = (Vector3) ToImageSize(new Vector3((float)equireB.X, (float)equireB.Y, 0), imageMatrix);
-                var p2 = (Vector3) ToImageSize(new Vector3((float)equireC.X, (float)equireC.Y, GridBarHeight), imageMatrix);
+                var halfDiagonal = Scale(center, gridHalfDiag);
+                var shiftedBorder = sampleBorder - totalShift;
+                var cornerA = halfDiagonal.Rotate(-90.0.ToRadians()) + shiftedBorder;
+                var cornerB = halfDiagonal.Rotate(+90.0.ToRadians()) + shiftedBorder;
+                var cornerC = halfDiagonal + shiftedBorder;
+                var p0 = (Vector3) ToImageSize(new Vector3((float)cornerA.X, (float)cornerA.Y, 0), imageMatrix);
+                var p1 = (Vector3) ToImageSize(new Vector3((float)cornerB.X, (float)cornerB.Y, 0), imageMatrix);
+                var p2 = (Vector3) ToImageSize(new Vector3((float)cornerC.X, (float)cornerC.Y, GridBarHeight), imageMatrix);
                 CreateTriangularPrism(p0, p1, p2, 0);
             }
         }
