@@ -72,13 +72,13 @@ namespace Applications.SciencesAppsShared.Types.Helpers
             return GetRotatedPoint(point, angle, center.X, center.Y);
         }
 
-        public PointF GetRotatedPoint(PointF point, double angle, float cx, float xy)
+        public PointF GetRotatedPoint(PointF point, double angle, float cx, float cy)
         {
             double cos = Math.Cos(angle);
             double sin = Math.Sin(angle);
             double dx = point.X - cx;
-            double dy = point.Y - xy;
-            return new PointF((float)(cx + dx * cos - dy * sin), (float)(xy + dx * sin + dy * cos));
+            double dy = point.Y - cy;
+            return new PointF((float)(cx + dx * cos - dy * sin), (float)(cy + dx * sin + dy * cos));
         }
 
         public bool IsPointInRotatedRect(PointF point, RectangleF rect, double angle)

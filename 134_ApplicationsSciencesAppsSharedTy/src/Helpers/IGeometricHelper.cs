@@ -26,7 +26,7 @@ namespace Applications.SciencesAppsShared.Types.Helpers
         /// <summary>
         /// Rotates around the centre given by the two coordinates.
         /// </summary>
-        PointF GetRotatedPoint(PointF point, double angle, float cx, float xy);
+        PointF GetRotatedPoint(PointF point, double angle, float cx, float cy);
         bool IsPointInRotatedRect(PointF point, RectangleF rect, double angle);
         bool IsPointInRotatedRect(PointF point, PointF rectangleCenter, SizeF rectangleSize, double angle);
         PointF GetTranslatedPoint(PointF point, PointF vector);
