@@ -19,7 +19,7 @@ namespace Applications.Tomography.Tasks
     {
       // With the flag set, the factory default task is used and acquisition settings are assigned
       // afterwards. Otherwise the settings are given at construction.
-      bool flag = this.TomoActivityServices.ConfigHelper.IsAutoZeroLossIliadTaskEnabled();
+      bool iliadTaskEnabled = this.TomoActivityServices.ConfigHelper.IsAutoZeroLossIliadTaskEnabled();
       // No column valves service is given; null is passed.
       TaskFactory taskFactory = new TaskFactory(this.TomoActivityServices.AcquireTestImageService, this.TomoActivityServices.MicroscopeService, (IAutomateColumnValvesService) null, this.TomoActivityServices.AcquireImageTaskFactory);
       // If the AutoZeroLoss preset is unavailable, the name is empty. It is then not looked up,
@@ -29,7 +29,7 @@ namespace Applications.Tomography.Tasks
       // are null.
       Acquisition microscopeSettings = this.TomoActivityData.TomoSequencerSettings.MicroscopeSettingsService.GetAvailablePresets().ContainsKey(presetName) ? this.TomoActivityData.TomoSequencerSettings.MicroscopeSettingsService.GetSettingsForPreset(presetName).Acquisition : (Acquisition) null;
       IAutoZeroLossTask autoZeroLossTask;
-      if (flag)
+      if (iliadTaskEnabled)
       {
         autoZeroLossTask = taskFactory.CreateAutoZeroLossTask();
         autoZeroLossTask.AcquisitionSettings = microscopeSettings;

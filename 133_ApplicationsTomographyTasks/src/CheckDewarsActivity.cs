@@ -25,11 +25,11 @@ namespace Applications.Tomography.Tasks
       this._statusUpdateService.ReportStatus(Resources.CheckingDewars);
       // The levels are only reported and logged. Filling is decided by FillDewarsTask, not by
       // these values.
-      double refrigerantLevel1 = OmpFactory.Instrument.TemperatureControl.GetRefrigerantLevel(RefrigerantLevels.Column);
-      double refrigerantLevel2 = OmpFactory.Instrument.TemperatureControl.GetRefrigerantLevel(RefrigerantLevels.AutoLoader);
-      string str = string.Format("Current dewar levels: column = {0:##0.00}, ", (object) refrigerantLevel1) + string.Format("loader =  {0:##0.00}", (object) refrigerantLevel2);
-      this._statusUpdateService.ReportStatus(str);
-      CheckDewarsActivity._log.Developer2.Information(str);
+      double columnRefrigerantLevel = OmpFactory.Instrument.TemperatureControl.GetRefrigerantLevel(RefrigerantLevels.Column);
+      double autoLoaderRefrigerantLevel = OmpFactory.Instrument.TemperatureControl.GetRefrigerantLevel(RefrigerantLevels.AutoLoader);
+      string dewarLevels = string.Format("Current dewar levels: column = {0:##0.00}, ", (object) columnRefrigerantLevel) + string.Format("loader =  {0:##0.00}", (object) autoLoaderRefrigerantLevel);
+      this._statusUpdateService.ReportStatus(dewarLevels);
+      CheckDewarsActivity._log.Developer2.Information(dewarLevels);
       this._fillDewarsTask.Execute();
     }
 

@@ -202,13 +202,13 @@ namespace Applications.Tomography.UserInterfaceWpf.Controls
 
         private static void OnIsSelectPositionsVisibleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var obj = d as BatchPositionsDataGrid;
-            if (obj == null)
+            var grid = d as BatchPositionsDataGrid;
+            if (grid == null)
             {
                 return;
             }
 
-            obj.UpdateSelectionColumnVisibility();
+            grid.UpdateSelectionColumnVisibility();
         }
 
         private void OnColumnClick(object sender, RoutedEventArgs e)
