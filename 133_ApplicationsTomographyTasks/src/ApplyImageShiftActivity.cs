@@ -52,12 +52,12 @@ namespace Applications.Tomography.Tasks
       ApplyImageShiftActivity._log.Developer2.Information("CompleteTask", this._tomoActivityData.TrackingData.PrintAngleToImageShiftDictionary() ?? "");
       // CurrentTiltAngle is formatted with a degree sign. The stored angle is converted with
       // ToRadians, so both are treated as degrees.
-      ApplyImageShiftActivity._log.Developer2.Information("CompleteTask", string.Format("Current angle {0:F2}°", (object) this._tomoActivityData.TiltSchemeParameters.CurrentTiltAngle) + string.Format(" is matched with the angle stored {0}°", (object) closestAngle) + string.Format(" with its image shift value ({0:F5},{1:F5})", (object) refImageShift.Width, (object) refImageShift.Height));
+      ApplyImageShiftActivity._log.Developer2.Information("CompleteTask", string.Format("Current angle {0:F2}°", this._tomoActivityData.TiltSchemeParameters.CurrentTiltAngle) + string.Format(" is matched with the angle stored {0}°", closestAngle) + string.Format(" with its image shift value ({0:F5},{1:F5})", refImageShift.Width, refImageShift.Height));
       this._lowDoseServer.SetImageShift(refImageShift);
       // Stores the matched angle, not the current tilt angle, so later predictions start from the
       // angle whose shift was applied.
       this._tomoActivityData.TiltSchemeParameters.CurrentHolderPredictionAngleInRadians = closestAngle.ToRadians();
-      ApplyImageShiftActivity._log.Developer1.Information("Execute", string.Format("Image shift value applied ({0:F5},{1:F5})", (object) refImageShift.Width, (object) refImageShift.Height));
+      ApplyImageShiftActivity._log.Developer1.Information("Execute", string.Format("Image shift value applied ({0:F5},{1:F5})", refImageShift.Width, refImageShift.Height));
     }
   }
 }

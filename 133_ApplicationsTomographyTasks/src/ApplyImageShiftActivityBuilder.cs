@@ -8,12 +8,12 @@ namespace Applications.Tomography.Tasks
     public override ITask BuildTask()
     {
       // This is the generic closest-angle search, typed for SizeD image shift values.
-      return (ITask) new FindClosestAngleInDictionaryTask<SizeD>();
+      return new FindClosestAngleInDictionaryTask<SizeD>();
     }
 
     public override ITask BuildActivity(ITask task)
     {
-      return (ITask) new ApplyImageShiftActivity(this.TomoActivityData, this.TomoActivityServices.LowDoseServer, task as IFindClosestAngleInDictionaryTask<SizeD>);
+      return new ApplyImageShiftActivity(this.TomoActivityData, this.TomoActivityServices.LowDoseServer, task as IFindClosestAngleInDictionaryTask<SizeD>);
     }
   }
 }

@@ -6,14 +6,14 @@ namespace Applications.Tomography.Tasks
   {
     public override ITask BuildTask()
     {
-      return (ITask) new ApplyOptimizedPositionWithoutStageCompensationTask(TomoActivityServices.OptimizedPositionCalibration);
+      return new ApplyOptimizedPositionWithoutStageCompensationTask(TomoActivityServices.OptimizedPositionCalibration);
     }
 
     public override ITask BuildActivity(ITask task)
     {
       // The cast targets the concrete task type. If a different IApplyOptimizedPositionTask is
       // passed, the activity receives null.
-      return (ITask) new ApplyOptimizedPositionWithoutStageCompensationActivity(task as ApplyOptimizedPositionWithoutStageCompensationTask);
+      return new ApplyOptimizedPositionWithoutStageCompensationActivity(task as ApplyOptimizedPositionWithoutStageCompensationTask);
     }
   }
 }

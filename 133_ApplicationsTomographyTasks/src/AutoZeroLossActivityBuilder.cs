@@ -12,7 +12,7 @@ namespace Applications.Tomography.Tasks
   {
     public override ITask BuildActivity(ITask task)
     {
-      return (ITask) new AutoZeroLossActivity(task as IAutoZeroLossTask);
+      return new AutoZeroLossActivity(task as IAutoZeroLossTask);
     }
 
     public override ITask BuildTask()
@@ -36,7 +36,7 @@ namespace Applications.Tomography.Tasks
       }
       else
         autoZeroLossTask = taskFactory.CreateAutoZeroLossTask(microscopeSettings, (string) null);
-      return (ITask) autoZeroLossTask;
+      return autoZeroLossTask;
     }
   }
 }

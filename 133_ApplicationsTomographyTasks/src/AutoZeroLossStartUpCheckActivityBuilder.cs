@@ -8,12 +8,12 @@ namespace Applications.Tomography.Tasks
     {
       // The microscope settings service is passed as the configuration repository, and it is used
       // to read the ZeroLossPeak preset.
-      return (ITask) new AutoZeroLossStartUpCheckTask(this.TomoActivityData.TomoSequencerSettings.MicroscopeSettingsService, this.TomoActivityServices.PresetManager);
+      return new AutoZeroLossStartUpCheckTask(this.TomoActivityData.TomoSequencerSettings.MicroscopeSettingsService, this.TomoActivityServices.PresetManager);
     }
 
     public override ITask BuildActivity(ITask task)
     {
-      return (ITask) new AutoZeroLossStartUpCheckActivity(task as IAutoZeroLossStartUpCheckTask, this.TomoActivityServices.MicroscopeService, this.TomoActivityData);
+      return new AutoZeroLossStartUpCheckActivity(task as IAutoZeroLossStartUpCheckTask, this.TomoActivityServices.MicroscopeService, this.TomoActivityData);
     }
   }
 }

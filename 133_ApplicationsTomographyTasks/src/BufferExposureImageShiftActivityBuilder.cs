@@ -7,12 +7,12 @@ namespace Applications.Tomography.Tasks
     public override ITask BuildTask()
     {
       // This activity needs no task, so null is returned on purpose.
-      return (ITask) null;
+      return null;
     }
 
     public override ITask BuildActivity(ITask task)
     {
-      return (ITask) new BufferExposureImageShiftActivity(this.TomoActivityData, this.TomoActivityServices);
+      return new BufferExposureImageShiftActivity(this.TomoActivityData, this.TomoActivityServices);
     }
   }
 }

@@ -6,13 +6,13 @@ namespace Applications.Tomography.Tasks
   {
     public override ITask BuildTask()
     {
-      return (ITask) new ColumnBufferCycleTask();
+      return new ColumnBufferCycleTask();
     }
 
     public override ITask BuildActivity(ITask task)
     {
       // This is a cast to the concrete ColumnBufferCycleTask. Any other task type yields null.
-      return (ITask) new CheckColumnBufferCycleActivity(task as ColumnBufferCycleTask, this.TomoActivityServices.StatusUpdateService);
+      return new CheckColumnBufferCycleActivity(task as ColumnBufferCycleTask, this.TomoActivityServices.StatusUpdateService);
     }
   }
 }

@@ -27,7 +27,7 @@ namespace Applications.Tomography.Tasks
       // these values.
       double columnRefrigerantLevel = OmpFactory.Instrument.TemperatureControl.GetRefrigerantLevel(RefrigerantLevels.Column);
       double autoLoaderRefrigerantLevel = OmpFactory.Instrument.TemperatureControl.GetRefrigerantLevel(RefrigerantLevels.AutoLoader);
-      string dewarLevels = string.Format("Current dewar levels: column = {0:##0.00}, ", (object) columnRefrigerantLevel) + string.Format("loader =  {0:##0.00}", (object) autoLoaderRefrigerantLevel);
+      string dewarLevels = string.Format("Current dewar levels: column = {0:##0.00}, ", columnRefrigerantLevel) + string.Format("loader =  {0:##0.00}", autoLoaderRefrigerantLevel);
       this._statusUpdateService.ReportStatus(dewarLevels);
       CheckDewarsActivity._log.Developer2.Information(dewarLevels);
       this._fillDewarsTask.Execute();

@@ -7,16 +7,16 @@ namespace Applications.Tomography.Tasks
   {
     public override ITask BuildTask()
     {
-      return (ITask) new FillDewarsTask()
+      return new FillDewarsTask()
       {
         // Dewar-fill progress goes to the same status service that the activity uses.
-        ReportingService = (IReportingService) new ReportingService(this.TomoActivityServices.StatusUpdateService)
+        ReportingService = new ReportingService(this.TomoActivityServices.StatusUpdateService)
       };
     }
 
     public override ITask BuildActivity(ITask task)
     {
-      return (ITask) new CheckDewarsActivity(task as FillDewarsTask, this.TomoActivityServices.StatusUpdateService);
+      return new CheckDewarsActivity(task as FillDewarsTask, this.TomoActivityServices.StatusUpdateService);
     }
   }
 }
