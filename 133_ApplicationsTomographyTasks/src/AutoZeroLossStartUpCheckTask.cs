@@ -27,10 +27,10 @@ namespace Applications.Tomography.Tasks
     {
       if (!this.IsAutoZeroLossActive)
         return;
-      bool? nullable = this._moduleConfigurationService.GetSettingsForPreset(this._presetModeManager.GetPresetName(CommonPresetEnum.ZeroLossPeak)).Optics.EnergyFilter.EnergySelectionSlitInserted;
+      bool? slitInserted = this._moduleConfigurationService.GetSettingsForPreset(this._presetModeManager.GetPresetName(CommonPresetEnum.ZeroLossPeak)).Optics.EnergyFilter.EnergySelectionSlitInserted;
       // Fails only on an explicit false. A null slit state, meaning unknown, lets the series
       // start.
-      if (nullable.HasValue && !nullable.Value)
+      if (slitInserted.HasValue && !slitInserted.Value)
         throw new TiltSeriesStartUpCheckFailedException(Resources.AutoZeroLossStartUpCheckErrorDescription);
     }
   }
