@@ -19,8 +19,7 @@ namespace Applications.Tomography.Tasks
         /// <summary>The smallest difference of two angles in radians, in [-pi, pi].</summary>
         public static double CalculateAngleDifference(this double angle, double other)
         {
-            var difference = Math.IEEERemainder(angle - other, 2 * Math.PI);
-            return difference;
+            return Math.IEEERemainder(angle - other, 2 * Math.PI);
         }
 
         /// <summary>The value rounded to the given number of significant digits.</summary>
