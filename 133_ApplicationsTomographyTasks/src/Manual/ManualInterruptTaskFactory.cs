@@ -18,12 +18,12 @@ namespace Applications.Tomography.Tasks.Manual
             }
 
             // pauseMessage is used as a format string, so literal braces in it must be escaped.
-            string pauseUntilNofificationMessage = string.Format(pauseMessage, rotationDirectionMessage);
+            string pauseUntilNotificationMessage = string.Format(pauseMessage, rotationDirectionMessage);
 
             // Anything that is not TEM mode gets the STEM task, including a mode that is neither.
             return tomoActivityServices.InstrumentSettings.IsInstrumentInTemMode()
-                ? CreateTemManualInterruptTask(pauseUntilNofificationMessage, manualInterruptEvent, tomoActivityServices)
-                : CreateStemManualInterruptTask(pauseUntilNofificationMessage, manualInterruptEvent, tomoActivityServices, tomoActivityData);
+                ? CreateTemManualInterruptTask(pauseUntilNotificationMessage, manualInterruptEvent, tomoActivityServices)
+                : CreateStemManualInterruptTask(pauseUntilNotificationMessage, manualInterruptEvent, tomoActivityServices, tomoActivityData);
         }
 
         private IManualInterruptTask CreateTemManualInterruptTask(string pauseMessage, IManualInterruptEvent manualInterruptEvent, ITomoActivityServices tomoActivityServices)
