@@ -7,6 +7,8 @@ namespace Applications.Tomography.BusinessLogic.Persistence
 
     using Applications.Tomography.BusinessLogic.BatchPositions;
 
+    using Applications.Tomography.Datamodel;
+
     using Applications.SciencesAppsShared.Types.Helpers;
 
     /// <summary>
@@ -149,7 +151,7 @@ namespace Applications.Tomography.BusinessLogic.Persistence
             return
             _directoryHelper.CombinePath(
                 _parameterAccessor.GetSessionDataDirectory(),
-                "Batch");
+                BatchPositionFileHandlerFactory.BatchDirectoryName);
         }
 
         #endregion
