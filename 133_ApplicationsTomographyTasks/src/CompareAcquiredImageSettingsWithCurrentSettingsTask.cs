@@ -17,7 +17,7 @@ namespace Applications.Tomography.Tasks
     {
         private readonly IStatusUpdateService _statusUpdateService;
         private readonly CommonPresetEnum _settingToBeUpdated;
-        private readonly IMicroscopeConfigRepository _microscopeService;
+        private readonly IMicroscopeConfigRepository _microscopeConfigRepository;
         private readonly bool _currentLowDoseMode;
         private readonly IPresetModeManager _presetModeManager;
 
@@ -27,13 +27,13 @@ namespace Applications.Tomography.Tasks
         public bool AcquiredImageLowDoseMode { get; set; }
 
         public CompareAcquiredImageSettingsWithCurrentSettingsTask(
-            IMicroscopeConfigRepository microscopeService,
+            IMicroscopeConfigRepository microscopeConfigRepository,
             IStatusUpdateService statusUpdateService,
             CommonPresetEnum settingToBeUpdated,
             bool currentLowDoseMode,
             IPresetModeManager presetManager)
         {
-            _microscopeService = microscopeService;
+            _microscopeConfigRepository = microscopeConfigRepository;
             _statusUpdateService = statusUpdateService;
             _settingToBeUpdated = settingToBeUpdated;
             _currentLowDoseMode = currentLowDoseMode;
@@ -170,6 +170,6 @@ namespace Applications.Tomography.Tasks
         /// This is looked up again on every access rather than cached, so it always reflects the
         /// preset for _settingToBeUpdated as it is now.
         /// </summary>
-        private MicroscopeSettings MicroscopeSettings => _microscopeService.GetSettingsForPreset(_presetModeManager.GetPresetName(_settingToBeUpdated));
+        private MicroscopeSettings MicroscopeSettings => _microscopeConfigRepository.GetSettingsForPreset(_presetModeManager.GetPresetName(_settingToBeUpdated));
     }
 }

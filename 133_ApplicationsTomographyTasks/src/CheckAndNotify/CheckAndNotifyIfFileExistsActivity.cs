@@ -14,12 +14,12 @@ namespace Applications.Tomography.Tasks.CheckAndNotify
     public class CheckAndNotifyIfFileExistsActivity : ICustomScheduleTask
     {
         private readonly ITomoActivityData _activityData;
-        private readonly ICheckAndNotifyIfFileExistsTask _tiltSeriesStartUpCheckTask;
+        private readonly ICheckAndNotifyIfFileExistsTask _checkAndNotifyIfFileExistsTask;
 
-        public CheckAndNotifyIfFileExistsActivity([NotNull] ITomoActivityData activityData, [NotNull] ICheckAndNotifyIfFileExistsTask tiltSeriesStartUpCheckTask)
+        public CheckAndNotifyIfFileExistsActivity([NotNull] ITomoActivityData activityData, [NotNull] ICheckAndNotifyIfFileExistsTask checkAndNotifyIfFileExistsTask)
         {
             _activityData = activityData;
-            _tiltSeriesStartUpCheckTask = tiltSeriesStartUpCheckTask;
+            _checkAndNotifyIfFileExistsTask = checkAndNotifyIfFileExistsTask;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Applications.Tomography.Tasks.CheckAndNotify
             scheduler.ScheduleDecorated(builderController, "Check and notify if file exists preparation", ParallelizationType.ScheduleThread, PrepareTask);
             // Execution waits on the task itself and is marked as changing the image file, so the
             // scheduler can order it against other file work.
-            scheduler.ScheduleDecorated(builderController, "Check and notify if file exists execution", ParallelizationType.ScheduleThread | ParallelizationType.ChangeImageFile, ExecuteTask, dependentTasks: _tiltSeriesStartUpCheckTask);
+            scheduler.ScheduleDecorated(builderController, "Check and notify if file exists execution", ParallelizationType.ScheduleThread | ParallelizationType.ChangeImageFile, ExecuteTask, dependentTasks: _checkAndNotifyIfFileExistsTask);
         }
         
         /// <summary>
@@ -46,14 +46,14 @@ namespace Applications.Tomography.Tasks.CheckAndNotify
         /// </summary>
         private void PrepareTask()
         {
-            _tiltSeriesStartUpCheckTask.BatchMode = _activityData.SessionParameters.BatchMode;
-            _tiltSeriesStartUpCheckTask.FileName = _activityData.OutputParameters.OutputFileName;
-            _tiltSeriesStartUpCheckTask.FileDirectory = _activityData.OutputParameters.GetFileDirectory();
+            _checkAndNotifyIfFileExistsTask.BatchMode = _activityData.SessionParameters.BatchMode;
+            _checkAndNotifyIfFileExistsTask.FileName = _activityData.OutputParameters.OutputFileName;
+            _checkAndNotifyIfFileExistsTask.FileDirectory = _activityData.OutputParameters.GetFileDirectory();
         }
 
         private void ExecuteTask()
         {
-            _tiltSeriesStartUpCheckTask.Execute();
+            _checkAndNotifyIfFileExistsTask.Execute();
         }
     }
 }
