@@ -511,15 +511,15 @@ namespace Applications.Tomography.InfrastructureWpf.Services
             // lengths shx and shy and open at an angle of 40° to 120°. Its apex sits above the
             // base's centroid at a height proportional to the triangle's area.
             var angle = RandomDouble(random, 2 * Math.PI / 3, 2 * Math.PI);
-            var fiThreShiftAngle = RandomDouble(random, (2 * Math.PI / 9), (2 * Math.PI / 3));
+            var openingAngle = RandomDouble(random, (2 * Math.PI / 9), (2 * Math.PI / 3));
             // Edge lengths are 1/5 to 2/3 of the cell width, and the second edge is within 0.75 to
             // 4/3 of the first, so features stay roughly equilateral and scale with the grid
             // level.
             var shx = RandomDouble(random, gridCellSize.X / 5, (gridCellSize.X * 2 / 3));
             var shy = RandomDouble(random, shx * 0.75, shx * 4 / 3);
-            var thickness = Math.Sqrt(shx * shy) / 15 * Math.Sin(fiThreShiftAngle);
+            var thickness = Math.Sqrt(shx * shy) / 15 * Math.Sin(openingAngle);
             var shift1 = new Vector(shx, 0).Rotate(angle);
-            var shift2 = new Vector(shy, 0).Rotate(angle - fiThreShiftAngle);
+            var shift2 = new Vector(shy, 0).Rotate(angle - openingAngle);
             // The base point is anywhere inside the cell, so a feature may extend into
             // neighbouring cells.
             var p0x = RandomDouble(random, drawnArea.TopLeft.X, drawnArea.BottomRight.X);
