@@ -19,8 +19,7 @@ namespace Applications.SciencesAppsShared.Sequencer.Core.New
         public static IActivityBuilder<TActivityType, TData> SetUpActivityWithData<TActivityType, TData>(this TActivityType activity, TData data)
             where TActivityType : IFunctionalActivity
         {
-            var builder = new ActivityBuilder<TActivityType, TData>(activity, data);
-            return builder;
+            return new ActivityBuilder<TActivityType, TData>(activity, data);
         }
 
         /// <summary>
@@ -41,8 +40,7 @@ namespace Applications.SciencesAppsShared.Sequencer.Core.New
                 throw new ArgumentException($"Activity type{activity.GetType()} does not match the generic parameter{typeof(TActivityType)}.");
             }
 
-            var builder = new ActivityBuilder<TActivityType, TData>(activity, data);
-            return builder;
+            return new ActivityBuilder<TActivityType, TData>(activity, data);
         }
 
         /// <summary>
@@ -55,8 +53,7 @@ namespace Applications.SciencesAppsShared.Sequencer.Core.New
             where TActivityType: IFunctionalActivity
         {
             // The activity's type is not checked against TActivityType at this point.
-            var builder = new ActivityBuilder<TActivityType>(activity);
-            return builder;
+            return new ActivityBuilder<TActivityType>(activity);
         }
 
     }

@@ -135,8 +135,7 @@ namespace Core.Shared.DMPProxies.Services
                 return string.Empty;
             }
 
-            var activitiesUrl = datasetsUrl.Replace(DatasetsEntrypoint, ActivitiesEntrypoint);
-            return activitiesUrl;
+            return datasetsUrl.Replace(DatasetsEntrypoint, ActivitiesEntrypoint);
         }
     }
 }

@@ -436,8 +436,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
         /// </summary>
         private static double GetPixelSize(MicroscopeImage image)
         {
-            var pixelSize = (image.SpatialScale.Value.PixelSize.X.Value + image.SpatialScale.Value.PixelSize.Y.Value) / 2;
-            return pixelSize;
+            return (image.SpatialScale.Value.PixelSize.X.Value + image.SpatialScale.Value.PixelSize.Y.Value) / 2;
         }
 
         private static (BandPassFilter HighPass, BandPassFilter LowPass) GetFrequencies(
