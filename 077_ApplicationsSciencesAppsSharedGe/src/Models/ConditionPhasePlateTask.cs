@@ -26,7 +26,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
         private const string DefaultTaskName = "phase plate conditioning";
         private MicroscopeImage imageBefore;
         private MicroscopeImage imageAfter;
-        private MicroscopeImage fFtCompareImage;
+        private MicroscopeImage fftComparisonImage;
         private readonly IImagingTask imageReturningTask;
         private readonly ITaskExecutionService taskExecutionServiceProxy;
         private readonly IApertureController apertureController;
@@ -113,8 +113,8 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
                     ShowMessage("Acquiring image after " + TaskName);
                     imageAfter = AcquireImage();
                     OnNewImage(imageAfter, "ImageAfter");
-                    fFtCompareImage = CreateComparisonImage();
-                    OnNewImage(fFtCompareImage, "FftCompare");
+                    fftComparisonImage = CreateComparisonImage();
+                    OnNewImage(fftComparisonImage, "FftCompare");
                 }
             }
 
@@ -144,7 +144,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
             OmpFactory.Instrument.Column.ShutterOverrideOn = false;
             Helpers.DisposeAndNull(ref imageBefore);
             Helpers.DisposeAndNull(ref imageAfter);
-            Helpers.DisposeAndNull(ref fFtCompareImage);
+            Helpers.DisposeAndNull(ref fftComparisonImage);
         }
 
         public event EventHandler<CommunicateImageEventArgs> NewImageAvailable;
@@ -216,24 +216,24 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
                         rawAfterHelper.Replace(ripl.Geometric.Rebin(rawAfterHelper.Image, (int)rebinningFactor));
                     }
 
-                    using (var fFt1 = InfrastructureWpf.Controls.ImageDisplayHelpers.FilterAndFftCalculation.CalculateFftRawImage(true, rawBeforeHelper.Image))
-                    using (var fFt2 = InfrastructureWpf.Controls.ImageDisplayHelpers.FilterAndFftCalculation.CalculateFftRawImage(true, rawAfterHelper.Image))
+                    using (var fftBefore = InfrastructureWpf.Controls.ImageDisplayHelpers.FilterAndFftCalculation.CalculateFftRawImage(true, rawBeforeHelper.Image))
+                    using (var fftAfter = InfrastructureWpf.Controls.ImageDisplayHelpers.FilterAndFftCalculation.CalculateFftRawImage(true, rawAfterHelper.Image))
                     {
                         // Zeroing the right half of the "before" FFT and the left half of the
                         // "after" FFT means their sum shows before on the left and after on the
                         // right. Add therefore needs both FFTs to have the same size.
-                        var rectangleRightHalf = new Rectangle(fFt1.Descriptor.Width / 2, 0, (fFt1.Descriptor.Width / 2), fFt1.Descriptor.Height);
-                        var rectangleLeftHalf = new Rectangle(0, 0, (fFt2.Descriptor.Width / 2), fFt2.Descriptor.Height);
+                        var rectangleRightHalf = new Rectangle(fftBefore.Descriptor.Width / 2, 0, (fftBefore.Descriptor.Width / 2), fftBefore.Descriptor.Height);
+                        var rectangleLeftHalf = new Rectangle(0, 0, (fftAfter.Descriptor.Width / 2), fftAfter.Descriptor.Height);
 
-                        //we will use the left part of fFt1. Clear out this part
-                        ripl.Basic.SetTo(fFt1, 0, rectangleRightHalf);
+                        //we will use the left part of fftBefore. Clear out this part
+                        ripl.Basic.SetTo(fftBefore, 0, rectangleRightHalf);
 
-                        //... and the right part of fFt2. Clear out this part
-                        ripl.Basic.SetTo(fFt2, 0, rectangleLeftHalf);
+                        //... and the right part of fftAfter. Clear out this part
+                        ripl.Basic.SetTo(fftAfter, 0, rectangleLeftHalf);
 
                         //add both
-                        var fFtComparison = ripl.Basic.Add(fFt2, fFt1);
-                        return new MicroscopeImage(fFtComparison);
+                        var fftComparison = ripl.Basic.Add(fftAfter, fftBefore);
+                        return new MicroscopeImage(fftComparison);
                     }
                 }
             }
