@@ -63,14 +63,14 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Interactivity
                 // Prevent second login dialog
                 return;
             }
-            var sw = new DMPOfflineLoginDialog(loginViewModel.DMPLoginUserControlFactory)
+            var dialog = new DMPOfflineLoginDialog(loginViewModel.DMPLoginUserControlFactory)
             {
                 Owner = Application.Current.MainWindow,
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,
                 DataContext = loginViewModel,
             };
 
-            sw.ShowDialog();
+            dialog.ShowDialog();
             // Closing without a successful login records false, so the view model does not show a
             // dialog again.
             loginViewModel.LoginSuccessful ??= false;

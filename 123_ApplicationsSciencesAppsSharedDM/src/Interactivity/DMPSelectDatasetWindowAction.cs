@@ -69,7 +69,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Interactivity
 
         private static void HandleOfflineDataSelectionViewModel(IDMPOfflineDataSelectionViewModel dmpOfflineDataSelectionViewModel)
         {
-            var sw = new DMPOfflineDataSelectionDialog
+            var dialog = new DMPOfflineDataSelectionDialog
             {
                 Owner = Application.Current.MainWindow,
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,
@@ -78,7 +78,7 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Interactivity
 
             // The offline picker returns nothing here; the view model set as DataContext takes the
             // result.
-            sw.ShowDialog();
+            dialog.ShowDialog();
         }
     }
 }
