@@ -349,18 +349,18 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.Models
         private void ApplyFilteredImages()
         {
             ImageFiltersSettings imgFilterSettings = ImageFiltersSettingsFactory.Get(ImageFiltersSettingsFilterType.Filtered1);
-            (MicroscopeImage filteredImage1, MicroscopeImage filteredImage2, MicroscopeImage crossCorrelationImage2, IDictionary<string, System.Windows.Point> shiftData2) = GetImagesForFilter(imgFilterSettings, true);
+            (MicroscopeImage filteredImage1, MicroscopeImage filteredImage2, MicroscopeImage crossCorrelationImage, IDictionary<string, System.Windows.Point> shiftData) = GetImagesForFilter(imgFilterSettings, true);
 
             // With filtering on, the top displays show the filtered inputs in place of the raw
             // images. The raw images stay stored in the properties.
             LeftTopImageDataModel.MicroscopeImage = filteredImage1;
             RightTopImageDataModel.MicroscopeImage = filteredImage2;
             CcFilteredImageDataModel.Reset();
-            CcFilteredImageDataModel.MicroscopeImage = crossCorrelationImage2;
-            CcFilteredImageDataModel.ImageGraphicData = shiftData2;
+            CcFilteredImageDataModel.MicroscopeImage = crossCorrelationImage;
+            CcFilteredImageDataModel.ImageGraphicData = shiftData;
             filteredImage1?.Dispose();
             filteredImage2?.Dispose();
-            crossCorrelationImage2?.Dispose();
+            crossCorrelationImage?.Dispose();
         }
 
         private (MicroscopeImage FilteredImage1, MicroscopeImage FilteredImage2, MicroscopeImage CrossCorrelationImage, IDictionary<string, Point>)
