@@ -61,8 +61,7 @@ namespace Nano.Database
 
         private ThreadContextAccess GetThreadLocalContext()
         {
-            var context = _threadContext.Value;
-            return context;
+            return _threadContext.Value;
         }
 
 

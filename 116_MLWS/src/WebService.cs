@@ -732,8 +732,7 @@ namespace MLWS
                 EnsureSuccessfulResponse(response);
 
                 var responseString = await response.Content.ReadAsStringAsync();
-                var deviceResult = GetDataBasedOnModel<T>(model, responseString);
-                return deviceResult;
+                return GetDataBasedOnModel<T>(model, responseString);
             }
         }
 
@@ -1009,8 +1008,7 @@ namespace MLWS
             var (queryUriBuilder, queryItems) = CreateUriAndQueryParameters(apiMethod, queryParameters);
             // Setting Query to an empty string leaves the URI without a '?'.
             queryUriBuilder.Query = queryItems.ToString();
-            var queryUri = queryUriBuilder.ToString();
-            return queryUri;
+            return queryUriBuilder.ToString();
         }
 
         /// <summary>
@@ -1159,8 +1157,7 @@ namespace MLWS
             using (var fileImage = Image.FromFile(imageName))
             using (var currentImage = new Bitmap(fileImage))
             {
-                var pose = await GetLamellaPoseAsync(currentImage, model, pixelSize, anchorThreshold);
-                return pose;
+                return await GetLamellaPoseAsync(currentImage, model, pixelSize, anchorThreshold);
             }
         }
 

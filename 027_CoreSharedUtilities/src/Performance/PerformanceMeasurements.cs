@@ -88,8 +88,7 @@ namespace Core.Shared.Utilities.Performance
         {
             var measurement = StartMeasurement(performanceItemId, description);
             // Disposing the result stops the measurement, so a using block times its body.
-            var result = new DisposableAction(() => { measurement.Stop(); });
-            return result;
+            return new DisposableAction(() => { measurement.Stop(); });
         }
 
         public PerformanceItem[] GetPerformanceItems()

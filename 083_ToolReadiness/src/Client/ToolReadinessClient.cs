@@ -553,8 +553,7 @@ namespace ToolReadiness.Client
                 InputParameters = inputParameters
             };
 
-            StringContent content = SerializeContent(manualAlignmentRequest);
-            return content;
+            return SerializeContent(manualAlignmentRequest);
         }
 
         internal static StringContent SerializeContent(object request)

@@ -41,8 +41,7 @@ namespace SimplePythonPlugin.Controls.Commands
         public bool CanExecute(object parameter)
         {
             // A null predicate means the command is always enabled.
-            bool canOpt = this.canExecute == null || this.canExecute(parameter);
-            return canOpt;
+            return this.canExecute == null || this.canExecute(parameter);
         }
 
         /// <summary>

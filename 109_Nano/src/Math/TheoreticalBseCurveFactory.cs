@@ -87,8 +87,7 @@ namespace Nano.Math
                 parseResult.Add(p.Key.AtomicNumber, p.Value);
             }
 
-            double bseValue = QSPeriodicTable.GetCalibratedBackscatter(parseResult);
-            return bseValue;
+            return QSPeriodicTable.GetCalibratedBackscatter(parseResult);
         }
 
     }
