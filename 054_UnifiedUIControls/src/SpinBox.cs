@@ -352,7 +352,7 @@ public class SpinBox : System.Windows.Controls.Control
 
         // Maps each separator to the other one. The regex looks for the opposite separator, so
         // under a "," culture it matches "\d*\.\d{2}" and "12.50" is rewritten as "12,50".
-        var seperatorReplace = new System.Collections.Generic.Dictionary<string, string>
+        var separatorReplacements = new System.Collections.Generic.Dictionary<string, string>
         {
             { ",", "." },
             { ".", "," },
@@ -368,12 +368,12 @@ public class SpinBox : System.Windows.Controls.Control
         }
 
         // Falls back to the en-US separator when the culture's separator is neither "," nor ".".
-        if (currentCultureSeparator == string.Empty || !seperatorReplace.Keys.Contains(currentCultureSeparator))
+        if (currentCultureSeparator == string.Empty || !separatorReplacements.Keys.Contains(currentCultureSeparator))
         {
             currentCultureSeparator = CultureInfo.GetCultureInfo("en-US").NumberFormat.CurrencyDecimalSeparator;
         }
 
-        var newCurrentCultureSeparator = seperatorReplace[currentCultureSeparator];
+        var newCurrentCultureSeparator = separatorReplacements[currentCultureSeparator];
 
         if (digits > 0)
         {

@@ -76,16 +76,16 @@ namespace Nano.SpectrumProcessing.Types
             {
                 // Every read merges all threads again and builds new sums, so the result is a
                 // snapshot taken at the time of the read.
-                var temp = CollapseThreadLocalSpectraIntoSingleDictionary();
+                var sumSpectraPerCompositionalRange = CollapseThreadLocalSpectraIntoSingleDictionary();
                 var ret =
                     new Dictionary<T, EmsSpectrum>();
 
-                foreach (var kvp2 in temp)
+                foreach (var kvp in sumSpectraPerCompositionalRange)
                 {
-                    var sumSpectrum = CalculateSumSpectrumFromRank(kvp2.Value);
+                    var sumSpectrum = CalculateSumSpectrumFromRank(kvp.Value);
                     // Keys whose summed bins are all empty are left out of the result.
                     if (sumSpectrum != null)
-                        ret.Add(kvp2.Key, sumSpectrum);
+                        ret.Add(kvp.Key, sumSpectrum);
                 }
 
                 return ret;
@@ -100,11 +100,11 @@ namespace Nano.SpectrumProcessing.Types
             Dictionary<T, EmsSpectrum> ret = null;
             foreach (var sumClassic in spectraToSum)
             {
-                var temp = sumClassic.SumSpectraPerMineral;
+                var spectraPerMineral = sumClassic.SumSpectraPerMineral;
                 if (ret == null)
-                    ret = temp;
+                    ret = spectraPerMineral;
                 else
-                    foreach (var kvp in temp)
+                    foreach (var kvp in spectraPerMineral)
                     {
                         EmsSpectrum currentSum;
                         if (!ret.TryGetValue(kvp.Key, out currentSum))

@@ -104,7 +104,7 @@ public class TomoToGrpcParametersConverter
 
 		foreach (var additionalExposureTemplateArea in additionalExposureTemplateAreas)
 		{
-			var tmp = new Common.ExposureTemplateAreaParameters()
+			var grpcExposureArea = new Common.ExposureTemplateAreaParameters()
 			{
 				PositionX = additionalExposureTemplateArea.PositionX.Value,
 				PositionY = additionalExposureTemplateArea.PositionY.Value,
@@ -113,7 +113,7 @@ public class TomoToGrpcParametersConverter
 				Defocus = additionalExposureTemplateArea.Defocus.Value,
 			};
 
-			grpcParameters.Add(tmp);
+			grpcParameters.Add(grpcExposureArea);
 		}
 
 		return grpcParameters;

@@ -182,12 +182,12 @@ namespace Nano.Math.SpectrumAlignment
         }
 
         [NotNull]
-        private double[] ComputeChannelPositions( [NotNull] IDictionary<AtomicNumberLine, GaussianParameters> o1 )
-            => o1.OrderBy(kvp => kvp.Value.Mu).Select( o => o.Value.Mu / ChannelResolutionKv + ZeroPeakChannelOffset).ToArray();
+        private double[] ComputeChannelPositions( [NotNull] IDictionary<AtomicNumberLine, GaussianParameters> peakEnergy )
+            => peakEnergy.OrderBy(kvp => kvp.Value.Mu).Select( o => o.Value.Mu / ChannelResolutionKv + ZeroPeakChannelOffset).ToArray();
 
         [NotNull]
-        private static IDictionary<AtomicNumberLine, GaussianParameters> StorePeakEnergy( [NotNull] IDictionary<AtomicNumberLine, GaussianParameters> o1,
-            [NotNull] IDictionary<AtomicNumberLine, GaussianParameters> o2 ) => o1.Where( kvp => o2.ContainsKey( kvp.Key ) ).ToDictionary( kvp => kvp.Key, kvp => kvp.Value );
+        private static IDictionary<AtomicNumberLine, GaussianParameters> StorePeakEnergy( [NotNull] IDictionary<AtomicNumberLine, GaussianParameters> peakEnergy,
+            [NotNull] IDictionary<AtomicNumberLine, GaussianParameters> otherPeakEnergy ) => peakEnergy.Where( kvp => otherPeakEnergy.ContainsKey( kvp.Key ) ).ToDictionary( kvp => kvp.Key, kvp => kvp.Value );
 
         [NotNull]
         private static PolynomialCurve FitStraightLine( double x1, double y1, double x2, double y2 ) => new PolynomialCurve( new[] {x1, x2}, new[] {y1, y2}, 1 );
