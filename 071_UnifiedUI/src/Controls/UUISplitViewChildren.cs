@@ -31,7 +31,7 @@ namespace UnifiedUI.Controls
         public static readonly DependencyProperty SearchCommandParameterProperty = DependencyProperty.Register("SearchCommandParameter", typeof(object), typeof(UUISplitViewSearchItem), new PropertyMetadata(null));
         public object SearchCommandParameter
         {
-            get { return (object)GetValue(SearchCommandParameterProperty); }
+            get { return GetValue(SearchCommandParameterProperty); }
             set { SetValue(SearchCommandParameterProperty, value); }
         }
 
