@@ -30,7 +30,7 @@ namespace Core.Shared.Utilities
         /// <summary>
         /// Timers reject any interval below this, so 20 ms is the shortest allowed tick.
         /// </summary>
-        public static TimeSpan MinimumTimerInterval { get; } = TimeSpan.FromMilliseconds(20);
+        public static TimeSpan MinimumTimerInterval { get; } = TimeSpan.FromMilliseconds(MinimumTimerIntervalInMilliseconds);
 
         private const int MinimumTimerIntervalInMilliseconds = 20;
 
