@@ -314,17 +314,17 @@ namespace UnifiedUI.Controls
         /// </summary>
         CustomPopupPlacement[] PlacePopupBottomAlignCenter(Size popupSize, Size targetSize, Point offset)
         {
-            double yy = 0;
+            double x = 0;
             if (popupSize.Width > targetSize.Width)
             {
-                yy = yy - (popupSize.Width / 2 - targetSize.Width / 2);
+                x = x - (popupSize.Width / 2 - targetSize.Width / 2);
             }
             else
             {
-                yy = yy + (targetSize.Width / 2 - popupSize.Width / 2);
+                x = x + (targetSize.Width / 2 - popupSize.Width / 2);
             }
             CustomPopupPlacement placement1 =
-              new CustomPopupPlacement(new Point(yy, targetSize.Height), PopupPrimaryAxis.Vertical);
+              new CustomPopupPlacement(new Point(x, targetSize.Height), PopupPrimaryAxis.Vertical);
             return new CustomPopupPlacement[] { placement1 };
         }
         /// <summary>
@@ -333,17 +333,17 @@ namespace UnifiedUI.Controls
         /// </summary>
         CustomPopupPlacement[] PlacePopupBottomAlignRight(Size popupSize, Size targetSize, Point offset)
         {
-            double yy = 0;
+            double x = 0;
             if (popupSize.Width > targetSize.Width)
             {
-                yy = yy - (popupSize.Width - targetSize.Width);
+                x = x - (popupSize.Width - targetSize.Width);
             }
             else
             {
-                yy = yy + (targetSize.Width - popupSize.Width);
+                x = x + (targetSize.Width - popupSize.Width);
             }
             CustomPopupPlacement placement1 =
-              new CustomPopupPlacement(new Point(yy, targetSize.Height), PopupPrimaryAxis.Vertical);
+              new CustomPopupPlacement(new Point(x, targetSize.Height), PopupPrimaryAxis.Vertical);
             return new CustomPopupPlacement[] { placement1 };
         }
         /// <summary>
@@ -352,17 +352,17 @@ namespace UnifiedUI.Controls
         /// </summary>
         CustomPopupPlacement[] PlacePopupRightAlignBottom(Size popupSize, Size targetSize, Point offset)
         {
-            double xx = 0;
+            double y = 0;
             if (popupSize.Height > targetSize.Height)
             {
-                xx = xx - (popupSize.Height - targetSize.Height);
+                y = y - (popupSize.Height - targetSize.Height);
             }
             else
             {
-                xx = xx + (targetSize.Height - popupSize.Height);
+                y = y + (targetSize.Height - popupSize.Height);
             }
             CustomPopupPlacement placement1 =
-              new CustomPopupPlacement(new Point(targetSize.Width, xx), PopupPrimaryAxis.Vertical);
+              new CustomPopupPlacement(new Point(targetSize.Width, y), PopupPrimaryAxis.Vertical);
 
             return new CustomPopupPlacement[] { placement1 };
         }
@@ -372,17 +372,17 @@ namespace UnifiedUI.Controls
         /// </summary>
         CustomPopupPlacement[] PlacePopupRightAlignCenter(Size popupSize, Size targetSize, Point offset)
         {
-            double xx = 0;
+            double y = 0;
             if (popupSize.Height > targetSize.Height)
             {
-                xx = xx - (popupSize.Height / 2 - targetSize.Height / 2);
+                y = y - (popupSize.Height / 2 - targetSize.Height / 2);
             }
             else
             {
-                xx = xx + (targetSize.Height / 2 - popupSize.Height / 2);
+                y = y + (targetSize.Height / 2 - popupSize.Height / 2);
             }
             CustomPopupPlacement placement1 =
-              new CustomPopupPlacement(new Point(targetSize.Width, xx), PopupPrimaryAxis.Vertical);
+              new CustomPopupPlacement(new Point(targetSize.Width, y), PopupPrimaryAxis.Vertical);
             return new CustomPopupPlacement[] { placement1 };
         }
         CustomPopupPlacement[] PlacePopupRightAlignTop(Size popupSize, Size targetSize, Point offset)
@@ -397,32 +397,32 @@ namespace UnifiedUI.Controls
         /// </summary>
         CustomPopupPlacement[] PlacePopupLeftAlignBottom(Size popupSize, Size targetSize, Point offset)
         {
-            double xx = 0;
+            double y = 0;
             if (popupSize.Height > targetSize.Height)
             {
-                xx = xx - (popupSize.Height - targetSize.Height);
+                y = y - (popupSize.Height - targetSize.Height);
             }
             else
             {
-                xx = xx + (targetSize.Height - popupSize.Height);
+                y = y + (targetSize.Height - popupSize.Height);
             }
             CustomPopupPlacement placement1 =
-              new CustomPopupPlacement(new Point(-popupSize.Width, xx), PopupPrimaryAxis.Vertical);
+              new CustomPopupPlacement(new Point(-popupSize.Width, y), PopupPrimaryAxis.Vertical);
             return new CustomPopupPlacement[] { placement1 };
         }
         CustomPopupPlacement[] PlacePopupLeftAlignCenter(Size popupSize, Size targetSize, Point offset)
         {
-            double xx = 0;
+            double y = 0;
             if (popupSize.Height > targetSize.Height)
             {
-                xx = xx - (popupSize.Height / 2 - targetSize.Height / 2);
+                y = y - (popupSize.Height / 2 - targetSize.Height / 2);
             }
             else
             {
-                xx = xx + (targetSize.Height / 2 - popupSize.Height / 2);
+                y = y + (targetSize.Height / 2 - popupSize.Height / 2);
             }
             CustomPopupPlacement placement1 =
-              new CustomPopupPlacement(new Point(-popupSize.Width, xx), PopupPrimaryAxis.Vertical);
+              new CustomPopupPlacement(new Point(-popupSize.Width, y), PopupPrimaryAxis.Vertical);
             return new CustomPopupPlacement[] { placement1 };
         }
         CustomPopupPlacement[] PlacePopupLeftAlignTop(Size popupSize, Size targetSize, Point offset)
@@ -447,17 +447,17 @@ namespace UnifiedUI.Controls
         /// </summary>
         CustomPopupPlacement[] PlacePopupTopAlignCenter(Size popupSize, Size targetSize, Point offset)
         {
-            double xx = 0;
+            double x = 0;
             if (popupSize.Width > targetSize.Width)
             {
-                xx = xx - (popupSize.Width / 2 - targetSize.Width / 2);
+                x = x - (popupSize.Width / 2 - targetSize.Width / 2);
             }
             else
             {
-                xx = xx + (targetSize.Width / 2 - popupSize.Width / 2);
+                x = x + (targetSize.Width / 2 - popupSize.Width / 2);
             }
             CustomPopupPlacement placement1 =
-              new CustomPopupPlacement(new Point(xx, -popupSize.Height), PopupPrimaryAxis.Vertical);
+              new CustomPopupPlacement(new Point(x, -popupSize.Height), PopupPrimaryAxis.Vertical);
             return new CustomPopupPlacement[] { placement1 };
         }
         /// <summary>
@@ -466,17 +466,17 @@ namespace UnifiedUI.Controls
         /// </summary>
         CustomPopupPlacement[] PlacePopupTopAlignRight(Size popupSize, Size targetSize, Point offset)
         {
-            double xx = 0;
+            double x = 0;
             if (popupSize.Width > targetSize.Width)
             {
-                xx = xx - (popupSize.Width - targetSize.Width);
+                x = x - (popupSize.Width - targetSize.Width);
             }
             else
             {
-                xx = xx + (targetSize.Width - popupSize.Width);
+                x = x + (targetSize.Width - popupSize.Width);
             }
             CustomPopupPlacement placement1 =
-              new CustomPopupPlacement(new Point(xx, -popupSize.Height), PopupPrimaryAxis.Vertical);
+              new CustomPopupPlacement(new Point(x, -popupSize.Height), PopupPrimaryAxis.Vertical);
             return new CustomPopupPlacement[] { placement1 };
         }
         #endregion*****************************************************************************
