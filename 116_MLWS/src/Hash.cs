@@ -8,16 +8,16 @@ namespace MLWS
     {
         public static string ComputeFromFile(string fileName)
         {
-            string h = "";
+            string hash = "";
             // A missing file yields an empty string rather than an exception.
             if (File.Exists(fileName))
             {
                 using (var stream = File.OpenRead(fileName))
                 {
-                    h = ComputeFromStream(stream);
+                    hash = ComputeFromStream(stream);
                 }
             }
-            return h;
+            return hash;
         }
 
         //*****************
