@@ -66,7 +66,7 @@ namespace Maps.Grpc.Clients
         /// </summary>
         public Dictionary<string, (string instanceId, List<BatchPosition> batchPositions)> GetBatchPositionsFromAllChannels()
         {
-            var dic = new Dictionary<string, (string instanceId, List<BatchPosition> batchPositions)>();
+            var batchPositionsByChannel = new Dictionary<string, (string instanceId, List<BatchPosition> batchPositions)>();
 
             // GetChannels returns null when the call fails, and in that case the method gives back
             // an empty dictionary rather than throwing.
@@ -74,7 +74,7 @@ namespace Maps.Grpc.Clients
 
             if (channels == null)
             {
-                return dic;
+                return batchPositionsByChannel;
             }
 
             foreach (var channel in channels)
@@ -97,12 +97,12 @@ namespace Maps.Grpc.Clients
                     if (batchPositions.instanceId != null)
                     {
                         // Dictionary.Add throws if the server lists the same channel id twice.
-                        dic.Add(channel.ChannelId, batchPositions);
+                        batchPositionsByChannel.Add(channel.ChannelId, batchPositions);
                     }
                 }
             }
 
-            return dic;
+            return batchPositionsByChannel;
         }
 
         /// <summary>

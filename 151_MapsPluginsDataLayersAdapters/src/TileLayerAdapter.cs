@@ -680,12 +680,12 @@ namespace Maps.Plugins.Data.Layers.Adapters
 			if (this == obj)
 				return true;
 
-			var tp = obj as TileLayerAdapter;
+			var otherAdapter = obj as TileLayerAdapter;
 
-			if (tp == null)
+			if (otherAdapter == null)
 				return false;
 
-			return TileLayer == tp.TileLayer;
+			return TileLayer == otherAdapter.TileLayer;
 		}
 
 		public bool Equals(ITileLayer other)
@@ -696,12 +696,12 @@ namespace Maps.Plugins.Data.Layers.Adapters
 			if ((object) this == (object) other)
 				return true;
 
-			var tp = other as TileLayerAdapter;
+			var otherAdapter = other as TileLayerAdapter;
 
-			if (tp == null)
+			if (otherAdapter == null)
 				return false;
 
-			return TileLayer == tp.TileLayer;
+			return TileLayer == otherAdapter.TileLayer;
 		}
 
 		public bool Equals(Rendario.Applications.Perseus.Project.TileLayer other)
