@@ -42,11 +42,11 @@ namespace msclr.interop
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches release the same native buffer, so explicit disposal and finalisation
             // free it in the same way.
-            if (A_0)
+            if (disposing)
             {
                 Module1.DeleteArray((void*)_ptr);
                 GC.KeepAlive((object)this);
@@ -95,9 +95,9 @@ namespace msclr.interop
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 FreeString();
             }
@@ -143,11 +143,11 @@ namespace msclr.interop
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Cleanup happens only on explicit disposal. The class has no finalizer, so an
             // undisposed context leaves its entries to their own finalisation.
-            if (A_0)
+            if (disposing)
             {
                 CleanUp();
             }
@@ -634,9 +634,9 @@ namespace QemScan.Measurement.XraySpectrumAnalysis
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 DestroyEngine();
             }
