@@ -29,16 +29,16 @@ namespace msclr.interop
 
         private void DestroyBuffer()
         {
-            Module1.DeleteArray((void*)_ptr);
+            Module1.DeleteArray(_ptr);
             // KeepAlive keeps this object reachable until the native delete has returned, so the
             // finalizer cannot run while the delete is still in progress.
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void FinalizeBuffer()
         {
-            Module1.DeleteArray((void*)_ptr);
-            GC.KeepAlive((object)this);
+            Module1.DeleteArray(_ptr);
+            GC.KeepAlive(this);
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -48,8 +48,8 @@ namespace msclr.interop
             // free it in the same way.
             if (disposing)
             {
-                Module1.DeleteArray((void*)_ptr);
-                GC.KeepAlive((object)this);
+                Module1.DeleteArray(_ptr);
+                GC.KeepAlive(this);
             }
             else
             {
@@ -60,7 +60,7 @@ namespace msclr.interop
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     } /* NativeBufferHandle */
 
@@ -110,7 +110,7 @@ namespace msclr.interop
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     } /* UnmanagedUnicodeString */
 
@@ -156,7 +156,7 @@ namespace msclr.interop
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
 
         public class CleanUpToken
@@ -318,7 +318,7 @@ namespace QemScan.Measurement.XraySpectrumAnalysis.ZafMethod
             default:
                 {
                     // Unlike the other factory methods, this message includes the rejected value.
-                    throw new ArgumentOutOfRangeException("Invalid back scatter coefficient " + (object)i);
+                    throw new ArgumentOutOfRangeException("Invalid back scatter coefficient " + i);
                 }
             }
         }
@@ -649,7 +649,7 @@ namespace QemScan.Measurement.XraySpectrumAnalysis
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     } /* SpectralAnalysisEngine */
 
@@ -1057,7 +1057,7 @@ namespace b
             Exception value = NestedException;
             // The nested exception is stored under the same key that the serialisation constructor
             // reads back.
-            info.AddValue("NestedException", (object)value, typeFromHandle);
+            info.AddValue("NestedException", value, typeFromHandle);
         }
     }
 
@@ -1093,8 +1093,8 @@ namespace b
                 Monitor.Enter(syncRoot, ref lockTaken);
                 // The handler is prepared before it is pushed, so that invoking it later during
                 // unload does not need JIT compilation at a point where that could fail.
-                RuntimeHelpers.PrepareDelegate((Delegate)handler);
-                Push((object)handler);
+                RuntimeHelpers.PrepareDelegate(handler);
+                Push(handler);
             }
             finally
             {
@@ -1143,7 +1143,7 @@ namespace b
                 }
                 finally
                 {
-                    IDisposable disposable = (object)enumerator as IDisposable;
+                    IDisposable disposable = enumerator as IDisposable;
                     if (disposable != null)
                     {
                         disposable.Dispose();
