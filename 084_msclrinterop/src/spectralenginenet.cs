@@ -978,7 +978,7 @@ public class LongSpectrum : ISpectrumForClassification<long>
     }
 } /* LongSpectrum */
 
-namespace b
+namespace CrtImplementationDetails
 {
     [Serializable]
     internal class ModuleLoadException : Exception
