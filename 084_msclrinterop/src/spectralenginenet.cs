@@ -1007,11 +1007,9 @@ namespace CrtImplementationDetails
 
         protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-            Type typeFromHandle = typeof(Exception);
-
             // The field name here must match the name used in GetObjectData, or the nested
             // exception is lost after a serialisation round trip.
-            NestedException = (Exception)info.GetValue("NestedException", typeFromHandle);
+            NestedException = (Exception)info.GetValue("NestedException", typeof(Exception));
         }
 
         public ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException)
@@ -1053,11 +1051,9 @@ namespace CrtImplementationDetails
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-            Type typeFromHandle = typeof(Exception);
-            Exception value = NestedException;
             // The nested exception is stored under the same key that the serialisation constructor
             // reads back.
-            info.AddValue("NestedException", value, typeFromHandle);
+            info.AddValue("NestedException", NestedException, typeof(Exception));
         }
     }
 
