@@ -481,11 +481,11 @@ namespace QemScan.Measurement.XraySpectrumAnalysis
         /// Nothing here checks the range, so lowerBound may exceed upperBound and the channel count
         /// may be zero or negative.
         /// </summary>
-        public EnergyResolutionRange(double lowerBound, double upperBound, int num)
+        public EnergyResolutionRange(double lowerBound, double upperBound, int numChannels)
         {
            this.lowerBound = lowerBound;
            this.upperBound = upperBound;
-           this.numChannels = num;
+           this.numChannels = numChannels;
         }
     }
 
