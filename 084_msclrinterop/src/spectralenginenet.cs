@@ -676,10 +676,10 @@ public class IntSpectrum : ISpectrumForClassification<int>
     /// show up in this spectrum. Live and real time start as null. The same applies to
     /// DoubleSpectrum and LongSpectrum.
     /// </summary>
-    public IntSpectrum(double beamKv, double channelResoltionKv, int[] data, uint zeroPeakOffset, double mnFwhmKv)
+    public IntSpectrum(double beamKv, double channelResolutionKv, int[] data, uint zeroPeakOffset, double mnFwhmKv)
     {
         BeamKeV = beamKv;
-        EnergyPerChannelKeV = channelResoltionKv;
+        EnergyPerChannelKeV = channelResolutionKv;
         Points = data;
         ZeroPeakChannelOffset = zeroPeakOffset;
         m_MnFWHMKv = new Nullable<double>(mnFwhmKv);
@@ -780,10 +780,10 @@ public class DoubleSpectrum : ISpectrumForClassification<double>
     private Nullable<double> realTime;
     private Nullable<double> m_MnFWHMKv;
 
-    public DoubleSpectrum(double beamKv, double channelResoltionKv, double[] data, uint zeroPeakOffset, double mnFwhmKv)
+    public DoubleSpectrum(double beamKv, double channelResolutionKv, double[] data, uint zeroPeakOffset, double mnFwhmKv)
     {
         BeamKeV = beamKv;
-        EnergyPerChannelKeV = channelResoltionKv;
+        EnergyPerChannelKeV = channelResolutionKv;
         Points = data;
         ZeroPeakChannelOffset = zeroPeakOffset;
         m_MnFWHMKv = new Nullable<double>(mnFwhmKv);
@@ -884,10 +884,10 @@ public class LongSpectrum : ISpectrumForClassification<long>
     private Nullable<double> realTime;
     private Nullable<double> m_MnFWHMKv;
 
-    public LongSpectrum(double beamKv, double channelResoltionKv, long[] data, uint zeroPeakOffset, double mnFwhmKv)
+    public LongSpectrum(double beamKv, double channelResolutionKv, long[] data, uint zeroPeakOffset, double mnFwhmKv)
     {
         BeamKeV = beamKv;
-        EnergyPerChannelKeV = channelResoltionKv;
+        EnergyPerChannelKeV = channelResolutionKv;
         Points = data;
         ZeroPeakChannelOffset = zeroPeakOffset;
         m_MnFWHMKv = new Nullable<double>(mnFwhmKv);
