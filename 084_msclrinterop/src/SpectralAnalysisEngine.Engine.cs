@@ -143,19 +143,19 @@ namespace QemScan.Measurement.XraySpectrumAnalysis
         /// the blind analysis.
         /// </summary>
         public Composition AnalyseSpectrumAgainstMineralStandard(ISpectrumForClassification<long> highCountMineralSpectrum, ISpectrumForClassification<long> referenceMineralHighCountSpectrum,
-            Composition referneceMineralComposition, double minimumSiliconWeightPercentThreshold, string mineralNameDebugJunkUnused, out bool performedBlindAnalysisOnly)
+            Composition referenceMineralComposition, double minimumSiliconWeightPercentThreshold, string mineralNameDebugJunkUnused, out bool performedBlindAnalysisOnly)
         {
             const int silicon = 14;
             var blind = AnalyseSpectrum(highCountMineralSpectrum).First();
-            referneceMineralComposition.ElementConcentrations.TryGetValue(silicon, out var referenceSilicon);
+            referenceMineralComposition.ElementConcentrations.TryGetValue(silicon, out var referenceSilicon);
             performedBlindAnalysisOnly = referenceSilicon < minimumSiliconWeightPercentThreshold;
             if (performedBlindAnalysisOnly)
                 return blind;
 
-            var measured = m_pXrayAnalysisEngine->Fit(highCountMineralSpectrum.Points.Select(p => (double)p).ToArray(), referneceMineralComposition.ElementConcentrations.Keys, 0);
-            var reference = m_pXrayAnalysisEngine->Fit(referenceMineralHighCountSpectrum.Points.Select(p => (double)p).ToArray(), referneceMineralComposition.ElementConcentrations.Keys, 0);
+            var measured = m_pXrayAnalysisEngine->Fit(highCountMineralSpectrum.Points.Select(p => (double)p).ToArray(), referenceMineralComposition.ElementConcentrations.Keys, 0);
+            var reference = m_pXrayAnalysisEngine->Fit(referenceMineralHighCountSpectrum.Points.Select(p => (double)p).ToArray(), referenceMineralComposition.ElementConcentrations.Keys, 0);
 
-            var scaled = referneceMineralComposition.ElementConcentrations
+            var scaled = referenceMineralComposition.ElementConcentrations
                 .Where(kvp => reference.TryGetValue(kvp.Key, out var r) && r > 0)
                 .ToDictionary(kvp => kvp.Key, kvp => kvp.Value * measured[kvp.Key] / reference[kvp.Key]);
             var total = scaled.Values.Sum();

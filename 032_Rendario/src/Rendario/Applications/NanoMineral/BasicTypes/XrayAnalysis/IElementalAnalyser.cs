@@ -69,6 +69,6 @@ namespace Rendario.Applications.NanoMineral.BasicTypes.XrayAnalysis
         /// The reference mineral spectrum and its known composition act as a standard for the
         /// measured spectrum. The out flag reports when only a blind analysis was performed.
         /// </summary>
-        Composition AnalyseSpectrumAgainstMineralStandard(ISpectrumForClassification<long> highCountMineralSpectrum, ISpectrumForClassification<long> referenceMineralHighCountSpectrum, Composition referneceMineralComposition, double minimumSiliconWeightPercentThreshold, string mineralNameDebugJunkUnused, out bool performedBlindAnalysisOnly);
+        Composition AnalyseSpectrumAgainstMineralStandard(ISpectrumForClassification<long> highCountMineralSpectrum, ISpectrumForClassification<long> referenceMineralHighCountSpectrum, Composition referenceMineralComposition, double minimumSiliconWeightPercentThreshold, string mineralNameDebugJunkUnused, out bool performedBlindAnalysisOnly);
     }
 }
