@@ -470,7 +470,7 @@ namespace Rendario.Types
       
       String strValue = value as String;
 
-      object obj = null;
+      object result = null;
       if (strValue != null)
       {
         // The text must start with "(" and end with ")". The last character is always dropped as
@@ -497,15 +497,15 @@ namespace Rendario.Types
             x = (Length)lengthConverter.ConvertFromString(context, culture, xandY[0]);
             y = (Length)lengthConverter.ConvertFromString(context, culture, xandY[1]);
           }
-          obj = new PointLength(x, y);
+          result = new PointLength(x, y);
         }
       }
       else
       {
-        obj = base.ConvertFrom(context, culture, value);
+        result = base.ConvertFrom(context, culture, value);
       }
 
-      return obj;
+      return result;
     }
 
     //######################################
@@ -524,7 +524,7 @@ namespace Rendario.Types
         return TypeDescriptor.GetConverter(typeof(Length)).ConvertToString(context, culture, value);
       }
 
-      object obj = null;
+      object result = null;
       // Any other non-null value that is not a PointLength throws InvalidCastException here.
       PointLength xandYValue = (PointLength)value;
       if (destinationType == typeof(string))
@@ -535,7 +535,7 @@ namespace Rendario.Types
         // unit is null and Length's own formatting applies.
         LengthDisplayUnitAttribute displayUnit = DisplayUnitAttribute.GetDisplayUnit(context) as LengthDisplayUnitAttribute;
         LinearUnit unit = (displayUnit != null) ? displayUnit.DisplayUnit as LinearUnit : null;
-        obj = xandYValue.ToString(unit);
+        result = xandYValue.ToString(unit);
       }
       else if (destinationType == typeof(InstanceDescriptor))
       {
@@ -551,10 +551,10 @@ namespace Rendario.Types
       }
       else
       {
-        obj = base.ConvertTo(context, culture, value, destinationType);
+        result = base.ConvertTo(context, culture, value, destinationType);
       }
 
-      return obj;
+      return result;
     }
 
     //######################################

@@ -371,7 +371,7 @@ namespace Rendario.Types
 
       String strValue = value as String;
 
-      object obj = null;
+      object result = null;
       if (strValue != null)
       {
         strValue = strValue.Trim();
@@ -398,15 +398,15 @@ namespace Rendario.Types
             y = (Percentage)pcConverter.ConvertFromString(context, culture, xandY[1]);
           }
 
-          obj = new PointPercentage(x, y);
+          result = new PointPercentage(x, y);
         }
       }
       else
       {
-        obj = base.ConvertFrom(context, culture, value);
+        result = base.ConvertFrom(context, culture, value);
       }
 
-      return obj;
+      return result;
     }
 
     //######################################
@@ -434,7 +434,7 @@ namespace Rendario.Types
         return TypeDescriptor.GetConverter(typeof(Percentage)).ConvertToString(context, culture, value);
       }
 
-      object obj = null;
+      object result = null;
       // Any other non-null value that is not a PointPercentage throws InvalidCastException here.
       PointPercentage xandYValue = (PointPercentage)value;
       if (destinationType == typeof(string))
@@ -442,7 +442,7 @@ namespace Rendario.Types
         if (xandYValue == null) return "( , )";
 
         // No format or unit is applied, e.g. "(10, 20)"-style text from Percentage.ToString.
-        obj = xandYValue.ToString();
+        result = xandYValue.ToString();
       }
       else if (destinationType == typeof(InstanceDescriptor))
       {
@@ -459,10 +459,10 @@ namespace Rendario.Types
       }
       else
       {
-        obj = base.ConvertTo(context, culture, value, destinationType);
+        result = base.ConvertTo(context, culture, value, destinationType);
       }
 
-      return obj;
+      return result;
     }
 
     //###################
