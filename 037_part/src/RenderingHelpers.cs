@@ -53,8 +53,7 @@ internal static class RenderingHelpers
 
     internal static bool FromVariantBool(short value)
     {
-        bool nonZero = value != 0;
-        return nonZero;
+        return value != 0;
     }
 
     internal static short ToVariantBool(bool value)
