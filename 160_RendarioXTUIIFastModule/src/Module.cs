@@ -264,7 +264,7 @@ namespace Rendario.XTUI.IFastModule
                 double stepSize = 1.0 / (numberOfPoints + 1);
                 double currentPos = stepSize;
 
-                double[,] PositionArrar = new double[numberOfPoints, 2];
+                double[,] positionArray = new double[numberOfPoints, 2];
 
                 for (int i = 0; i < numberOfPoints; i++)
                 {
@@ -282,12 +282,12 @@ namespace Rendario.XTUI.IFastModule
                         GetColorFromColorPool(i),
                         isSelected);
 
-                    PositionArrar[i, 0] = currentPos;
-                    PositionArrar[i, 1] = 0.5;
+                    positionArray[i, 0] = currentPos;
+                    positionArray[i, 1] = 0.5;
 
                     currentPos += stepSize;
                 }
-                remoteObject.SetAskForPointLocation(PositionArrar);
+                remoteObject.SetAskForPointLocation(positionArray);
                 remoteObject.OperatorAssistanceSucess = true;
 
                 string title;
