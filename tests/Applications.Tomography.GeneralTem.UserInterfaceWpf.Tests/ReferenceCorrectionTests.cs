@@ -62,8 +62,8 @@ namespace Applications.Tomography.GeneralTem.UserInterfaceWpf.Tests
                     new AutoFunctionDefaultPresetService(presets), new ApplicationHealthMonitorEvents());
                 var start = stage.Position;
                 var hole = viewModel.Corrections.Single(c => c.PresetName == "Hole");
-                var status0 = viewModel.Corrections.Single(c => c.PresetName == "Data");
-                Assert.Equal("Not Calibrated", status0.Status);
+                var data = viewModel.Corrections.Single(c => c.PresetName == "Data");
+                Assert.Equal("Not Calibrated", data.Status);
 
                 // Each preset keeps its own correction, also once the other preset is calibrated.
                 var ended = new ManualResetEventSlim();
@@ -72,7 +72,7 @@ namespace Applications.Tomography.GeneralTem.UserInterfaceWpf.Tests
                 Assert.True(ended.Wait(Timeout));
                 var holeContext = contexts.GetContext(configuration.Get("Hole").Optics, configuration.Get("Hole").Acquisition);
                 Assert.True(store.TryGetCorrection(holeContext, CoordinateSystem.ImagingCoordinateSystem, out var holeCorrection));
-                Assert.Equal("Not Calibrated", status0.Status);
+                Assert.Equal("Not Calibrated", data.Status);
                 ended.Reset();
                 viewModel.CalibrateCommand.Execute("Data");
                 Assert.True(ended.Wait(Timeout));
@@ -81,8 +81,8 @@ namespace Applications.Tomography.GeneralTem.UserInterfaceWpf.Tests
                 Assert.Equal(holeCorrection, holeCorrectionAfter);
 
                 Assert.Empty(errors);
-                Assert.True(status0.IsCalibrated);
-                Assert.Equal("ImagingCoordinateSystem, DisplayCoordinateSystem", status0.Status);
+                Assert.True(data.IsCalibrated);
+                Assert.Equal("ImagingCoordinateSystem, DisplayCoordinateSystem", data.Status);
                 Assert.Same(model.LeftImage, viewModel.DisplayedDataCollection.First());
                 Assert.NotNull(model.RightImage.MicroscopeImage);
                 Assert.Contains(CrossCorrelationHelper.PeakKey, model.CrossCorrelationImage.ImageGraphicData.Keys);
@@ -101,7 +101,7 @@ namespace Applications.Tomography.GeneralTem.UserInterfaceWpf.Tests
                 Assert.NotNull(autofocus.RightImage.MicroscopeImage);
 
                 viewModel.ResetCommand.Execute("Data");
-                Assert.False(status0.IsCalibrated);
+                Assert.False(data.IsCalibrated);
                 Assert.True(hole.IsCalibrated);
             }
 
