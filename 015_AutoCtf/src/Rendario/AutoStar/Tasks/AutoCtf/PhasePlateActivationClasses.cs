@@ -98,8 +98,8 @@ namespace Rendario.AutoStar.Tasks.AutoCtf
 		public override string ToString()
 		{
 			// Throws NullReferenceException if the event args were built with a null result.
-			string @string = this.m_gcPhasePlateActivationTaskResult.ToString();
-			return "{ Result = " + @string + " }";
+			string resultText = this.m_gcPhasePlateActivationTaskResult.ToString();
+			return "{ Result = " + resultText + " }";
 		}
 
 		private readonly PhasePlateActivationTaskResult m_gcPhasePlateActivationTaskResult;
