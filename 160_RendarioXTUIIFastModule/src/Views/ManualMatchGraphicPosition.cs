@@ -19,7 +19,7 @@ namespace Rendario.XTUI.IFastModule.Views
         private const double MarkerSize = 60;
         private const double BigCrossThickness = 3;
         private const double BigCrossCenterGapRadius = 12;
-        private const double SmallCrossThickNess = 1.0;
+        private const double SmallCrossThickness = 1.0;
         private const double SmallCrossCenterGapRadius = 4.0;
         private const double CenterPointRadius = 0.5;
 
@@ -85,7 +85,7 @@ namespace Rendario.XTUI.IFastModule.Views
             // 3. The inner parts use a fixed 1 px dim grey pen.
             var bigCrossPen = Pen.Clone();
             bigCrossPen.Thickness = BigCrossThickness;
-            var smallCrossPen = new Pen(new SolidColorBrush(Colors.DimGray), SmallCrossThickNess);
+            var smallCrossPen = new Pen(new SolidColorBrush(Colors.DimGray), SmallCrossThickness);
 
             var centerPointA = new Point(center.X - CenterPointRadius, center.Y);
             var centerPointB = new Point(center.X + CenterPointRadius, center.Y);
