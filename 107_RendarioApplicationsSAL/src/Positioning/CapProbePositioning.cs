@@ -102,6 +102,7 @@ namespace Rendario.Applications.SAL.Positioning
             this.CapProbeOffsetX = new CapProbeCapProbeOffsetX(sessionInfo, CapProbeCapProbeOffsetXObjectModelName);
             this.CapProbeOffsetY = new CapProbeCapProbeOffsetY(sessionInfo, CapProbeCapProbeOffsetYObjectModelName);
             this.CapProbeTypeID = new CapProbeTypeID(sessionInfo, CapProbeTypeIDObjectModelName);
+            this.CloseWDModeIsActive = new CloseWDModeIsActive(sessionInfo, CapProbeCloseWDModeIsActiveObjectModeName);
         }
     }
 }
