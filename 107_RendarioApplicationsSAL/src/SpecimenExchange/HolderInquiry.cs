@@ -71,14 +71,14 @@ namespace Rendario.Applications.SAL.SpecimenExchange
                     DefaultSample = "300mm wafer"}},
                 { 2, new HolderDetails{
                     InquiryID = 2,
-                    CanFlipSamples = false,
+                    CanFlipSamples = true,
                     CanHoldWafer = false,
                     HolderNameInquiryID = "MLPM Only",
                     WaferCapacity = new Length(0.3),
                     DefaultSample = "300mm wafer"}},
                 { 4, new HolderDetails{
                     InquiryID = 4,
-                    CanFlipSamples = true,
+                    CanFlipSamples = false,
                     CanHoldWafer = false,
                     HolderNameInquiryID = "MLPM Only - No Flip",
                     WaferCapacity = new Length(0.3),

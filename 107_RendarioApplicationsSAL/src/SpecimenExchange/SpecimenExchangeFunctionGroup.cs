@@ -135,7 +135,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
                     // MLPM: MLPM Only Holder, Single Processing Station Only
                     MultiSampleHolder mlpmOnlyHolder = new MultiSampleHolder(2,
-                                                                             false,
+                                                                             true,
                                                                              false,
                                                                              "MLPM Only",
                                                                              new Length(holderRadius),
@@ -144,7 +144,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
                     //  MLPM - no flip Holder, Single Processing Only, No Flip
                     MultiSampleHolder mlpmOnlyNoFlipHolder = new MultiSampleHolder(4,
-                                                                                   true,
+                                                                                   false,
                                                                                    false,
                                                                                    "MLPM Only - No Flip",
                                                                                    new Length(holderRadius),
