@@ -25,6 +25,20 @@ namespace Nano.Math.Tests
         }
 
         [Fact]
+        public void GaussianFitOfTwoPeaksReturnsNoWorseThanItsStartingEstimate()
+        {
+            var x = Enumerable.Range(0, 41).Select(i => (double)i).ToArray();
+            var y = x.Select(v => new GaussianParameters(500, 15, 2.0, 0).Value(v) + new GaussianParameters(300, 25, 2.0, 0).Value(v)).ToArray();
+            var mu = x.Zip(y, (a, b) => a * b).Sum() / y.Sum();
+            var start = new GaussianParameters(y.Sum(), mu, System.Math.Sqrt(x.Zip(y, (a, b) => b * (a - mu) * (a - mu)).Sum() / y.Sum()), 0);
+            Func<GaussianParameters, double> residual = p => x.Select((v, i) => System.Math.Abs(y[i] - p.Value(v))).Sum();
+
+            Assert.True(GaussianFit.FitGaussianToPeak(y, x, out var fit));
+
+            Assert.True(residual(fit) <= residual(start) + 1e-6);
+        }
+
+        [Fact]
         public void BseCalibrationMapsMeasuredLevelsOntoTheStandardsAndClampsOvershoot()
         {
             var curve = BseCalibrationCurveFactory.ComputeCalibrationCurve(new IBseCalibrationEntry[]

@@ -309,6 +309,11 @@ namespace Nano.Math.Gaussian
                 return double.NaN;
             }
 
+            if ( copyCurrentParameters )
+            {
+                bestParameters.CopyFrom( currentParameters );
+            }
+
             currentParameters.PeakParameters.A += deltaEstimates[0];
             currentParameters.PeakParameters.Mu += deltaEstimates[1];
             currentParameters.PeakParameters.Sigma += deltaEstimates[2];
@@ -323,11 +328,6 @@ namespace Nano.Math.Gaussian
             if ( currentParameters.PeakParameters.Sigma < 0 )
             {
                 return double.NaN;
-            }
-
-            if ( copyCurrentParameters )
-            {
-                bestParameters.CopyFrom( currentParameters );
             }
 
             return deltaEstimates.SumMagnitudes();
