@@ -103,12 +103,12 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         {
             get
             {
-                // Batch and container IDs both come from the active sample's ContainerId. Each
-                // property throws when the active sample is not a wafer or the list is empty.
+                // Each ID comes from the active sample. Each property throws when the active
+                // sample is not a wafer or the list is empty.
                 var waferSample = samples.ActiveSample as IWaferSample;
                 if (waferSample != null)
                 {
-                    return waferSample.ContainerId;
+                    return waferSample.BatchId;
                 }
 
                 throw new InvalidOperationException("BatchId not available");
