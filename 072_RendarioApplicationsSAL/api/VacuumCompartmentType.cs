@@ -4,6 +4,7 @@ namespace Rendario.Applications.SAL
 {
     public enum VacuumCompartmentType
     {
-        Champer
+        Champer,
+        LoadLock
     }
 }

@@ -284,7 +284,7 @@ namespace Rendario.Applications.SAL.Vacuum
         protected LidLiftRelease lidLiftRelease;
 
         public LoadlockCompartment()
-            : base(VacuumCompartmentType.Champer, "Loadlock")
+            : base(VacuumCompartmentType.LoadLock, "Loadlock")
         {
             // Door and valve controls are available only for these two loader types.
             bool available = (loaderType == SpecimenExchangeMechanism.VacuumCompatibleEnvironmentalMicroscopy) ||
