@@ -262,7 +262,7 @@ namespace Raldano.Rpc
 
         /// <summary>
         /// Runs after every decrement. At a total of zero, a form without a permanent object is
-        /// removed along with its local-ID entry, and the global entry goes once no forms remain. A
+        /// removed, and the local-ID and global entries go once no forms remain. A
         /// form that has a permanent object only loses its transient object and keeps its global
         /// reference.
         /// </summary>
@@ -273,10 +273,10 @@ namespace Raldano.Rpc
                 if (objectFormData.PermanentLocalObject == null)
                 {
                     objectData.RemoveForm(objectFormData.ObjectType);
-                    objectDataByLocalId.Remove(objectFormData.TransientLocalObjectId);
 
                     if (objectData.Forms.Count == 0)
                     {
+                        objectDataByLocalId.Remove(objectFormData.TransientLocalObjectId);
                         objectDataByGlobalId.Remove(objectData.FullObjectId);
                     }
                 }

@@ -204,6 +204,24 @@ namespace Raldano.Rpc.Tests
             Assert.True(response.IsFailure);
         }
 
+        [Fact]
+        public void AnObjectKeepsItsIdWhileOneOfItsTwoTransientFormsRemains()
+        {
+            var calculatorReference = channel.CreateObject(new ObjectCreationRequest { ObjectType = CalculatorType }).CreatedObject;
+            Func<string, ObjectReference> shareCounterAs = type =>
+            {
+                var request = new CallRequest { ExecutingObject = ObjectReferenceFactory.CreateGlobalReference(calculatorReference), MethodName = "ShareCounter" };
+                request.AddParameter(new CallParameter("type", new GenericValue(new Type(TypeKind.String), type)));
+                return (ObjectReference)channel.PerformCall(request).ReturnValue.Value;
+            };
+            var asCounter = shareCounterAs(CounterType);
+            var asOther = shareCounterAs("Test.IOther");
+
+            channel.DestroyObject(new ObjectDestructionRequest { TargetObject = asCounter, UseCount = 1 });
+
+            Assert.Equal(asOther.ObjectId, shareCounterAs(CounterType).ObjectId);
+        }
+
         private static GenericValue Int(int value) => new GenericValue(new Type(TypeKind.Int32), value);
 
         private static int FreePort()
@@ -230,6 +248,8 @@ namespace Raldano.Rpc.Tests
         /// <summary>The served side of the calculator and of the counters it hands out.</summary>
         private class CalculatorService : ISpecificService
         {
+            private readonly Counter sharedCounter = new Counter();
+
             public void Bind(IService service)
             {
                 service.TryAddSpecificMethod(CalculatorType, new MethodSignature("Add", 2), request =>
@@ -243,6 +263,9 @@ namespace Raldano.Rpc.Tests
                     return Result(new GenericValue(new Type(TypeKind.Reference, CounterType),
                         ObjectReferenceFactory.CreateLocalReference(CounterType, counter, counter, ObjectLifetime.Transient)));
                 });
+                service.TryAddSpecificMethod(CalculatorType, new MethodSignature("ShareCounter", 1), request =>
+                    Result(new GenericValue(new Type(TypeKind.Reference, (string)request.Parameters[0].Value.Value),
+                        ObjectReferenceFactory.CreateLocalReference((string)request.Parameters[0].Value.Value, sharedCounter, sharedCounter, ObjectLifetime.Transient))));
                 service.TryAddSpecificMethod(CounterType, new MethodSignature("Next", 0), request =>
                     Result(Int(++((Counter)request.ExecutingObject.ObjectAccessor).Value)));
                 service.TryAddSpecificEvent(CalculatorType, "ResultChanged", EventMode.Asynchronous, (request, invoke) =>
