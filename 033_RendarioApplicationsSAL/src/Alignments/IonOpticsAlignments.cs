@@ -201,9 +201,9 @@ namespace Rendario.Applications.SAL.Alignments
 
         public IIonBeamStigmatorCorrectionFibi StigmatorCorrectionFibi => ionBeamStigmatorCorrectionFibi;
 
-        public IIonBeamStigmatorYCorrection IonBeamStigmatorXCorrection => ionBeamStigmatorYCorrection;
+        public IIonBeamStigmatorXCorrection IonBeamStigmatorXCorrection => ionBeamStigmatorXCorrection;
 
-        public IIonBeamStigmatorXCorrection IonBeamStigmatorYCorrection => ionBeamStigmatorXCorrection;
+        public IIonBeamStigmatorYCorrection IonBeamStigmatorYCorrection => ionBeamStigmatorYCorrection;
 
         /// <summary>
         /// Returns the instance built in the constructor, which is shared by all callers.

@@ -203,12 +203,8 @@ namespace Rendario.Applications.SAL.Alignments
 		public IIonBeamBeamShiftXCorrection IonBeamBeamShiftXCorrection { get { return ionBeamBeamShiftXCorrection; } }
 		public IIonBeamBeamShiftYCorrection IonBeamBeamShiftYCorrection { get { return ionBeamBeamShiftYCorrection; } }
 		public IIonBeamStigmatorCorrectionFibi StigmatorCorrectionFibi { get { return ionBeamStigmatorCorrectionFibi; } }
-		/// <summary>
-		/// The X-named property returns the Y correction field and its type, and the Y-named
-		/// property the reverse.
-		/// </summary>
-		public IIonBeamStigmatorYCorrection IonBeamStigmatorXCorrection { get { return ionBeamStigmatorYCorrection; } }
-		public IIonBeamStigmatorXCorrection IonBeamStigmatorYCorrection { get { return ionBeamStigmatorXCorrection; } }
+		public IIonBeamStigmatorXCorrection IonBeamStigmatorXCorrection { get { return ionBeamStigmatorXCorrection; } }
+		public IIonBeamStigmatorYCorrection IonBeamStigmatorYCorrection { get { return ionBeamStigmatorYCorrection; } }
 		public IMagCorrIonAlignment MagCorrAlignment { get { return magCorrIonAlignment; } }
 
 		/// <summary>

@@ -244,11 +244,11 @@ namespace Rendario.Applications.SAL.Alignments
         public IIonBeamBeamShiftYCorrection IonBeamBeamShiftYCorrection
         { get { return ionBeamBeamShiftYCorrection; } }
 
-        public IIonBeamStigmatorYCorrection IonBeamStigmatorXCorrection
-        { get { return ionBeamStigmatorYCorrection; } }
-
-        public IIonBeamStigmatorXCorrection IonBeamStigmatorYCorrection
+        public IIonBeamStigmatorXCorrection IonBeamStigmatorXCorrection
         { get { return ionBeamStigmatorXCorrection; } }
+
+        public IIonBeamStigmatorYCorrection IonBeamStigmatorYCorrection
+        { get { return ionBeamStigmatorYCorrection; } }
 
         /// <summary>
         /// Built from the session alone. The control item names it binds to are fixed inside
