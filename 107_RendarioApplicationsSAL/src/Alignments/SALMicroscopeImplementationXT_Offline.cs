@@ -404,7 +404,7 @@ namespace Rendario.Applications.SAL.Alignments
         /// so check it against the stored parameter before renaming either one.
         /// </summary>
         public IonBeamQuadSteeringY(ISessionInformation sessionInfo, string objectName)
-            : base(sessionInfo, objectName, "Microscope/IonOptics/QuadSteeringX")
+            : base(sessionInfo, objectName, "Microscope/IonOptics/QuadSteeringY")
         { }
 
         #endregion
@@ -423,7 +423,7 @@ namespace Rendario.Applications.SAL.Alignments
         /// edited separately.
         /// </summary>
         public IonBeamQuadSteeringX(ISessionInformation sessionInfo, string objectName)
-            : base(sessionInfo, objectName, "Microscope/IonOptics/QuadSteeringY")
+            : base(sessionInfo, objectName, "Microscope/IonOptics/QuadSteeringX")
         { }
 
         #endregion
