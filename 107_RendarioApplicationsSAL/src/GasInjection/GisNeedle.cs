@@ -30,7 +30,7 @@ namespace Rendario.Applications.SAL.GasInjection
             {
                 localState = value;
 
-                // Handlers run synchronously on the calling thread, inside the finally block of
+                // Handlers run synchronously on the calling thread, at the end of a successful
                 // Insert or Retract.
                 StateChanged?.Invoke(this, new EventArgs<NeedleState>(localState));
             }
@@ -65,10 +65,7 @@ namespace Rendario.Applications.SAL.GasInjection
                 SalLogger.LogException(gisException);
                 throw gisException;
             }
-            finally
-            {
-                LocalState = NeedleState.Inserted;
-            }
+            LocalState = NeedleState.Inserted;
         }
 
         /// <summary>
@@ -86,10 +83,7 @@ namespace Rendario.Applications.SAL.GasInjection
                 SalLogger.LogException(gisException);
                 throw gisException;
             }
-            finally
-            {
-                LocalState = NeedleState.Retracted;
-            }
+            LocalState = NeedleState.Retracted;
         }
 
         #endregion
