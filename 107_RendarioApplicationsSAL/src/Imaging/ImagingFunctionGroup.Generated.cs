@@ -102,6 +102,7 @@ namespace Rendario.Applications.SAL.Imaging
         /// <returns>Image.</returns>
         public AdornedImage GrabImage(BeamType imagingSourceType, ImageGrabSettings grabSettings, Detector detector)
         {
+            this.DetectorManager.SetDetector(imagingSourceType, detector);
             return this.ImageDataSourceManager.GetDefaultImageDataSource(imagingSourceType).GrabImage(grabSettings);
         }
 
