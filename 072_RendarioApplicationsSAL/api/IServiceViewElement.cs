@@ -9,7 +9,7 @@ using InstrumentGaugeState = Rendario.XT.Instrument.gen.VacuumGaugeState;
 
 namespace Rendario.Applications.SAL
 {
-    /// <summary>Implemented by ServiceViewElement, VacuumPressureGauge.</summary>
+    /// <summary>Implemented by ServiceViewElement, Igp, RotaryPump, Tmp, VacuumOnOffDevice, VacuumPressureGauge, VacuumValve.</summary>
     public interface IServiceViewElement
     {
         string Name { get; }

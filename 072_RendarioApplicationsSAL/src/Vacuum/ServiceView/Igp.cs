@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
     /// <summary>
     /// Wraps an ion getter pump and reports whether it runs and its pressure.
     /// </summary>
-    internal class Igp : ObjectModelObject, IVacuumIgp
+    internal class Igp : ObjectModelObject, IVacuumIgp, IServiceViewElement
     {
         private readonly XT.Instrument.gen.VacuumIgp _igp;
         private readonly ActualValueReport<bool, XT.Instrument.gen.VacuumIgpState> _isOnStateReport;

@@ -7,7 +7,7 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
     /// <summary>
     /// Wraps a rotary pump and reports only whether it is on.
     /// </summary>
-    internal class RotaryPump : ObjectModelObject, IVacuumRotaryPump
+    internal class RotaryPump : ObjectModelObject, IVacuumRotaryPump, IServiceViewElement
     {
         private readonly XT.Instrument.gen.VacuumRotaryPump _rotaryPump;
         private readonly ActualValueReport<bool, XT.Instrument.gen.VacuumRotaryPumpState> _isOnStateReport;

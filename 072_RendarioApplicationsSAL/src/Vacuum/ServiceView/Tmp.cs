@@ -9,7 +9,7 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
     /// Wraps a turbo pump and exposes its on flag, mapped state, speed, standby, fan and
     /// speed-ready values, each refreshed by its own device event.
     /// </summary>
-    internal class Tmp : ObjectModelObject, IVacuumTmp
+    internal class Tmp : ObjectModelObject, IVacuumTmp, IServiceViewElement
     {
         private readonly XT.Instrument.gen.VacuumTurboPump _tmp;
         private readonly ActualValueReport<bool, XT.Instrument.gen.VacuumTurboPumpState> _isOnStateReport;

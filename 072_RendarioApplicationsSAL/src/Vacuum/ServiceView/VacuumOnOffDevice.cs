@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
     /// <summary>
     /// Wraps an on/off device from the scheme and reports its state as the session-interface enum.
     /// </summary>
-    internal class VacuumOnOffDevice : ObjectModelObject, IVacuumOnOffDevice
+    internal class VacuumOnOffDevice : ObjectModelObject, IVacuumOnOffDevice, IServiceViewElement
     {
         // The state from the OM must be converted to the state of the Session object model interface.
         private static readonly Dictionary<XT.Instrument.gen.VacuumOnOffDeviceState, Vacuum.VacuumOnOffDeviceState>

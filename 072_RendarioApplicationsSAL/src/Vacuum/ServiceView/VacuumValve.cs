@@ -8,7 +8,7 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
     /// <summary>
     /// Wraps a vacuum valve and reports its state as the session-interface enum.
     /// </summary>
-    internal class VacuumValve : ObjectModelObject, IVacuumValve
+    internal class VacuumValve : ObjectModelObject, IVacuumValve, IServiceViewElement
     {
         // State of the OM event must be converted to the state of the Session object model interface.
         private static readonly Dictionary<XT.Instrument.gen.VacuumValveState, Vacuum.VacuumValveState>
