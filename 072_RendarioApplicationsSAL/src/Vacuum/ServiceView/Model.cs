@@ -25,7 +25,7 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
         /// <summary>
         /// Each entry pairs a type test with the class to create. Every entry whose test passes
         /// adds its own element, so order here sets the order of elements added for one scheme
-        /// object. Tmp appears twice, so each turbo pump yields two Tmp elements.
+        /// object.
         /// </summary>
         private readonly ServiceViewElementType[] _checkList =
         {
@@ -33,7 +33,6 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
             new ServiceViewElementType(RotaryPump.CheckType, typeof(RotaryPump)),
             new ServiceViewElementType(VacuumValve.CheckType, typeof(VacuumValve)),
             new ServiceViewElementType(VacuumPressureGauge.CheckType, typeof(VacuumPressureGauge)),
-            new ServiceViewElementType(Tmp.CheckType, typeof(Tmp)),
             new ServiceViewElementType(Tmp.CheckType, typeof(Tmp)),
             new ServiceViewElementType(VacuumOnOffDevice.CheckType, typeof(VacuumOnOffDevice))
         };
