@@ -35,15 +35,13 @@ namespace Rendario.Applications.SAL.Vacuum.ServiceView
 
         private List<IServiceViewElement> elements = new List<IServiceViewElement>();
         /// <summary>
-        /// Order is the test order. Tmp appears twice, so a Tmp node matches both entries and is
-        /// added twice; a node matching several types gets one element per match.
+        /// Order is the test order; a node matching several types gets one element per match.
         /// </summary>
         private ServiceViewElementType[] checkList =  new ServiceViewElementType[] {
             new ServiceViewElementType(Igp.CheckType, typeof(Igp)),
             new ServiceViewElementType(RotaryPump.CheckType, typeof(RotaryPump)),
             new ServiceViewElementType(VacuumValve.CheckType, typeof(VacuumValve)),
             new ServiceViewElementType(VacuumPressureGauge.CheckType, typeof(VacuumPressureGauge)),
-            new ServiceViewElementType(Tmp.CheckType, typeof(Tmp)),
             new ServiceViewElementType(Tmp.CheckType, typeof(Tmp)),
             new ServiceViewElementType(VacuumOnOffDevice.CheckType, typeof(VacuumOnOffDevice))
         };
