@@ -1,13 +1,11 @@
-extern alias microscope;
-
 // Jobs of the vacuum service view's model (Vacuum.ServiceView.Model), which lists an element for each object of the
-// vacuum scheme in the object model, as the microscope implementation hands out the vacuum function group.
+// vacuum scheme in the object model, in the vacuum function group.
 using System;
 using System.Collections.Generic;
+using Rendario.Applications.SAL.Infrastructure;
 using Rendario.XT.Instrument.gen;
 using Rendario.XT.ObjectModel;
 using Xunit;
-using MicroscopeImpl = microscope::Rendario.Applications.SAL.Microscope.MicroscopeImpl;
 using VacuumFunctionGroup = Rendario.Applications.SAL.Vacuum.VacuumFunctionGroup;
 
 namespace Rendario.Applications.SAL.Tests
@@ -21,7 +19,10 @@ namespace Rendario.Applications.SAL.Tests
         {
             objectModel.Add("Instrument.Vacuum.ServiceView.Scheme.TMP1", new TurboPumpObject("TMP1"));
 
-            var model = SalLogger.GetTarget(((VacuumFunctionGroup)SalLogger.GetTarget(new MicroscopeImpl().Vacuum)).ServiceView);
+            // The microscope implementation keeps one vacuum function group per process, so the group is made here as its
+            // function group manager makes it, after the pump is in the scheme.
+            var vacuum = SalLogger.Create<VacuumFunctionGroup, Vacuum.IVacuum>(SALConfiguration.CreateDefault(), new SessionInformation("localhost", string.Empty, string.Empty));
+            var model = SalLogger.GetTarget(((VacuumFunctionGroup)SalLogger.GetTarget(vacuum)).ServiceView);
             var element = Assert.Single((IList<IServiceViewElement>)model.GetType().GetProperty("Scheme").GetValue(model));
 
             Assert.Equal("TMP1", element.Name);
