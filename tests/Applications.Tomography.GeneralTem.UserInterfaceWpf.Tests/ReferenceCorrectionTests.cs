@@ -100,6 +100,15 @@ namespace Applications.Tomography.GeneralTem.UserInterfaceWpf.Tests
                 Assert.Same(autofocus.MiddleImage, viewModel.DisplayedDataCollection.ElementAt(1));
                 Assert.NotNull(autofocus.RightImage.MicroscopeImage);
 
+                // A stopped autofocus is let go of: Stop turns to the calibration again, which is not running.
+                viewModel.AutoFocusCommand.Execute(null);
+                var stopped = new ManualResetEventSlim();
+                autofocus.StateChanged += (s, e) => stopped.Set();
+                viewModel.StopCommand.Execute(null);
+                Assert.True(stopped.Wait(Timeout));
+                Assert.Equal(AutoFunctionTaskState.Stopped, autofocus.State);
+                Assert.False(viewModel.StopCommand.CanExecute(null));
+
                 viewModel.ResetCommand.Execute("Data");
                 Assert.False(data.IsCalibrated);
                 Assert.True(hole.IsCalibrated);

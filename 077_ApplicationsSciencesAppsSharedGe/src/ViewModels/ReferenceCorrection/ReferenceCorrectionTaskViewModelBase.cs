@@ -408,8 +408,8 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
 
         private void RunAutoFunction()
         {
-            // The handler is detached only on Completed. Any other final state leaves it attached
-            // and the task still set.
+            // The handler is detached, and the task cleared, once the run ends Completed, Stopped or
+            // Failed.
             _currentAutoFunctionTask.StateChanged += AutoFunctionTaskDoneHandler;
             _currentAutoFunctionTask.Start();
         }
@@ -426,7 +426,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
 
         private void AutoFunctionTaskDoneHandler(object sender, AutoFunctionTaskStateChangedEventArgs e)
         {
-            if (e.NewState == AutoFunctionTaskState.Completed)
+            if (e.NewState is AutoFunctionTaskState.Completed or AutoFunctionTaskState.Stopped or AutoFunctionTaskState.Failed)
             {
                 _currentAutoFunctionTask.StateChanged -= AutoFunctionTaskDoneHandler;
                 _currentAutoFunctionTask = null;
