@@ -104,9 +104,10 @@ public class SpinBox : System.Windows.Controls.Control
     static SpinBox()
     {
         DefaultStyleKeyProperty.OverrideMetadata(typeof(SpinBox), new FrameworkPropertyMetadata(typeof(SpinBox)));
-        // The default value is 0.0 and the value is journaled. OnValueChanged keeps the step
-        // buttons' enabled state in step with every change of Value.
-        ValueProperty.OverrideMetadata(typeof(SpinBox), new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.Journal, OnValueChanged, null, true));
+        // The default value is 0.0 and the value is journaled. CoerceValue keeps Value within
+        // Minimum..Maximum, and OnValueChanged keeps the step buttons' enabled state in step with
+        // every change of Value.
+        ValueProperty.OverrideMetadata(typeof(SpinBox), new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.Journal, OnValueChanged, CoerceValue, true));
     }
 
     public SpinBox()
@@ -159,9 +160,13 @@ public class SpinBox : System.Windows.Controls.Control
         }
     }
 
+    /// <summary>
+    /// Returns the value within bounds, Minimum winning over Maximum as in OnMinimumMaximumChanged.
+    /// It sets no Value: a set made inside this coercion is replaced by the value being coerced.
+    /// </summary>
     private static object CoerceValue(DependencyObject d, object baseValue)
     {
-        return CoerceValueMinMax(d, baseValue);
+        return d is SpinBox spinBox ? Math.Max(Math.Min((double)baseValue, spinBox.Maximum), spinBox.Minimum) : baseValue;
     }
 
     private static object CoerceMinValue(DependencyObject d, object baseValue)
