@@ -426,7 +426,7 @@ namespace Applications.SciencesAppsShared.GeneralTem.UserInterfaceWpf.ViewModels
 
         private void AutoFunctionTaskDoneHandler(object sender, AutoFunctionTaskStateChangedEventArgs e)
         {
-            if (e.NewState is AutoFunctionTaskState.Completed or AutoFunctionTaskState.Stopped or AutoFunctionTaskState.Failed)
+            if (e.NewState == AutoFunctionTaskState.Completed || e.NewState == AutoFunctionTaskState.Stopped || e.NewState == AutoFunctionTaskState.Failed)
             {
                 _currentAutoFunctionTask.StateChanged -= AutoFunctionTaskDoneHandler;
                 _currentAutoFunctionTask = null;
