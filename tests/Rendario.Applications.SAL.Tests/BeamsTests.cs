@@ -58,6 +58,18 @@ namespace Rendario.Applications.SAL.Tests
         }
 
         [Fact]
+        public void IonBeamDiameterIsLookedUpForTheCallersSpot()
+        {
+            objectModel.Add("Instrument.Beams.IonBeam", new SpotDiameterIonBeam());
+            var ionBeamType = typeof(IElectronOpticsAlignment).Assembly.GetType("Rendario.Applications.SAL.Beams.OMObjectIonBeam");
+            var ionBeam = Activator.CreateInstance(ionBeamType, session, "Instrument.Beams.IonBeam");
+
+            var diameter = (Length)ionBeamType.GetMethod("GetExpectedBeamDiameter").Invoke(ionBeam, new object[] { 30000.0, 3.0, 1e-5 });
+
+            Assert.Equal(3e-9, (double)diameter, 15);
+        }
+
+        [Fact]
         public void ElectronOpticsAlignmentAppliesAndReportsItsValues()
         {
             var omScanRotation = objectModel.Add("Instrument.Alignments.Optics.ScanRotation", new ControlItemFloatObject(0, -Math.PI, Math.PI));
@@ -133,6 +145,26 @@ namespace Rendario.Applications.SAL.Tests
             {
                 omPort.ValveItem.IsControllable = true;
             }
+        }
+
+        /// <summary>An ion beam whose expected diameter is the spot it is asked for, in nanometres.</summary>
+        private class SpotDiameterIonBeam : Rendario.XT.Instrument.gen.IIonBeam
+        {
+            public ControlItemFloat HV => null;
+
+            public double get_ExpectedBeamDiameter(double HV, double Spot, double ApertureDiameter) => Spot * 1e-9;
+
+            public double get_BeamDefinitionApertureDiameter(int BeamCurrentIndex) => throw new NotSupportedException();
+
+            public double get_ExpectedBeamCurrentForBCIndex(double HV, int BeamCurrentIndex) => throw new NotSupportedException();
+
+            public double get_ExpectedBeamDiameterForBCIndex(double HV, int BeamCurrentIndex) => throw new NotSupportedException();
+
+            public double get_MeasuredBeamCurrent(double HV, int ApertureIndex) => throw new NotSupportedException();
+
+            public double get_MeasuredBeamCurrentForBCIndex(double HV, int BeamCurrentIndex, int ApertureIndex) => throw new NotSupportedException();
+
+            public double get_ExpectedBeamCurrent(double HV, double Spot, double ApertureDiameter) => throw new NotSupportedException();
         }
     }
 }

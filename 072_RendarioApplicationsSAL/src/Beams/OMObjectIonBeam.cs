@@ -55,8 +55,7 @@ namespace Rendario.Applications.SAL.Beams
         }
 
         /// <summary>
-        /// The spot parameter is not passed to the object model; the diameter is always computed
-        /// for the 1 um calibration spot.
+        /// The diameter is computed for the caller's spot.
         /// </summary>
         public Length GetExpectedBeamDiameter(double voltage, double spot, double apertureDiameter)
         {
@@ -69,7 +68,7 @@ namespace Rendario.Applications.SAL.Beams
                 voltage = beam.HV.TargetValue;
             }
 
-            var beamDiameter = beam.get_ExpectedBeamDiameter(voltage, apertureCalibrationSpot, apertureDiameter);
+            var beamDiameter = beam.get_ExpectedBeamDiameter(voltage, spot, apertureDiameter);
             var msg = string.Format("apertureDiameter={0} and expectedCurrent={1} for Voltage={2}",
                 apertureDiameter,
                 beamDiameter,

@@ -10,8 +10,7 @@ namespace Rendario.Applications.SAL.Beams
 	internal class OMObjectIonBeam : ObjectModelObject
 	{
 		/// <summary>
-		/// The spot is always this constant; the spot argument of GetExpectedBeamDiameter is not
-		/// passed on.
+		/// The spot of the expected beam current is always this constant.
 		/// </summary>
 		private const double apertureCalibrationSpot = 1.0;
 
@@ -51,7 +50,7 @@ namespace Rendario.Applications.SAL.Beams
 				voltage = ionBeam.HV.TargetValue;
 			}
 
-			var diameter = ionBeam.ExpectedBeamDiameter[voltage, apertureCalibrationSpot, apertureDiameter];
+			var diameter = ionBeam.ExpectedBeamDiameter[voltage, spot, apertureDiameter];
 
 			var parameters = $"apertureDiameter={apertureDiameter} and expectedCurrent={diameter} for Voltage={voltage}";
 			LogObjectModelMethodCall("get_ExpectedBeamDiameter", parameters);
