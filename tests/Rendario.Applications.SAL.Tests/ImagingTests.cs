@@ -1,12 +1,19 @@
 // Jobs of the microscope access layer's imaging: images acquired through the imaging function group of the
 // microscope, over the scanning source of the plain instrument of the in-memory instrument server, and an image
 // written as TIFF through the layer's writer and read back.
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
 using BitMiracle.LibTiff.Classic;
 using Rendario.Applications.SAL.Imaging;
+using Rendario.Applications.SAL.Infrastructure;
 using Rendario.Common.Metadata;
 using Rendario.Common.Quantities;
 using Rendario.Imaging.IO;
+using Rendario.XT.Common.gen;
+using Rendario.XT.ObjectModel;
 using Xunit;
 
 namespace Rendario.Applications.SAL.Tests
@@ -44,6 +51,33 @@ namespace Rendario.Applications.SAL.Tests
         }
 
         [Fact]
+        public void AbortOfTheParallelCompleteFrameActionAbortsTheFramesThatExecuteStarted()
+        {
+            var localhost = ObjectModelServer.Connect("localhost");
+            var release = new ManualResetEventSlim();
+            var frame = localhost.Add("Instrument.DataSources.DataSource1.CompleteFrame", new CompleteFrameObject(release));
+            localhost.Add("Instrument.DataSources.MultipleCompleteFrame", new CompleteFrameObject(release));
+            var source = Microscope.GetMicroscopeInterface().Imaging.ImageDataSourceManager.GetDefaultImageDataSource(BeamType.ELECTRON);
+            var actionType = typeof(IImageDataSource).Assembly.GetType("Rendario.Applications.SAL.Imaging.OMObjectParallelCompleteFrameAction");
+            var action = Activator.CreateInstance(actionType, new SessionInformation("localhost", string.Empty, string.Empty), "Instrument.DataSources.MultipleCompleteFrame");
+            var execute = Task.Run(() => actionType.GetMethod("Execute").Invoke(action, new object[] { new List<IImageDataSource> { source }, 1 }));
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => frame.State == enActionState.as_Executing, 5000));
+
+                actionType.GetMethod("Abort").Invoke(action, null);
+
+                // The aborted frame ends Execute, which reports the abort.
+                var error = Assert.Throws<AggregateException>(() => execute.Wait(5000));
+                Assert.IsType<BadMultiDetectorCombinationException>(error.InnerException.InnerException);
+            }
+            finally
+            {
+                release.Set();
+            }
+        }
+
+        [Fact]
         public void ImageWrittenAsTiffReadsBackWithItsPixelsAndMetadata()
         {
             var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".tif");
@@ -70,6 +104,19 @@ namespace Rendario.Applications.SAL.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        /// <summary>A complete-frame action whose frame lasts until the test releases it.</summary>
+        private class CompleteFrameObject : ActionObject, Rendario.XT.Instrument.gen.ICompleteFrameAction, Rendario.XT.Instrument.gen.IMultipleCompleteFrameAction
+        {
+            public CompleteFrameObject(ManualResetEventSlim release)
+                : base("CompleteFrame", () => release.Wait())
+            {
+            }
+
+            public void StartEx(int FrameCount, enCallType CallType) => Start(enCallType.ctAsynchronous);
+
+            public void StartEx(Rendario.XT.Instrument.gen.IImageDataSource[] DataSources, int FrameCount, enCallType CallType) => Start(enCallType.ctAsynchronous);
         }
     }
 }

@@ -17,6 +17,11 @@ namespace Rendario.Applications.SAL.Imaging
         /// </summary>
         private IMultipleCompleteFrameAction Action { get { return (IMultipleCompleteFrameAction)this.OMObject; } }
 
+        /// <summary>
+        /// The per-source actions that Execute has started, which Abort aborts.
+        /// </summary>
+        private List<OMObjectCompleteFrameAction> runningActions = new List<OMObjectCompleteFrameAction>();
+
         public OMObjectParallelCompleteFrameAction(ISessionInformation sessionInfo, string objectName)
             : base(sessionInfo, objectName)
         {} 
@@ -47,6 +52,7 @@ namespace Rendario.Applications.SAL.Imaging
                 }
                 try
                 {
+                    runningActions = omCompleteFrameActions;
                     foreach (var omCompleteFrameAction in omCompleteFrameActions)
                     {
                         omCompleteFrameAction.Execute(numberOfFrames);
@@ -57,6 +63,7 @@ namespace Rendario.Applications.SAL.Imaging
                 {
                     // Runs even when Execute or the wait throws, so data sources are stopped again
                     // on every path.
+                    runningActions = new List<OMObjectCompleteFrameAction>();
                     foreach (var datasource in datasources.Cast<ImageDataSource>())
                     {
                         if (datasource.GetState() != ImageDataSourceState.Parked)
@@ -87,6 +94,11 @@ namespace Rendario.Applications.SAL.Imaging
 
         public void Abort()
         {
+            foreach (var omCompleteFrameAction in runningActions)
+            {
+                omCompleteFrameAction.Abort();
+            }
+
             this.Action.Abort();
         }
 

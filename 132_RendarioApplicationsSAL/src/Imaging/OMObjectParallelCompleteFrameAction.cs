@@ -26,6 +26,11 @@ namespace Rendario.Applications.SAL.Imaging
         }
 
         /// <summary>
+        /// The per-source complete-frame actions that Execute has started, which Abort aborts.
+        /// </summary>
+        private List<OMObjectCompleteFrameAction> runningActions = new List<OMObjectCompleteFrameAction>();
+
+        /// <summary>
         /// Default constructor.
         /// </summary>
         /// <param name="sessionInfo">The current xT session information.</param>
@@ -75,6 +80,7 @@ namespace Rendario.Applications.SAL.Imaging
 
                 try
                 {
+                    runningActions = actions;
                     // Start all actions as quick as possible, so they will be performed in parallel; or rather no more that ~10 ms between successive action starts
                     foreach (OMObjectCompleteFrameAction action in actions)
                     {
@@ -87,6 +93,7 @@ namespace Rendario.Applications.SAL.Imaging
                 }
                 finally
                 {
+                    runningActions = new List<OMObjectCompleteFrameAction>();
                     // Stop imaging of all data sources still imaging after the complete frame actions
                     foreach (ImageDataSource dataSource in datasources.Cast<ImageDataSource>())
                     {
@@ -123,8 +130,13 @@ namespace Rendario.Applications.SAL.Imaging
 
         public void Abort()
         {
-            // Aborts only this object's own action, not the per-source complete-frame actions
-            // created in Execute.
+            // Aborts the per-source complete-frame actions that Execute has started, then this
+            // object's own action.
+            foreach (OMObjectCompleteFrameAction action in runningActions)
+            {
+                action.Abort();
+            }
+
             this.Action.Abort();
         }
         #endregion

@@ -17,6 +17,11 @@ namespace Rendario.Applications.SAL.Imaging
             }
         }
 
+        /// <summary>
+        /// The per-source actions that Execute has started, which Abort aborts.
+        /// </summary>
+        private List<OMObjectCompleteFrameAction> runningActions = new List<OMObjectCompleteFrameAction>();
+
         public OMObjectParallelCompleteFrameAction(ISessionInformation sessionInfo, string objectName)
             : base(sessionInfo, objectName)
         {
@@ -52,6 +57,7 @@ namespace Rendario.Applications.SAL.Imaging
                 }
                 try
                 {
+                    runningActions = actions;
                     foreach (OMObjectCompleteFrameAction omObjectCompleteFrameAction in actions)
                     {
                         omObjectCompleteFrameAction.Execute(numberOfFrames);
@@ -61,6 +67,7 @@ namespace Rendario.Applications.SAL.Imaging
                 }
                 finally
                 {
+                    runningActions = new List<OMObjectCompleteFrameAction>();
                     foreach (ImageDataSource ds in datasources.Cast<ImageDataSource>())
                     {
                         if (ds.GetState() != ImageDataSourceState.IDS_IDLE)
@@ -93,6 +100,11 @@ namespace Rendario.Applications.SAL.Imaging
 
         public void Abort()
         {
+            foreach (OMObjectCompleteFrameAction action in runningActions)
+            {
+                action.Abort();
+            }
+
             this.Action.Abort();
         }
 
