@@ -11,8 +11,8 @@ using Rendario.Imaging;
 namespace Rendario.Applications.SAL.Imaging
 {
     /// <summary>
-    /// Stream-based acquisition that delegates to the bitmap-source acquisition of whichever data
-    /// source is currently active.
+    /// Stream-based acquisition that delegates to the bitmap-source acquisition of its own data
+    /// source.
     /// </summary>
     internal class ImageAcquisitionAdornedImageStreamSource : ImageAcquisitionBase, IAdornedImageStreamAcquisition, IImageMetaDataProvider
     {
@@ -23,13 +23,12 @@ namespace Rendario.Applications.SAL.Imaging
         { }
 
         /// <summary>
-        /// The active data source is looked up again on every call, so it may not be the data
-        /// source this object was built for.
+        /// The bitmap-source acquisition of the data source this object was built for.
         /// </summary>
         internal IAdornedBitmapSourceAcquisition CreateIAdornedBitmapSourceAcquisition()
         {
             microscope = Rendario.Applications.SAL.Microscope.GetMicroscopeInterface();
-            return microscope.Imaging.ImageDataSourceManager.GetActiveImageDataSource().AdornedBitmapSourceAcquisition;
+            return internalDataSource.AdornedBitmapSourceAcquisition;
         }
 
         public IAdornedImageStream AcquireImage(ImageGrabSettings grabSettings)
@@ -40,7 +39,7 @@ namespace Rendario.Applications.SAL.Imaging
         }
 
         /// <summary>
-        /// Returns the metadata from the active data source's grab-to-file call unchanged.
+        /// Returns the metadata from the data source's grab-to-file call unchanged.
         /// </summary>
         public IMetadataQuantified AcquireImage(ImageGrabSettingsFile grabSettingsFile)
         {

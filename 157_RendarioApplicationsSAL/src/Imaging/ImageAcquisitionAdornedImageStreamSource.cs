@@ -16,13 +16,12 @@ namespace Rendario.Applications.SAL.Imaging
         { }
 
         /// <summary>
-        /// Re-resolves the microscope's active data source on every call, so stream calls go to
-        /// whichever source is active at that moment, not necessarily this one.
+        /// The bitmap-source acquisition of the data source this object was built for.
         /// </summary>
         internal IAdornedBitmapSourceAcquisition CreateIAdornedBitmapSourceAcquisition()
         {
             this.microscope = Microscope.GetMicroscopeInterface();
-            return microscope.Imaging.ImageDataSourceManager.GetActiveImageDataSource().AdornedBitmapSourceAcquisition;
+            return internalDataSource.AdornedBitmapSourceAcquisition;
         }
 
         [MonitorInterface]
@@ -36,13 +35,13 @@ namespace Rendario.Applications.SAL.Imaging
         [MonitorInterface]
         public IMetadataQuantified AcquireImage(ImageGrabSettingsFile grabSettingsFile)
         {
-            // Forwarded to the active source's bitmap acquisition, which enforces the .raw file
+            // Forwarded to this source's bitmap acquisition, which enforces the .raw file
             // rule.
             return CreateIAdornedBitmapSourceAcquisition().AcquireImage(grabSettingsFile);
         }
 
         /// <summary>
-        /// Validation uses this instance's own base settings, not those of the active data source.
+        /// Validation uses this instance's own base settings.
         /// </summary>
         IList<IValidationError> IAdornedImageStreamAcquisition.ValidateGrabSettings(ImageGrabSettings grabSettings)
         {
@@ -50,7 +49,7 @@ namespace Rendario.Applications.SAL.Imaging
         }
 
         /// <summary>
-        /// Reads the current image from the active source and converts it to a stream.
+        /// Reads the current image from this source and converts it to a stream.
         /// </summary>
         public IAdornedImageStream GetImage(ImageGetSettings getImageSettings)
         {
