@@ -48,8 +48,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         //instance variables just for keeping offline track of in case some funcitonality may depend on this state
         private SdbLoadLockState sbdLoadlockEnumState = SdbLoadLockState.enLoadLockStateUnknown;
-        private ActualValueImpl<bool> SpecimenOnArmPresentflag = new ActualValueImpl<bool>();
-        private ActualValueImpl<bool> SpecimenOnStagePresentflag = new ActualValueImpl<bool>();
+        private CarrierPresentValue SpecimenOnArmPresentflag = new CarrierPresentValue();
+        private CarrierPresentValue SpecimenOnStagePresentflag = new CarrierPresentValue();
 
         public SpecimenExchangeFunctionGroup(ISALConfiguration configuration, ISessionInformation sessionInfo)
             : base(configuration, sessionInfo)
@@ -500,8 +500,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         public IToolSamples ToolSamples { get; private set; }
 
         /// <summary>
-        /// The cast works only if the shown ActualValueImpl also implements the interface; the
-        /// setter copies only the boolean value.
+        /// The flags implement both carrier interfaces; the setter copies only the boolean value.
         /// </summary>
         public ISpecimenCarrierOnArmPresent SpecimenCarrierOnArmPresent 
         {
@@ -511,7 +510,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             }
             set
             {
-                this.SpecimenOnArmPresentflag.ActualValue = ((IActualValue<bool>)value).ActualValue;
+                this.SpecimenOnArmPresentflag.ActualValue = value.ActualValue;
             }
         }
 
@@ -523,7 +522,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             }
             set
             {
-                this.SpecimenOnStagePresentflag.ActualValue = ((IActualValue<bool>)value).ActualValue;
+                this.SpecimenOnStagePresentflag.ActualValue = value.ActualValue;
             }
         }
 
@@ -572,6 +571,13 @@ namespace Rendario.Applications.SAL.SpecimenExchange
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// A boolean value that serves as the carrier-on-arm or carrier-on-stage sensor.
+        /// </summary>
+        private class CarrierPresentValue : ActualValueImpl<bool>, ISpecimenCarrierOnArmPresent, ISpecimenCarrierOnStagePresent
+        {
         }
 
     }
