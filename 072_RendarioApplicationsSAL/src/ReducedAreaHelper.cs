@@ -25,14 +25,14 @@ namespace Rendario.Applications.SAL
             switch (major)
             {
                 case 17:
-                    // Within 17.0–17.9: up to 17.1 and 17.2 builds up to 1 truncate, 17.3 and
-                    // later round. Other 17.2 builds fall through to truncation.
+                    // Within 17.0–17.9: up to 17.1 and 17.2 builds up to 1 truncate, later 17.2
+                    // builds and 17.3 on round.
                     if (0 <= minor && minor < 10)
                     {
                         if (minor <= 1 || (minor == 2 && build <= 1))
                         {
                             return false;
-                        }  else if (minor >= 3)
+                        }  else if (minor >= 2)
                         {
                             return true;
                         }

@@ -48,8 +48,7 @@ namespace Rendario.Applications.SAL
          switch (major)
          {
             case 17:
-               // Within 17.0 to 17.9, versions up to 17.2.1 truncate and 17.3 or later round; 17.2
-               // with a build above 1 falls through to the final false.
+               // Within 17.0 to 17.9, versions up to 17.2.1 truncate and 17.2.2 or later round.
                if (minor >= 0 && minor < 10)
                {
                   if (minor < 2 || (minor == 2 && build <= 1))
@@ -57,7 +56,7 @@ namespace Rendario.Applications.SAL
                      return false;
                   }
 
-                  if (minor >= 3)
+                  if (minor >= 2)
                   {
                      return true;
                   }

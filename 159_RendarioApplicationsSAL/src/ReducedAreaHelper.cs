@@ -34,7 +34,7 @@ namespace Rendario.Applications.SAL
                     if (minor >= 0 && minor < 10)
                     {
                         // 17.0 and 17.1 use the old rule; 17.2 uses it only up to build 1; 17.2
-                        // with build 2 or higher ends up at the final return false.
+                        // with build 2 or higher and 17.3 on use the new rule.
                         if (minor < 2)
                         {
                             return false;
@@ -45,7 +45,7 @@ namespace Rendario.Applications.SAL
                             return false;
                         }
 
-                        if (minor >= 3)
+                        if (minor >= 2)
                         {
                             return true;
                         }
