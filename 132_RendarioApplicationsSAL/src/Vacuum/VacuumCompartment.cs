@@ -42,6 +42,13 @@ namespace Rendario.Applications.SAL.Vacuum
             // The cast requires the session to be the concrete SessionInformation; any other
             // ISessionInformation implementation throws InvalidCastException here.
             this.compartmentPressure = new VacuumCompartmentPressure((SessionInformation)sessionInfo, this.ObjectName + Constants.ObjectDelimiter + "Pressure");
+
+            // The object model's state changes reach the subscribers of ActualValueChanged; a
+            // compartment that the instrument lacks has no object to listen to.
+            if (IsAvailable)
+            {
+                ((xTInt.IVacuumCompartmentEvents_Event)OMObject).OnStateChanged += VacuumCompartment_OnStateChanged;
+            }
         }
 
         /// <summary>
