@@ -13,9 +13,8 @@ namespace Applications.Tomography.Tasks.Manual
         public ManualTemFocusActivity(ITomoActivityData tomoActivityData, IManualInterruptTask manualInterruptTask, IPresetModeManager presetManager) :
             base(tomoActivityData, manualInterruptTask, presetManager, Resources.ManualFocusImageName)
         {
-            // Uses the same StemManualFocus preset as the STEM activity, so acquisition settings
-            // and defocus both come from that preset.
-            AcquisitionPreset = CommonPresetEnum.StemManualFocus;
+            // Uses the Focus preset, so acquisition settings and defocus both come from that preset.
+            AcquisitionPreset = CommonPresetEnum.Focus;
         }
 
         /// <summary>
