@@ -75,11 +75,12 @@ namespace Applications.Tomography.Tasks
             catch (TaskFailedException e)
             {
                 // Only the stage-not-ready failure is rethrown with a prefix; any other
-                // TaskFailedException is swallowed and the activity ends without error.
+                // TaskFailedException is rethrown as it is.
                 if (e.Message.Equals(Resources.StageIsNotReadyMessage))
                 {
                     throw new TaskFailedException("Error when trying to move stage: " + e.Message, e);
                 }
+                throw;
             }
             finally
             {

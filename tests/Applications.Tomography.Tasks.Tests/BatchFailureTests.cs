@@ -73,6 +73,28 @@ namespace Applications.Tomography.Tasks.Tests
         }
 
         [Fact]
+        public void A_failure_of_the_revisit_move_other_than_a_stage_not_ready_fails_the_revisit()
+        {
+            using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
+            {
+                provider.CreateInstrument();
+                var batch = new BatchParameters(new IBatchPosition[] { new BatchPosition { Name = "Position 1", StagePosition = new StagePosition(2e-6, 0, 0, 0, 0) } });
+                batch.SetCurrentBatchRun(0);
+                var revisit = new RevisitBatchPositionActivity(new TomoActivityData { BatchParameters = batch }, new StatusUpdateService(),
+                    new AlignmentTransformationApplier(), new MoveStageTask(new FailingDelay()));
+
+                var failure = Assert.Throws<TaskFailedException>(() => revisit.Execute());
+                Assert.Equal("The stage did not settle.", failure.Message);
+            }
+        }
+
+        // The wait after the move, which the program takes from the task library.
+        private class FailingDelay : IDelayTask
+        {
+            public void Execute() => throw new TaskFailedException("The stage did not settle.");
+        }
+
+        [Fact]
         public void The_microscope_check_of_a_position_fails_while_the_column_valves_are_closed()
         {
             using (var provider = new OmpInstrumentProvider(true, InstrumentMode.Tem, new ConfigHelper()))
