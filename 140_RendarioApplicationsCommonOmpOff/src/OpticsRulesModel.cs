@@ -134,6 +134,12 @@ namespace Rendario.Applications.Common.Omp.Offline
             }
             else
             {
+                // A dark-field sub-mode of an earlier mode is left for the default one.
+                if (illumination.CondenserSubMode == CondenserSubMode.DispersiveHighDarkField || illumination.CondenserSubMode == CondenserSubMode.DispersiveLowDarkField)
+                {
+                    illumination.CondenserSubMode = CondenserSubMode.Defaulted;
+                }
+
                 // The mini-condenser is set only for three-lens systems and never cleared here, so
                 // an earlier setting stays.
                 if (instrument.Configuration.CondenserLensSystem == CondenserLensSystem.ThreeCondenserLenses)

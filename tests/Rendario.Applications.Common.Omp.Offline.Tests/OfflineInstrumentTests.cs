@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using Rendario.Applications.Common.Omp.Interface;
 using Rendario.Applications.Common.Omp.Offline;
@@ -148,6 +149,25 @@ namespace Rendario.Applications.Common.Omp.Offline.Tests
             Assert.Equal(ColumnOperatingMode.Stem, mode.ColumnOperatingMode);
             Assert.Equal(ProjectorMode.Diffraction, mode.ProjectorMode);
             Assert.Equal(ObjectiveLensMode.Mag, mode.ObjectiveLensMode);
+        }
+
+        [Fact]
+        public void ColumnMode_LeavesDispersiveDarkFieldForNormalIllumination()
+        {
+            // Dark-field sub-modes need a three-lens condenser, which the shipped configuration has not.
+            var shipped = Path.Combine(Path.GetDirectoryName(typeof(OfflineInstrumentFactory).Assembly.Location), "OfflineOmp.config");
+            var config = Path.Combine(Path.GetTempPath(), "OfflineOmp-" + Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(config, File.ReadAllText(shipped).Replace("</OfflineOmpConfiguration>", "<CondenserLensSystem>ThreeCondenserLenses</CondenserLensSystem></OfflineOmpConfiguration>"));
+            var column = OfflineInstrumentFactory.CreateOfflineInstrument(config).Column;
+            File.Delete(config);
+            var mode = new ColumnMode { ColumnOperatingMode = ColumnOperatingMode.Tem, ObjectiveLensMode = ObjectiveLensMode.Mag, ProjectorMode = ProjectorMode.Imaging, IlluminationMode = Rendario.SharedObjects.IlluminationMode.HighDispersionHdf };
+            column.Mode = mode;
+            Assert.Equal(Rendario.SharedObjects.IlluminationMode.HighDispersionHdf, column.Mode.IlluminationMode);
+
+            mode.IlluminationMode = Rendario.SharedObjects.IlluminationMode.Normal;
+            column.Mode = mode;
+
+            Assert.Equal(Rendario.SharedObjects.IlluminationMode.Normal, column.Mode.IlluminationMode);
         }
     }
 }
