@@ -168,5 +168,17 @@ namespace Common.Imaging.Tests
             var error = Assert.Throws<Exception>(() => new AdornedImageStream(new MemoryStream(new byte[] { 1, 2, 3, 4 })));
             Assert.Equal("Failed to load image data. Only tiff is supported.", error.Message);
         }
+
+        [Fact]
+        public void AnImageWrittenWithChangedMetadataKeepsItsWatermark()
+        {
+            var image = new AdornedImageStream(WatermarkedTiff(Pixels(), Watermark(Pixels())));
+            image.Metadata = new MetadataQuantified(new CoreQuantified(Guid.NewGuid(), "server", "1.0"));
+
+            var read = new AdornedImageStream(image.ToBase64String());
+
+            Assert.True(read.IsValidImage);
+            Assert.Equal(image.Metadata.Serialize(), read.Metadata.Serialize());
+        }
     }
 }

@@ -244,6 +244,31 @@ namespace Common.Imaging
 
         private static void CopyImageData(Tiff destination, Tiff source)
         {
+            // The source's watermark goes into an EXIF directory of the destination, so that the copy
+            // stays valid; it is written ahead of the image data, as the library has no call for it.
+            FieldValue[] exifDirectory = source.GetField((TiffTag)34665);
+            if (exifDirectory != null && source.ReadEXIFDirectory(exifDirectory[0].ToInt()))
+            {
+                FieldValue[] watermarkFieldValue = source.GetField((TiffTag)WatermarkTag);
+                source.SetDirectory(0);
+                if (watermarkFieldValue != null)
+                {
+                    byte[] watermark = Encoding.ASCII.GetBytes(watermarkFieldValue[0].ToString() + "\0");
+                    long offset = destination.GetStream().Seek(destination.Clientdata(), 0, SeekOrigin.End);
+                    var directory = new BinaryWriter(new MemoryStream());
+                    directory.Write((ushort)1);
+                    directory.Write((ushort)WatermarkTag);
+                    directory.Write((ushort)TiffType.ASCII);
+                    directory.Write(watermark.Length);
+                    directory.Write((int)offset + 18);
+                    directory.Write(0);
+                    directory.Write(watermark);
+                    byte[] directoryBytes = ((MemoryStream)directory.BaseStream).ToArray();
+                    destination.GetStream().Write(destination.Clientdata(), directoryBytes, 0, directoryBytes.Length);
+                    destination.SetField(TiffTag.EXIFIFD, offset);
+                }
+            }
+
             int valWidth = source.GetField(TiffTag.IMAGEWIDTH)[0].ToInt();
             int valHeight = source.GetField(TiffTag.IMAGELENGTH)[0].ToInt();
             int valBitsPerSample = source.GetField(TiffTag.BITSPERSAMPLE)[0].ToInt();
