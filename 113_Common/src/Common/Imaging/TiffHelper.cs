@@ -19,6 +19,7 @@ namespace Common.Imaging
 
         private static Tiff.TiffExtendProc parentExtender;
         private static bool initializedExtender;
+        private static readonly object extenderLock = new object();
 
         /// <summary>
         /// Idempotent call that sets up the tag extender. If the tag extender has already been 
@@ -27,10 +28,13 @@ namespace Common.Imaging
         private static void SetupTagExtenderIfNeeded()
         {
             //pay attention, do not want to call the initializer more than once, because that results in nested parent extenders!
-            if (!initializedExtender)
+            lock (extenderLock)
             {
-                parentExtender = Tiff.SetTagExtender(TagExtender);
-                initializedExtender = true;
+                if (!initializedExtender)
+                {
+                    parentExtender = Tiff.SetTagExtender(TagExtender);
+                    initializedExtender = true;
+                }
             }
         }
 
