@@ -29,9 +29,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
                     tool.ExecutableName = ConnectionToServiceTools.ServiceTools.ElementAt(toolIndex).ExecutableName;
                     tool.FullExecutableName = ConnectionToServiceTools.ServiceTools.ElementAt(toolIndex).FullExecutableName;
                     tool.FullExecutableNameWithParameters = ConnectionToServiceTools.ServiceTools.ElementAt(toolIndex).FullExecutableNameWithParameters;
-                    // DirecotryPath is filled with FullExecutableName, the same value as the line
-                    // above, and not a separate directory.
-                    tool.DirecotryPath = ConnectionToServiceTools.ServiceTools.ElementAt(toolIndex).FullExecutableName;
+                    tool.DirecotryPath = ConnectionToServiceTools.ServiceTools.ElementAt(toolIndex).Path;
                     tool.OrderInCategory = ConnectionToServiceTools.ServiceTools.ElementAt(toolIndex).OrderInCategory;
                     tools[toolIndex] = tool;
                 }
@@ -87,8 +85,7 @@ namespace Rendario.XT.AccountManagerClientLibraryNet
                 tool.ExecutableName = t.ExecutableName;
                 tool.FullExecutableName = t.FullExecutableName;
                 tool.FullExecutableNameWithParameters = t.FullExecutableNameWithParameters;
-                // As in ServiceTools, DirecotryPath takes FullExecutableName.
-                tool.DirecotryPath = t.FullExecutableName;
+                tool.DirecotryPath = t.Path;
                 tool.OrderInCategory = t.OrderInCategory;
                 rtnTools.Add(tool);
             }

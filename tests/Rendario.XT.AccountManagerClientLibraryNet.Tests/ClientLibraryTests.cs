@@ -71,8 +71,11 @@ namespace Rendario.XT.AccountManagerClientLibraryNet.Tests
             Assert.Equal("Tool One", tool.Title);
             Assert.Equal("Tool1.exe", tool.ExecutableName);
             Assert.Equal(fixture.ToolPath.Replace(@"\ServiceTools", ""), tool.FullExecutableName);
+            Assert.Equal(fixture.ToolPath.Replace(@"ServiceTools\Tool1.exe", ""), tool.DirecotryPath);
             Assert.Equal(new[] { "Diagnostics" }, ServiceToolsControl.Categories);
-            Assert.Equal("Tool One", Assert.Single(ServiceToolsControl.GetOrderedServiceToolsByCategory("Diagnostics")).Title);
+            var categoryTool = Assert.Single(ServiceToolsControl.GetOrderedServiceToolsByCategory("Diagnostics"));
+            Assert.Equal("Tool One", categoryTool.Title);
+            Assert.Equal(tool.DirecotryPath, categoryTool.DirecotryPath);
         }
 
         [Fact]
