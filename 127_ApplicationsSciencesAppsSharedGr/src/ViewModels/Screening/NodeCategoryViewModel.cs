@@ -14,16 +14,16 @@ namespace Applications.SciencesAppsShared.GridAtlas.UserInterfaceWpf.ViewModels.
         private int SlotId { get; }
 
         /// <summary>
-        /// IsSelected is set here before CategoryId, so a change notice during construction would
-        /// reach the service with CategoryId still 0.
+        /// CategoryId is set here before IsSelected, so the change notice during construction
+        /// reaches the service with this category's id.
         /// </summary>
         public NodeCategoryViewModel(int slotId, NodeCategoryDto nodeCategoryDto, IScreeningSlotAcquisitionService screeningAcquisitionService)
         {
             ScreeningAcquisitionService = screeningAcquisitionService;
             SlotId = slotId;
             NrOfNodes = nodeCategoryDto.NrOfNodes;
-            IsSelected = nodeCategoryDto.IsSelected;
             CategoryId = nodeCategoryDto.CategoryId;
+            IsSelected = nodeCategoryDto.IsSelected;
         }
 
         public bool IsSelected
