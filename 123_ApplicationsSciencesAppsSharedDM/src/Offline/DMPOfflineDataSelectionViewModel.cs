@@ -446,10 +446,14 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.Offline
         private void HandleNewSelectedEntityItem((DMPOfflineEntityViewModel previousItem,
             DMPOfflineEntityViewModel currentItem) args)
         {
-            // Deselecting a dataset returns the opened level to the deepest breadcrumb entry.
+            // Deselecting a dataset returns the opened level to the deepest breadcrumb entry, unless
+            // the opened level is one in the breadcrumb.
             if (args.previousItem?.Model is DMPDataset && args.currentItem == null)
             {
-                SelectedEntity = SelectedEntities.LastOrDefault();
+                if (!SelectedEntities.Contains(SelectedEntity))
+                {
+                    SelectedEntity = SelectedEntities.LastOrDefault();
+                }
 
                 InvalidateCommands();
 

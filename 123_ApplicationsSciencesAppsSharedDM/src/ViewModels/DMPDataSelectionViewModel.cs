@@ -322,11 +322,14 @@ namespace Applications.SciencesAppsShared.DMP.UserInterfaceWpf.ViewModels
         private void HandleNewSelectedEntityItem((DMPEntityViewModel oldEntityItem, DMPEntityViewModel newEntityItem) args)
         {
             // When a dataset is deselected, focus moves back to the deepest path level instead of
-            // leaving SelectedEntity stale.
+            // leaving SelectedEntity stale off the path; a level chosen on the path stays.
             if (args.oldEntityItem?.Model is DMPDataset &&
                 args.newEntityItem == null)
             {
-                SelectedEntity = SelectedEntities.LastOrDefault();
+                if (!SelectedEntities.Contains(SelectedEntity))
+                {
+                    SelectedEntity = SelectedEntities.LastOrDefault();
+                }
                 InvalidateCommands();
                 return;
             }
