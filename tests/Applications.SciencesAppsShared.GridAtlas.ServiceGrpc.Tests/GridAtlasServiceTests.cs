@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared.ClientProxy;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto;
@@ -116,6 +120,64 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceGrpc.Tests
                 {
                 }
                 Assert.Equal(3, slot);
+            }
+        }
+
+        // A cassette service that names a slot state which the client's states lack, once the client
+        // listens, and serves no cartridge on stage updates.
+        private sealed class UnknownSlotStateService : AutoloaderCassetteSvc.AutoloaderCassetteSvcBase
+        {
+            public readonly TaskCompletionSource<bool> Listening = new TaskCompletionSource<bool>();
+
+            public override async Task SubscribeCassetteUpdate(CassetteSubscriber request, IServerStreamWriter<CassetteUpdatedMessage> responseStream, ServerCallContext context)
+            {
+                await Listening.Task;
+                var message = new CassetteUpdatedMessage { SampleLoaderType = SampleLoaderType.Autoloader };
+                message.AutoloaderSlots.Add(1, "Reserved");
+                await responseStream.WriteAsync(message);
+            }
+        }
+
+        private sealed class LineListener : TraceListener
+        {
+            public readonly BlockingCollection<string> Lines = new BlockingCollection<string>();
+            public override void Write(string message) { }
+            public override void WriteLine(string message) => Lines.Add(message);
+        }
+
+        [Fact]
+        public void The_cassette_proxy_logs_the_update_streams_that_fail()
+        {
+            var service = new UnknownSlotStateService();
+            var server = new Server { Services = { AutoloaderCassetteSvc.BindService(service) }, Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) } };
+            server.Start();
+            var channel = new Channel("127.0.0.1", server.Ports.Single().BoundPort, ChannelCredentials.Insecure);
+            var listener = new LineListener();
+            Trace.Listeners.Add(listener);
+            try
+            {
+                using (var cassette = new AutoloaderCassetteClientProxy(new AutoloaderCassetteSvc.AutoloaderCassetteSvcClient(channel)))
+                {
+                    cassette.AutoloaderCassetteSlotsUpdated += (s, slots) => { };
+                    service.Listening.SetResult(true);
+                    var errors = new List<string>();
+                    string line;
+                    while (errors.Count < 2 && listener.Lines.TryTake(out line, TimeSpan.FromSeconds(10)))
+                    {
+                        if (line.Contains("| Error |"))
+                        {
+                            errors.Add(line);
+                        }
+                    }
+                    Assert.Contains(errors, l => l.Contains("Cassette updates stopped"));
+                    Assert.Contains(errors, l => l.Contains("Cartridge on stage updates stopped"));
+                }
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+                channel.ShutdownAsync().Wait();
+                server.ShutdownAsync().Wait();
             }
         }
 

@@ -9,6 +9,7 @@ using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Dto;
 using Applications.SciencesAppsShared.GridAtlas.ServiceShared.Interfaces;
 using Grpc.Core;
 using Grpc.Core.Utils;
+using Rendario.Applications.Common.Logging;
 
 namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.ClientProxy
 {
@@ -18,6 +19,7 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.ClientProxy
     /// </summary>
     public class AutoloaderCassetteClientProxy : IDisposable
     {
+        private static readonly ILogMessage _logMessage = new LogMessage("ClientProxy", typeof(AutoloaderCassetteClientProxy));
         private readonly AutoloaderCassetteSvcClient _autoloaderCassetteSvcClient;
         private readonly CancellationTokenSource _cancellationTokenSource;
 
@@ -124,9 +126,16 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.ClientProxy
         private async Task HandleCassetteUpdate(CancellationToken token)
         {
             _cassetteUpdatedStreamReader = _cassetteUpdatedStream.ResponseStream;
-            // Completes when the server ends the stream; an error on the stream faults this task,
-            // which nobody awaits.
-            await _cassetteUpdatedStreamReader.ForEachAsync(OnCassetteUpdated);
+            // Completes when the server ends the stream; an error on the stream, or a message that
+            // can't be read, ends the updates and is logged, unless Dispose stopped the stream.
+            try
+            {
+                await _cassetteUpdatedStreamReader.ForEachAsync(OnCassetteUpdated);
+            }
+            catch (Exception e) when (!token.IsCancellationRequested)
+            {
+                _logMessage.Developer1.Error(nameof(HandleCassetteUpdate), $"Cassette updates stopped: {e}");
+            }
             // Blocks the continuation thread until Dispose cancels the token, so a stream that
             // ends normally holds a thread until then.
             token.WaitHandle.WaitOne();
@@ -135,7 +144,14 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.ClientProxy
         private async Task HandleCartridgeOnStageUpdate(CancellationToken token)
         {
             _cartridgeOnStageUpdatedStreamReader = _cartridgeOnStageUpdatedStream.ResponseStream;
-            await _cartridgeOnStageUpdatedStreamReader.ForEachAsync(OnCartridgeOnStageUpdated);
+            try
+            {
+                await _cartridgeOnStageUpdatedStreamReader.ForEachAsync(OnCartridgeOnStageUpdated);
+            }
+            catch (Exception e) when (!token.IsCancellationRequested)
+            {
+                _logMessage.Developer1.Error(nameof(HandleCartridgeOnStageUpdate), $"Cartridge on stage updates stopped: {e}");
+            }
             token.WaitHandle.WaitOne();
         }
 
@@ -167,14 +183,14 @@ namespace Applications.SciencesAppsShared.GridAtlas.ServiceShared.ClientProxy
         }
 
         /// <summary>
-        /// Disposing the calls first stops the streams; cancelling afterwards releases any handler
-        /// thread still waiting on the token.
+        /// Cancelling first releases any handler thread still waiting on the token and tells the
+        /// handlers that the streams are stopped on purpose; disposing the calls then stops them.
         /// </summary>
         public void Dispose()
         {
+            _cancellationTokenSource.Cancel();
             _cassetteUpdatedStream.Dispose();
             _cartridgeOnStageUpdatedStream.Dispose();
-            _cancellationTokenSource.Cancel();
         }
     }
 }
