@@ -103,7 +103,7 @@ namespace Rendario.Applications.SAL.Imaging
 
         /// <summary>
         /// Events can arrive on other threads and in either order. An Available event that comes
-        /// before Acquiring leaves waitingForEvent false, so that source never counts as confirmed.
+        /// before Acquiring is kept when the Acquiring event follows.
         /// </summary>
         private void Ds_StateChanged(object sender, EventArgs<ImageDataSourceState> e)
         {
@@ -111,8 +111,8 @@ namespace Rendario.Applications.SAL.Imaging
             lock (dataSourcesStates)
             if (e.Data == ImageDataSourceState.Acquiring)
             {
-                // register that we are expecting to get this event
-                dataSourcesStates[ids.ObjectID] = (true, false);
+                // register that we are expecting to get this event, keeping an Available event that came first
+                dataSourcesStates[ids.ObjectID] = (true, dataSourcesStates.TryGetValue(ids.ObjectID, out var value) && value.eventReceived);
             }
             else if (e.Data == ImageDataSourceState.Available)
             {
