@@ -17,6 +17,7 @@ using Rendario.Applications.SAL.SpecimenExchange;
 using Rendario.Applications.SAL.Vacuum;
 using System;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace Rendario.Applications.SAL.Microscope
 {
@@ -29,6 +30,8 @@ namespace Rendario.Applications.SAL.Microscope
 
         private static bool connected;
 
+        private static int liveInstances;
+
         private bool disposed;
 
         public MicroscopeImplBase()
@@ -36,6 +39,7 @@ namespace Rendario.Applications.SAL.Microscope
             SalLogger.Log("Creating microscope implementation");
             Connect();
             functionGroupManager = new FunctionGroupManager(configuration, serverConnection, this);
+            Interlocked.Increment(ref liveInstances);
             SalLogger.Log("Finished creating microscope implementation");
         }
 
@@ -55,6 +59,7 @@ namespace Rendario.Applications.SAL.Microscope
                 errorInfoString = "Incorrect configuration or internal error.";
                 functionGroupManager = new FunctionGroupManager(configuration, serverConnection, this);
                 connected = true;
+                Interlocked.Increment(ref liveInstances);
             }
             catch (Exception e)
             {
@@ -82,6 +87,7 @@ namespace Rendario.Applications.SAL.Microscope
                     serverConnection.Connect();
                     functionGroupManager = new FunctionGroupManager(configuration, serverConnection, this);
                 }
+                Interlocked.Increment(ref liveInstances);
             }
             catch (Exception ex)
             {
@@ -836,6 +842,7 @@ namespace Rendario.Applications.SAL.Microscope
         /// If disposing equals false, the method has been called by the
         /// runtime from inside the finalizer and you should not reference
         /// other objects. Only unmanaged resources can be disposed.
+        /// The shared connection and function groups are released only by the last live instance.
         /// </summary>
         /// <param name="disposing"></param>
         private void Dispose(bool disposing)
@@ -843,7 +850,7 @@ namespace Rendario.Applications.SAL.Microscope
             //Punch out if already disposed!
             if (!this.disposed)
             {
-                if (disposing)
+                if (disposing && Interlocked.Decrement(ref liveInstances) == 0)
                 {
                     if (connected)
                     {

@@ -54,6 +54,17 @@ namespace Rendario.Applications.SAL.Tests
         }
 
         [Fact]
+        public void DisposingOneMicroscopeLeavesAnotherConnectedWithItsFunctionGroups()
+        {
+            var microscope = new MicroscopeImpl();
+
+            new MicroscopeImpl().Dispose();
+
+            Assert.True(microscope.IsConnected());
+            Assert.NotNull(microscope.Beams);
+        }
+
+        [Fact]
         public void BulkStageNavigationReportsItsPositionAndMoves()
         {
             var devices = (NavigationDevices.NavigationDevices)SalLogger.GetTarget(new MicroscopeImpl().NavigationDevices);
